@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace NativeAPIs.RGBEasy.Interfaces
+{
+    internal interface IRgbBitmapSnapshotFactory
+    {
+        Bitmap CreateBitmapSnapshot(IRgbInput input);
+    }
+}

@@ -1,0 +1,11 @@
+using Core.Utility;
+
+namespace NativeAPIs.RGBEasy
+{
+    public class RgbEasyWindsorInstaller : BaseWindsorInstaller<RgbEasyWindsorInstaller>
+    {
+	    public RgbEasyWindsorInstaller()
+	    {
+	    }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Server.Domain.Enums
+{
+    public enum BorderFlashSpeed
+    {
+        Off,
+        Slow,
+        Medium,
+        Fast
+    }
+}

@@ -1,0 +1,14 @@
+namespace Server.Domain.Enums
+{
+    using System;
+
+    [Serializable]
+    public enum CarouselState
+    {
+        Stop,
+
+        Start,
+
+        Resume
+    }
+}

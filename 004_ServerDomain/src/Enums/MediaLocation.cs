@@ -1,0 +1,11 @@
+namespace Server.Domain.Enums
+{
+    public enum MediaLocation
+    {
+        NotSet,
+
+        GlobalShared,
+
+        LocalToServer
+    }
+}

@@ -1,0 +1,13 @@
+namespace Server.Domain.Enums
+{
+    public enum NetworkTransportProtocol
+    {
+        Automatic,
+
+        UdpUnicast,
+
+        UdpMulticast,
+
+        TcpUnicast
+    }
+}

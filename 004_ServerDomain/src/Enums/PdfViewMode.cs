@@ -1,0 +1,13 @@
+namespace Server.Domain.Enums
+{
+    public enum PdfViewMode
+    {
+        Fit,
+
+        FitV,
+
+        FitH,
+
+        Zoom
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.Domain.Enums
+{
+    public enum TextAlignment
+    {
+        Left,
+        Centre,
+        Right
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.Domain.Models.Frame
+{
+    public enum ColourFrameStyle
+    {
+        Wall,
+        Source,
+        UserDefined
+    }
+}

@@ -1,0 +1,7 @@
+namespace Server.Domain.Models.GlobalConfig
+{
+    public interface IGlobalMediaConfig
+    {
+        string GlobalSourceLibraryPath { get; }
+    }
+}

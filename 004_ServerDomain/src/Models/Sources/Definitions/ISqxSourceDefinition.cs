@@ -1,0 +1,20 @@
+namespace Server.Domain.Models.Sources.Definitions
+{
+	using System;
+	using Shared.Data.Enums;
+	using SystemInterface.IO;
+	using Enums;
+
+	public interface ISqxSourceDefinition : IUriBasedSourceDefinition, ISourceDefinition, IFileBasedSourceDefinition
+	{
+		string Username { get; set; }
+		string Password { get; set; }
+		Uri FullUri { get; }
+		Uri FullOnDemandUri { get; }
+		bool IsRtsp { get; }
+		NetworkTransportProtocol TransportProtocol { get; set; }
+		AesEncryptionMode EncryptionMode { get; set; }
+		string EncryptionKey { get; set; }
+		string InitializationVector { get; }
+	}
+}

@@ -1,0 +1,22 @@
+namespace Server.Domain.Models.Sources
+{
+	using System.Windows;
+
+	public interface IQuantSourceWindow
+	{
+		string PwIdStr { get; set; }
+		int ScDId { get; }
+		int ScId { get; }
+		int PreloadId { get; set; }
+		string FullExePath { get; }
+		string FullFilePath { get; }
+		string Title { get; }
+		Rect AreaUnscaled_rDuVmm { get; }
+		string PrettyName { get; }
+		string DesktopName { get; }
+		string IconBase64 { get; }
+		string SwIdStr { get; set; }
+
+		void Update(IQuantSourceWindow updateWindow);
+	}
+}

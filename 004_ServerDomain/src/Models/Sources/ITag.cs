@@ -1,0 +1,7 @@
+namespace Server.Domain.Models.Sources
+{
+	public interface ITag
+	{
+		string Name { get; }
+	}
+}

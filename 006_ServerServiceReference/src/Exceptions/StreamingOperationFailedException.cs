@@ -1,0 +1,16 @@
+namespace Server.ServiceReference.Exceptions
+{
+	using System;
+
+	public class StreamingOperationFailedException : Exception
+	{
+		public StreamingOperationFailedException()
+		{
+		}
+
+		public StreamingOperationFailedException(string message)
+			: base(message)
+		{
+		}
+	}
+}

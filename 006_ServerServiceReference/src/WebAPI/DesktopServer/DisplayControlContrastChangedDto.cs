@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Server.ServiceReference.WebAPI.DesktopServer
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
+    public class DisplayControlContrastChangedDto
+    {
+        [Newtonsoft.Json.JsonProperty("displayControlContrastLevels", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Collections.Generic.ICollection<DisplayControlContrastDto> DisplayControlContrastLevels { get; set; }
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        public static DisplayControlContrastChangedDto FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<DisplayControlContrastChangedDto>(data);
+        }
+    }
+}

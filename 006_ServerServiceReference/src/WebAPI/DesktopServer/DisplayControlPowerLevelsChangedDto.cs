@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Server.ServiceReference.WebAPI.DesktopServer
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
+    public class DisplayControlPowerLevelsChangedDto
+    {
+        [Newtonsoft.Json.JsonProperty("displayControlPowerLevels", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Collections.Generic.ICollection<DisplayControlPowerLevelDto> DisplayControlPowerLevels { get; set; }
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        public static DisplayControlPowerLevelsChangedDto FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<DisplayControlPowerLevelsChangedDto>(data);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Server.ServiceReference.WebAPI.DesktopServer
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
+    public class ServerTopologyChangedDto
+    {
+        [Newtonsoft.Json.JsonProperty("serverTopology", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public ServerTopologyDto ServerTopology { get; set; }
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        public static ServerTopologyChangedDto FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ServerTopologyChangedDto>(data);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace Server.ServiceReference.WebAPI.DesktopServer
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
+    public class UpdateWallDefaultLayoutRequest
+    {
+        [Newtonsoft.Json.JsonProperty("openLayoutOnStartup", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public LayoutOnStartup OpenLayoutOnStartup { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("lastLayoutId", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Guid LastLayoutId { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("specifiedLayoutId", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Guid SpecifiedLayoutId { get; set; }
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        public static UpdateWallDefaultLayoutRequest FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<UpdateWallDefaultLayoutRequest>(data);
+        }
+    }
+}

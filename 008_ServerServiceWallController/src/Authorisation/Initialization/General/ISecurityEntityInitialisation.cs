@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Authorisation.Initialization.General
+{
+	public interface ISecurityEntityInitialisation
+	{
+		void AddDefaultSecurityEntities();
+	}
+}

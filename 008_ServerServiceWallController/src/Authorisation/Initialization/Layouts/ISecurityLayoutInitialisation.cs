@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Authorisation.Initialization.Layouts
+{
+	public interface ISecurityLayoutInitialisation
+	{
+		void AddLayouts();
+	}
+}

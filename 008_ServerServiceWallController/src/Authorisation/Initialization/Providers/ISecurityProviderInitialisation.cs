@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Authorisation.Initialization.Providers
+{
+	public interface ISecurityProviderInitialisation
+	{
+		void AddServerProviders();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Authorisation.Initialization.Templates
+{
+	public interface ISecurityTemplatesInitialisation
+	{
+		void AddTemplates();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Authorisation.SecurityService
+{
+	public interface ISecurityServiceBootstrapper
+	{
+		void StartSecurityServer();
+	}
+}

@@ -1,0 +1,9 @@
+using Server.Domain.Models.Windows;
+
+namespace Server.Service.WallController.Operations.Carousel.Interfaces
+{
+  public interface ISetUpCarousel
+  {
+    void Create(IDisplayRegion region);
+  }
+}

@@ -1,0 +1,9 @@
+namespace Server.Service.WallController.Operations.Carousel.Visualisation.Enums
+{
+  public enum CarouselEventType
+  {
+    None,
+    Buffer,
+    Start,
+  }
+}

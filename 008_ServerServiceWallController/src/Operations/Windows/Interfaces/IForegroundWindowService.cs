@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Operations.Windows.Interfaces
+{
+    public interface IForegroundWindowService
+    {
+        void StealForegroundWindowPrivileges();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Server.Service.WallController.Validation
+{
+	public interface ITemplateCellSizeValidation
+	{
+		void ValidateWindowsCellSizeThrowOnMinErrors(double width, double height);
+	}
+}

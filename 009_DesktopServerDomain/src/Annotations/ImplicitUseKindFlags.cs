@@ -1,0 +1,18 @@
+using System;
+
+namespace DesktopServer.Domain.Annotations
+{
+    [Flags]
+    public enum ImplicitUseKindFlags
+    {
+        Default = Access | Assign | InstantiatedWithFixedConstructorSignature,
+
+        Access = 1,
+
+        Assign = 2,
+
+        InstantiatedWithFixedConstructorSignature = 4,
+
+        InstantiatedNoFixedConstructorSignature = 8
+    }
+}

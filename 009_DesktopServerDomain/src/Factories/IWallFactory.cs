@@ -1,0 +1,9 @@
+using DesktopServer.Domain.Models;
+
+namespace DesktopServer.Domain.Factories
+{
+    public interface IWallFactory
+    {
+        IWall GetWallForConfig(WallConfig wallConfig);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace DesktopServer.Domain.Services
+{
+    public interface ILegacyTemplateService
+    {
+        Task MigrateTemplatesAsync();
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace NativeAPIs.RgbManaged.Capture.Events
+{
+    /// <summary>
+    /// Class to wrap the callback information for RGBSetNoSignalHandler/RGBSetNoSignalHandlerEx.
+    /// </summary>
+    public class NoSignalEventArgs : EventArgs
+    {
+    }
+}

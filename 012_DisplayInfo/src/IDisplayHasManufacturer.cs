@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface IDisplayHasManufacturer : IDisplay
+    {
+        [DisplayProperty]
+        string Manufacturer { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface IDisplayHasModel : IDisplay
+    {
+        [DisplayProperty]
+        string Model { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface IDisplayHasPictureMode : IDisplayHasReadOnlyPictureMode, IDisplay
+    {
+        [DisplayProperty(ValueSource = nameof(IDisplayHasReadOnlyPictureMode.DefinedPictureModes))]
+        new PictureMode PictureMode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface IDisplayHasProjectionType : IDisplay
+    {
+        [DisplayProperty]
+        ProjectionType ProjectionType { get; }
+    }
+}

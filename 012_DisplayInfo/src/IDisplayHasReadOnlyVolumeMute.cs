@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface IDisplayHasReadOnlyVolumeMute : IDisplay
+    {
+        [DisplayProperty]
+        bool IsVolumeMuted { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DisplayInfo {
+    public interface IDisplayHasSaveFunction : IDisplay 
+    {
+        void Save();
+    }
+}

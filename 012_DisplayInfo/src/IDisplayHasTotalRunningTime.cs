@@ -1,0 +1,10 @@
+using System;
+
+namespace DisplayInfo {
+    public interface IDisplayHasTotalRunningTime : IDisplay
+    {
+        [DisplayProperty]
+        TimeSpan TotalRunningTime { get; }
+
+    }
+}

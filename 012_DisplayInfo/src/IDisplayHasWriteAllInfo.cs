@@ -1,0 +1,6 @@
+namespace DisplayInfo {
+    public interface IDisplayHasWriteAllInfo : IDisplay 
+    {
+        void WriteAllInfo(string filename);
+    }
+}

@@ -1,0 +1,6 @@
+namespace DisplayInfo {
+    public interface IFanSensor : ISensor {
+        bool IsSpinning { get; }
+        float? Rpm { get; }
+    }
+}

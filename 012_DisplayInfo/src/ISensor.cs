@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface ISensor {
+        string Name { get; }
+
+        AlarmState AlarmState { get; }
+    }
+}

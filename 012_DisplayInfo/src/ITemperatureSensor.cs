@@ -1,0 +1,7 @@
+namespace DisplayInfo {
+    public interface ITemperatureSensor : ISensor {
+        float? CurrentTemperature { get; }
+        float? MaximumTemperature { get; }
+        float? MinimumTemperature { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DesktopServer.WebAPI.Models.Requests.Internal
+{
+    public class SetLastOpenLayoutRequest
+    {
+        public Guid LayoutId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopServer.WebAPI.Models.Requests
+{
+    public class SetDisplayMemorySlotRequest
+    {
+        public string MemorySlot { get; set; }
+    }
+}

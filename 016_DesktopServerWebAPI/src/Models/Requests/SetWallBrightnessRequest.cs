@@ -1,0 +1,7 @@
+namespace DesktopServer.WebAPI.Models.Requests
+{
+    public class SetWallBrightnessRequest
+    {
+        public float Brightness { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopServer.WebAPI.Models.Requests
+{
+    public class SetWallContrastRequest
+    {
+        public float Contrast { get; set; }
+    }
+}

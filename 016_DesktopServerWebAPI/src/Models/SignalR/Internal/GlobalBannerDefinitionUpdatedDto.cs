@@ -1,0 +1,7 @@
+namespace DesktopServer.WebAPI.Models.SignalR.Internal
+{
+    public class GlobalBannerDefinitionUpdatedDto
+    {
+        public string BannerDefinitionDatabaseId { get; set; }
+    }
+}

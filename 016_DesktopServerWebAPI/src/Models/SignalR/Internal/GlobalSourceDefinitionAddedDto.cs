@@ -1,0 +1,7 @@
+namespace DesktopServer.WebAPI.Models.SignalR.Internal
+{
+    public class GlobalSourceDefinitionAddedDto
+    {
+        public string SourceDefinitionDatabaseId { get; set; }
+    }
+}

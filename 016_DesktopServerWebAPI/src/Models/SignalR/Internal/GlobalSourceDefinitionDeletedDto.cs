@@ -1,0 +1,9 @@
+using System;
+
+namespace DesktopServer.WebAPI.Models.SignalR.Internal
+{
+    public class GlobalSourceDefinitionDeletedDto
+    {
+        public Guid SourceDefinitionId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopServer.WebAPI.Models.SignalR.Internal
+{
+    public class GlobalSourceDefinitionUpdatedDto
+    {
+        public string SourceDefinitionDatabaseId { get; set; }
+    }
+}

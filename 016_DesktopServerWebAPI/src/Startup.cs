@@ -1,0 +1,82 @@
+using System.IO;
+using DesktopServer.Domain.Models;
+using DesktopServer.WebAPI.Middleware;
+using DesktopServer.WebAPI.Utility;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.SignalR;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.FileProviders;
+using Microsoft.Extensions.FileProviders.Physical;
+using Microsoft.Extensions.DependencyInjection;
+
+using Shared.WebAPI.DocumentProcessors;
+using Shared.WebAPI.Middleware;
+using DesktopServer.WebAPI.Hubs;
+using DesktopServer.WebAPI.Services;
+
+namespace DesktopServer.WebAPI
+{
+	public class Startup
+	{
+		public Startup(IConfiguration configuration)
+		{
+			Configuration = configuration;
+		}
+		public IConfiguration Configuration { get; }
+
+		public static bool EnableSwaggerUI { get; set; }
+		public static bool IsURMActive { get; set; }
+		public static bool IsServerOnly { get; set; }
+		public static string OEMApplicationTag { get; set; }
+
+		public void Configure(
+			IApplicationBuilder app,
+			IHostingEnvironment env)
+		{
+			if (EnableSwaggerUI)
+			{
+				app.UseSwagger();
+				app.UseSwaggerUi3();
+			}
+
+			app.UseCors("CorsPolicy");
+			app.UseMiddleware<ExceptionHandlerMiddleware>();
+			app.UseMiddleware<VersionHeaderMiddleware>();
+
+			if (IsServerOnly)
+				app.UseMiddleware<ServerOnlyConnectionMiddleware>();
+
+			if (IsURMActive)
+			{
+				app.UseMiddleware<URMConnectionAuthorisationMiddleware>();
+				app.UseAuthentication();
+			}
+
+			if (!IsServerOnly && !IsURMActive)
+			{
+				app.UseFileServer(new FileServerOptions
+				{
+					FileProvider = new PhysicalFileProvider(
+						Path.Combine(Directory.GetCurrentDirectory(), "wwwroot")),
+					RequestPath = new PathString("/web")
+				});
+			}
+
+			app.UseMvc();
+
+			var internalHubContext = (IHubContext<InternalCallbackHub>)app
+				.ApplicationServices.GetService(typeof(IHubContext<InternalCallbackHub>));
+			InternalCallbackHubService.SetHubContext(internalHubContext);
+
+			var hubContext = (IHubContext<CallbackHub>)app.ApplicationServices.GetService(typeof(IHubContext<CallbackHub>));
+			CallbackHubService.SetHubContext(hubContext);
+
+			app.UseSignalR(routes => { 
+				routes.MapHub<InternalCallbackHub>("/internalcallbacks", options => {});
+				routes.MapHub<CallbackHub>("/callbacks", options => {}); 
+			});
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using DesktopServer.Domain.Models;
+using DesktopServer.WebAPI.Interface.Models;
+
+namespace DesktopServer.WebAPI.Translators
+{
+    public interface IDesktopServerInformationTranslator
+    {
+        DesktopServerInformationDto ToDto(DesktopServerInformation desktopServerInformation);
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace NativeAPIs.ManagedSqx.Enums
+{
+    public enum SqxSyncMode
+    {
+        [Description("Auto")]
+        Auto = -1,
+        [Description("Disabled")]
+        Disabled = 0,
+        [Description("Enabled")]
+        Enabled = 1,
+        [Description("Low Latency")]
+        LowLatency = 3
+    }
+}

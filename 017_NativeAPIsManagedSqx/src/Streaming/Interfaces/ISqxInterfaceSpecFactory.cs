@@ -1,0 +1,7 @@
+namespace NativeAPIs.ManagedSqx.Streaming.Interfaces
+{
+    public interface ISqxInterfaceSpecFactory
+    {
+        SqxInterfaceSpec CreateSqxInterfaceSpec();
+    }
+}

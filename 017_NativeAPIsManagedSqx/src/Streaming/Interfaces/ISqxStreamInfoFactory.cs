@@ -1,0 +1,7 @@
+namespace NativeAPIs.ManagedSqx.Streaming.Interfaces
+{
+    public interface ISqxStreamInfoFactory
+    {
+        SqxStreamInfo CreateSqxStreamInfo();
+    }
+}

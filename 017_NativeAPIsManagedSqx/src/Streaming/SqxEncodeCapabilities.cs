@@ -1,0 +1,7 @@
+namespace NativeAPIs.ManagedSqx.Streaming
+{
+    public enum SqxEncodeCapabilities
+    {
+        None = 0,
+    }
+}

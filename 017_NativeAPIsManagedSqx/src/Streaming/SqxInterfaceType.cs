@@ -1,0 +1,8 @@
+namespace NativeAPIs.ManagedSqx.Streaming
+{
+    public enum SqxInterfaceType
+    {
+        SqxCpu = 1,
+        SqxCopro = 2
+    }
+}

@@ -1,0 +1,8 @@
+namespace NativeAPIs.ManagedSqx.Streaming
+{
+    public enum SqxStreamProtocol
+    {
+        SqxStreamUdp = 0,
+        SqxStreamRtsp = 1
+    }
+}

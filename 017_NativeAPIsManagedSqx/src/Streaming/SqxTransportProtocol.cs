@@ -1,0 +1,8 @@
+namespace NativeAPIs.ManagedSqx.Streaming
+{
+    public enum SqxTransportProtocol
+    {
+        Unknown = 0,
+        Rtp = 1
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+using Castle.Windsor;
+
+namespace DesktopServer.Infrastructure.Interfaces
+{
+    public interface IBootstrapper
+    {
+        Task GoAsync(IWindsorContainer container, string[] args);
+        Task PerformShutdownAsync();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopServer.Infrastructure.Interfaces
+{
+    public interface ILanguageInitialisation
+    {
+        void Initialise();
+    }
+}

@@ -1,0 +1,9 @@
+using Shared.Sources.Enums;
+
+namespace DesktopServer.ServerOverview.ViewModels
+{
+    public interface IDefaultsViewModel
+    {
+        void Initialise();
+    }
+}

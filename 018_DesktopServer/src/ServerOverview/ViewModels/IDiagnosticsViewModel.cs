@@ -1,0 +1,8 @@
+namespace DesktopServer.ServerOverview.ViewModels
+{
+    public interface IDiagnosticsViewModel
+    {
+        ILogSettingsViewModel LogSettingsViewModel { get; }
+        ILogArchiveExportViewModel LogArchiveExportViewModel { get; }
+    }
+}

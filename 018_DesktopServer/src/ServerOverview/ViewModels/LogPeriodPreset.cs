@@ -1,0 +1,11 @@
+namespace DesktopServer.ServerOverview.ViewModels
+{
+    public enum LogPeriodPreset
+    {
+        LastHour,
+        LastDay, 
+        LastWeek,
+        LastMonth,
+        Custom
+    }
+}

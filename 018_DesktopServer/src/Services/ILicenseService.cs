@@ -1,0 +1,7 @@
+namespace DesktopServer.Services
+{
+    public interface ILicenseService
+    {
+        void VerifyProductLicense();
+    }
+}

@@ -1,0 +1,9 @@
+namespace DesktopServer.Views.Interfaces
+{
+    public interface IMainWindow 
+    {
+        void Show();
+
+        void Initialise();
+    }
+}

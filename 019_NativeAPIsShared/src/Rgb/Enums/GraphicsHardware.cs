@@ -1,0 +1,8 @@
+namespace NativeAPIs.Shared.Rgb.Enums
+{
+  public enum GraphicsHardware
+  {
+    AmdGpu = 1,
+    NVideoGpu = 2,
+  }
+}

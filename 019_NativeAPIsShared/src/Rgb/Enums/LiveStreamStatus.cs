@@ -1,0 +1,8 @@
+namespace NativeAPIs.Shared.Rgb.Enums
+{
+    public enum LiveStreamStatus
+    {
+        Off = 0,
+        One = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace NativeAPIs.Shared.Rgb.Enums
+{
+    public enum SolletroMediaSampleType
+    {
+        Unknown = 0,
+        RawVideo = 1
+    }
+}

@@ -1,0 +1,9 @@
+namespace NativeAPIs.Shared.Rgb.Interfaces
+{
+    public interface IRgbVideoCaptureProperties : IRgbCommonAnalogCaptureProperties
+    {
+        int Hue { get; set; }
+        int Saturation { get; set; }
+        VideoStandard VideoStandard { get; set; }
+    }
+}

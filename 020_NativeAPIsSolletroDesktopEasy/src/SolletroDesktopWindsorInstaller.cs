@@ -1,0 +1,8 @@
+using Core.Utility;
+
+namespace NativeAPIs.SolletroDesktopEasy
+{
+	public class SolletroDesktopWindsorInstaller : BaseWindsorInstaller<SolletroDesktopWindsorInstaller>
+	{
+	}
+}

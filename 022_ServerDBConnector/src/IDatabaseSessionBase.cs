@@ -1,0 +1,11 @@
+using FluentNHibernate;
+
+namespace Server.DBConnector
+{
+   public interface IDatabaseSessionBase
+    {
+        ISessionSource SessionSource { get; }
+
+        void Initialise();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.DBConnector
+{
+    public interface IProgramDataFileHelper
+    {
+        string CombineFileNameWithProgramData(string addToProgramData);
+
+        void GenerateFolder(string fullFilePath);
+    }
+}

@@ -1,0 +1,14 @@
+namespace Client.Common.Enums
+{
+    public enum ResizeHandleType
+    {
+        TopLeft,
+        TopRight,
+        BottomRight,
+        BottomLeft,
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+}

@@ -1,0 +1,64 @@
+namespace Shared.Licensing.Interface
+{
+    using System.ComponentModel;
+
+    /// <summary>
+    /// An Enumeration of the dongle types.
+    /// </summary>
+    public enum DongleType
+    {
+        /// <summary>
+        /// Unknown Dongle.
+        /// </summary>
+        [Description("Unknown")]
+        UnknownDongle,
+
+        /// <summary>
+        /// Green Dongle.
+        /// </summary>
+        [Description("GREEN")]
+        GreenDongle,
+
+        /// <summary>
+        /// Red Dongle.
+        /// </summary>
+        [Description("RED")]
+        RedDongle,
+
+        /// <summary>
+        /// Wallcontrol 10 Standard Dongle.
+        /// </summary>
+        [Description("WallControl 10 Standard")]
+        WallControlTenStandardDongle,
+
+        /// <summary>
+        /// Wallcontrol 10 Enterprise Dongle.
+        /// </summary>
+        [Description("WallControl 10 Pro")]
+        WallControlTenEnterpriseDongle,
+
+        /// <summary>
+        /// Wallcontrol 10 VMS1 Dongle.
+        /// </summary>
+        [Description("WallControl 10 VMS1")]
+        WallControlTenVms1Dongle,
+
+        /// <summary>
+        /// Wallcontrol 10 VMS2 Dongle.
+        /// </summary>
+        [Description("WallControl 10 VMS2")]
+        WallControlTenVms2Dongle,
+
+        /// <summary>
+        /// Wallcontrol 10 VMS3 Dongle.
+        /// </summary>
+        [Description("WallControl 10 VMS3")]
+        WallControlTenVms3Dongle,
+
+        /// <summary>
+        /// Wallcontrol 10 Basic Dongle.
+        /// </summary>
+        [Description("WallControl 10 Basic")]
+        WallControlTenBasicDongle
+    }
+}

@@ -1,0 +1,12 @@
+using System.ServiceModel;
+using SecurityInfrastructure;
+
+namespace Security.Service
+{
+    public interface ISecurityServiceRegistration
+    {
+        void RegisterServiceStartup();
+
+        void FlagSecurityServerStarted();
+    }
+}

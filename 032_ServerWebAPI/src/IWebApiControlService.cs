@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+
+namespace Server.WebAPI
+{
+    public interface IWebApiControlService
+    {
+        Task StartAsync();
+        Task StopAsync();
+    }
+}

@@ -1,0 +1,8 @@
+namespace NativeAPIs.VfxManaged.Borders.Enums
+{
+    public enum VfxEasing
+    {
+        NonEasing = 0,
+        LinearEasing = 1
+    };
+}

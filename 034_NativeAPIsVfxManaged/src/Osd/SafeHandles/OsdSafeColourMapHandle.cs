@@ -1,0 +1,7 @@
+namespace NativeAPIs.VfxManaged.Osd.SafeHandles
+{
+    public class OsdSafeColourMapHandle : OsdSafeHandleBase
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace NativeAPIs.VfxManaged.Osd.SafeHandles
+{
+    public class OsdSafeTextHandle : OsdSafeHandleBase
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SecurityInfrastructure.Entities
+{
+    public interface IAuditItem
+    {
+        AuditData AuditData { get; set; }
+    }
+}

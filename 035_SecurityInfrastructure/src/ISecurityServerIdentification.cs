@@ -1,0 +1,8 @@
+using System;
+namespace SecurityInfrastructure
+{
+    public interface ISecurityServerIdentification
+    {
+        string Guid { get; }
+    }
+}

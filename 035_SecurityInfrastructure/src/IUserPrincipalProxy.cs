@@ -1,0 +1,7 @@
+namespace SecurityInfrastructure
+{
+    public interface IUserPrincipalProxy
+    {
+        string GetCurrentUserPrincipalName();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SecurityInfrastructure.Operations
+{
+    public interface IUrmRegistryStatusOperations
+    {
+        void Enable();
+        void Disable();
+    }
+}

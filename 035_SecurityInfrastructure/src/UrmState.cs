@@ -1,0 +1,9 @@
+namespace SecurityInfrastructure
+{
+    public enum UrmState
+    {
+        NotSet,
+        Enabled,
+        Disabled
+    }
+}

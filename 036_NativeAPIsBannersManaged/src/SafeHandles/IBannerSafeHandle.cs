@@ -1,0 +1,9 @@
+namespace NativeAPIs.BannersManaged.SafeHandles
+{
+    public interface IBannerSafeHandle
+    {
+        bool IsInvalid { get; }
+
+        bool IsClosed { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Client.Domain.Enums
+{
+    /// <summary>
+    /// Enum of maximise options. 
+    /// </summary>
+    public enum MaximizeDirection
+    {
+        Maximize,
+        Restore
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using Client.Domain.Enums;
+using Core.Language.Interface;
+
+namespace Client.Domain.Models
+{
+    public class SystemNotificationEventArgs
+    {
+            public string HostName { get; set; }
+            public ushort PortNumber { get; set; }
+
+            public Language.LanguageItem HeaderText { get; set; }
+            public Language.LanguageItem BodyText { get; set; }
+
+            public string RawHeader { get; set; }
+            public string RawBody { get; set; }
+
+            public SystemNotificationType Type { get; set; }
+    }
+}

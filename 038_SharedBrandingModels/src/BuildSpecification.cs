@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+using Shared.Branding.Infrastructure.Models;
+
+namespace Shared.Branding.Models
+{
+    [XmlType("BuildSpecificationIxvaNex")]
+    public class BuildSpecification : BuildSpecificationBase
+    {
+        public override List<ExcludedProviderDllAssembly> ExcludedProviderDllAssemblies { get; }
+        public override string DocumentationConditionTagExpression { get; set; } = "include[(Default.OEM_IxvaNex or Default.Quant) and not (Default.PDFCover)]";
+        public override string DocumentationConditionTagExpressionPDF { get; set; } = "include[Default.OEM_IxvaNex or Default.Quant]";
+    }
+}

@@ -1,0 +1,7 @@
+namespace Administration.Service
+{
+    public interface IChangeDirectoryPermissionsOnStart
+    {
+        void PerformChange();
+    }
+}

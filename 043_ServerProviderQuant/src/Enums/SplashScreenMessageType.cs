@@ -1,0 +1,10 @@
+namespace Server.Provider.Quant.Enums
+{
+    public enum SplashScreenMessageType
+    {
+        Undefined,
+        Information,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,27 @@
+using Server.Domain.Models.Sources;
+using Server.Domain.Models.Sources.Definitions;
+using Server.Provider.Quant.UserControls;
+using Server.Provider.Quant.ViewModels;
+
+namespace Server.Provider.Quant.Models
+{
+    public class QuantSourceInstance : SourceInstance<IQuantSourceDefinition>, IQuantSourceInstance
+    {
+        public QuantSourceInstance(IQuantSourceDefinition sourceDefinition,
+            QuantSourceViewModel quantSourceViewModel) : base(sourceDefinition)
+        {
+            QuantSourceViewModel = quantSourceViewModel;
+        }
+
+        public QuantSourceViewModel QuantSourceViewModel { get; }
+        public QuantSplashScreen SplashScreen { get; set; }
+        public bool WindowFailedToOpen { get; set; }
+
+        public int DesktopId => SourceDefinition.QuantSourceWindow?.ScDId ?? 0;
+
+        public string SourceWindowId => SourceDefinition.QuantSourceWindow?.SwIdStr ?? string.Empty;
+
+        public IQuantSourceWindow QuantSourceWindow => SourceDefinition.QuantSourceWindow;
+        public int QuantSourceId { get; set; }
+    }
+}

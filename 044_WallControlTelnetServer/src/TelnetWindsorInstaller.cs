@@ -1,0 +1,6 @@
+namespace WallControl.Telnet.Server
+{
+    public class TelnetWindsorInstaller : Core.Utility.BaseWindsorInstaller<TelnetWindsorInstaller>
+    {
+    }
+}

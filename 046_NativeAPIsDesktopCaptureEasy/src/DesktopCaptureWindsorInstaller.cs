@@ -1,0 +1,11 @@
+using Core.Utility;
+
+namespace NativeAPIs.DesktopCaptureEasy
+{
+    public class DesktopCaptureWindsorInstaller : BaseWindsorInstaller<DesktopCaptureWindsorInstaller>
+    {
+        public DesktopCaptureWindsorInstaller() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Drawing;
+namespace Core.Utility.Abstractions
+{
+	public interface IIconAbstraction
+	{
+		Icon ExtractAssociatedIcon(string moduleFileName);
+		Icon GetIconFromFile(string filePath);
+		void SaveIconToFile(Icon icon, string filePath);
+	}
+}

@@ -1,0 +1,10 @@
+using System.Management;
+using Core.Utility.Abstractions;
+
+namespace Core.Utility.Abstractions
+{
+    public interface IManagementObjectSearcherAbstraction
+    {
+        string GetProcessCommandLine(int processId);
+    }
+}

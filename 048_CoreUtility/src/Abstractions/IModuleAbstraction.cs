@@ -1,0 +1,9 @@
+namespace Core.Utility.Abstractions
+{
+    public interface IModuleAbstraction
+    {
+        string ModuleName { get; }
+        string FilePath { get; }
+        bool IsUnknown { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Core.Utility.Abstractions
+{
+    public interface IUriAbstraction
+    {
+        UriHostNameType CheckHostName(string hostName);
+        bool IsUriValid(string uri);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Core.Utility.Abstractions
+{
+	public class ProcessThreadAbstraction
+	{
+		public int Id { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Core.Utility.ConfigKeys
+{
+    public enum ProcessClosureProperties
+    {
+        ForceCloseProcessRequired,
+        ClosureTimeoutPeriod
+    }
+}

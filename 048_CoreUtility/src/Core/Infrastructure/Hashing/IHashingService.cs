@@ -1,0 +1,7 @@
+namespace Core.Infrastructure.Hashing
+{
+	public interface IHashingService
+	{
+		string GenerateHash(string message);
+	}
+}

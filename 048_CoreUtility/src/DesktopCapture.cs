@@ -1,0 +1,11 @@
+using SourceGroup = Core.Utility.CompilationTimeAttributes.Configuration.SourceGroup;
+namespace Core.Utility
+{
+	//Note Order matters, modifying order will require resetting DB, modifying enum value for enum will require resetting DB
+	public enum DesktopCapture
+	{
+		[SourceGroup("Capture")]
+		BitmapMaxSize,
+		CaptureTimer
+	}
+}

@@ -1,0 +1,7 @@
+namespace Core.Utility
+{
+	public enum GuidedTour
+	{
+		DefaultStory
+	}
+}

@@ -1,0 +1,7 @@
+namespace Core.Utility
+{
+	public interface IUrmRegistryStatusQuery
+	{
+		bool IsUrmEnabled();
+	}
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace Core.Utility.Interfaces
+{
+    public interface IApplicationCurrentWrapper
+    {
+        void Shutdown();
+    }
+}

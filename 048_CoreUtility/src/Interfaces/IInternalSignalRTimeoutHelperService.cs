@@ -1,0 +1,9 @@
+namespace Core.Utility.Interfaces
+{
+    public interface IInternalSignalRTimeoutHelperService
+    {
+        int GetServerTimeoutInSeconds();
+        int GetKeepAliveInternalInSeconds();
+        int GetHandshakeTimeoutInSeconds();
+    }
+}

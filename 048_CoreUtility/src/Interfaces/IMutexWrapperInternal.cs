@@ -1,0 +1,7 @@
+namespace Core.Utility.Interfaces
+{
+    public interface IMutexWrapperInternal
+    {
+        void OpenExisting(string name);
+    }
+}

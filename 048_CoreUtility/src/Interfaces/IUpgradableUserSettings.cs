@@ -1,0 +1,11 @@
+using System;
+
+namespace Core.Utility.Interfaces
+{
+    public interface IUpgradableUserSettings : IUserSettings
+    {
+        event Action UserSettingsUpdated;
+        void Upgrade();
+        void SaveAndReload();
+    }
+}

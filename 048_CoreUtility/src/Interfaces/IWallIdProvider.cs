@@ -1,0 +1,9 @@
+using System;
+
+namespace Core.Utility.Interfaces
+{
+    public interface IWallIdProvider
+    {
+        Guid WallId { get; }
+    }
+}

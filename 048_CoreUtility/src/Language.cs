@@ -1,0 +1,7 @@
+namespace Core.Utility
+{
+	public enum Language
+	{
+		BaseCulture, ShowBaseCulture, LoggingEnabled, DefaultTextIndicator, LoggingFormat, LanguageLocation
+	}
+}

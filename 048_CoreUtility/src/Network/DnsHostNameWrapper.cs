@@ -1,0 +1,11 @@
+using System.Net;
+
+using Core.Utility.Interfaces;
+
+namespace Core.Utility.Network
+{
+    public class DnsHostNameWrapper : IDnsHostNameWrapper
+    {
+        public string HostName => Dns.GetHostName();
+    }
+}

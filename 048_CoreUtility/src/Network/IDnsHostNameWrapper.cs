@@ -1,0 +1,7 @@
+namespace Core.Utility.Network
+{
+    public interface IDnsHostNameWrapper
+    {
+        string HostName { get; }
+    }
+}

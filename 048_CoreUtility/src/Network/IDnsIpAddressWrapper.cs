@@ -1,0 +1,7 @@
+namespace Core.Utility.Network
+{
+    public interface IDnsIpAddressWrapper
+    {
+        string IpAddress { get; }
+    }
+}

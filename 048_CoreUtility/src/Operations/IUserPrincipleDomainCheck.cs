@@ -1,0 +1,9 @@
+using Core.Utility.Interfaces;
+
+namespace Core.Utility.Operations
+{
+    public interface IUserPrincipleDomainCheck
+    {
+        bool IsUserPrincipleNameValid();
+    }
+}

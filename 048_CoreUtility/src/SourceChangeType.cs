@@ -1,0 +1,10 @@
+namespace Core.Utility
+{
+	public enum SourceChangeType
+	{
+		Created,
+		Deleted,
+		Changed,
+		Renamed
+	}
+}

@@ -1,0 +1,9 @@
+using Server.Domain.Enums;
+
+namespace Server.Provider.BrowserControl.Interfaces
+{
+    public interface IBrowserControlFactory
+    {
+        INordeviaBrowserControl Create(BrowserControlType browserControlType);
+    }
+}

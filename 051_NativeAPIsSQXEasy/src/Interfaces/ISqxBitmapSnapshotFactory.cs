@@ -1,0 +1,11 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+
+namespace NativeAPIs.SQXEasy.Interfaces
+{
+  public interface ISqxBitmapSnapshotFactory
+  {
+    Bitmap CreateBitmapSnapshot(Uri streamUri);
+  }
+}

@@ -1,0 +1,6 @@
+namespace Server.Provider.Utility.Helpers;
+
+public interface IWindowRedrawTimingHelper {
+	int GetRedrawPeriodInMilliSeconds();
+	int GetRedrawIntervalInMilliSeconds();
+}

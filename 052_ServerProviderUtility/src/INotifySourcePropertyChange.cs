@@ -1,0 +1,9 @@
+using System;
+
+namespace Server.Provider.Utility
+{
+    public interface INotifySourcePropertyChange
+    {
+        event EventHandler<SourcePropertyChangedEventArgs> SourcePropertyChanged;
+    }
+}

@@ -1,0 +1,5 @@
+namespace Server.Provider.Utility.Interfaces;
+
+public interface IQuantClientsUpdateOperation {
+	void UpdateAllClients();
+}

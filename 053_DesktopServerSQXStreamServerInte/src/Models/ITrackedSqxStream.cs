@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using DesktopServer.SQXStreamServer.Interface.Services;
+using NativeAPIs.SQXEasy.Interfaces;
+
+namespace DesktopServer.SQXStreamServer.Interface.Models
+{
+    public interface ITrackedSqxStream
+    {
+        IOnDemandSqxStream OnDemandSqxStream { get; }
+
+        IReadOnlyList<ITrackableStreamUser> ActiveUsers { get; }
+
+        void AddUser(ITrackableStreamUser trackableStreamUser);
+
+        int RemoveUser(ITrackableStreamUser trackableStreamUser);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shared.Native.Services.Interfaces
+{
+    public interface ISqxCapabilitiesService
+    {
+        bool IsStreamingSupported();
+        void Dispose();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shared.Native.Structs
+{
+    public struct LUID_AND_ATRIBUTES
+    {
+        public LUID Luid;
+        public int Attributes;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace NativeAPIs.BannersEasy.Exceptions
+{
+    public class BannerNotInitialisedException : Exception
+    {
+        public BannerNotInitialisedException() { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Administration.Service.Utility.EventLog
+{
+    public interface ICreateEventSources
+    {
+        void CreateEventSource(string processName, string source);
+    }
+}

@@ -1,0 +1,10 @@
+using Security.Client.ViewModels;
+using SecurityInfrastructure.Entities;
+
+namespace Security.Client.Factories
+{
+    public interface IPermissionCopy
+    {
+        void CopyPermissionViewModelFromSelectedRole(SecurityRole roleToCopyFrom, RoleOperationViewModel veiwModel);
+    }
+}

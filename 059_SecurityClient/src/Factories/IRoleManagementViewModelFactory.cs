@@ -1,0 +1,9 @@
+using Security.Client.ViewModels;
+
+namespace Security.Client.Factories
+{
+    public interface IRoleManagementViewModelFactory
+    {
+        RoleManagementViewModel CreateRoleManagementViewModel();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Security.Client
+{
+    public interface ISecurityDatabaseWallCheck
+    {
+        bool AreAnyWallsInSecurityDatabase();
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Collections.Generic;
+using SecurityInfrastructure.Entities;
+using Core.Utility;
+using Security.Client.Repositories;
+using Security.Client.ViewModels.Users;
+
+namespace Security.Client.Models
+{
+    /// <summary>
+    /// Handles retrieving and updating databases using repositories. Responds to calls from viewmodel
+    /// </summary>
+    public class WallRolesModel : IWallRolesModel
+    {
+        /// <summary>
+        /// <inheritdoc cref="ClientSecurityRepositories"/>
+        /// </summary>
+        private readonly ClientSecurityRepositories clientSecurityRepositories;
+
+        /// <summary>
+        /// Initializes a new repository backed wall roles model
+        /// </summary>
+        public WallRolesModel(ClientSecurityRepositories clientSecurityRepositories)
+        {
+            ValueGuard.ThrowIfNull(clientSecurityRepositories, nameof(clientSecurityRepositories));
+
+            this.clientSecurityRepositories = clientSecurityRepositories;
+        }
+
+        #region functions
+        /// <summary>
+        /// Retrieves all servers from the database.
+        /// </summary>
+        public async Task<IEnumerable<SecurityServer>> GetServersAsync()
+        {
+            return await clientSecurityRepositories.ClientServerRepository.GetAllAsync();
+        }
+
+        /// <summary>
+        /// Retrieves roles from the database.
+        /// </summary>
+        public async Task<IEnumerable<SecurityRole>> GetRolesAsync()
+        {
+            return await clientSecurityRepositories.ClientRoleRepository.GetAllAsync();
+        }
+        
+        /// <summary>
+        /// <inheritdoc cref="IWallRolesModel.UpdateRolesAsync"/>
+        /// </summary>
+        public async Task UpdateRolesAsync(IEnumerable<CellViewModel> cellViewModels)
+        {
+            ValueGuard.ThrowIfNull(cellViewModels, nameof(cellViewModels));
+
+            if (cellViewModels.Any() == false)
+            {
+                return;
+            }
+
+            Task<IEnumerable<SecurityServer>> getServersTask = GetServersAsync();
+            Task<IEnumerable<SecurityRole>> getRolesTask = GetRolesAsync();
+            await Task.WhenAll(getServersTask, getRolesTask);
+
+            List<SecurityRole> roles = getRolesTask.Result.ToList();
+
+            List<SecurityRole> secRolesUpdated = cellViewModels
+                .Select(cellViewModel => FindAndUpdateRole(cellViewModel, roles))
+                .ToList();
+
+
+            await clientSecurityRepositories.ClientRoleRepository.UpdateAsync(secRolesUpdated);
+        }
+
+        /// <summary>
+        /// Finds a role from the database with <paramref name="cellViewModel"/>'s RoleId and <paramref name="roles"/> then returns that role.
+        /// </summary>
+        /// <param name="cellViewModel">The cellViewModel with data to find the role by.</param>
+        /// <param name="roles">The roles to be searched in.</param>
+        /// <returns>The role matching the cell's RoleId.</returns>
+        private static SecurityRole FindAndUpdateRole(CellViewModel cellViewModel, IEnumerable<SecurityRole> roles)
+        {
+            SecurityRole foundRole = roles.First(role => role.Id == cellViewModel.RoleId);
+
+            return foundRole;
+        }
+        #endregion
+    }
+}

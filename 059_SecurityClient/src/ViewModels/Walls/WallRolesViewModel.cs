@@ -1,0 +1,147 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Client.Mvvm;
+using Client.Mvvm.Commands;
+using Core.Language.Interface.Language;
+using Core.Utility;
+using SecurityInfrastructure.Entities;
+using Security.Client.Factories;
+using Security.Client.Models;
+using Security.Client.ViewModels.Users;
+
+namespace Security.Client.ViewModels.Walls
+{
+    public class WallRolesViewModel : ViewModelBase, ISecurityViewModel
+    {
+        private static readonly string RoleAdminString = @"RoleAdministration";
+        private static readonly string WallKey = @"0014";
+        private static readonly string WallDefault = @"Walls";
+        private readonly IWallRolesModel wallRolesModel;
+        private readonly IWallRoleAssignmentViewModelFactory wallRoleAssignmentViewModelFactory;
+        private WallRoleAssignmentViewModel wallRoleAssignment;
+        private bool isBusy;
+
+        public WallRolesViewModel(IWallRolesModel wallRolesModel,
+            IWallRoleAssignmentViewModelFactory wallRoleAssignmentViewModelFactory, ITranslate translate)
+        {
+            this.wallRolesModel = wallRolesModel;
+            this.wallRoleAssignmentViewModelFactory = wallRoleAssignmentViewModelFactory;
+
+            DisplayName = translate.Element(RoleAdminString, WallKey, WallDefault);
+
+            BuildWallRoleAssignmentViewModel();
+
+            CommitChangesCommand = new RelayCommand(CommitChanges, HasAnythingChanged);
+            UnselectAllCommand = new RelayCommand(RemoveAllRolesFromWalls, AreAnyRolesAssigned);
+            RefreshCommand = new RelayCommand(BuildWallRoleAssignmentViewModel);
+        }
+
+        public string DisplayName { get; }
+
+        public bool IsBusy
+        {
+            get
+            {
+                return isBusy;
+            }
+            set
+            {
+                isBusy = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public WallRoleAssignmentViewModel WallRoleAssignment
+        {
+            get { return this.wallRoleAssignment; }
+            set
+            {
+                this.wallRoleAssignment = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public RelayCommand CommitChangesCommand { get; private set; }
+
+        public ICommand UnselectAllCommand { get; private set; }
+
+        public ICommand RefreshCommand { get; private set; }
+
+        public async Task<ISecurityViewModel> UpdateAsync()
+        {
+            return await Task.Run<WallRolesViewModel>(() =>
+            {
+                BuildWallRoleAssignmentViewModel();
+                return this;
+            });
+        }
+
+        private void RemoveAllRolesFromWalls()
+        {
+            if (!UnselectAllCommand.CanExecute(null))
+            {
+                throw new InvalidOperationException();
+            }
+
+            WallRoleAssignment.RemoveAllAssignedRoles();
+        }
+
+        private bool AreAnyRolesAssigned()
+        {
+            return WallRoleAssignment?.AreAnyRolesAssigned ?? false;
+        }
+
+        private void BuildWallRoleAssignmentViewModel()
+        {
+            IsBusy = true;
+
+            var progress = new Progress<WallRoleAssignmentViewModel>(UpdateViewModel);
+            Task.Factory.StartNew(async () =>
+            {
+                WallRoleAssignmentViewModel wallRoleAssignmentViewModel = null;
+                try
+                {
+                    var getServersTask = this.wallRolesModel.GetServersAsync();
+                    var getRolesTask = this.wallRolesModel.GetRolesAsync();
+
+                    await Task.WhenAll(getServersTask, getRolesTask);
+
+                    wallRoleAssignmentViewModel = this.wallRoleAssignmentViewModelFactory.Create(getServersTask.Result,
+                        getRolesTask.Result);
+                }
+                finally
+                {
+                    ((IProgress<WallRoleAssignmentViewModel>)progress).Report(wallRoleAssignmentViewModel);
+                }
+            });
+        }
+
+        private void UpdateViewModel(WallRoleAssignmentViewModel viewModel)
+        {
+            WallRoleAssignment = viewModel;
+            IsBusy = false;
+        }
+
+        private async void CommitChanges()
+        {
+            var changedCells = WallRoleAssignment.GetAllChangedCells().ToList();
+            if (!changedCells.Any())
+            {
+                return;
+            }
+
+            await this.wallRolesModel.UpdateRolesAsync(changedCells);
+
+            BuildWallRoleAssignmentViewModel();
+
+            CommitChangesCommand.RaiseCanExecuteChangedEvent();
+        }
+
+        private bool HasAnythingChanged()
+        {
+            return this.wallRoleAssignment?.GetAllChangedCells()?.Any() ?? false;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Client.Shell.Models
+{
+    public enum WallConnectionState
+    {
+        Disconnected,
+
+        Connecting,
+
+        Connected,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Shell.RemoteConnection
+{
+    public interface IInputDialogFactory
+    {
+        IInputDialog Create();
+    }
+}

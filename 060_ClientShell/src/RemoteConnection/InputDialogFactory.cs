@@ -1,0 +1,7 @@
+namespace Client.Shell.RemoteConnection
+{
+    public class InputDialogFactory : IInputDialogFactory
+    {
+        public IInputDialog Create() => new InputDialog();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Client.Shell.Services
+{
+    public interface IPasswordRequestService
+    {
+        string Answer { get; set; }
+
+        bool PasswordEntered { get; }
+
+        void Ask();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Shell.Services
+{
+    public interface IUserSettingsUpgradeService
+    {
+        void PerformUpgradeIfRequired();
+    }
+}

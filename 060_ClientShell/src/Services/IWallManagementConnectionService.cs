@@ -1,0 +1,10 @@
+namespace Client.Shell.Services
+{
+    using System.Threading.Tasks;
+    using Client.Core.Interface.Models;
+
+    public interface IWallManagementConnectionService
+    {
+        Task OpenWallManagementAsync(IServerConnectionInformation serverConnectionInformation);
+    }
+}

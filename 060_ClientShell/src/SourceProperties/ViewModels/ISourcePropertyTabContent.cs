@@ -1,0 +1,7 @@
+namespace Client.Shell.SourceProperties.ViewModels
+{
+    public interface ISourcePropertyTabContent
+    {
+        string Title { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Shell.Startup
+{
+    public interface IClientBootstrapper
+    {
+        void Go(string[] args);
+    }
+}

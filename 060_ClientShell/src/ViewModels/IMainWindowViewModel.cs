@@ -1,0 +1,7 @@
+namespace Client.Shell.ViewModels
+{
+   public interface IMainWindowViewModel
+   {
+      void Initialise();
+   }
+}

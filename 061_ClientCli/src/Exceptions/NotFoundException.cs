@@ -1,0 +1,11 @@
+using System;
+
+namespace Client.Cli.Exceptions
+{
+    public class NotFoundException : Exception
+    {
+        public NotFoundException(string message, Exception inner) : base(message, inner)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Cli.Infrastructure
+{
+    public interface IConnectionInfoService
+    {
+        ConnectionInfo GetConnectionInfo();
+    }
+}

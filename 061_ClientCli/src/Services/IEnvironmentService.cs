@@ -1,0 +1,7 @@
+namespace Client.Cli.Services
+{
+    public interface IEnvironmentService
+    {
+        void Exit(int exitCode);
+    }
+}

@@ -1,0 +1,12 @@
+using Client.Cli.WebAPI.WallServer;
+
+namespace Client.Cli.Services
+{
+    public interface IProviderNameTranslationService
+    {
+        string ToProviderName(SourceDefinitionType provider);
+        string ToProviderName(ProviderDto provider);
+        SourceDefinitionType ToSourceDefinitionType(string provider);
+        string ConvertDefinitionTypeToString(SourceDefinitionType definitionType);
+    }
+}

@@ -1,0 +1,57 @@
+namespace Client.Cli.WebAPI.DesktopServer
+{
+#pragma warning disable 1591
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.5.0 (Newtonsoft.Json v11.0.0.0)")]
+
+    public class CombinedCallbackDto
+    {
+        [Newtonsoft.Json.JsonPropertyAttribute("alarmRaisedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public AlarmRaisedDto AlarmRaisedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("displayControlMemoryOptionsChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public DisplayControlMemoryOptionsChangedDto DisplayControlMemoryOptionsChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("displayControlPowerStatesChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public DisplayControlPowerStatesChangedDto DisplayControlPowerStatesChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("displayControlPowerLevelsChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public DisplayControlPowerLevelsChangedDto DisplayControlPowerLevelsChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("displayControlBrightnessChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public DisplayControlBrightnessChangedDto DisplayControlBrightnessChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("displayControlContrastChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public DisplayControlContrastChangedDto DisplayControlContrastChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("screenChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public ScreenChangedDto ScreenChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("serverTopologyChangedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public ServerTopologyChangedDto ServerTopologyChangedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("wallAddedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public WallAddedDto WallAddedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("wallDeletedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public WallDeletedDto WallDeletedDto { get; set; }
+
+        [Newtonsoft.Json.JsonPropertyAttribute("wallUpdatedDto", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public WallUpdatedDto WallUpdatedDto { get; set; }
+
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        public static CombinedCallbackDto FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<CombinedCallbackDto>(data);
+        }
+
+    }
+
+#pragma warning restore 1591
+
+}

@@ -1,0 +1,27 @@
+namespace Client.Cli.WebAPI.DesktopServer
+{
+#pragma warning disable 1591
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.5.0 (Newtonsoft.Json v11.0.0.0)")]
+
+    public class DisplayControlPowerLevelsChangedDto
+    {
+        [Newtonsoft.Json.JsonPropertyAttribute("displayControlPowerLevels", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Collections.Generic.ICollection<DisplayControlPowerLevelDto> DisplayControlPowerLevels { get; set; }
+
+
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        public static DisplayControlPowerLevelsChangedDto FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<DisplayControlPowerLevelsChangedDto>(data);
+        }
+
+    }
+
+#pragma warning restore 1591
+
+}

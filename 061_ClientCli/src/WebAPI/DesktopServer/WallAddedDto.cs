@@ -1,0 +1,23 @@
+namespace Client.Cli.WebAPI.DesktopServer {
+    #pragma warning disable 1591
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.5.0 (Newtonsoft.Json v11.0.0.0)")]
+
+    public class WallAddedDto {
+        [Newtonsoft.Json.JsonPropertyAttribute("addedWall", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public WallDto AddedWall { get; set; }
+        
+
+        public string ToJson() {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+        
+        public static WallAddedDto FromJson(string data) {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<WallAddedDto>(data);
+        }
+    
+    }
+    
+    #pragma warning restore 1591
+    
+}

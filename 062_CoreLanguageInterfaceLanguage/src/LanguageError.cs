@@ -1,0 +1,3 @@
+namespace Core.Language.Interface.Language {
+    public sealed class LanguageError : LanguageElement { }
+}

@@ -1,0 +1,7 @@
+namespace Core.Language.Interface.Language {
+    public enum LanguageType {
+        Element,
+        Application,
+        Error
+    }
+}

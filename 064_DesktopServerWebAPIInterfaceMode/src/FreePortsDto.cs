@@ -1,0 +1,8 @@
+namespace DesktopServer.WebAPI.Interface.Models
+{
+	public class FreePortsDto
+  {
+    public ushort WallPort { get; set; }
+    public ushort CollaborationPort { get; set; }
+  }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DesktopServer.WebAPI.Interface.Models.Requests
+{
+	public class UpdateTemplateRequest
+	{
+		public Guid TemplateId { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace DesktopServer.WebAPI.Interface.Models.SignalR
+{
+	public class DisplayControlPowerStatesChangedDto
+	{
+		public List<DisplayControlPowerStateDto> DisplayControlPowerStates { get; set; }
+	}
+}

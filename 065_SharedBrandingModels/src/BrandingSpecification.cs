@@ -1,0 +1,96 @@
+using Shared.Branding.Infrastructure.Models;
+using System;
+using System.Reflection;
+using System.Windows;
+
+namespace Shared.Branding.Models
+{ 
+    public sealed class BrandingSpecification : BrandingSpecificationBase
+    {
+        #region BrandingSpecificationBase overrides
+
+        // NB OEM/project/client-specific behaviours should go in this class
+
+        public override string DefaultColourName
+        {
+            get
+            {
+                return "slight";
+            }
+        }
+
+        public override string NameOfOEMAssembly
+        {
+            get
+            {
+                return Assembly.GetExecutingAssembly().FullName;
+            }
+        }
+
+        public override InstallerSpecificationBase InstallerSpecification
+        {
+            get
+            {
+                return new InstallerSpecification();
+            }
+        }
+
+        public override BuildSpecificationBase BuildSpecification
+        {
+            get
+            {
+                return new BuildSpecification();
+            }
+        }
+
+        public override bool IsDefaultLight
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override bool ThemeFlyoutPanelEnabled
+        {
+            get
+            {
+                return false;       // NB No theming panel
+            }
+        }
+
+        #endregion BrandingSpecificationBase overrides
+
+        #region Protected override methods
+
+        protected override ResourceDictionary ReplacementIconsResourceDictionary
+        {
+            get;
+            set;
+        }
+
+        protected override ReplacementStringsSpecificationBase ReplacementStringsSpecification
+        {
+            get
+            {
+                return new ReplacementStringsSpecification();
+            }
+        }
+
+        public override void Initialise()
+        {
+            ReplacementIconsResourceDictionary = new ResourceDictionary()
+            {
+                Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().FullName + ";component/Resources/Icons_OEM.xaml")
+            };
+            ReplacementProviderIconsResourceDictionary = new ResourceDictionary()
+            {
+                Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().FullName + ";component/Resources/Icons_OEM_Providers.xaml")
+            };
+
+            base.Initialise();
+        }
+        #endregion
+
+    }
+}

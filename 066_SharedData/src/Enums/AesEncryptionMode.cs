@@ -1,0 +1,14 @@
+using System.ComponentModel;
+
+namespace Shared.Data.Enums
+{
+    public enum AesEncryptionMode
+    {
+        [Description("None")]
+        None = 0,
+        [Description("AES 128")]
+        AES128 = 16,
+        [Description("AES 256")]
+        AES256 = 32,
+    }
+}

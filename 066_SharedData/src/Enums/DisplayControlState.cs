@@ -1,0 +1,10 @@
+namespace Shared.Data.Enums
+{
+    public enum DisplayControlState
+    {
+        NotSupported,
+        SupportedAndNotConfigured,
+        SupportedConfiguredAndConnected,
+        SupportedConfiguredAndNotConnected
+    }
+}

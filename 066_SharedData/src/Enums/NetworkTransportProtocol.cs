@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace Shared.Data.Enums
+{
+    public enum NetworkTransportProtocol
+    {
+        [Description("Automatic")]
+        Auto,
+        [Description("UDP Unicast")]
+        UdpUnicast,
+        [Description("UDP Multicast")]
+        UdpMulticast,
+        [Description("TCP")]
+        TcpUnicast
+    }
+}

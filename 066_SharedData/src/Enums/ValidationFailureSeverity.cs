@@ -1,0 +1,8 @@
+namespace Shared.Data.Enums
+{
+    public enum ValidationFailureSeverity
+    {
+        Warning,
+        Error
+    }
+}

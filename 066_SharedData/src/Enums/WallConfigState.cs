@@ -1,0 +1,9 @@
+namespace Shared.Data.Enums
+{
+    public enum WallConfigState
+    {
+        Valid,
+        Warning,
+        Error,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Shared.Data.Enums
+{
+    public enum WallOperationalState
+    {
+        Stopped,
+        Stopping,
+        Starting,
+        Running
+    }
+}

@@ -1,0 +1,6 @@
+namespace Shared.Data.Models.Sources
+{
+    public class AccSource : FileBasedSourceBase
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace Diagnostics.Logging.Enums
+{
+    public enum LoggedApplication
+    {
+        AdminService,
+        Client,
+        DesktopServer,
+        SecurityClient,
+        SecurityServer,
+        WallServer,
+        TelnetServer
+    }
+}

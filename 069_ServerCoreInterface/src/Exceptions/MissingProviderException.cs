@@ -1,0 +1,18 @@
+using System;
+
+namespace Server.Core.Interface.Exceptions
+{
+    /// <summary>
+    /// The exception thrown when providers missing
+    /// </summary>
+    [Serializable]
+    public class MissingProviderException : Exception
+    {
+        /// <summary>
+        /// Default constructor for a <see cref="MissingProviderException"/>
+        /// </summary>
+        public MissingProviderException()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DesktopServer.Core.Interface.Enums
+{
+    public enum SettingTabType
+    {
+        Setting = 0,
+        Default = 1
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using DesktopServer.Core.Interface.Enums;
+
+namespace DesktopServer.Core.Interface.Models
+{
+    public class SaveProviderConfigEventArgs : EventArgs
+    {
+        public SettingTabType TabType { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DesktopServer.Core.Interface.Services
+{
+    public interface ISqxDecodeLimitsService
+    {
+        void SetLicenseLimits();
+        void Dispose();
+    }
+}

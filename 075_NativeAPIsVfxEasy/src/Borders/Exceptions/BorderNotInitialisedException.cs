@@ -1,0 +1,11 @@
+using System;
+
+namespace NativeAPIs.VfxEasy.Borders.Exceptions
+{
+    public class BorderNotInitialisedException : Exception
+    {
+        public BorderNotInitialisedException()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace NativeAPIs.VfxEasy.Common.Exceptions
+{
+	public class VfxInvalidWindowHandleException : Exception
+	{
+		public VfxInvalidWindowHandleException()
+		{
+		}
+	}
+}

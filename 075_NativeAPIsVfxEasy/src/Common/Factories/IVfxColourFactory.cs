@@ -1,0 +1,11 @@
+using System.Drawing;
+
+namespace NativeAPIs.VfxEasy.Common.Factories
+{
+    public interface IVfxColourFactory
+    {
+        VfxColour CreateColour(Color colour);
+    }
+
+
+}

@@ -1,0 +1,9 @@
+namespace NativeAPIs.VfxEasy.Osd.Enums
+{
+    public enum OsdFontStyle
+    {
+        Normal,
+        Oblique,
+        Italic,
+    }
+}

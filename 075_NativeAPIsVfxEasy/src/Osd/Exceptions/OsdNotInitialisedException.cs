@@ -1,0 +1,11 @@
+using System;
+
+namespace NativeAPIs.VfxEasy.Osd.Exceptions
+{
+    public class OsdNotInitialisedException : Exception
+    {
+        public OsdNotInitialisedException()
+        {
+        }
+    }
+}

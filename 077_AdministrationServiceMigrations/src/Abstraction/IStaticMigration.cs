@@ -1,0 +1,11 @@
+using System;
+
+namespace Administration.Service.Migrations.Abstraction
+{
+    public interface IStaticMigration : IMigrationPart
+    {
+        Version MigrationTargetVersion { get; }
+
+        MigrationHelper.MigrationStages Stage { get; }
+    }
+}

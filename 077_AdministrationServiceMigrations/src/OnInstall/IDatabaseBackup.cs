@@ -1,0 +1,7 @@
+namespace Administration.Service.Migrations.OnInstall
+{
+    public interface IDatabaseBackup
+    {
+        void BackupDatabase();
+    }
+}

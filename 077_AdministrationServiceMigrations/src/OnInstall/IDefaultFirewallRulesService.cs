@@ -1,0 +1,9 @@
+namespace Administration.Service.Migrations.OnInstall
+{
+    public interface IDefaultFirewallRulesService
+    {
+        void AddRules();
+
+        void RemoveRules();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Administration.Service.Migrations.OnInstall
+{
+    public interface ILegacyHaspInterfaceRegistryService
+    {
+        void InstallRegistryKey();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Security;
+
+namespace Administration.Service.Migrations.OnUninstall
+{
+    public interface IClearDataService
+    {
+        void ClearAllData();
+    }
+}

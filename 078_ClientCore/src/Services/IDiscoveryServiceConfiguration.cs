@@ -1,0 +1,13 @@
+namespace Client.Core.Services
+{
+    public interface IDiscoveryServiceConfiguration
+    {
+        bool AutoDiscoveryEnabled { get; }
+
+        int AutoDiscoveryIntervalInMs { get; }
+
+        int AutoDiscoveryServerKeepAlivePeriodInSeconds { get; }
+
+        void Initialise();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Security.Data.Entities
+{
+    public interface IAuditedEntity
+    {
+        AuditDataEntity AuditData { get; set; }
+    }
+}

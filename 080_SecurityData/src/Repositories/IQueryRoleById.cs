@@ -1,0 +1,11 @@
+using Core.Utility;
+using NHibernate;
+using Security.Data.Entities;
+
+namespace Security.Data.Repositories
+{
+    public interface IQueryRoleById
+    {
+        Maybe<SecurityRoleEntity> GetRoleEntityById (ISession session, int roleId);
+    }
+}

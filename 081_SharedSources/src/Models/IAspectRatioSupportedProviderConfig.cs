@@ -1,0 +1,9 @@
+using Server.Domain.Models.Defaults.Interface;
+
+namespace Shared.Sources.Models
+{
+    public interface IAspectRatioSupportedProviderConfig
+    {
+        bool AspectRatioLockedByDefault { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using Server.Domain.Models.Defaults.Interface;
+using System;
+
+namespace Shared.Sources.Models
+{
+    public interface ICarouselBufferSupportedProviderConfig
+    {
+        TimeSpan DefaultCarouselBuffer { get; set; }
+    }
+}

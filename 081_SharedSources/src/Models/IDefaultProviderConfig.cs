@@ -1,0 +1,9 @@
+using Server.Domain.Models.Defaults.Interface;
+
+namespace Shared.Sources.Models
+{
+    public interface IDefaultProviderConfig
+    {
+        ISourceDefaults ProviderDefaults { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.Service.WebSocketServer
+{
+    public enum AppType
+    {
+        Client,
+        ConfigurationServer,
+        Watchdog
+    }
+}

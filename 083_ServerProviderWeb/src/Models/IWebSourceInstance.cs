@@ -1,0 +1,13 @@
+using Server.Domain.Models.Sources;
+using Server.Provider.Utility;
+using Server.Provider.BrowserControl.Interfaces;
+using Server.Domain.DTO.Telemetry;
+
+namespace Server.Provider.Web.Models
+{
+    public interface IWebSourceInstance : ISourceInstance
+    {
+        INordeviaBrowserControl NordeviaBrowserControl { get; set; }
+        ProviderSourceWrapper ProviderSourceWrapper { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Client.WallManagement.Annotations
+{
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public sealed class InvokerParameterNameAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Client.WallManagement.Enums
+{
+    public enum InfoBarSeverity
+    {
+        Error,
+        Warning,
+        Information,
+        Success,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Client.WallManagement.Enums
+{
+    public enum SnapAxis
+    {
+        X,
+        Y
+    }
+}

@@ -1,0 +1,9 @@
+namespace Client.WallManagement.Enums
+{
+    public enum WallEditMode
+    {
+        Create,
+        FullEdit,
+        PartialEdit
+    }
+}

@@ -1,0 +1,9 @@
+namespace Client.WallController.Enum
+{
+    public enum LayoutDisplayType
+    {
+        ServerLayoutOnly,
+        LocalLayoutOnly,
+        Both
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Client.WallController.Messages;
+
+namespace Client.WallController.Helpers
+{
+    public interface IFlyoutCloseHelper
+    {
+        bool MessageNotTargeting(CloseFlyoutMessage closeMessage, Guid displayRegionId);
+    }
+}

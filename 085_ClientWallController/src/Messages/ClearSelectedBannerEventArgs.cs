@@ -1,0 +1,9 @@
+namespace Client.WallController.Messages
+{
+    public class ClearSelectedBannerEventArgs
+    {
+        public ClearSelectedBannerEventArgs()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Client.WallController.Messages
+{
+    public class ClearSelectedWindowEventArgs
+    {
+        public ClearSelectedWindowEventArgs()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.WallController.Messages
+{
+    public class CloseBannerFlyoutMessage
+    {
+        public bool DisplayWarning { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Client.WallController.Messages
+{
+    public class OpenSaveFavouriteFlyoutMessage
+    {
+    }
+}

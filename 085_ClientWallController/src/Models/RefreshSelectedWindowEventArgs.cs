@@ -1,0 +1,8 @@
+namespace Client.WallController.Models
+{
+    public class RefreshSelectedWindowEventArgs
+    {
+        public RefreshSelectedWindowEventArgs()
+        { }
+    }
+}

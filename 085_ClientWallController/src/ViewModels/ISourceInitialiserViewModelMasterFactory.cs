@@ -1,0 +1,7 @@
+namespace Client.WallController.ViewModels
+{
+    public interface ISourceInitialiserViewModelMasterFactory
+    {
+        ISourceInitialiserViewModel Create(string providerName);
+    }
+}

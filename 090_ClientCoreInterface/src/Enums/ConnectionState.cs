@@ -1,0 +1,11 @@
+namespace Client.Core.Interface.Enums
+{
+    public enum ConnectionState
+    {
+        Online,
+
+        Offline,
+
+        Unknown
+    }
+}

@@ -1,0 +1,9 @@
+namespace Client.Core.Interface.Enums
+{
+    public enum DisconnectionReason
+    {
+        Error,
+        LostConnection,
+        WebAPITimeout
+    }
+}

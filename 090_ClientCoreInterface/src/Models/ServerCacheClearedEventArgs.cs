@@ -1,0 +1,8 @@
+namespace Client.Core.Interface.Models
+{
+    using System;
+
+    public class ServerCacheClearedEventArgs : EventArgs
+    {
+    }
+}

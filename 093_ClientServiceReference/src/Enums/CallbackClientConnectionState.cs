@@ -1,0 +1,8 @@
+namespace Client.ServiceReference.Enums
+{
+    public enum CallbackClientConnectionState
+    {
+        Connected,
+        Disconnected
+    }
+}

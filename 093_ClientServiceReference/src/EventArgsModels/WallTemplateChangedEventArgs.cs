@@ -1,0 +1,11 @@
+using Client.Domain.Models;
+
+namespace Client.ServiceReference.EventArgsModels
+{
+    public class WallTemplateChangedEventArgs : WallTemplateBaseEventArgs
+    {
+        public WallTemplateChangedEventArgs(ClientTemplate template) : base(template)
+        {
+        }
+    }
+}

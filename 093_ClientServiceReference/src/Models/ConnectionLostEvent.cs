@@ -1,0 +1,6 @@
+namespace Client.ServiceReference.Models
+{
+    public class ConnectionLostEvent
+    {
+    }
+}

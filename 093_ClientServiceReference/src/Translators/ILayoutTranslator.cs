@@ -1,0 +1,10 @@
+using Client.Domain.Models;
+using Client.ServiceReference.WebAPI.WallServer;
+
+namespace Client.ServiceReference.Translators
+{
+    public interface ILayoutTranslator
+    {
+        ILayout TranslateLayoutInformationDtoToLayout(LayoutInformationDto dto);
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using Newtonsoft.Json;
+
+namespace Client.ServiceReference.WebAPI.WallServer
+{
+    #if !WINRT
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
+    #endif
+    public class LayoutDeletedDto 
+    {
+        [JsonProperty("deletedLayoutId", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
+        public System.Guid DeletedLayoutId { get; set; }
+    
+    
+        public string ToJson() {
+            return JsonConvert.SerializeObject(this);
+        }
+        public static LayoutDeletedDto FromJson(string data) {
+            return JsonConvert.DeserializeObject<LayoutDeletedDto>(data);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Newtonsoft.Json;
+
+namespace Client.ServiceReference.WebAPI.WallServer
+{
+    #if !WINRT
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
+    #endif
+    public class SourceDefinitionUpdatedDto 
+    {
+        [JsonProperty("updatedSourceDefinition", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public SourceDefinitionDto UpdatedSourceDefinition { get; set; }
+    
+    
+        public string ToJson() {
+            return JsonConvert.SerializeObject(this);
+        }
+        public static SourceDefinitionUpdatedDto FromJson(string data) {
+            return JsonConvert.DeserializeObject<SourceDefinitionUpdatedDto>(data);
+        }
+    }
+}

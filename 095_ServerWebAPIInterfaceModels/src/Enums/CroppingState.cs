@@ -1,0 +1,9 @@
+namespace Server.WebAPI.Interface.Models.Enums
+{
+    public enum CroppingState
+    {
+        Correct,
+        OriginalResolutionChanged,
+        OverCropped
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.WebAPI.Interface.Models.Enums
+{
+    public enum PowerStateSupported
+    {
+        NotSupported,
+        PartiallySupported,
+        FullySupported
+    }
+}

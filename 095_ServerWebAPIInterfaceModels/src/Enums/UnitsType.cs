@@ -1,0 +1,10 @@
+namespace Server.WebAPI.Interface.Models.Enums
+{
+    public enum UnitsType
+    {
+        None,
+        Seconds,
+        Pixels,
+        Percentage
+    }
+}

@@ -1,0 +1,13 @@
+namespace Server.WebAPI.Interface.Models.Enums
+{
+    public enum WindowStyle
+    {
+        None,
+
+        SingleBorderWindow,
+
+        ThreeDBorderWindow,
+
+        ToolWindow
+    }
+}

@@ -1,0 +1,8 @@
+namespace Server.WebAPI.Interface.Models.Enums
+{
+    public enum WindowZOrderPosition
+    {
+        FrontMost,
+        BackMost
+    }
+}

@@ -1,0 +1,10 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Server.WebAPI.Interface.Models.Requests
+{
+    public class ChangePinStateRequest
+    {
+        [Required]
+        public bool IsPinned { get; set; }
+    }
+}

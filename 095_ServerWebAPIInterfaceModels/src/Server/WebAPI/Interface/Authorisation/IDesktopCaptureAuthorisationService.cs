@@ -1,0 +1,7 @@
+namespace Server.WebAPI.Interface.Authorisation
+{
+    public interface IDesktopCaptureAuthorisationService
+    {
+        void AuthoriseDesktopCaptureUpdate();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Server.WebAPI.Interface.Models.SignalR
+{
+    public class DesktopCaptureImageUpdateDto
+    {
+        public byte[] ImageBytes { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Server.WebAPI.Interface.Models.SignalR
+{
+    public class SourceDefinitionAddedDto
+    {
+        public SourceDefinitionDto AddedSourceDefinition { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace Server.WebAPI.Interface.Models.SourceProperties
+{
+    public class SourcePropertyEncryptionInfo : SourcePropertyInfo
+    {
+        public List<EnumContainer> EnumList { get; set; }
+
+        public int PropertyValue { get; set; }
+
+        public string Password { get; set; }
+
+        public bool IsPasswordConfigured { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Server.WebAPI.Interface.Models
+{
+    public class SqxSourceDefinitionDto
+    {
+        public string OnDemandUri { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Server.WebAPI.Interface.Models
+{
+    public class TagDto
+    {
+        public string Name { get; set; }
+    }
+}
