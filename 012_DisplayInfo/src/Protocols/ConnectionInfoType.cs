@@ -1,0 +1,11 @@
+namespace DisplayInfo.Protocols
+{
+    /// <summary>
+    /// The kinds of connection a display protocol can use.
+    /// </summary>
+    public enum ConnectionInfoType
+    {
+        SerialPort,
+        Tcp,
+    }
+}
