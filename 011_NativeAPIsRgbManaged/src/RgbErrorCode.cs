@@ -21,6 +21,11 @@ public enum RgbErrorCode
     RGBERROR_NO_ERROR = 0,
 
     /// <summary>
+    /// No error reported.
+    /// </summary>
+    RGB_ERROR_NONE = RGBERROR_NO_ERROR,
+
+    /// <summary>
     /// The driver is not found.
     /// </summary>
     RGBERROR_DRIVER_NOT_FOUND = 0x10000,

@@ -1,5 +1,5 @@
 using System;
-using FileUtilityIO;
+using static Core.Utility.Filesystem.FileUtilityIO;
 
 namespace Core.Utility.Filesystem
 {

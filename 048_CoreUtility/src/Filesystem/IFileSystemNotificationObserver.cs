@@ -1,5 +1,5 @@
 using System.Collections.ObjectModel;
-using FileUtilityIO;
+using static Core.Utility.Filesystem.FileUtilityIO;
 
 namespace Core.Utility.Filesystem
 {

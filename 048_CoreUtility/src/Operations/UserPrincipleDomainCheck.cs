@@ -1,6 +1,5 @@
 using System.DirectoryServices.AccountManagement;
 
-using Core.Utility.Contracts;
 
 namespace Core.Utility.Operations
 {

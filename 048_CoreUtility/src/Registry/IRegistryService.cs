@@ -9,6 +9,9 @@ namespace Core.Utility.Registry
         bool KeyExists(IRegistryKey registry,string subKey);
         string GetRegistryStringKeyValue(IRegistryKey registryKey, string subKey, string value);
         string GetRegistryStringKeyValue(IRegistryKey registryKey, string valueName);
+        int GetRegistryIntKeyValue(IRegistryKey registryKey, string valueName);
+        bool HasValue(IRegistryKey registryKey, string valueName);
+        void MoveRegistryValue(IRegistryKey sourceKey, IRegistryKey destinationKey, string valueName, string newValueName, RegistryValueKind registryValueKind);
         List<string> GetSubKeysNames(IRegistryKey registry);
         List<string> GetSubKeysValueNames(IRegistryKey registryKey);
         void SetRegistryKeyValue(IRegistryKey registryKey, string subKey, string valueName, string value, RegistryValueKind registryValueKind);

@@ -181,6 +181,54 @@ namespace Core.Utility.Registry
             return null;
         }
 
+        public int GetRegistryIntKeyValue(IRegistryKey registryKey, string valueName)
+        {
+            ValueGuard.ThrowIfNull(registryKey, nameof(registryKey));
+
+            object registryValue;
+
+            try
+            {
+                registryValue = registryKey.GetValue(valueName);
+            }
+            catch (SecurityException e)
+            {
+                throw new RegistryHandlingException("Unable to retrieve registry value", e);
+            }
+
+            return registryValue == null ? 0 : Convert.ToInt32(registryValue);
+        }
+
+        public bool HasValue(IRegistryKey registryKey, string valueName)
+        {
+            return GetSubKeysValueNames(registryKey)?.Contains(valueName) ?? false;
+        }
+
+        public void MoveRegistryValue(IRegistryKey sourceKey, IRegistryKey destinationKey, string valueName, string newValueName, RegistryValueKind registryValueKind)
+        {
+            ValueGuard.ThrowIfNull(sourceKey, nameof(sourceKey));
+            ValueGuard.ThrowIfNull(destinationKey, nameof(destinationKey));
+
+            object registryValue;
+
+            try
+            {
+                registryValue = sourceKey.GetValue(valueName);
+            }
+            catch (SecurityException e)
+            {
+                throw new RegistryHandlingException("Unable to retrieve registry value", e);
+            }
+
+            if (registryValue == null)
+            {
+                return;
+            }
+
+            SetRegistryKeyValue(destinationKey, newValueName, registryValue, registryValueKind);
+            DeleteRegistryValue(sourceKey, valueName);
+        }
+
         public void SetRegistryKeyValue(IRegistryKey registryKey, string subKey, string valueName, string value, RegistryValueKind registryValueKind)
         {
             ValueGuard.ThrowIfNull(registryKey, nameof(registryKey));

@@ -3,7 +3,6 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Core.Utility.Contracts;
 using Core.Windows.FileSystem;
 using Diagnostics.Logging;
 

@@ -7,6 +7,7 @@ namespace NativeAPIs.Shared.Rgb.Enums
     NoSignal = 1,
     InvalidSignal = 2,
     Paused = 3,
-    Error = 4
+    Error = 4,
+    Normal = Capturing
   }
 }

@@ -31,5 +31,6 @@ namespace NativeAPIs.Shared.Rgb.Enums
     Rgb2020Full = 0x000b,
     [Description("RGB 2020 STUDIO")]
     Rgb2020Studio = 0x000c,
+    Custom = -1,
   }
 }

@@ -15,6 +15,10 @@ namespace NativeAPIs.Shared.Rgb.Enums
     [Description("Out of Range")] OutOfRange = 6,
     [Description("SDI")] Sdi = 7,
     [Description("Dual-link DVI")] DlDvi = 8,
-    [Description("DisplayPort")] Displayport = 9
+    [Description("DisplayPort")] Displayport = 9,
+    DisplayPort = Displayport,
+    DviSingleLink = Dvi,
+    DviDualLink = DlDvi,
+    InvalidSignal = OutOfRange
   }
 }

@@ -4,6 +4,7 @@ namespace NativeAPIs.VfxManaged.Common.Enums
     {
         Vfx_FullWindowAdvanced = 0,
         Vfx_FullWindowEasy = 1,
-        Vfx_Areas = 2
+        Vfx_Areas = 2,
+        Osd = Vfx_Areas
     };
 }

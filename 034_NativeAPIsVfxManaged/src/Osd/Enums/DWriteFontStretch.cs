@@ -1,0 +1,7 @@
+namespace NativeAPIs.VfxManaged.Osd.Enums
+{
+    public enum DWriteFontStretch
+    {
+        Normal = 5
+    }
+}

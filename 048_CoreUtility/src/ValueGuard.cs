@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+
+namespace Core.Utility
+{
+    /// <summary>
+    /// Argument checks shared by the whole code base.
+    /// </summary>
+    public static class ValueGuard
+    {
+        public static T ThrowIfNull<T>(T value, string name)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(name);
+            }
+
+            return value;
+        }
+
+        public static void ThrowIfNullOrEmpty(string value, string name)
+        {
+            ThrowIfNull(value, name);
+            if (value.Length == 0)
+            {
+                throw new ArgumentException("Value cannot be empty.", name);
+            }
+        }
+
+        public static void ThrowIfNullEmptyOrWhitespace(string value, string name)
+        {
+            ThrowIfNullOrEmpty(value, name);
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                throw new ArgumentException("Value cannot be white space.", name);
+            }
+        }
+
+        public static void ThrowIfEmpty<T>(T value, string name)
+        {
+            if (IsDefault(value))
+            {
+                throw new ArgumentException("Value cannot be empty.", name);
+            }
+        }
+
+        public static void ThrowIfDefault<T>(T value, string name)
+        {
+            if (IsDefault(value))
+            {
+                throw new ArgumentException("Value cannot be the default value.", name);
+            }
+        }
+
+        public static void ThrowIfNegative(int value, string name)
+        {
+            if (value < 0)
+            {
+                throw new ArgumentOutOfRangeException(name, value, "Value cannot be negative.");
+            }
+        }
+
+        public static void ThrowIfLessThanOrEqualTo<T>(T value, T limit, string name) where T : IComparable<T>
+        {
+            if (value.CompareTo(limit) <= 0)
+            {
+                throw new ArgumentOutOfRangeException(name, value, $"Value must be greater than {limit}.");
+            }
+        }
+
+        public static void ThrowIfNotInRange<T>(T value, T minimum, T maximum, string name) where T : IComparable<T>
+        {
+            if (value.CompareTo(minimum) < 0 || value.CompareTo(maximum) > 0)
+            {
+                throw new ArgumentOutOfRangeException(name, value, $"Value must be between {minimum} and {maximum}.");
+            }
+        }
+
+        public static bool IsNull<T>(T value)
+        {
+            return value == null;
+        }
+
+        public static bool IsNullOrEmpty(string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
+
+        public static bool IsDefault<T>(T value)
+        {
+            return EqualityComparer<T>.Default.Equals(value, default(T));
+        }
+    }
+}
