@@ -8,7 +8,7 @@ namespace Core.Utility
     /// </summary>
     public static class ValueGuard
     {
-        public static T ThrowIfNull<T>(T value, string name)
+        public static T ThrowIfNull<T>(this T value, string name)
         {
             if (value == null)
             {
@@ -18,7 +18,7 @@ namespace Core.Utility
             return value;
         }
 
-        public static void ThrowIfNullOrEmpty(string value, string name)
+        public static void ThrowIfNullOrEmpty(this string value, string name)
         {
             ThrowIfNull(value, name);
             if (value.Length == 0)
@@ -27,7 +27,7 @@ namespace Core.Utility
             }
         }
 
-        public static void ThrowIfNullEmptyOrWhitespace(string value, string name)
+        public static void ThrowIfNullEmptyOrWhitespace(this string value, string name)
         {
             ThrowIfNullOrEmpty(value, name);
             if (string.IsNullOrWhiteSpace(value))
@@ -36,7 +36,7 @@ namespace Core.Utility
             }
         }
 
-        public static void ThrowIfEmpty<T>(T value, string name)
+        public static void ThrowIfEmpty<T>(this T value, string name)
         {
             if (IsDefault(value))
             {
@@ -44,7 +44,7 @@ namespace Core.Utility
             }
         }
 
-        public static void ThrowIfDefault<T>(T value, string name)
+        public static void ThrowIfDefault<T>(this T value, string name)
         {
             if (IsDefault(value))
             {
@@ -52,7 +52,7 @@ namespace Core.Utility
             }
         }
 
-        public static void ThrowIfNegative(int value, string name)
+        public static void ThrowIfNegative(this int value, string name)
         {
             if (value < 0)
             {
@@ -60,7 +60,7 @@ namespace Core.Utility
             }
         }
 
-        public static void ThrowIfLessThanOrEqualTo<T>(T value, T limit, string name) where T : IComparable<T>
+        public static void ThrowIfLessThanOrEqualTo<T>(this T value, T limit, string name) where T : IComparable<T>
         {
             if (value.CompareTo(limit) <= 0)
             {
@@ -68,7 +68,7 @@ namespace Core.Utility
             }
         }
 
-        public static void ThrowIfNotInRange<T>(T value, T minimum, T maximum, string name) where T : IComparable<T>
+        public static void ThrowIfNotInRange<T>(this T value, T minimum, T maximum, string name) where T : IComparable<T>
         {
             if (value.CompareTo(minimum) < 0 || value.CompareTo(maximum) > 0)
             {

@@ -23,6 +23,26 @@ namespace Shared.Data.Models.Sources.Defaults.Enum
         BorderAltColour,
         FrameColour,
         AudioSynchronisation,
-        EncryptionMode
+        EncryptionMode,
+        ShowPermanently,
+        Linespacing,
+        ZoomFactor,
+        ScrollOffsetX,
+        ScrollOffsetY,
+        ViewMode,
+        AspectRatioLocked,
+        BorderColourNotSelectable,
+        BorderColourSelectable,
+        RotationAngle,
+        Interlacing,
+        RgbPixelFormat,
+        FanCorrectionFactor,
+        VolumeZoomFactor,
+        SqxSyncMode,
+        AesType,
+        HorizontalAlignment,
+        VerticalAlignment,
+        MinimumWidth,
+        MinimumHeight
     }
 }

@@ -18,9 +18,9 @@ namespace Shared.Data.Models.Sources.Defaults.PropertyModel
         [JsonConstructor]
         public EnumPropertyDefaultDb() { }
 
-        public EnumPropertyDefaultDb(Enum initialValue)
+        public EnumPropertyDefaultDb(System.Enum initialValue)
         {
-            DefaultValue = (int)Enum.Parse(initialValue.GetType(), initialValue.ToString());
+            DefaultValue = (int)System.Enum.Parse(initialValue.GetType(), initialValue.ToString());
         }
     }
 }

@@ -1,0 +1,7 @@
+// Replacement for the RavenDB 4 client, which isn't served: the documents are kept on local disk as JSON, with no server.
+namespace Raven.Client.ServerWide.Operations
+{
+    public class GetBuildNumberOperation
+    {
+    }
+}
