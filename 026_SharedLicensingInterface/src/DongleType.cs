@@ -59,6 +59,36 @@ namespace Shared.Licensing.Interface
         /// Wallcontrol 10 Basic Dongle.
         /// </summary>
         [Description("WallControl 10 Basic")]
-        WallControlTenBasicDongle
+        WallControlTenBasicDongle,
+
+        /// <summary>
+        /// HealthSuite Evaluation Dongle.
+        /// </summary>
+        HealthSuiteEvaluation,
+
+        /// <summary>
+        /// HealthSuite Dongle.
+        /// </summary>
+        HealthSuite,
+
+        /// <summary>
+        /// Zentevik HealthSuite Dongle.
+        /// </summary>
+        ZentevikHealthSuite,
+
+        /// <summary>
+        /// BlueApex Dongle.
+        /// </summary>
+        BlueApex,
+
+        /// <summary>
+        /// Insight Dongle.
+        /// </summary>
+        Insight,
+
+        /// <summary>
+        /// Master Demo Beta Dongle.
+        /// </summary>
+        MasterDemoBeta
     }
 }

@@ -147,7 +147,7 @@ namespace Shared.Licensing
 
         public DongleType GetDongleType()
         {
-            var dongleType = DongleType.Unknown;
+            var dongleType = DongleType.UnknownDongle;
 
             PerformSychronizedLicensingOperation(() =>
             {

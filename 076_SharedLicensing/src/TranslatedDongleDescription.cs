@@ -19,10 +19,10 @@ namespace Shared.Licensing
 
             switch (licenseType)
             {
-                case DongleType.Green:
+                case DongleType.GreenDongle:
                     return language.Application("0044", "GREEN");
 
-                case DongleType.Demo:
+                case DongleType.RedDongle:
                     return language.Application("0045", "RED");
 
                 case DongleType.HealthSuiteEvaluation:

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.Utility;
-using Core.Utility.NHibernate;
 using NHibernate;
 using NHibernate.Util;
 using NHibernate.Linq;
@@ -10,7 +9,6 @@ using NHibernate.Transform;
 using Security.Data.DtoEntityMapping;
 using Security.Data.Entities;
 using Security.Data.Repositories;
-using Security.Interfaces;
 using SecurityInfrastructure.Entities;
 
 namespace Security.Data

@@ -6,6 +6,14 @@ namespace Security.Data.Entities
 {
     public class SecurityWallEntity
     {
+        #region Private Variables
+
+        private string name;
+
+        private string port;
+
+        #endregion
+
         #region Constructors
 
         public SecurityWallEntity(string name, string port)

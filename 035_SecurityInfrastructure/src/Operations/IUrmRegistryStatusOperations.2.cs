@@ -1,8 +1,0 @@
-namespace SecurityInfrastructure.Operations
-{
-    public interface IUrmRegistryStatusOperations
-    {
-        void Enable();
-        void Disable();
-    }
-}

@@ -1,0 +1,11 @@
+using Server.DBConnector;
+
+namespace Security.Data
+{
+    /// <summary>
+    /// The connector to the security database.
+    /// </summary>
+    public interface ISecurityDatabaseConnector : IDatabaseConnector
+    {
+    }
+}

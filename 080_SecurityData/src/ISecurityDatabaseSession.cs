@@ -1,0 +1,11 @@
+using Server.DBConnector;
+
+namespace Security.Data
+{
+    /// <summary>
+    /// The session to the security database.
+    /// </summary>
+    public interface ISecurityDatabaseSession : IDatabaseSessionBase
+    {
+    }
+}

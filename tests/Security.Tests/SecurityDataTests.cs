@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using FluentNHibernate.Cfg.Db;
+using NHibernate.Linq;
+using Security.Data;
+using Security.Data.Entities;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class SecurityDataTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "Security.Tests." + Guid.NewGuid().ToString("N"));
+
+        private string DatabaseFile => Path.Combine(folder, "security.db");
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void MappedEntitiesAreStoredAndReadBackAfterTheDatabaseIsReopened()
+        {
+            var server = new SecurityServerEntity("Server", new Uri("http://localhost/"));
+            var wall = new SecurityWallEntity("Wall", "8001");
+            server.AddWall(wall);
+            var role = new SecurityRoleEntity("Operators", "Operate the wall");
+            role.AddToWall(wall);
+            var user = new SecurityUserEntity("Ann", Guid.NewGuid().ToString(), "ann@corp", "ann@corp");
+            user.AddRole(role);
+            role.AuditData = new AuditDataEntity(user, DateTimeOffset.UtcNow);
+
+            var connector = Open();
+            using (var session = connector.Session.CreateSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                session.Save(server);
+                session.Save(user);
+                session.Save(role);
+                transaction.Commit();
+            }
+
+            connector.Close();
+
+            connector = Open();
+            using (var session = connector.Session.CreateSession())
+            {
+                var storedUser = session.Query<SecurityUserEntity>().Single();
+                var storedRole = storedUser.Roles.Single();
+
+                Assert.Equal("Operators", storedRole.Name);
+                Assert.Equal("Server", storedRole.Wall.Server.Name);
+                Assert.Equal("ann@corp", storedRole.AuditData.CreatedBy.Upn);
+                Assert.Same(storedUser, storedRole.Users.Single());
+            }
+
+            connector.Close();
+        }
+
+        [Fact]
+        public void FailedTransactionIsRolledBackAndRethrown()
+        {
+            var connector = Open();
+            var transactionWrapper = new TransactionWrapper(connector.Session);
+            transactionWrapper.AddOperation((session, transaction) => session.Save(new SecurityServerEntity("Server", new Uri("http://localhost/"))));
+            transactionWrapper.AddOperation((session, transaction) => throw new InvalidDataException());
+
+            Assert.Throws<InvalidDataException>(() => transactionWrapper.ExecuteOperations());
+            Assert.Throws<InvalidOperationException>(() => new TransactionWrapper(connector.Session).ExecuteOperations());
+
+            using (var session = connector.Session.CreateSession())
+            {
+                Assert.Empty(session.Query<SecurityServerEntity>().ToList());
+            }
+
+            connector.Close();
+        }
+
+        // The file is opened without the dongle's key: the tests begin behind the licence check.
+        private SecurityDatabaseConnector Open()
+        {
+            Directory.CreateDirectory(folder);
+            var connector = new SecurityDatabaseConnector(new System.IO.Abstractions.FileSystem(), null, null);
+            connector.Connect(SQLiteConfiguration.Standard.UsingFile(DatabaseFile));
+            connector.Open();
+            return connector;
+        }
+    }
+}
