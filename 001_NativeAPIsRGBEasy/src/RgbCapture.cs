@@ -15,6 +15,7 @@ namespace NativeAPIs.RGBEasy
 
 	using RgbManaged;
 	using RgbManaged.Audio.Legacy;
+	using RgbManaged.Capture;
 	using RgbManaged.Capture.Events;
 	using RgbManaged.Capture.Native;
 
@@ -352,7 +353,7 @@ namespace NativeAPIs.RGBEasy
 		{
 			get
 			{
-				return this.SignalType != SignalType.NoSignal && this.SignalType != SignalType.NoSyncSignal;
+				return this.SignalType != SignalType.NoSignal && this.SignalType != SignalType.OutOfRange;
 			}
 		}
 
@@ -435,7 +436,7 @@ namespace NativeAPIs.RGBEasy
 				var info = this.RgbApi.GetModeInfo(this.InputHandle);
 				var captureState = this.RgbApi.GetCaptureState(this.InputHandle);
 
-				if (captureState == CaptureState.Invalid || captureState == CaptureState.NoSignal)
+				if (captureState == CaptureState.InvalidSignal || captureState == CaptureState.NoSignal)
 				{
 					if (info.RefreshRate.HasValue)
 					{
@@ -653,8 +654,8 @@ namespace NativeAPIs.RGBEasy
 					};
 				}
 
-				if (this.AssociatedInput.Signal.Type == SignalType.Analogue
-				    || this.AssociatedInput.Signal.Type == SignalType.VideoAnalogue)
+				if (this.AssociatedInput.Signal.Type == SignalType.Vga
+				    || this.AssociatedInput.Signal.Type is SignalType.Component or SignalType.Composite or SignalType.Svideo)
 				{
 					propertiesMetaData.Hue = new PropertyMetaDataInt
 					{
@@ -1098,18 +1099,18 @@ namespace NativeAPIs.RGBEasy
 			else
 			{
 				ValueGuard.ThrowIfNull(this.RgbApi, nameof(this.RgbApi)).SetPixelFormat(this.InputHandle, this.NonInterlacedPixelFormat);
-				ValueGuard.ThrowIfNull(this.RgbApi, nameof(this.RgbApi)).SetDeinterlace(this.InputHandle, Interlacing.NoDeinterlacingOrNotInterlacedSignal);
+				ValueGuard.ThrowIfNull(this.RgbApi, nameof(this.RgbApi)).SetDeinterlace(this.InputHandle, Interlacing.Weave);
 			}
 
 			// Detect dual link DVI
-			if (modeChangedInfo.SignalType == SignalType.DviDigital)
+			if (modeChangedInfo.SignalType == SignalType.Dvi)
 			{
 				try
 				{
 					int iport = ValueGuard.ThrowIfNull(this.RgbApi, nameof(this.RgbApi)).GetInput(this.InputHandle);
 					if (ValueGuard.ThrowIfNull(this.RgbApi, nameof(this.RgbApi)).IsDuallinkDviSupported(iport))
 					{
-						modeChangedInfo.SignalType = SignalType.DviDualLinkDigital;
+						modeChangedInfo.SignalType = SignalType.DlDvi;
 					}
 				}
 				catch (ArgumentNullException ex)

@@ -112,7 +112,7 @@ namespace NativeAPIs.RGBEasy
         {
             get
             {
-                if (!IsLoaded) return LinkRate.Hbr;
+                if (!IsLoaded) return LinkRate.RgbLinkrateHbr;
                 ValueGuard.ThrowIfNull(InputHandle, nameof(InputHandle));
                 return ValueGuard.ThrowIfNull(RgbApi, nameof(RgbApi)).GetLinkRate(InputHandle);
             }
@@ -221,7 +221,7 @@ namespace NativeAPIs.RGBEasy
                 }
                 catch (RgbComponentException ex) when (ex
                                                            .ErrorCode.Equals(
-                                                               RgbErrorCode.ErrorInvalidHandletype))
+                                                               (int)RgbErrorCode.RGBERROR_INVALID_HANDLE))
                 {
                     return false;
                 }
@@ -316,7 +316,7 @@ namespace NativeAPIs.RGBEasy
         {
             get
             {
-                if (!IsLoaded) return RotationAngle.Rotation0;
+                if (!IsLoaded) return RotationAngle.RotationAngle0;
                 ValueGuard.ThrowIfNull(InputHandle, nameof(InputHandle));
                 return ValueGuard.ThrowIfNull(RgbApi, nameof(RgbApi)).GetRotation(InputHandle);
             }
@@ -342,7 +342,7 @@ namespace NativeAPIs.RGBEasy
 	    {
 		    get
 		    {
-			    if (!IsLoaded || !IsGangingSupported) return RgbGangType.None;
+			    if (!IsLoaded || !IsGangingSupported) return RgbGangType.Disabled;
 			    return ValueGuard.ThrowIfNull(RgbApi, nameof(RgbApi)).GetGangingType(AssociatedInput.InputNumber);
 		    }
 		    set

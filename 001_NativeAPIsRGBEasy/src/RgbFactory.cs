@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Core.Utility;
 using NativeAPIs.RgbManaged;
 using NativeAPIs.RgbManaged.Audio.Legacy;
-using NativeAPIs.RgbManaged.Capture.Native.CaptureDelegates;
+using static NativeAPIs.RgbManaged.Capture.Native.CaptureDelegates;
 using NativeAPIs.RGBEasy.Interfaces;
 using NativeAPIs.Shared;
 using NativeAPIs.Shared.Rgb.Enums;
@@ -48,8 +48,8 @@ namespace NativeAPIs.RGBEasy
         {
             public ConfigPixelFormat()
             {
-                Interlaced = RgbPixelFormat.RGB_32_PF;
-                NonInterlaced = RgbPixelFormat.RGB_24_PF;
+                Interlaced = RgbPixelFormat.Rgb888;
+                NonInterlaced = RgbPixelFormat.Rgb24;
             }
 
             public RgbPixelFormat Interlaced { get; set; }

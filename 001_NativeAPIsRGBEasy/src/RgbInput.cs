@@ -39,7 +39,7 @@ namespace NativeAPIs.RGBEasy
         public RgbInput()
         {
             this.IsGangingSupported = false;
-            this.GangType = RgbGangType.Off;
+            this.GangType = RgbGangType.Disabled;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -94,7 +94,7 @@ namespace NativeAPIs.RGBEasy
         {
             get
             {
-                return this.GangType != RgbGangType.Off;
+                return this.GangType != RgbGangType.Disabled;
             }
         }
 

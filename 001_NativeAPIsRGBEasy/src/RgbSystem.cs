@@ -304,19 +304,19 @@ namespace NativeAPIs.RGBEasy
             int ignoreNextSources = 0;
             switch (input.GangType)
             {
-                case RgbGangType.Gang2Vertically:
-                case RgbGangType.Gang2Horizontally:
+                case RgbGangType.Type1X2:
+                case RgbGangType.Type2X1:
                     ignoreNextSources = 1;
                     break;
 
-                case RgbGangType.Gang4VerticallyThenHorizontally:
-                case RgbGangType.Gang4HorizontallyThenVertically:
+                case RgbGangType.Type1X3:
+                case RgbGangType.Type3X1:
                     ignoreNextSources = 2;
                     break;
 
-                case RgbGangType.Gang16VerticallyThenHorizontally:
-                case RgbGangType.Gang16HorizontallyThenVertically:
-                case RgbGangType.Gang16Horizontally:
+                case RgbGangType.Type1X4:
+                case RgbGangType.Type4X1:
+                case RgbGangType.Type2X2:
                     ignoreNextSources = 3;
                     break;
             }

@@ -672,4 +672,9 @@ public enum RgbErrorCode
     /// Mixer input specified does support audio
     /// </summary>
     RGB_ERROR_AUDIOINPUT,
+
+    /// <summary>
+    /// The RGB library has not been loaded.
+    /// </summary>
+    ErrorLibraryNotLoaded,
 }

@@ -113,5 +113,13 @@ namespace NativeAPIs.ManagedSqx
         
         SQXERROR_DISCOVERED_DEVICES = (SQXERROR_DIS_NOTIFICATION + 0x0000), // the discovery finished successfully and matching devices were found...
         SQXERROR_DISCOVERY_DATA = (SQXERROR_DIS_NOTIFICATION + 0x0001), // the discovery - found "something".
+
+        // Names used by the callers for the codes above
+        SOLLETRO_S_OK = SQXERROR_NO_ERROR,
+        SOLLETRO_E_ILLEGALARGUMENT = SQXERROR_INVALID_ARGUMENT,
+        SqxVideoInfoAvailable = SQXERROR_DECODED_FIRST_FRAME,
+        SqxAudioExists = SQXERROR_AUDIO_EXISTS,
+        SqxAudioAvailable = SQXERROR_AUDIO_AVAILABLE,
+        NoAudioDevice = (SQXERROR_DEC_NOTIFICATION + 0x0004), //No audio device is available to play the stream's audio.
     }
 }

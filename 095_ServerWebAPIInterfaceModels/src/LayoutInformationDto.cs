@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Utility.Core.Extensions;
 
 namespace Server.WebAPI.Interface.Models
 {

@@ -20,6 +20,13 @@ namespace Server.Domain.Enums
         /// Source definition will be destroyed when reloading a layout. Used typically for favourite or banner loaded for a window.
         /// </summary>
         [Description("Transient")]
-        Transient
+        Transient,
+
+        // The names that the services and providers use for the lifetimes above.
+        Global = Permanent,
+        Persistent = Permanent,
+        Wall = Permanent,
+        Pinned = Permanent,
+        Temporary = DeleteOnLastWindowClose
     }
 }

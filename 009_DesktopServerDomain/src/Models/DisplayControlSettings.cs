@@ -4,7 +4,7 @@ using DesktopServer.Domain.Annotations;
 
 namespace DesktopServer.Domain.Models
 {
-    public class DisplayControlSettings : INotifyPropertyChanged
+    public class DisplayControlSettings : INotifyPropertyChanged, IDisplayControlSettings
     {
         private bool powerOnAtStartup;
         private bool powerOffAtShutdown;

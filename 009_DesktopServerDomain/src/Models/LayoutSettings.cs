@@ -6,7 +6,7 @@ using Shared.Data.Enums;
 
 namespace DesktopServer.Domain.Models
 {
-    public class LayoutSettings : INotifyPropertyChanged
+    public class LayoutSettings : INotifyPropertyChanged, ILayoutSettingsConfig
     {
         private LayoutOnStartup openLayoutOnStartup;
 

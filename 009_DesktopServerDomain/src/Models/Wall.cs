@@ -81,7 +81,7 @@ namespace DesktopServer.Domain.Models
 
         public void SetWallServerProcess(IWallProcess wallProcess)
         {
-            OperationalState = WallOperationalState.Initialising;
+            OperationalState = WallOperationalState.Starting;
 
             WallProcess = wallProcess;
             WallProcess.ProcessExited += WallServerProcessOnExited;
@@ -101,7 +101,7 @@ namespace DesktopServer.Domain.Models
 
         public async Task InitiateShutdownAsync()
         {
-            OperationalState = WallOperationalState.ShuttingDown;
+            OperationalState = WallOperationalState.Stopping;
             await wallProcess.InitiateShutdownAsync();
         }
 

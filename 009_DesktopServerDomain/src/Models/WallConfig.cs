@@ -11,7 +11,7 @@ using SystemInterface.IO;
 
 namespace DesktopServer.Domain.Models
 {
-    public class WallConfig : INotifyPropertyChanged
+    public class WallConfig : INotifyPropertyChanged, IWallConfig
     {
         private DateTime lastUpdated;
         private WallConfigState state;
@@ -230,19 +230,19 @@ namespace DesktopServer.Domain.Models
             {
                 if (DisplayGroup == null && !IsPartition)
                 {
-                    return WallConfigType.Design;
+                    return WallConfigType.DesktopNoPartition;
                 }
                 if (DisplayGroup == null && IsPartition)
                 {
-                    return WallConfigType.Collaboation;
+                    return WallConfigType.DesktopPartition;
                 }
                 if (DisplayGroup != null && !IsPartition)
                 {
-                    return WallConfigType.Wall;
+                    return WallConfigType.DisplayGroupNoPartition;
                 }
                 if (DisplayGroup != null && IsPartition)
                 {
-                    return WallConfigType.VideoWall;
+                    return WallConfigType.DisplayGroupPartition;
                 }
                 throw new InvalidOperationException("Unable to determine WallConfigType");
             }

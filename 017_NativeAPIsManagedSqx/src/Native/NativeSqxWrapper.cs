@@ -5,7 +5,7 @@ using NativeAPIs.ManagedSqx.Streaming;
 using NativeAPIs.Shared.Windows;
 using System;
 using System.Runtime.InteropServices;
-using static NativeAPIs.ManagedSqx.Native.Delegates;
+using NativeAPIs.ManagedSqx.Native.Delegates;
 
 namespace NativeAPIs.ManagedSqx.Native
 {

@@ -28,6 +28,7 @@ namespace NativeAPIs.Shared.Rgb
     [Description("NTSC")]
     Ntsc = NtscM,
     [Description("SECAM")]
-    Secam = 0x0002
+    Secam = 0x0002,
+    Auto = -1
   }
 }

@@ -95,5 +95,10 @@ namespace Client.Cli.Attributes
         ///   <c>true</c> if [optional]; otherwise, <c>false</c>.
         /// </value>
         public bool Optional { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the help text names the default value of the option.
+        /// </summary>
+        public bool DisplayDefaultValue { get; set; }
     }
 }

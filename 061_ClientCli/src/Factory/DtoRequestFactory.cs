@@ -4,6 +4,7 @@ using Client.Cli.WebAPI.WallServer;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using NewSourceType = Server.WebAPI.Interface.Models.Enums.NewSourceType;
 
 namespace Client.Cli.Factory
 {

@@ -5,7 +5,6 @@ using Client.Cli.Definitions.Authentication;
 using Client.Cli.Definitions.Connection;
 using Client.Cli.Enums;
 using Client.Cli.Exceptions;
-using Client.Cli.Helpers;
 using Client.Cli.Repository;
 using NLog;
 

@@ -3,6 +3,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Client.Cli.WebAPI.DesktopServer;
 using Client.Cli.WebAPI.WallServer;
+using DisplayControlPowerStateDto = Client.Cli.WebAPI.DesktopServer.DisplayControlPowerStateDto;
+using ProviderDto = Server.WebAPI.Interface.Models.ProviderDto;
+using ChangeWindowZOrderRequest = Server.WebAPI.Interface.Models.Requests.ChangeWindowZOrderRequest;
+using ChangeAudioStateRequest = Server.WebAPI.Interface.Models.Requests.ChangeAudioStateRequest;
+using SeekSourceRequest = Server.WebAPI.Interface.Models.Requests.SeekSourceRequest;
+using WallDefaultLayoutDto = Server.WebAPI.Interface.Models.Dto.WallDefaultLayoutDto;
+using ChangeCarouselStateRequest = Server.WebAPI.Interface.Models.Requests.ChangeCarouselStateRequest;
 
 namespace Client.Cli.Infrastructure
 {

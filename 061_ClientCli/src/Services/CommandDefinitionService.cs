@@ -66,7 +66,7 @@ namespace Client.Cli.Services
             RequestDefinition outputDefinition = null;
 
             this.EnumerateDefinitions(
-                d => d.Target == UsageTarget.Undefined || d.Target == UsageTarget.LocalQuery,
+                d => d.Target == UsageTarget.Help || d.Target == UsageTarget.LocalQuery,
                 arguments, 
                 (definition, attributes) =>
             {

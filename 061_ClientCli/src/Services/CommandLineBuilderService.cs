@@ -142,7 +142,7 @@ namespace Client.Cli.Services
             {
                 this.logger.Debug($"No user defined arguments provided, setting default argument to -help");
 
-                dictionaryOfArguments.Add("-help", "true");
+                dictionaryOfArguments.Add("-help", FieldBlank.GetKey);
             }
         }
 

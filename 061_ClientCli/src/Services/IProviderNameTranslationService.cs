@@ -1,4 +1,5 @@
 using Client.Cli.WebAPI.WallServer;
+using ProviderDto = Server.WebAPI.Interface.Models.ProviderDto;
 
 namespace Client.Cli.Services
 {

@@ -2,6 +2,7 @@ namespace Client.Cli.Services
 {
     using System;
     using Client.Cli.WebAPI.WallServer;
+    using ProviderDto = Server.WebAPI.Interface.Models.ProviderDto;
 
     public class ProviderNameTranslationService : IProviderNameTranslationService
     {

@@ -1,4 +1,3 @@
-using Client.Cli.Commands.API.Sources;
 using Client.Cli.Infrastructure;
 using Client.Cli.WebAPI.WallServer;
 using System;

@@ -12,6 +12,12 @@ using NativeAPIs.Shared.Rgb.Enums;
 using NLog;
 using Server.Domain.Enums;
 using Server.WebAPI.Interface.Models.SourceProperties;
+using UnitsType = Server.WebAPI.Interface.Models.Enums.UnitsType;
+using SourcePropertyValueType = Server.WebAPI.Interface.Models.Enums.SourcePropertyValueType;
+using SourcePropertyIntDto = Server.WebAPI.Interface.Models.SourceProperties.DtoExtensions.SourcePropertyIntDto;
+using ChangeWindowZOrderRequest = Server.WebAPI.Interface.Models.Requests.ChangeWindowZOrderRequest;
+using ChangeAudioStateRequest = Server.WebAPI.Interface.Models.Requests.ChangeAudioStateRequest;
+using WindowZOrderPosition = Server.WebAPI.Interface.Models.Enums.WindowZOrderPosition;
 
 namespace Client.Cli.Services
 {
@@ -37,7 +43,7 @@ namespace Client.Cli.Services
 
             var request = new ChangeWindowZOrderRequest
             {
-                OrderPosition = isFrontOrTrue ? WindowZOrderPosition.Front : WindowZOrderPosition.Back
+                OrderPosition = isFrontOrTrue ? WindowZOrderPosition.FrontMost : WindowZOrderPosition.BackMost
             };
 
             logger.Debug("Executing: SetZIndexAsync");

@@ -10,7 +10,7 @@ namespace Server.WebAPI.Interface.Models.Asset
         {
             BannerDefinitionId = Guid.NewGuid();
             Name = string.Empty;
-            MediaLocation = MediaLocation.Global;
+            MediaLocation = MediaLocation.GlobalShared;
             IsRssStream = false;
             RssUrl = string.Empty;
             TextField = string.Empty;
@@ -28,7 +28,7 @@ namespace Server.WebAPI.Interface.Models.Asset
             RssDelimiter = "●";
             RssSeparator = "-";
             IsRssBrief = false;
-            TextAlignment = TextAlignment.Center;
+            TextAlignment = TextAlignment.Centre;
         }
 
         public Guid BannerDefinitionId { get; set; }

@@ -1,6 +1,5 @@
 using System;
 using Server.WebAPI.Interface.Models.Enums;
-using Utility.Core.Extensions;
 
 namespace Server.WebAPI.Interface.Models.SourceProperties
 {

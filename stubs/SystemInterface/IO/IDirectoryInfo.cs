@@ -13,5 +13,7 @@ namespace SystemInterface.IO
         void Create();
 
         IFileInfo[] GetFiles();
+
+        IFileInfo[] GetFiles(string searchPattern);
     }
 }

@@ -18,6 +18,8 @@ namespace SystemInterface.IO
 
         void Delete();
 
+        void MoveTo(string destFileName);
+
         FileStream Open(FileMode mode, FileAccess access, FileShare share);
     }
 }

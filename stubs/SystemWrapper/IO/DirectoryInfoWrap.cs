@@ -35,5 +35,10 @@ namespace SystemWrapper.IO
         {
             return this.directoryInfo.GetFiles().Select(file => (IFileInfo)new FileInfoWrap(file)).ToArray();
         }
+
+        public IFileInfo[] GetFiles(string searchPattern)
+        {
+            return this.directoryInfo.GetFiles(searchPattern).Select(file => (IFileInfo)new FileInfoWrap(file)).ToArray();
+        }
     }
 }

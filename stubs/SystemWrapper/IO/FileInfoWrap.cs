@@ -34,6 +34,11 @@ namespace SystemWrapper.IO
             this.fileInfo.Delete();
         }
 
+        public void MoveTo(string destFileName)
+        {
+            this.fileInfo.MoveTo(destFileName);
+        }
+
         public FileStream Open(FileMode mode, FileAccess access, FileShare share)
         {
             return this.fileInfo.Open(mode, access, share);

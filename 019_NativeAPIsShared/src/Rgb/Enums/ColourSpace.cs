@@ -32,5 +32,6 @@ namespace NativeAPIs.Shared.Rgb.Enums
     [Description("RGB 2020 STUDIO")]
     Rgb2020Studio = 0x000c,
     Custom = -1,
+    Undefined = -2,
   }
 }

@@ -5,6 +5,7 @@ namespace NativeAPIs.Shared.Rgb.Enums
     Weave = 0,
     Bob = 1,
     Field0 = 2,
-    Field1 = 3
+    Field1 = 3,
+    AdaptiveDeinterlacing = 4
   }
 }

@@ -14,6 +14,7 @@ namespace NativeAPIs.Shared.Rgb.Enums
     Nv12 = 0x0009,
     Yv12 = 0x000a,
     Rgb10 = 0x000b,
-    Y410 = 0x000c
+    Y410 = 0x000c,
+    Unknown = -1
   }
 }

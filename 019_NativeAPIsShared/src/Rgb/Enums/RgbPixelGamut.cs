@@ -4,6 +4,7 @@ namespace NativeAPIs.Shared.Rgb.Enums
   {
     Rgb709 = 0x0000,
     Rgb601 = 0x0001,
-    Rgb2020 = 0x0002
+    Rgb2020 = 0x0002,
+    Auto = -1
   }
 }

@@ -9,6 +9,9 @@ using Core.Utility;
 using Core.Utility.Abstractions;
 using System.Linq;
 using System.Threading.Tasks;
+using BannerScrollSpeed = Server.Domain.Enums.BannerScrollSpeed;
+using BannerBlinkSpeed = Server.Domain.Enums.BannerBlinkSpeed;
+using TextAlignment = Server.Domain.Enums.TextAlignment;
 
 namespace Client.Cli.Definitions.Banners
 {

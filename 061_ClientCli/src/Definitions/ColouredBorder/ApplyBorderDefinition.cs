@@ -9,6 +9,7 @@ using Client.Cli.Infrastructure;
 using Client.Cli.Services;
 using Client.Cli.WebAPI.WallServer;
 using Core.Utility;
+using BorderFlashSpeed = Server.WebAPI.Interface.Models.Enums.BorderFlashSpeed;
 
 namespace Client.Cli.Definitions.ColouredBorder
 {

@@ -8,6 +8,7 @@ using Client.Cli.WebAPI.DesktopServer;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using PowerState = Shared.Data.Enums.PowerState;
 
 namespace Client.Cli.Definitions.DisplayControl
 {

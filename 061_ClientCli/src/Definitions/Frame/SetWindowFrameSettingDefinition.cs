@@ -9,6 +9,8 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using ColourFrameStyle = Server.Domain.Models.Frame.ColourFrameStyle;
+using WindowStyle = Server.WebAPI.Interface.Models.Enums.WindowStyle;
 
 namespace Client.Cli.Definitions.Frame
 {

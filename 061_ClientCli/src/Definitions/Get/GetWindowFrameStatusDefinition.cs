@@ -9,6 +9,7 @@ using Client.Cli.Factory;
 using Client.Cli.Infrastructure;
 using Client.Cli.Services;
 using Client.Cli.WebAPI.WallServer;
+using ColourFrameStyle = Server.Domain.Models.Frame.ColourFrameStyle;
 
 namespace Client.Cli.Definitions.Get
 {

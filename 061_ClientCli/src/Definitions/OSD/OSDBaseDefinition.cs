@@ -7,6 +7,7 @@ using Client.Cli.WebAPI.WallServer;
 using Core.Utility;
 using System;
 using System.Windows;
+using AlignmentArea = Server.WebAPI.Interface.Models.Enums.AlignmentArea;
 
 namespace Client.Cli.Definitions.OSD
 {

@@ -7,6 +7,7 @@ using Client.Cli.Factory;
 using Client.Cli.Infrastructure;
 using Client.Cli.Services;
 using Client.Cli.WebAPI.WallServer;
+using ChangeCarouselStateRequest = Server.WebAPI.Interface.Models.Requests.ChangeCarouselStateRequest;
 
 namespace Client.Cli.Definitions.Set
 {

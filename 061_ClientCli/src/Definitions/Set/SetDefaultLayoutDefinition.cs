@@ -8,6 +8,8 @@ using Client.Cli.Factory;
 using Client.Cli.Infrastructure;
 using Client.Cli.Services;
 using Client.Cli.WebAPI.WallServer;
+using WallDefaultLayoutDto = Server.WebAPI.Interface.Models.Dto.WallDefaultLayoutDto;
+using LayoutOnStartup = Shared.Data.Enums.LayoutOnStartup;
 
 namespace Client.Cli.Definitions.Set
 {

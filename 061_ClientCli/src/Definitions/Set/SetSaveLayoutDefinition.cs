@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Client.Cli.Attributes;
-using Client.Cli.Constants;
 using Client.Cli.Enums;
 using Client.Cli.Factory;
 using Client.Cli.Infrastructure;

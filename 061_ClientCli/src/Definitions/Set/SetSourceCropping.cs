@@ -72,7 +72,7 @@ namespace Client.Cli.Definitions.Set
         {
             var sourceDefinitionType = providerNameTranslationService.ToSourceDefinitionType(Provider);
 
-            if (sourceDefinitionType == SourceDefinitionType.None)
+            if (sourceDefinitionType == SourceDefinitionType.NotSet)
             {
                 throw new CommandException(ExitCodes.InvalidCommandValue, $"Provider '{Provider}' was not recognised as a valid source provider. Please use the -providers switch to see a list of valid/active source providers");
             }
@@ -105,7 +105,7 @@ namespace Client.Cli.Definitions.Set
 
             var allSources = await SourceDefinitionService.GetAllSourcesAsync();
 
-            if (!allSources.IsNullOrEmpty() && allSources.Exists(s => s.ParentSourceDefinitionId == cropDefinition.ParentSourceDefinitionId && s.Name == cropDefinition.SourceDefinitionName))
+            if (allSources?.Count > 0 && allSources.Exists(s => s.ParentSourceDefinitionId == cropDefinition.ParentSourceDefinitionId && s.Name == cropDefinition.SourceDefinitionName))
             {
                 throw new CommandException(ExitCodes.FailedToCreateCrop, $"'{cropDefinition.SourceDefinitionName}' Already Exists");
             }

@@ -9,7 +9,7 @@ using Client.Cli.Factory;
 using Client.Cli.Infrastructure;
 using Client.Cli.Services;
 using Client.Cli.WebAPI.WallServer;
-using WallWindowStyle = Client.Cli.WebAPI.WallServer.WindowStyle;
+using WallWindowStyle = Server.WebAPI.Interface.Models.Enums.WindowStyle;
 
 namespace Client.Cli.Definitions.Set
 {

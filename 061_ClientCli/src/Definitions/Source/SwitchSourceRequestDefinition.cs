@@ -43,7 +43,7 @@ namespace Client.Cli.Definitions.Source
         public override async Task<string> ExecuteAsync()
         {
             var sourceProvider = providerNameTranslationService.ToSourceDefinitionType(Provider);
-            if (sourceProvider == SourceDefinitionType.Unknown)
+            if (sourceProvider == SourceDefinitionType.NotSet)
             {
                 throw new CommandException(ExitCodes.InvalidCommandValue, $"Provider '{Provider}' was not recognised as a valid source provider. Please use the -providers switch to see a list of valid/active source providers");
             }

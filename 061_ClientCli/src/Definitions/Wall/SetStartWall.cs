@@ -8,6 +8,7 @@ using Client.Cli.WebAPI.DesktopServer;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using ValidationFailureSeverity = Shared.Data.Enums.ValidationFailureSeverity;
 
 namespace Client.Cli.Definitions.Wall
 {

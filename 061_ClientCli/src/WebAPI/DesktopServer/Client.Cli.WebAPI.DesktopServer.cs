@@ -1,3 +1,5 @@
+using Shared.Data.Enums;
+
 namespace Client.Cli.WebAPI.DesktopServer {
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.5.0 (Newtonsoft.Json v11.0.0.0)")]
     public class AlarmRaisedDto {

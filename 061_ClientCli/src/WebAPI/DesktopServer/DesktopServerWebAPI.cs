@@ -330,6 +330,15 @@ namespace Client.Cli.WebAPI.DesktopServer
 
         [System.Runtime.Serialization.EnumMember(Value = @"BasicDongle")]
         BasicDongle = 8,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"Mastercut")]
+        Mastercut = 9,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"Sysadmin")]
+        Sysadmin = 10,
+
+        [System.Runtime.Serialization.EnumMember(Value = @"Windowcut")]
+        Windowcut = 11,
     }
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.5.0 (Newtonsoft.Json v11.0.0.0)")]

@@ -1,3 +1,5 @@
+using Shared.Data.Enums;
+
 namespace Client.Cli.WebAPI.DesktopServer {
     #pragma warning disable 1591
 

@@ -1,3 +1,5 @@
+using Server.WebAPI.Interface.Models.Enums;
+
 namespace Client.Cli.WebAPI.WallServer
 {
     using System = global::System;

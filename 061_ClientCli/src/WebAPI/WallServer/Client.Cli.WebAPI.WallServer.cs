@@ -1,3 +1,7 @@
+using Server.WebAPI.Interface.Models;
+using Server.WebAPI.Interface.Models.Enums;
+using Server.WebAPI.Interface.Models.SourceProperties.DtoExtensions;
+
 namespace Client.Cli.WebAPI.WallServer
 {
     using System = global::System;

@@ -1,3 +1,8 @@
+using Server.WebAPI.Interface.Models;
+using Server.WebAPI.Interface.Models.Dto;
+using Server.WebAPI.Interface.Models.Requests;
+using DongleType = Client.Cli.WebAPI.DesktopServer.DongleType;
+
 namespace Client.Cli.WebAPI.WallServer
 {
     using System = global::System;

@@ -1,3 +1,8 @@
+using Server.WebAPI.Interface.Models.Enums;
+using BannerBlinkSpeed = Server.Domain.Enums.BannerBlinkSpeed;
+using BannerScrollSpeed = Server.Domain.Enums.BannerScrollSpeed;
+using TextAlignment = Server.Domain.Enums.TextAlignment;
+
 namespace Client.Cli.WebAPI.WallServer
 {
     public partial class WallServerWebAPIClient

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Server.WebAPI.Interface.Models.Enums;
 
 namespace Client.Cli.WebAPI.WallServer {
     /// <summary>

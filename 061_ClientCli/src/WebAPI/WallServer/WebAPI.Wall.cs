@@ -1,3 +1,6 @@
+using Server.WebAPI.Interface.Models.Enums;
+using Server.Domain.Models.Frame;
+
 namespace Client.Cli.WebAPI.WallServer
 {
 	using System = global::System;

@@ -9,7 +9,7 @@ namespace Shared.Sources.Translators.Sources
     {
         protected override ApplicationSourceDefinition TranslateSourceToDefinition(ApplicationSource source)
         {
-            var result = new ApplicationSourceDefinition(source.SourceId, source.Name, source.WallId ?? 0)
+            var result = new ApplicationSourceDefinition(source.SourceId, source.Name, source.WallId.GetValueOrDefault())
             {
                 Id = source.Id, 
                 ApplicationIconBase64 = source.ApplicationIconBase64,

@@ -17,7 +17,7 @@ namespace Shared.Sources.Translators.Sources
                 Filepath = new FileInfoWrap(source.Filepath),
                 Name = source.Name,
                 SourceDefinitionId = source.SourceId,
-                WallId = source.WallId ?? 1
+                WallId = source.WallId.GetValueOrDefault()
             };
 
             SourceTranslatorHelper.CopyTagsFromSourceToDefinition(source, result);

@@ -40,7 +40,7 @@ namespace Shared.Sources.Translators.Sources
                 Title = source.QuantSourceWindow.Title
             };
 
-            var result = new QuantSourceDefinition(source.SourceId, source.Name, source.WallId ?? 0, quantSourceWindow)
+            var result = new QuantSourceDefinition(source.SourceId, source.Name, source.WallId.GetValueOrDefault(), quantSourceWindow)
             {
                 Id = source.Id,
                 Lifetime = SourceDefinitionLifetime.Permanent,

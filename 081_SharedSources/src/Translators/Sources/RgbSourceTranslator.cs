@@ -27,7 +27,7 @@ namespace Shared.Sources.Translators.Sources
                 IdentifierIndex = source.IdentifierIndex,
                 InputNumber = source.InputNumber,
                 IsStreaming = source.IsStreaming,
-                LocationTag = source.LocationTag == null ? null : new Tag(source.LocationTag.Name),
+                LocationTag = source.LocationTag == null ? null : new Server.Domain.Models.Sources.Tag(source.LocationTag.Name),
                 Slot = source.Slot,
                 SlotIndex = source.SlotIndex,
                 StreamUri = source.StreamUri,
@@ -74,7 +74,7 @@ namespace Shared.Sources.Translators.Sources
                 return null;
             }
 
-            var result = new RgbChildSourceDefinition(parentDefinition, childSource.SourceId, childSource.Name, childSource.WallId ?? 0)
+            var result = new RgbChildSourceDefinition(parentDefinition, childSource.SourceId, childSource.Name, childSource.WallId.GetValueOrDefault())
             {
                 Id = childSource.Id,
                 Crop = childSource.Crop,
@@ -91,7 +91,7 @@ namespace Shared.Sources.Translators.Sources
             RgbChildSource childSource)
         {
             var result = new RgbChildSourceDefinition(childSource.ParentSourceId, childSource.SourceId,
-                childSource.Name, childSource.WallId ?? 0)
+                childSource.Name, childSource.WallId.GetValueOrDefault())
             {
                 Id = childSource.Id,
                 Crop = childSource.Crop,

@@ -30,7 +30,7 @@ namespace Shared.Sources.Translators.Sources
                 Password  = source.Password,
                 EncryptionKey = source.EncryptionKey,
                 EncryptionMode = source.EncryptionMode,
-                TransportProtocol = source.TransportProtocol
+                TransportProtocol = (Server.Domain.Enums.NetworkTransportProtocol)source.TransportProtocol
             };
 
             sourceDefinition.Defaults = defaultTranslator.CreateSourceDefaults(source);
@@ -58,7 +58,7 @@ namespace Shared.Sources.Translators.Sources
                 IsReadOnly = sourceDefinition.IsReadOnly,
                 UserName          = sourceDefinition.Username,
                 Password          = sourceDefinition.Password,
-                TransportProtocol = sourceDefinition.TransportProtocol,
+                TransportProtocol = (Shared.Data.Enums.NetworkTransportProtocol)sourceDefinition.TransportProtocol,
                 EncryptionKey = sourceDefinition.EncryptionKey,
                 EncryptionMode = sourceDefinition.EncryptionMode,
                 Jitter            = null,

@@ -16,7 +16,7 @@ namespace Server.Domain.Models.Defaults.DefaultModel
         /// <param name="isProviderDefault">
         ///     The is provider default.
         /// </param>
-        public AccSourceDefaults(bool isProviderDefault)
+        public AccSourceDefaults(bool isProviderDefault = false)
         {
             this.Defaults.Add(
                 DefaultTypes.AspectRatio,

@@ -18,7 +18,7 @@ namespace Server.Domain.Models.Defaults.DefaultModel
         /// <param name="isProviderDefault">
         ///     The is provider default.
         /// </param>
-        public PdfSourceDefaults(bool isProviderDefault)
+        public PdfSourceDefaults(bool isProviderDefault = false)
         {
             this.Defaults.Add(DefaultTypes.Zoom, isProviderDefault ? new IntPropertyDefault(100) : null);
             this.Defaults.Add(DefaultTypes.HScroll, isProviderDefault ? new IntPropertyDefault(0) : null);

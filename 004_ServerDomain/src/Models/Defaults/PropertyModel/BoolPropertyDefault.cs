@@ -6,7 +6,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
     /// <summary>
     ///     The boolean property default.
     /// </summary>
-    public class BoolPropertyDefault : IPropertyDefault
+    public partial class BoolPropertyDefault : IPropertyDefault
     {
         #region Constructors and Destructors
 
@@ -24,6 +24,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
         public BoolPropertyDefault(bool initialValue)
         {
             this.DefaultValue = initialValue;
+            this.Default = initialValue;
         }
 
         #endregion

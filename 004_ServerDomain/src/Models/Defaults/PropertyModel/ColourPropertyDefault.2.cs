@@ -4,13 +4,8 @@ namespace Server.Domain.Models.Defaults.PropertyModel
 {
     using Server.Domain.Models.Defaults.Interface;
 
-    public class ColourPropertyDefault : IColourPropertyDefault
+    public partial class ColourPropertyDefault : IColourPropertyDefault
     {
         public Color Default { get; set; }
-
-        public ColourPropertyDefault(Color defaultValue)
-        {
-            this.Default = defaultValue;
-        }
     }
 }

@@ -7,7 +7,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
     /// <summary>
     /// The property colour default.
     /// </summary>
-    public class ColourPropertyDefault : IPropertyDefault
+    public partial class ColourPropertyDefault : IPropertyDefault
     {
         [JsonConstructor]
         public ColourPropertyDefault()
@@ -22,6 +22,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
         public ColourPropertyDefault(Color initialValue)
         {
             this.DefaultValue = initialValue;
+            this.Default = initialValue;
         }
 
         /// <summary>

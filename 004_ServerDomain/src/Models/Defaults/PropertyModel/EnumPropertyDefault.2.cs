@@ -1,16 +1,14 @@
 using System;
+using Newtonsoft.Json;
 
 namespace Server.Domain.Models.Defaults.PropertyModel
 {
     using Server.Domain.Models.Defaults.Interface;
 
-    public class EnumPropertyDefault : IEnumPropertyDefault
+    public partial class EnumPropertyDefault : IEnumPropertyDefault
     {
+        // Not stored: a boxed System.Enum does not read back from JSON; DefaultValue holds the value.
+        [JsonIgnore]
         public System.Enum Default { get; set; }
-
-        public EnumPropertyDefault(System.Enum defaultValue)
-        {
-            this.Default = defaultValue;
-        }
     }
 }

@@ -7,7 +7,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
     /// <summary>
     ///     The property enum default.
     /// </summary>
-    public class EnumPropertyDefault : IPropertyDefault
+    public partial class EnumPropertyDefault : IPropertyDefault
     {
         #region Constructors and Destructors
 
@@ -26,6 +26,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
         public EnumPropertyDefault(System.Enum initialValue)
         {
             this.DefaultValue = (int)System.Enum.Parse(initialValue.GetType(), initialValue.ToString());
+            this.Default = initialValue;
         }
 
         #endregion

@@ -6,7 +6,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
     /// <summary>
     ///     The property int default.
     /// </summary>
-    public class IntPropertyDefault : IPropertyDefault
+    public partial class IntPropertyDefault : IPropertyDefault
     {
         #region Constructors and Destructors
 
@@ -24,6 +24,7 @@ namespace Server.Domain.Models.Defaults.PropertyModel
         public IntPropertyDefault(int initialValue)
         {
             this.DefaultValue = initialValue;
+            this.Default = initialValue;
         }
 
         #endregion

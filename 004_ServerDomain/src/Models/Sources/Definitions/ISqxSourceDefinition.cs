@@ -2,6 +2,7 @@ namespace Server.Domain.Models.Sources.Definitions
 {
 	using System;
 	using Shared.Data.Enums;
+	using NetworkTransportProtocol = Server.Domain.Enums.NetworkTransportProtocol;
 	using SystemInterface.IO;
 	using Enums;
 

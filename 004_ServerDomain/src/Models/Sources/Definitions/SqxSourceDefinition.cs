@@ -6,6 +6,7 @@ namespace Server.Domain.Models.Sources.Definitions
     using Defaults.DefaultModel;
     using Enums;
     using Shared.Data.Enums;
+    using NetworkTransportProtocol = Server.Domain.Enums.NetworkTransportProtocol;
     using SystemInterface.IO;
     using SystemWrapper.IO;
 

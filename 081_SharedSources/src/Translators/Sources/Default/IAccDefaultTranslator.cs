@@ -1,9 +1,7 @@
 using Server.Domain.Models.Defaults;
 using Server.Domain.Models.Defaults.Interface;
 using Server.Domain.Models.Sources.Definitions;
-using Server.Domain.Models.Sources.Enums;
 using Shared.Data.Models.Sources;
-using Shared.Data.Models.Sources.Defaults.Currency;
 using Shared.Data.Models.Sources.Defaults.Interface;
 
 namespace Shared.Sources.Translators.Sources.Default

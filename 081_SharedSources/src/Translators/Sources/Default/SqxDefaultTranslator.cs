@@ -52,16 +52,16 @@ namespace Shared.Sources.Translators.Sources.Default
             if (!source.Defaults.Defaults.ContainsKey(DefaultTypesDb.SqxSyncMode))
             {
                 source.Defaults.Defaults.Add(DefaultTypesDb.SqxSyncMode, new EnumPropertyDefaultDb(
-                    SqxSyncMode.SampleOrigSize));
+                    SqxSyncMode.Auto));
             }
 
             var sqxSyncMode = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.SqxSyncMode];
             if (sqxSyncMode != null)
             {
-                var newValue = SqxSyncMode.SampleOrigSize;
+                var newValue = SqxSyncMode.Auto;
                 if (!Enum.TryParse(sqxSyncMode.DefaultValue.ToString(), out newValue))
                 {
-                    newValue = SqxSyncMode.SampleOrigSize;
+                    newValue = SqxSyncMode.Auto;
                 }
 
                 sourceDefaults.Defaults[DefaultTypes.SqxSyncMode] =
@@ -71,16 +71,16 @@ namespace Shared.Sources.Translators.Sources.Default
             if (!source.Defaults.Defaults.ContainsKey(DefaultTypesDb.AesType))
             {
                 source.Defaults.Defaults.Add(DefaultTypesDb.AesType, new EnumPropertyDefaultDb(
-                    AesEncryptionMode.Iso2047));
+                    AesEncryptionMode.None));
             }
 
             var aesType = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.AesType];
             if (aesType != null)
             {
-                var newValue = AesEncryptionMode.Iso2047;
+                var newValue = AesEncryptionMode.None;
                 if (!Enum.TryParse(aesType.DefaultValue.ToString(), out newValue))
                 {
-                    newValue = AesEncryptionMode.Iso2047;
+                    newValue = AesEncryptionMode.None;
                 }
 
                 sourceDefaults.Defaults[DefaultTypes.AesType] =
@@ -111,12 +111,12 @@ namespace Shared.Sources.Translators.Sources.Default
                 : null);
 
             var sqxSyncMode = source.Defaults.Defaults[DefaultTypes.SqxSyncMode] as EnumPropertyDefault;
-            var sqxSyncModeValue = SqxSyncMode.SampleOrigSize;
+            var sqxSyncModeValue = SqxSyncMode.Auto;
             if (!ValueGuard.IsNull(sqxSyncMode))
             {
                 if (!Enum.TryParse(sqxSyncMode?.DefaultValue.ToString() ?? string.Empty, out sqxSyncModeValue))
                 {
-                    sqxSyncModeValue = SqxSyncMode.SampleOrigSize;
+                    sqxSyncModeValue = SqxSyncMode.Auto;
                 }
             }
 
@@ -125,12 +125,12 @@ namespace Shared.Sources.Translators.Sources.Default
                 : null);
 
             var aesType = source.Defaults.Defaults[DefaultTypes.AesType] as EnumPropertyDefault;
-            var aesTypeValue = AesEncryptionMode.Iso2047;
+            var aesTypeValue = AesEncryptionMode.None;
             if (!ValueGuard.IsNull(aesType))
             {
                 if (!Enum.TryParse(aesType?.DefaultValue.ToString() ?? string.Empty, out aesTypeValue))
                 {
-                    aesTypeValue = AesEncryptionMode.Iso2047;
+                    aesTypeValue = AesEncryptionMode.None;
                 }
             }
 

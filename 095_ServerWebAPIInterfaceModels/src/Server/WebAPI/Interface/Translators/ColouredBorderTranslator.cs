@@ -21,7 +21,7 @@ namespace Server.WebAPI.Interface.Translators
                 RightBorderWidth = colourDto.RightBorderWidth,
                 UseEasing = colourDto.UseEasing,
                 DimensionLinked = colourDto.DimensionLinked,
-                FlashSpeed = colourDto.FlashSpeed,
+                FlashSpeed = (Domain.Enums.BorderFlashSpeed)colourDto.FlashSpeed,
                 UseCarouselDefaultColours = colourDto.UseCarouselDefaultColours,
                 ScaleWithSourceSize = colourDto.ScaleWithSourceSize,
             };
@@ -55,7 +55,7 @@ namespace Server.WebAPI.Interface.Translators
                 RightBorderWidth = colouredBorderModel.RightBorderWidth,
                 UseEasing = colouredBorderModel.UseEasing,
                 DimensionLinked = colouredBorderModel.DimensionLinked,
-                FlashSpeed = colouredBorderModel.FlashSpeed,
+                FlashSpeed = (Models.Enums.BorderFlashSpeed)colouredBorderModel.FlashSpeed,
                 UseCarouselDefaultColours = colouredBorderModel.UseCarouselDefaultColours,
                 ScaleWithSourceSize = colouredBorderModel.ScaleWithSourceSize,
             };

@@ -34,7 +34,7 @@ namespace Server.WebAPI.Interface.Translators
         {
             return new OsdBackgroundPosition()
                    {
-                       Alignment = backgroundPositionDto.Alignment,
+                       Alignment = (Domain.Enums.AlignmentArea)backgroundPositionDto.Alignment,
                        LeftMargin = backgroundPositionDto.LeftMargin,
                        RightMargin = backgroundPositionDto.RightMargin,
                        TopMargin = backgroundPositionDto.TopMargin,
@@ -120,7 +120,7 @@ namespace Server.WebAPI.Interface.Translators
         {
             return new OsdBackgroundPositionDto()
                    {
-                       Alignment = backgroundPositionSettings.Alignment,
+                       Alignment = (Models.Enums.AlignmentArea)backgroundPositionSettings.Alignment,
                        LeftMargin = backgroundPositionSettings.LeftMargin,
                        RightMargin = backgroundPositionSettings.RightMargin,
                        TopMargin = backgroundPositionSettings.TopMargin,

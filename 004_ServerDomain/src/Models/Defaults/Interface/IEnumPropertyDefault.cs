@@ -1,0 +1,6 @@
+namespace Server.Domain.Models.Defaults.Interface
+{
+    public interface IEnumPropertyDefault : IPropertyDefault
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Server.Domain.Models
+{
+    public interface ITrackableStreamUser
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Server.Domain.Models.Sources.Definitions
+{
+	public interface IOpenSourceParams
+	{
+	}
+}

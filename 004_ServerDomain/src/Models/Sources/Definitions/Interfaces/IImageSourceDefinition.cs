@@ -1,0 +1,6 @@
+namespace Server.Domain.Models.Sources.Definitions.Interfaces
+{
+	public interface IImageSourceDefinition : IFileBasedSourceDefinition
+	{
+	}
+}

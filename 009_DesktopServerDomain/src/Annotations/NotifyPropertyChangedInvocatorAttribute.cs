@@ -1,0 +1,9 @@
+using System;
+
+namespace DesktopServer.Domain.Annotations
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DesktopServer.Domain.Models
+{
+    public interface IConnectedDisplay
+    {
+    }
+}

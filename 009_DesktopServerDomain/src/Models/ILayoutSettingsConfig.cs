@@ -1,0 +1,9 @@
+using Shared.Data.Enums;
+
+namespace DesktopServer.Domain.Models
+{
+    public interface ILayoutSettingsConfig
+    {
+        LayoutOnStartup OpenLayoutOnStartup { get; }
+    }
+}

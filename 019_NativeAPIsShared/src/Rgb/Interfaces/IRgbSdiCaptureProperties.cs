@@ -1,0 +1,6 @@
+namespace NativeAPIs.Shared.Rgb.Interfaces
+{
+    public interface IRgbSdiCaptureProperties : IRgbCommonCaptureProperties
+    {
+    }
+}

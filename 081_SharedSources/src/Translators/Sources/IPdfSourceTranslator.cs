@@ -1,0 +1,9 @@
+namespace Shared.Sources.Translators.Sources
+{
+    /// <summary>
+    /// Translates Pdf sources to and from their definitions.
+    /// </summary>
+    internal interface IPdfSourceTranslator : ISourceTranslator
+    {
+    }
+}

@@ -1,0 +1,20 @@
+// Run-time stand-in for WPF's window and message-box types under Mono, which has no WPF: only their names,
+// so that the signatures naming them load; nothing here is shown or run.
+namespace System.Windows
+{
+    public class Window
+    {
+    }
+
+    public enum MessageBoxButton
+    {
+    }
+
+    public enum MessageBoxImage
+    {
+    }
+
+    public enum MessageBoxResult
+    {
+    }
+}

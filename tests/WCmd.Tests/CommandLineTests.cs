@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Castle.Facilities.TypedFactory;
+using Castle.MicroKernel.ModelBuilder.Inspectors;
+using Castle.MicroKernel.Resolvers.SpecializedResolvers;
+using Castle.Windsor;
+using Client.Cli.Enums;
+using Client.Cli.Factory.Dto;
+using Client.Cli.Services;
+using Core.Utility;
+using NLog;
+using Xunit;
+
+namespace Client.Cli.Tests
+{
+    public class CommandLineTests
+    {
+        // The container as Program.Main builds it, then the parse-and-dispatch service it resolves.
+        private static CommandResultDto Run(params string[] args)
+        {
+            LogManager.DisableLogging();
+            var container = new WindsorContainer();
+            container.AddFacility<TypedFactoryFacility>();
+            container.Kernel.Resolver.AddSubResolver(new ArrayResolver(container.Kernel, true));
+            var inspector = container.Kernel.ComponentModelBuilder.Contributors.OfType<PropertiesDependenciesModelInspector>().Single();
+            container.Kernel.ComponentModelBuilder.RemoveContributor(inspector);
+            container.Install(new CliWindsorInstaller(), new CoreUtilityWindsorInstaller());
+
+            return container.Resolve<ICommandLineBuilderService>().ParseAsync(args.ToList()).GetAwaiter().GetResult();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Theory]
+        [InlineData("-?")]
+        [InlineData("-help")]
+        public void HelpListsTheCommands(string help)
+        {
+            var result = Run(help);
+
+            Assert.Equal(0, result.ExitCode);
+            Assert.Contains("-layouts", result.Message);
+            Assert.Contains("-exitcodes", result.Message);
+        }
+
+        [Fact]
+        public void NoArgumentsShowsTheHelp()
+        {
+            Assert.Contains("For general list of examples use -examples", Run().Message);
+        }
+
+        [Fact]
+        public void HelpForOneCommandShowsItsUsage()
+        {
+            var result = Run("-help=-layouts");
+
+            Assert.Equal(0, result.ExitCode);
+            Assert.Contains("Gets a list of all layouts available on the server", result.Message);
+            Assert.DoesNotContain("-exitcodes", result.Message);
+        }
+
+        [Fact]
+        public void HelpForAnUnknownSwitchFails()
+        {
+            var result = Run("-help=-nosuchswitch");
+
+            Assert.Equal((int)ExitCodes.CommandFailed, result.ExitCode);
+            Assert.Contains("-help=-<switch>", result.Message);
+        }
+
+        [Fact]
+        public void ExamplesAreListed()
+        {
+            var result = Run("-examples");
+
+            Assert.Equal(0, result.ExitCode);
+            Assert.Contains("Opening a capture Window", result.Message);
+        }
+
+        [Fact]
+        public void ExitCodesAreListedWithTheirNumbers()
+        {
+            var result = Run("-ec");
+
+            Assert.Equal(0, result.ExitCode);
+            Assert.Contains("UnableToConnectToServer", result.Message);
+            Assert.Contains("23 ", result.Message);
+        }
+
+        [Fact]
+        public void UnreachableWallServerEndsWithItsExitCode()
+        {
+            var result = Run("-machine=127.0.0.1:" + FreePort(), "-layouts");
+
+            Assert.Equal((int)ExitCodes.UnableToConnectToServer, result.ExitCode);
+            Assert.Contains("Unable to connect to the server", result.Message);
+            Assert.False(result.EchoResult);
+        }
+
+        [Fact]
+        public void EchoAsksForTheExitCodeToBePrinted()
+        {
+            var result = Run("-machine=127.0.0.1:" + FreePort(), "-layouts", "-echo");
+
+            Assert.Equal((int)ExitCodes.UnableToConnectToServer, result.ExitCode);
+            Assert.True(result.EchoResult);
+        }
+
+        [Fact]
+        public void UnknownSwitchIsRefused()
+        {
+            var result = Run("-machine=127.0.0.1:" + FreePort(), "-nosuchswitch");
+
+            Assert.Equal((int)ExitCodes.UnknownCommandSwitch, result.ExitCode);
+            Assert.Equal("Unknown command provided", result.Message);
+        }
+
+        [Fact]
+        public void CommandWithoutItsValueIsRefused()
+        {
+            var result = Run("-machine=127.0.0.1:" + FreePort(), "-savelayout");
+
+            Assert.Equal((int)ExitCodes.UnknownCommandSwitch, result.ExitCode);
+        }
+
+        [Fact]
+        public void ScheduleWithoutAValidTimeIsRefused()
+        {
+            var result = Run("-machine=127.0.0.1:" + FreePort(), "-layouts", "-schedule=notatime");
+
+            Assert.Equal((int)ExitCodes.CommandFailed, result.ExitCode);
+            Assert.Equal("Schedule value is incorrect", result.Message);
+        }
+
+        [Fact]
+        public void MachineWithoutANumericPortIsAnInvalidAddress()
+        {
+            var result = Run("-machine=127.0.0.1:port", "-layouts");
+
+            Assert.Equal((int)ExitCodes.InvalidMachineAddress, result.ExitCode);
+        }
+
+        [Fact]
+        public void SwitchesAreMatchedWhateverTheirCase()
+        {
+            Assert.Contains("Gets a list of all layouts", Run("-HELP=-Layouts").Message);
+        }
+    }
+}
