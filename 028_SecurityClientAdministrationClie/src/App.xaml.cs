@@ -38,7 +38,7 @@ namespace Security.Client.AdministrationClient
 		{
 			ISecurityClientBootstrapper bootstrap = null;
 			base.OnStartup(e);
-			e.Args.ProcessCommandLineArguments();
+			NativeDiagnostics.ProcessCommandLineArguments(e.Args);
 
 			try
 			{
@@ -72,7 +72,7 @@ namespace Security.Client.AdministrationClient
 				string applicationTag = branding.OEMStrings[OemStringResources.ApplicationTag];
 
 				// Configure NLog
-				container.Resolve<ILoggingConfigurationService>().ConfigureLogging(LoggedApplication.RiskManagementApplications, applicationTag);
+				container.Resolve<ILoggingConfigurationService>().ConfigureLogging(LoggedApplication.SecurityClient, applicationTag);
 				
 				// Get user language settings
 				IUserSettings userSettings = container.Resolve<IUserSettings>();
@@ -98,7 +98,7 @@ namespace Security.Client.AdministrationClient
 				// bootstrap is still null if the failure came before it was resolved; then no
 				// message box appears and the app just logs and shuts down.
 				bootstrap?.PromptUserThatExceptionOccurred(ex.HResult);
-				ex.Exception("OnStartup");
+				NativeDiagnostics.Exception(ex, "OnStartup");
 				PerformShutdown();
 			}
 		}

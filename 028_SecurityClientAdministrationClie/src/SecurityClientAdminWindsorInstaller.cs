@@ -22,7 +22,7 @@ namespace Security.Client.AdministrationClient
 		/// <param name="container">The container that should be used for the registrations</param>
 		protected override void RegisterComponents(IWindsorContainer container)
 		{
-			container.Register(Component.For<IUserSettings>().ImplementedBy<SecurityClientUserSettings>());
+			container.Register(Component.For<IUserSettings>().ImplementedBy<SecurityClientUserSettings>().IsDefault());
 		}
 	}
 }

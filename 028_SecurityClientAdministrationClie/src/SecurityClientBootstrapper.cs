@@ -283,7 +283,7 @@ namespace Security.Client.AdministrationClient
 			}
 			catch (LdapException ldapEx)
 			{
-				ldapEx.Exception("InitialiseSecurityAdminClient");
+				NativeDiagnostics.Exception(ldapEx, "InitialiseSecurityAdminClient");
 				// ErrorCode is the LDAP result code from the exception, and it fills {0} in the
 				// message.
 				string message = string.Format(translate.Element(SecurityAdministrationClientSection, LdapInitialisationErrorId, LdapInitialisationErrorDefaultText), ldapEx.ErrorCode);

@@ -96,9 +96,8 @@ namespace Administration.Service
 
         private void InitializeComponent()
         {
+            // Naming the controller asks the service manager, which Mono lacks; the controller is not used.
             this.AdministrationServiceController = new ServiceController();
-
-            this.AdministrationServiceController.ServiceName = "WallControl 10 Administration Service";
 
             this.ServiceName = "Service1";
         }

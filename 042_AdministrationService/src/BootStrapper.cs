@@ -27,6 +27,7 @@ namespace Administration.Service
         protected override void RegisterComponents(IWindsorContainer container)
         {
             container.Register(Component.For<ILogger>().Instance(LogManager.GetLogger("ServiceLogger")));
+            container.Register(Component.For<AdministrationService>().ImplementedBy<AdministrationService>());
             container.Register(Component.For<WindowsServiceInstaller>().ImplementedBy<WindowsServiceInstaller>());
         }
 

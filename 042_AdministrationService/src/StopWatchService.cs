@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using Core.Utility.Helpers;
 using NLog;
 
 namespace Administration.Service

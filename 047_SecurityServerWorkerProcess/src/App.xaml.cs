@@ -54,6 +54,10 @@ namespace Security.Server.WorkerProcess
             var language = container.Resolve<IUserSettings>().Get<string>(UserSettingKeys.ApplicationLanguage);
             container.Resolve<ILanguageInitializer>().Initialise(language);
 
+            var mainWindow = container.Resolve<IMainWindow>();
+            mainWindow.DataContext = container.Resolve<IMainWindowViewModel>();
+            mainWindow.Show();
+
             securityServiceBootstrapper = container.Resolve<ISecurityServiceBootstrapper>();
             // Go decides whether the process keeps running or shuts down.
             securityServiceBootstrapper.Go(e.Args);

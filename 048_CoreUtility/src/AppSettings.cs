@@ -3,6 +3,6 @@ namespace Core.Utility
 	public enum AppSettings
 	{
 		EnableCapture, Debug, ExtendedDebug, BaseAddress, ConfigDatabasePort, EventLogName,
-		OfflineServerFolderPath, SecurityServerStartupDelay, WallName, CliBaseAddress, WallId
+		OfflineServerFolderPath, SecurityServerStartupDelay, WallName, CliBaseAddress, WallId, ClassName
 	}
 }

@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.IO.Abstractions;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Core.Infrastructure.File;
+using Core.Infrastructure.Hashing;
+using Core.Infrastructure.Internals;
 using Core.Utility.Abstractions;
 using Core.Utility.Filesystem;
 using Core.Windows.FileSystem;
@@ -9,8 +12,9 @@ using Core.Windows.FileSystem;
 namespace Core.Utility
 {
     /// <summary>
-    /// Installs the services of Core.Utility. Each file system notification, observer and timer has its own state, so
-    /// those are created anew on every resolve.
+    /// Installs the services of Core.Utility, with the file system and the services of the Core.Infrastructure
+    /// namespaces, which the convention does not reach. Each file system notification, observer and timer has its
+    /// own state, so those are created anew on every resolve.
     /// </summary>
     public class CoreUtilityWindsorInstaller : BaseWindsorInstaller<CoreUtilityWindsorInstaller>
     {
@@ -28,6 +32,9 @@ namespace Core.Utility
         protected override void RegisterComponents(IWindsorContainer container)
         {
             container.Register(Component.For<IFileUtility>().Instance(FileUtility.Instance));
+            container.Register(Component.For<IFileSystem>().ImplementedBy<FileSystem>());
+            container.Register(Component.For<IHashingService>().ImplementedBy<HashingService>());
+            container.Register(Component.For<IWpfUiThreadService>().ImplementedBy<WpfUiThreadService>());
         }
     }
 }

@@ -42,6 +42,8 @@ namespace Security.Client
 
             new RegistrationPair(typeof(IWallRolesModel), typeof(WallRolesModel)),
             new RegistrationPair(typeof(IRoleStatusBarViewModel), typeof(RoleStatusBarViewModel)),
+            new RegistrationPair(typeof(CreateRoleViewModel), typeof(CreateRoleViewModel)),
+            new RegistrationPair(typeof(EditRoleViewModel), typeof(EditRoleViewModel)),
         };
 
         protected override bool IncludeSubNamespaces { get; set; } = true;

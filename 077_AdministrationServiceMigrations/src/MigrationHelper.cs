@@ -48,6 +48,10 @@ namespace Administration.Service.Migrations
 
         public string ProgramData => fileSystem.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), oemApplicationName);
 
+        public string ProgramData32 => fileSystem.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), oemName, oemApplicationName);
+
+        public string ProgramData64 => ProgramData;
+
         public string WallExeName => $"{oemApplicationName} Wall.exe";
 
         public string ServerExeName => $"{oemApplicationName} Server.exe";
@@ -84,7 +88,7 @@ namespace Administration.Service.Migrations
 
         public Version MaxVersion => new Version(int.MaxValue, 0, 0);
 
-        private FileInfoBase GetEntryAssemblyInfo()
+        private IFileInfo GetEntryAssemblyInfo()
         {
             return fileSystem.FileInfo.FromFileName(Assembly.GetEntryAssembly().Location);
         }

@@ -56,6 +56,11 @@ namespace Administration.Service.Migrations
             }
         }
 
+        public void Uninstall()
+        {
+            RemoveVersionStamp();
+        }
+
         private Version GetCurrentVersion()
         {
             return Assembly.GetEntryAssembly().GetName().Version;

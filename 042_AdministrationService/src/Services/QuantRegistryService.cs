@@ -66,5 +66,23 @@ namespace Administration.Service.Services
         {
             return registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.CurrentUser, WallsQuantRegistryRoot, true, registryView);
         }
+
+        public void RemoveLegacyQuantKeyForCurrentUser(string wallName)
+        {
+            using (var rootKey = OpenWallsQuantRootKey())
+            {
+                registryService.DeleteRegistrySubKey(rootKey, wallName);
+            }
+        }
+
+        public void CreateQuantKeyForCurrentUser(string wallName, long id, int port)
+        {
+            using (var rootKey = OpenWallsQuantRootKey())
+            using (var wallKey = registryService.OpenOrCreateSubKey(rootKey, wallName))
+            {
+                registryService.SetRegistryKeyValue(wallKey, "WallId", id, RegistryValueKind.QWord);
+                registryService.SetRegistryKeyValue(wallKey, "QuantPort", port, RegistryValueKind.DWord);
+            }
+        }
     }
 }

@@ -25,7 +25,6 @@ namespace NetFwTypeLib
         }
     }
 
-    [TypeIdentifier("58fbcf7c-e7a9-467c-80b3-fc65e8fcca08", "NetFwTypeLib.NET_FW_IP_PROTOCOL_")]
     public enum NET_FW_IP_PROTOCOL_
     {
         NET_FW_IP_PROTOCOL_TCP = 6,
@@ -128,7 +127,6 @@ namespace NetFwTypeLib
         void Remove([In, MarshalAs(UnmanagedType.BStr)] string Name);
     }
 
-    [TypeIdentifier("58fbcf7c-e7a9-467c-80b3-fc65e8fcca08", "NetFwTypeLib.NET_FW_RULE_DIRECTION_")]
     public enum NET_FW_RULE_DIRECTION_
     {
         NET_FW_RULE_DIR_IN = 1,

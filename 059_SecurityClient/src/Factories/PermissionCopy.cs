@@ -1,7 +1,7 @@
 namespace Security.Client.Factories
 {
 	using System.Linq;
-	using Client.Mvvm.Commands;
+	using global::Client.Mvvm.Commands;
 	using Core.Utility;
 	using Repositories;
 	using SecurityInfrastructure.Entities;

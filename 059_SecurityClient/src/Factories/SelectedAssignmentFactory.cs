@@ -1,6 +1,6 @@
 namespace Security.Client.Factories
 {
-	using Client.Mvvm.Commands;
+	using global::Client.Mvvm.Commands;
 	using Core.Utility;
 	using Models;
 	using ViewModels.Users;

@@ -3,7 +3,7 @@ namespace Security.Client.Models
     using System.Collections.Generic;
     using SecurityInfrastructure.Entities;
 
-    public interface IInformationRoleModel
+    public interface IInformationRoleModel : System.ComponentModel.INotifyPropertyChanged
     {
         SecurityRole InformationRole { set; get; }
 

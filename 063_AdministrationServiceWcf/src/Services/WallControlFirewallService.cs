@@ -18,6 +18,7 @@ namespace Administration.Service.Wcf.Services
         private readonly ILogger logger;
         private readonly IFileSystem fileSystem;
         private readonly IAssemblyWrapper assemblyWrapper;
+        private readonly IFirewallSupport firewallSupport;
 
         private readonly string appName;
         private readonly string wallExe;

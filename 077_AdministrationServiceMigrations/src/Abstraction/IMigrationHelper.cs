@@ -26,6 +26,10 @@ namespace Administration.Service.Migrations.Abstraction
 
         string ProgramData { get; }
 
+        string ProgramData32 { get; }
+
+        string ProgramData64 { get; }
+
         string WallConfigName { get; }
 
         string ServerConfigName { get; }

@@ -116,7 +116,7 @@ namespace Administration.Service.Migrations.Helpers
 
         #region Private Methods
 
-        private bool CreateTopLevelFolder(DirectoryInfoBase dir, string destination)
+        private bool CreateTopLevelFolder(IDirectoryInfo dir, string destination)
         {
             if (dir.Exists == false)
             {
@@ -149,12 +149,12 @@ namespace Administration.Service.Migrations.Helpers
                 directory.EndsWith("EmbeddedResources");
         }
 
-        private bool ExcludeFiles(FileInfoBase file)
+        private bool ExcludeFiles(IFileInfo file)
         {
             return (file.Extension.EndsWith(".config") == false) && (file.Name != "AppAddress.store");
         }
 
-        private void CopyFiles(DirectoryInfoBase dir, string destination)
+        private void CopyFiles(IDirectoryInfo dir, string destination)
         {
             var files = dir.GetFiles().ToList().Where(ExcludeFiles);
 

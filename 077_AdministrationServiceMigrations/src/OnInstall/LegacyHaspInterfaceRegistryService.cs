@@ -39,7 +39,7 @@ namespace Administration.Service.Migrations.OnInstall
                 $@"{oem}\Server\lhi.dll");
 
             using (IRegistryKey lhiSubKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.ClassesRoot, NordeviaCLSIDKey,
-                writable: true, view: RegistryView.Registry64))
+                true, RegistryView.Registry64))
             {
                 lhiSubKey.SetValue("LHI", installationPath, RegistryValueKind.String);
                 

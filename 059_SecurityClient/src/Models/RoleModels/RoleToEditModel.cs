@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Client.Mvvm;
 using Client.Mvvm.Commands;
 using Core.Language.Interface.Language;
-using Core.Language.Interface.Language.TranslateObjects;
 using Core.Utility;
 using Core.Utility.Interfaces;
 using Security.Client.Repositories;

@@ -11,7 +11,7 @@ namespace Security.Client.ViewModels.Users
     using System.Threading.Tasks;
     using global::Client.Mvvm.Commands;
 
-    public class WallRoleGridViewModel : ViewModelBase, IWallRoleGridViewModel
+    public class WallRoleGridViewModel : ViewModelBase, IWallRoleGridViewModel, ISecurityViewModel
     {
         private readonly ISecurityRepository<SecurityWall> wallRepo;
         private readonly ISecurityRepository<SecurityRole> roleRepo;

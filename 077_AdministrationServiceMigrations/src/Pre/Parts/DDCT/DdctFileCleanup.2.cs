@@ -5,23 +5,12 @@ using NLog;
 
 namespace Administration.Service.Migrations.Pre.Parts.DDCT
 {
-    public class DdctFileCleanup : IMigrationPart
+    public partial class DdctFileCleanup : IMigrationPart
     {
         private const string BackupFolder = "backup";
-        private readonly IFileSystem fileSystem;
         private readonly IMigrationHelper migrationHelper;
-        private readonly ILogger logger = LogManager.GetCurrentClassLogger();
 
-        public DdctFileCleanup(IFileSystem fileSystem, IMigrationHelper migrationHelper)
-        {
-            this.fileSystem = fileSystem;
-            this.migrationHelper = migrationHelper;
-        }
-
-        public string MigrationName => "DdctFileCleanup";
-        public bool Required() => true;
-
-        public bool Migrate()
+        private bool BackupWallFiles()
         {
             var dataDir = fileSystem.DirectoryInfo.FromDirectoryName(migrationHelper.ProgramData);
             var allDirs = dataDir.GetDirectories();
@@ -66,7 +55,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             return true;
         }
 
-        private void BackupFile(FileInfoBase file)
+        private void BackupFile(IFileInfo file)
         {
             try
             {

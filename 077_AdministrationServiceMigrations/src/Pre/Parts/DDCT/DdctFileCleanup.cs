@@ -8,7 +8,7 @@ using SystemInterface.Microsoft.Win32;
 
 namespace Administration.Service.Migrations.Pre.Parts.DDCT
 {
-    public class DdctFileCleanup : IMigrationPart
+    public partial class DdctFileCleanup : IMigrationPart
     {
         private readonly IRegistryService registryService;
         private readonly ILogger logger;
@@ -18,8 +18,9 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
         private int walls32Port = -1;
         private int walls64Port = -1;
 
-        public DdctFileCleanup(IDdctFileMigrationHelper ddctFileMigrationHelper, IFileSystem fileSystem, IRegistryService registryService)
+        public DdctFileCleanup(IDdctFileMigrationHelper ddctFileMigrationHelper, IFileSystem fileSystem, IRegistryService registryService, IMigrationHelper migrationHelper)
         {
+            this.migrationHelper = migrationHelper;
             this.ddctFileMigrationHelper = ddctFileMigrationHelper;
             this.fileSystem = fileSystem;
             this.registryService = registryService;
@@ -38,6 +39,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
         {
             MigrateWallFoldersAndRegistry();
             MigrateDeviceIdTxtFile();
+            BackupWallFiles();
             logger.Trace("Directory information and registry migrations complete.");
             return true;
         }
@@ -72,9 +74,9 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 }
             }
 
-            DirectoryInfoBase programDataDir = ddctFileMigrationHelper.ProgramData;
-            FileInfoBase deviceIdFile64 = fileSystem.FileInfo.FromFileName(fileSystem.Path.Combine(programDataDir.FullName, "Data", "deviceID.txt"));
-            FileInfoBase deviceIdFile32 =
+            IDirectoryInfo programDataDir = ddctFileMigrationHelper.ProgramData;
+            IFileInfo deviceIdFile64 = fileSystem.FileInfo.FromFileName(fileSystem.Path.Combine(programDataDir.FullName, "Data", "deviceID.txt"));
+            IFileInfo deviceIdFile32 =
                 fileSystem.FileInfo.FromFileName(fileSystem.Path.Combine(programDataDir.FullName, "Data Virtual Bundle",
                     "deviceID.txt"));
 

@@ -4,19 +4,11 @@ using NLog;
 
 namespace Administration.Service.Migrations.Pre.Parts.DDCT
 {
-    public class DdctRegistryCleanup : IMigrationPart
+    public partial class DdctRegistryCleanup : IMigrationPart
     {
         private readonly IClearDataService clearDataService;
 
-        public DdctRegistryCleanup(IClearDataService clearDataService)
-        {
-            this.clearDataService = clearDataService;
-        }
-
-        public string MigrationName => "DdctRegistryCleanup";
-        public bool Required() => true;
-
-        public bool Migrate()
+        private bool ClearWallData()
         {
             clearDataService.ClearAllData();
             return true;

@@ -1,5 +1,6 @@
 using System;
 using Administration.Service.Migrations.Abstraction;
+using Administration.Service.Migrations.OnUninstall;
 using NLog;
 using Core.Utility.Registry;
 using Microsoft.Win32;
@@ -7,14 +8,15 @@ using SystemInterface.Microsoft.Win32;
 
 namespace Administration.Service.Migrations.Pre.Parts.DDCT
 {
-    public class DdctRegistryCleanup : IMigrationPart
+    public partial class DdctRegistryCleanup : IMigrationPart
     {
         private readonly IRegistryService registryService;
         private readonly ILogger logger;
         private readonly IDdctFileMigrationHelper ddctFileMigrationHelper;
 
-        public DdctRegistryCleanup(IDdctFileMigrationHelper ddctFileMigrationHelper, IRegistryService registryService)
+        public DdctRegistryCleanup(IDdctFileMigrationHelper ddctFileMigrationHelper, IRegistryService registryService, IClearDataService clearDataService)
         {
+            this.clearDataService = clearDataService;
             this.ddctFileMigrationHelper = ddctFileMigrationHelper;
             this.registryService = registryService;
 
@@ -32,6 +34,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
         {
             MigrateWallKeyCLSIDs();
             MigrateIsolatedWallFlags();
+            ClearWallData();
             return true;
         }
 

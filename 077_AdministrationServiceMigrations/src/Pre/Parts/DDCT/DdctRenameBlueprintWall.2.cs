@@ -6,22 +6,9 @@ using System.Linq;
 
 namespace Administration.Service.Migrations.Pre.Parts.DDCT
 {
-    public class DdctRenameBlueprintWall : IMigrationPart
+    public partial class DdctRenameBlueprintWall : IMigrationPart
     {
-        private readonly IFileSystem fileSystem;
-        private readonly IMigrationHelper migrationHelper;
-        private readonly ILogger logger = LogManager.GetCurrentClassLogger();
-
-        public DdctRenameBlueprintWall(IFileSystem fileSystem, IMigrationHelper migrationHelper)
-        {
-            this.fileSystem = fileSystem;
-            this.migrationHelper = migrationHelper;
-        }
-
-        public string MigrationName => "DdctRenameBlueprintWall";
-        public bool Required() => true;
-
-        public bool Migrate()
+        private bool MoveServerMediaFolder()
         {
 
             try

@@ -11,7 +11,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
     /// <summary>
     /// Transfers Blueprint Walls to new "Blueprint" name
     /// </summary>
-    public class DdctRenameBlueprintWall : IMigrationPart
+    public partial class DdctRenameBlueprintWall : IMigrationPart
     {
         private readonly IRegistryService registryService;
         private readonly ILogger logger;
@@ -42,6 +42,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
         {
             InitialiseMigration();
             MigrateBlueprintSettings();
+            MoveServerMediaFolder();
             return true;
         }
 
@@ -96,7 +97,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 if (nonBlueprintWall64 != null)
                 {
                     logger.Debug($"Non-Blueprint found, changing WallId {nonBlueprintWall64} to Blueprint_{nonBlueprintWall64}");
-                    registryService.SetRegistryKeyValue(key64.OpenSubKey(nonBlueprintWall64, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall64.ToString());
+                    registryService.SetRegistryKeyValue(key64.OpenSubKey(nonBlueprintWall64, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall64.ToString(), RegistryValueKind.String);
                 }
                 else
                 {
@@ -107,7 +108,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 if (nonBlueprintWall32 != null)
                 {
                     logger.Debug($"Non-Blueprint found, changing WallId {nonBlueprintWall32} to Blueprint_{nonBlueprintWall32}");
-                    registryService.SetRegistryKeyValue(key32.OpenSubKey(nonBlueprintWall32, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall32);
+                    registryService.SetRegistryKeyValue(key32.OpenSubKey(nonBlueprintWall32, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall32, RegistryValueKind.String);
                 }
                 else
                 {
@@ -176,7 +177,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 {
                     logger.Trace($"Migrating value {valueName}");
                     object val = oldKeyHive.GetValue(valueName);
-                    registryService.SetRegistryKeyValue(newKeyHive, valueName, val);
+                    registryService.SetRegistryKeyValue(newKeyHive, valueName, val, oldKeyHive.GetValueKind(valueName));
                 }
 
                 logger.Trace($"Copying {oldKeyHive.Name} to {newKey}");

@@ -7,31 +7,19 @@ using System.Linq;
 
 namespace Administration.Service.Migrations.Pre.Parts.DDCT
 {
-    public class DdctRenameChildWall : IMigrationPart
+    public partial class DdctRenameChildWall : IMigrationPart
     {
         private readonly IFileSystem fileSystem;
-        private readonly IMigrationHelper migrationHelper;
         private readonly IWallXmlConfigHandler wallXmlConfigHandler;
-        private readonly ILogger logger = LogManager.GetCurrentClassLogger();
 
-        public DdctRenameChildWall(IFileSystem fileSystem, IMigrationHelper migrationHelper, IWallXmlConfigHandler wallXmlConfigHandler)
+        private bool MoveChildWallFolders()
         {
-            this.fileSystem = fileSystem;
-            this.migrationHelper = migrationHelper;
-            this.wallXmlConfigHandler = wallXmlConfigHandler;
-        }
-
-        public string MigrationName => "DdctRenameChildWall";
-        public bool Required() => true;
-
-        public bool Migrate()
-        {
-            var dataDir = fileSystem.DirectoryInfo.FromDirectoryName(migrationHelper.ProgramData);
-            var allDirs = dataDir.GetDirectories().Where(x => x.Name != migrationHelper.Blueprint);
+            var dataDir = fileSystem.DirectoryInfo.FromDirectoryName(migrationHelp.ProgramData);
+            var allDirs = dataDir.GetDirectories().Where(x => x.Name != migrationHelp.Blueprint);
 
             foreach (var childWallDir in allDirs)
             {
-                var serverConfig = childWallDir.GetFiles(migrationHelper.ServerConfigName).FirstOrDefault();
+                var serverConfig = childWallDir.GetFiles(migrationHelp.ServerConfigName).FirstOrDefault();
                 if (serverConfig != null && serverConfig.Exists)
                 {
                     var xml = wallXmlConfigHandler.LoadXmlConfig(serverConfig.FullName);

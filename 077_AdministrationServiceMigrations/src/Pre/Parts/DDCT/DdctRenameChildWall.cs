@@ -1,4 +1,6 @@
+using System.IO.Abstractions;
 using System.Linq;
+using Administration.Service.Migrations.Helpers.Interfaces;
 using Administration.Service.Migrations.Abstraction;
 using NLog;
 using Core.Utility.Registry;
@@ -11,18 +13,22 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
     /// <summary>
     /// Renames child walls to include parent wall in title (upgrades from 1.3). 
     /// </summary>
-    public class DdctRenameChildWall : IMigrationPart
+    public partial class DdctRenameChildWall : IMigrationPart
     {
         private readonly IRegistryService registryService;
         private readonly IEnvironment environment;
         private readonly ILogger logger;
         private readonly IMigrationHelper migrationHelp;
 
-        private string[] childWall64;
-        private string[] childWall32;
+        private string childWall64;
+        private string childWall32;
 
-        public DdctRenameChildWall(IMigrationHelper migrationHelp, IRegistryService registryService, IEnvironment environment)
+        private IRegistryKey LocalMachine => registryService.OpenBaseKey(RegistryHive.LocalMachine);
+
+        public DdctRenameChildWall(IMigrationHelper migrationHelp, IRegistryService registryService, IEnvironment environment, IFileSystem fileSystem, IWallXmlConfigHandler wallXmlConfigHandler)
         {
+            this.fileSystem = fileSystem;
+            this.wallXmlConfigHandler = wallXmlConfigHandler;
             this.registryService = registryService;
             this.environment = environment;
             logger = LogManager.GetCurrentClassLogger();
@@ -40,6 +46,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
         {
             InitialiseMigration();
             MigrateChildNames();
+            MoveChildWallFolders();
             return true;
         }
 
@@ -85,43 +92,43 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             if (childWall64 != null)
             {
                 logger.Debug($"Found 64bit Child Wall on {childWall64}, migrating to new childwall naming convention");
-                string wallName = registryService.GetRegistryStringKeyValue($"{migrationHelp.InstallKey}\\{childWall64}",
+                string wallName = registryService.GetRegistryStringKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall64}",
                     "WallName");
 
                 string parentId = UpdateWalls(RegistryView.Registry64, wallName);
 
-                registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{childWall64}", migrationHelp.WallIdValueName,
-                    $"{migrationHelp.WallIdValueName}_{wallName}");
+                registryService.SetRegistryKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall64}", migrationHelp.WallIdValueName,
+                    $"{migrationHelp.WallIdValueName}_{wallName}", RegistryValueKind.String);
 
                 string childWallRunKey = $"{migrationHelp.WallIdValueName}_{parentId}";
                 string childWallExePath = environment.ExpandEnvironmentVariables($"\"%ProgramW6432%\\{migrationHelp.OemName}\\{migrationHelp.OemApplicationName}\\Wall\\{migrationHelp.OemApplicationName} Wall.exe\" -i {parentId}");
 
-                registryService.SetRegistryKeyValue(migrationHelp.RunKey, childWallRunKey, childWallExePath);
+                registryService.SetRegistryKeyValue(LocalMachine, migrationHelp.RunKey, childWallRunKey, childWallExePath, RegistryValueKind.String);
 
-                registryService.DeleteRegistryValue(migrationHelp.RunKey, wallName);
+                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, migrationHelp.RunKey), wallName);
 
-                registryService.DeleteRegistryValue(migrationHelp.RunKey, childWall64);
+                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, migrationHelp.RunKey), childWall64);
             }
 
             if (childWall32 != null)
             {
                 logger.Debug($"Found 32bit Child Wall on {childWall32}, migrating to new childwall naming convention");
-                string wallName = registryService.GetRegistryStringKeyValue($"{migrationHelp.InstallKey}\\{childWall32}",
+                string wallName = registryService.GetRegistryStringKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall32}",
                     "WallName");
                 string parentId = UpdateWalls(RegistryView.Registry32, wallName);
 
-                registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{childWall32}", migrationHelp.WallIdValueName,
-                    $"{migrationHelp.WallIdValueName}_ {wallName}");
+                registryService.SetRegistryKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall32}", migrationHelp.WallIdValueName,
+                    $"{migrationHelp.WallIdValueName}_ {wallName}", RegistryValueKind.String);
 
                 string runKey = migrationHelp.InstallKey.Replace("SOFTWARE\\", "SOFTWARE\\WOW6432Node\\");
                 string childWallRunKey = $"{migrationHelp.WallIdValueName}_{parentId}";
                 string childWallExePath = environment.ExpandEnvironmentVariables($"\"%ProgramFiles(x86)%\\{migrationHelp.OemName}\\{migrationHelp.OemApplicationName}\\Wall\\{migrationHelp.OemApplicationName} Wall.exe\" -i {parentId}");
 
-                registryService.SetRegistryKeyValue(runKey, childWallRunKey, childWallExePath);
+                registryService.SetRegistryKeyValue(LocalMachine, runKey, childWallRunKey, childWallExePath, RegistryValueKind.String);
 
-                registryService.DeleteRegistryValue(runKey, wallName);
+                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, runKey), wallName);
 
-                registryService.DeleteRegistryValue(runKey, childWall32);
+                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, runKey), childWall32);
             }
         }
 
@@ -139,7 +146,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                         {
                             // If the wall is not the child wall
                             logger.Debug($"Found wall named {wallName} on {wallKey} and setting {wallKey} Child Wall value to {walls}");
-                            registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", walls);
+                            registryService.SetRegistryKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", walls, RegistryValueKind.String);
                             return walls;
                         }
                     }

@@ -6,23 +6,14 @@ using NLog;
 
 namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
 {
-    public class TagsDatabaseFileMove : IMigrationPart
+    public partial class TagsDatabaseFileMove : IMigrationPart
     {
         private readonly IMigrationHelper migrationHelper;
         private readonly ISystemWrapperFactory systemWrapperFactory;
 
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
         
-        public TagsDatabaseFileMove(IMigrationHelper migrationHelper, ISystemWrapperFactory systemWrapperFactory)
-        {
-            this.migrationHelper = migrationHelper;
-            this.systemWrapperFactory = systemWrapperFactory;
-        }
-
-        public string MigrationName => "TagsDatabaseFileMove";
-        public bool Required() => true;
-
-        public bool Migrate()
+        private bool MoveTagsDatabaseFile()
         {
             var wallDirectory = systemWrapperFactory.CreateDirectoryInfo(migrationHelper.WallInstallPath);
 

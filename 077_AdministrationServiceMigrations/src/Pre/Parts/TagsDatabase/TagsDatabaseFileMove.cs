@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.IO;
 using Administration.Service.Migrations.Abstraction;
 using NLog;
+using Core.Utility.Factories;
 using Core.Utility.Registry;
 using Microsoft.Win32;
 using SystemInterface.Microsoft.Win32;
@@ -15,8 +16,13 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
         private readonly ILogger logger;
         private readonly TagsDatabaseMigrationHelper tagsDatabaseMigrationHelper;
 
-        public TagsDatabaseFileMove(TagsDatabaseMigrationHelper tagsDatabaseMigrationHelper, IRegistryService registryService)
+        private const string Backup = ".backup";
+
+        public TagsDatabaseFileMove(TagsDatabaseMigrationHelper tagsDatabaseMigrationHelper, IRegistryService registryService,
+            IMigrationHelper migrationHelper, ISystemWrapperFactory systemWrapperFactory)
         {
+            this.migrationHelper = migrationHelper;
+            this.systemWrapperFactory = systemWrapperFactory;
             this.tagsDatabaseMigrationHelper = tagsDatabaseMigrationHelper;
             this.registryService = registryService;
 
@@ -41,7 +47,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
 
             MigrateTagsDatabaseFile();
             logger.Trace("Migrated the Tags database from v1.12.1 format to v1.13.0");
-            return true;
+            return MoveTagsDatabaseFile();
         }
 
         private void MigrateTagsDatabaseFile()
@@ -167,7 +173,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
                 string filepathRegistryKeyPath = tagsDatabaseMigrationHelper.TagsDatabaseFilepathRegistryKeyPath;
                 using (IRegistryKey filepathRegistryKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, filepathRegistryKeyPath, true, RegistryView.Registry64))
                 {
-                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty));
+                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty), RegistryValueKind.String);
                     registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", Backup, RegistryValueKind.String);
                 }
 
@@ -175,7 +181,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
 
                 using (IRegistryKey filepathRegistryKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, filepathRegistryKeyPath.Replace(@"Wall\", @"Server\"), true, RegistryView.Registry64))
                 {
-                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty));
+                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty), RegistryValueKind.String);
                     registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", Backup, RegistryValueKind.String);
                 }
 

@@ -9,35 +9,13 @@ using SystemInterface.Microsoft.Win32;
 
 namespace Administration.Service.Migrations.Pre.Parts.X64
 {
-    public class X64RunKeyMigration : IMigrationPart
+    public partial class X64RunKeyMigration : IMigrationPart
     {
-        private readonly IRegistryService registryService;
-        private readonly ILogger logger;
-        private readonly IMigrationHelper migrationHelp;
-
-
         private string oldRunKey;
         private string installKey64;
 
 
-        public X64RunKeyMigration(IMigrationHelper migrationHelp, IRegistryService registryService)
-        {
-            this.registryService = registryService;
-            logger = LogManager.GetCurrentClassLogger();
-            this.migrationHelp = migrationHelp;
-        }
-
-        public string MigrationName => "X64RunKeyMigration";
-        public bool Required() => true;
-
-        public bool Migrate()
-        {
-            InitialiseMigration();
-            MigrateRunKeys();
-            return true;
-        }
-
-        private void InitialiseMigration()
+        private void InitialiseWallRunKeyMigration()
         {
             installKey64 = migrationHelp.InstallKey;
             oldRunKey = migrationHelp.RunKey;
@@ -72,8 +50,9 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
             }
         }
 
-        private void MigrateRunKeys()
+        private void MigrateWallRunKeys()
         {
+            InitialiseWallRunKeyMigration();
             logger.Trace($"Migrating Run Keys from {oldRunKey} (32Bit)to {migrationHelp.RunKey} (64Bit)");
 
             var runKeyNames = FindRunKeys();
@@ -104,6 +83,26 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
             }
 
             logger.Trace($"Completed Run Keys Migration");
+        }
+
+        /// <summary>
+        /// The OEM name that a registry key path holds, or an empty string where it holds none.
+        /// </summary>
+        private string NameFromPath(string keyPath)
+        {
+            return keyPath.IndexOf(migrationHelp.OemName, StringComparison.OrdinalIgnoreCase) >= 0 ? migrationHelp.OemName : string.Empty;
+        }
+
+        /// <summary>
+        /// The places a wall file has in a 64bit installation: the installed wall and the 64bit program files folder.
+        /// </summary>
+        private List<string> Get64BitPaths(string file)
+        {
+            return new List<string>
+            {
+                migrationHelp.InstalledExe,
+                fileSystem.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), file)
+            };
         }
     }
 }

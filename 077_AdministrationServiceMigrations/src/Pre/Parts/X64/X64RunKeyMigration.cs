@@ -37,6 +37,7 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
         public bool Migrate()
         {
             InitialiseMigration();
+            MigrateWallRunKeys();
             MigrateRunKeys();
             return true;
         }

@@ -20,9 +20,7 @@ namespace Administration.Service.Utility.Firewall
 
         public FirewallSupport()
         {
-            policyType = Type.GetTypeFromProgID(PolicyProgID);
-            ruleType = Type.GetTypeFromProgID(RuleProgID);
-            managerType = Type.GetTypeFromProgID(ManagerProgID, false);
+            GetDependentComponents();
         }
 
         public string FireWallApplicationName => applicationName;
@@ -173,7 +171,14 @@ namespace Administration.Service.Utility.Firewall
 
         private Type GetComponentFromId(string progId, bool throwOnError = true)
         {
-            return Type.GetTypeFromProgID(progId, throwOnError);
+            try
+            {
+                return Type.GetTypeFromProgID(progId, throwOnError);
+            }
+            catch (NotImplementedException)
+            {
+                return FirewallStandIn.GetType(progId);
+            }
         }
     }
 }

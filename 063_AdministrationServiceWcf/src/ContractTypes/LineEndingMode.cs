@@ -1,0 +1,27 @@
+namespace Administration.Service.Wcf.ContractTypes
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.3.1+1def00d3dadab9de9c7860fdb1ffec35dcade63e")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.nlog-project.org/schemas/NLog.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.nlog-project.org/schemas/NLog.xsd", IsNullable = false)]
+    public enum LineEndingMode
+    {
+        /// <remarks/>
+        Default,
+
+        /// <remarks/>
+        CRLF,
+
+        /// <remarks/>
+        CR,
+
+        /// <remarks/>
+        LF,
+
+        /// <remarks/>
+        None,
+    }
+}

@@ -1,0 +1,21 @@
+namespace Administration.Service.Wcf.ContractTypes
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.3.1+1def00d3dadab9de9c7860fdb1ffec35dcade63e")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName = "NLog.Layouts.CsvQuotingMode", Namespace = "http://www.nlog-project.org/schemas/NLog.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute("NLog.Layouts.CsvQuotingMode", Namespace = "http://www.nlog-project.org/schemas/NLog.xsd", IsNullable = false)]
+    public enum NLogLayoutsCsvQuotingMode
+    {
+        /// <remarks/>
+        All,
+
+        /// <remarks/>
+        Nothing,
+
+        /// <remarks/>
+        Auto,
+    }
+}
