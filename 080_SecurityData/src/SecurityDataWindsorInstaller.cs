@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using Core.Utility;
+using Security.Data.DtoEntityMapping.DtoFactories;
 using Security.Data.Repositories;
 
 namespace Security.Data
@@ -12,5 +14,8 @@ namespace Security.Data
         };
 
         protected override bool IncludeSubNamespaces { get; set; } = true;
+
+        // DtoFactory makes its UserDtoFactory itself, around the infrastructure's ISecurityUserFactory.
+        protected override Predicate<Type> Exclusions { get; set; } = type => type == typeof(UserDtoFactory);
     }
 }

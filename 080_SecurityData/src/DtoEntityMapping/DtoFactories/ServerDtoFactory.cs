@@ -72,10 +72,11 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
 
         private SecurityRole CreateSecurityRoleFrom(SecurityRoleEntity roleEntity, SecurityWall securityWall)
         {
-            var role = new SecurityRole(roleEntity.Name, roleEntity.Description, securityWall)
-            {
-                Id = roleEntity.Id
-            };
+            var role = roleEntity.IsAdministrator
+                ? new SecurityAdministratorRole(roleEntity.Name, roleEntity.Description, securityWall)
+                : new SecurityRole(roleEntity.Name, roleEntity.Description, securityWall);
+            role.Id = roleEntity.Id;
+            role.Users = roleEntity.Users.Select(user => new SecurityUser(user.Name, user.Guid, user.Upn, user.Email) { Id = user.Id }).ToList();
 
             if (roleEntity.Group != null)
             {

@@ -29,6 +29,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
         public SecurityUser CreateDtoFrom(SecurityUserEntity userEntity)
         {
             var user = this.Create(userEntity.Name, userEntity.Guid, userEntity.Upn, userEntity.Email);
+            user.Id = userEntity.Id;
             user.Roles = this.roleFactory.CreateRoleDtosFrom(userEntity.Roles).ToList();
             return user;
         }
