@@ -86,6 +86,10 @@ namespace Administration.Service
                             bootstrapper.StopWatch.RecordTime("Begin Uninstall Command");
                             serviceExitCode = bootstrapper.Service.Uninstall();
                             break;
+                        case "upgrade":
+                            bootstrapper.StopWatch.RecordTime("Begin Upgrade Command");
+                            serviceExitCode = bootstrapper.Service.Upgrade();
+                            break;
                         case "repair":
                             bootstrapper.StopWatch.RecordTime("Begin Repair Command");
                             serviceExitCode = bootstrapper.Service.Repair();

@@ -39,7 +39,10 @@ namespace Administration.Service.Migrations.OnUninstall
                     using (IRegistryKey wallKey = registryService.OpenOrCreateSubKey(key, id))
                     {
                         string wallId = registryService.GetRegistryStringKeyValue(wallKey, migrationHelper.WallIdValueName);
-                        DeleteRunKey(wallId);
+                        if (wallId != null)
+                        {
+                            DeleteRunKey(wallId);
+                        }
                     }
 
                     registryService.DeleteRegistrySubKey(key, id);

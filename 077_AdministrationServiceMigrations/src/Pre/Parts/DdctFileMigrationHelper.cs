@@ -31,7 +31,7 @@ namespace Administration.Service.Migrations.Pre.Parts
 
         public string ProgramData64 => migrationHelper.ProgramData64;
 
-        public string OldVirtualBundleLocation => ProgramData64 + "\\Data";
+        public string OldVirtualBundleLocation => fileSystem.Path.Combine(ProgramData64, "Data");
 
         public string OemInstallationKey => migrationHelper.InstallKey;
 
