@@ -50,6 +50,8 @@ namespace WallControl.Telnet.Server
         private static readonly string MediacmdText = "mediacmd";
         private static readonly string WebcmdText = "webcmd";
         private static readonly string ImgcmdText = "imgcmd";
+        private static readonly string HelpText = "help";
+        private static readonly string ExitText = "exit";
         private static ILogger logger = LogManager.GetCurrentClassLogger();
 
         private static Socket serverSocket;
@@ -79,7 +81,9 @@ namespace WallControl.Telnet.Server
                 {IpcamcmdText, new Wcmd($"{IpcamcmdText}.exe")},
                 {MediacmdText, new Wcmd($"{MediacmdText}.exe")},
                 {WebcmdText, new Wcmd($"{WebcmdText}.exe")},
-                {ImgcmdText, new Wcmd($"{ImgcmdText}.exe")}
+                {ImgcmdText, new Wcmd($"{ImgcmdText}.exe")},
+                {HelpText, new Help()},
+                {ExitText, new Exit()}
             };
 
             logger.Info("Starting Telnet Server...");
@@ -200,6 +204,12 @@ namespace WallControl.Telnet.Server
                     {
                         client.CommandIssued += GetDataAsString(Data, bytesRecieved);
                         var command = GetCommandStringAndClean(client);
+                        if (GetCommandVerb(command).Key == ExitText)
+                        {
+                            CloseConnection(clientSocket);
+                            return;
+                        }
+
                         var commandResult = HandleCommand(clientSocket, command);
                         logger.Debug($"commandResult: {commandResult}");
 

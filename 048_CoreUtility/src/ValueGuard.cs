@@ -36,6 +36,15 @@ namespace Core.Utility
             }
         }
 
+        public static void ThrowIfNullOrEmpty<T>(this ICollection<T> value, string name)
+        {
+            ThrowIfNull(value, name);
+            if (value.Count == 0)
+            {
+                throw new ArgumentException("Value cannot be empty.", name);
+            }
+        }
+
         public static void ThrowIfEmpty<T>(this T value, string name)
         {
             if (IsDefault(value))
@@ -81,7 +90,7 @@ namespace Core.Utility
             return value == null;
         }
 
-        public static bool IsNullOrEmpty(string value)
+        public static bool IsNullOrEmpty(this string value)
         {
             return string.IsNullOrEmpty(value);
         }

@@ -394,7 +394,7 @@ namespace NativeAPIs.SQXEasy
             ValueGuard.ThrowIfNull(SqxApi, nameof(SqxApi));
             try
             { 
-                return SqxApi.GetAudioSessionId(SqxHandle, ref sessionId, ref processId);
+                return SqxApi.GetAudioSessionId(SqxHandle, out sessionId, out processId);
             }
             catch (ArgumentNullException)
             {

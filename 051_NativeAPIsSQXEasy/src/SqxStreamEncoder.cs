@@ -64,14 +64,14 @@ namespace NativeAPIs.SQXEasy
       if (!int.TryParse(rgbInput, out result))
         throw new SqxStreamGenerationException("Unable to start stream - Invalid RGB input number");
       SignalType inputSignalType = this.rgbInputSignalQuery.GetSignalTypeForRgbInput(result);
-      if (inputSignalType == SignalType.None)
+      if (inputSignalType == SignalType.NoSignal)
         throw new SqxStreamGenerationException(string.Format("Unable to start stream - Input {0} has no signal", (object) (result + 1)));
       SqxStreamInfo sqxStreamInfo = this.SetupSqxStreamInfo(result, visionStreamingPort, useFriendlyName);
       IntPtr num = new IntPtr();
       string address = (string) null;
       try
       {
-        this.managedSqxApi.StartStream(ref num, ref sqxStreamInfo, ref address);
+        this.managedSqxApi.StartStream(out num, ref sqxStreamInfo, out address);
         if (string.IsNullOrEmpty(address))
           this.Log("SqxStreamEncoder::StartStream > stream address is null or empty");
         else
@@ -159,14 +159,14 @@ namespace NativeAPIs.SQXEasy
       if (visionStreamingPort > 0UL)
         sqxInterfaceSpec.Port = visionStreamingPort;
       SqxStreamInfo sqxStreamInfo = this.sqxStreamFactory.StreamInfoFactory.CreateSqxStreamInfo();
-      sqxStreamInfo.InterfaceType = SqxInterfaceType.NETWORK_STREAMING;
+      sqxStreamInfo.InterfaceType = SqxInterfaceType.SqxCpu;
       sqxStreamInfo.InterfaceSpec = sqxInterfaceSpec;
-      sqxStreamInfo.Type = SqxStreamTypes.LIVE;
-      sqxStreamInfo.Protocol = SqxStreamProtocol.SOLLETRO_RTSP;
+      sqxStreamInfo.Type = SqxStreamTypes.SqxVisionInput;
+      sqxStreamInfo.Protocol = SqxStreamProtocol.SqxStreamRtsp;
       sqxStreamInfo.Params = this.SetupStreamParams();
       sqxStreamInfo.VisionSource = this.SetupVisionSource(rgbInput);
       sqxStreamInfo.UrlSpec = this.sqxStreamFactory.UrlSpecFactory.CreateSqxUrlSpec();
-      sqxStreamInfo.UrlSpec.PathType = useFriendlyName ? SqxUrlPathType.NAME : SqxUrlPathType.IP_ADDRESS;
+      sqxStreamInfo.UrlSpec.PathType = useFriendlyName ? SqxUrlPathType.SqxUrlPathFriendly : SqxUrlPathType.SqxUrlPathDefault;
       return sqxStreamInfo;
     }
 
@@ -176,8 +176,8 @@ namespace NativeAPIs.SQXEasy
       StreamParams streamParams = this.sqxStreamFactory.StreamParamsFactory.CreateStreamParams();
       streamParams.Bitrate = this.streamBitRate;
       streamParams.KeyFrameInterval = this.keyFrameInterval;
-      streamParams.EncodeLevel = SolletroEncodeLevel.SOLLETRO_LEVEL_10;
-      streamParams.Profile = SolletroEncodeProfile.SOLLETRO_BASELINE;
+      streamParams.EncodeLevel = SolletroEncodeLevel.SolletroEncodeH264Level1;
+      streamParams.Profile = ManagedSqx.Streaming.SolletroEncodeProfile.SolletroEncodeProfileBaseline;
       streamParams.EncodeAffinity = uint.MaxValue;
       return streamParams;
     }

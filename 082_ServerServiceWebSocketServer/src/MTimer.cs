@@ -154,6 +154,11 @@ namespace Server.Service.WebSocketServer
             }
         }
 
+        public void Start(double duration_ms, StopDelegate stopDelegate)
+        {
+            Start(duration_ms, stopDelegate, null);
+        }
+
         public virtual void TickCalc()
         {
         }

@@ -22,7 +22,7 @@ namespace Server.Data.Translators
                    {
                        BrowserConfiguration = new BrowserConfiguration
                                               {
-                                                  BrowserControlType = dataGlobalWallConfig.BrowserConfiguration.BrowserControlType,
+                                                  BrowserControlType = (Domain.Enums.BrowserControlType)dataGlobalWallConfig.BrowserConfiguration.BrowserControlType,
                                                   CommandLineArguments = dataGlobalWallConfig.BrowserConfiguration.CommandLineArguments
                                               },
                        FeatureToggles = new FeatureToggles

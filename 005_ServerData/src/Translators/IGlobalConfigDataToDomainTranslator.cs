@@ -1,9 +1,6 @@
 namespace Server.Data.Translators
 {
-    using Server.Domain.Models.Config;
     using Server.Domain.Models.GlobalConfig;
-
-    using Shared.Data.MappedGlobalConfig;
 
     internal interface IGlobalConfigDataToDomainTranslator
     {

@@ -1,6 +1,7 @@
 using System;
 using Client.Domain.Enums;
 using Core.Language.Interface;
+using Language = Core.Language.Interface.Language;
 
 namespace Client.Domain.Models
 {

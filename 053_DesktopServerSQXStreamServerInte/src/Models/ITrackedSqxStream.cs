@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DesktopServer.SQXStreamServer.Interface.Services;
 using NativeAPIs.SQXEasy.Interfaces;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Interface.Models
 {

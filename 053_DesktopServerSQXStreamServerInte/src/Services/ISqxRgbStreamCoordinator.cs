@@ -1,4 +1,5 @@
 using NativeAPIs.SQXEasy.Interfaces;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Interface.Services
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DesktopServer.SQXStreamServer.Interface.Models;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Interface.Services
 {

@@ -1,4 +1,5 @@
 using DesktopServer.SQXStreamServer.Interface.Models;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Interface.Services
 {

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Server.Domain.Models.GlobalConfig;
-using Server.Domain.Models.IdentityService;
 
 namespace Server.Core.Interface.Services
 {

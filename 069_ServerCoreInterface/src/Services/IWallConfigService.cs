@@ -2,10 +2,8 @@ using System;
 using System.Threading.Tasks;
 using Server.Core.Interface.Models;
 using Server.Domain.Models;
-using Server.Domain.Models.Exceptions;
 using Server.Domain.Models.Frame;
 using Server.Domain.Models.Layouts;
-using Server.Domain.Models.WallConfig;
 
 namespace Server.Core.Interface.Services
 {

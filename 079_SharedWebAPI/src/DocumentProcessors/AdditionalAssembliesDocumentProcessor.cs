@@ -1,10 +1,9 @@
 using NSwag;
-using NSwag.SwaggerGeneration.Processors;
-using NSwag.SwaggerGeneration.Processors.Contexts;
+using NSwag.Generation.Processors;
+using NSwag.Generation.Processors.Contexts;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Threading.Tasks;
 
 namespace Shared.WebAPI.DocumentProcessors
 {
@@ -23,14 +22,14 @@ namespace Shared.WebAPI.DocumentProcessors
             this.additionalDocumentationNamespacePrefixes = additionalDocumentationNamespacePrefixes.ToList();
         }
 
-        public async Task ProcessAsync(DocumentProcessorContext context)
+        public void Process(DocumentProcessorContext context)
         {
             var additionalReferences = this.GetType().GetTypeInfo().Assembly.ExportedTypes.Where(t => additionalDocumentationNamespacePrefixes.Any(a => t.FullName.StartsWith(a)) && t.GetTypeInfo().IsClass);
             foreach (var reference in additionalReferences)
             {
                 if (!context.SchemaResolver.HasSchema(reference, false))
                 {
-                    await context.SchemaGenerator.GenerateAsync(reference, null, context.SchemaResolver);
+                    context.SchemaGenerator.Generate(reference, context.SchemaResolver);
                 }
             }
         }

@@ -4,6 +4,9 @@ namespace Client.Core.Interface.Enums
     {
         Error,
         LostConnection,
-        WebAPITimeout
+        WebAPITimeout,
+        ServerStalled,
+        CommunicationException,
+        TaskCancelled
     }
 }

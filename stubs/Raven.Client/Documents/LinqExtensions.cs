@@ -17,6 +17,8 @@ namespace Raven.Client.Documents
 
         public static Task<T> FirstOrDefaultAsync<T>(this IQueryable<T> source, Expression<Func<T, bool>> predicate, CancellationToken token = default) => Task.FromResult(source.FirstOrDefault(predicate));
 
+        public static IRavenQueryable<T> Where<T>(this IRavenQueryable<T> source, Expression<Func<T, bool>> predicate) => source.Where(predicate, true);
+
         /// <summary>Filters the documents; in memory every comparison is exact.</summary>
         public static IRavenQueryable<T> Where<T>(this IRavenQueryable<T> source, Expression<Func<T, bool>> predicate, bool exact) => new RavenQueryable<T>(Queryable.Where(source, predicate));
     }

@@ -41,10 +41,10 @@ namespace Server.Data.Translators.Asset
                                  IsBackgroundTransparent = definition.IsBackgroundTransparent,
                                  Margin = definition.Margin,
                                  DefaultWidth = definition.DefaultWidth,
-                                 FlashSpeed = definition.FlashSpeed,
-                                 ScrollSpeed = definition.ScrollSpeed,
+                                 FlashSpeed = (Shared.Data.Enums.BannerBlinkSpeed)definition.FlashSpeed,
+                                 ScrollSpeed = (Shared.Data.Enums.BannerScrollSpeed)definition.ScrollSpeed,
                                  RssRefreshRate = definition.RssRefreshRate,
-                                 TextAlignment = definition.TextAlignment,
+                                 TextAlignment = (Shared.Data.Enums.TextAlignment)definition.TextAlignment,
                                  IsDirectionRight = definition.IsDirectionRight
                              };
 
@@ -71,14 +71,14 @@ namespace Server.Data.Translators.Asset
                        IsBackgroundTransparent = bannerData.IsBackgroundTransparent,
                        Margin = bannerData.Margin,
                        DefaultWidth = bannerData.DefaultWidth,
-                       FlashSpeed = bannerData.FlashSpeed,
-                       ScrollSpeed = bannerData.ScrollSpeed,
+                       FlashSpeed = (global::Server.Domain.Enums.BannerBlinkSpeed)bannerData.FlashSpeed,
+                       ScrollSpeed = (global::Server.Domain.Enums.BannerScrollSpeed)bannerData.ScrollSpeed,
                        RssRefreshRate = bannerData.RssRefreshRate,
                        FontModel =
                        {
                            FontName = bannerData.FontName
                        },
-                       TextAlignment = bannerData.TextAlignment,
+                       TextAlignment = (global::Server.Domain.Enums.TextAlignment)bannerData.TextAlignment,
                        IsDirectionRight = bannerData.IsDirectionRight
                    };
         }

@@ -37,19 +37,19 @@ namespace NativeAPIs.VfxEasy.Osd.Factories
             {
                 case AlignmentArea.TopLeft:
                     return VfxAlignment.TopLeft;
-                case AlignmentArea.BottomCentre:
+                case AlignmentArea.Bottom:
                     return VfxAlignment.BottomCentre;
                 case AlignmentArea.BottomRight:
                     return VfxAlignment.BottomRight;
                 case AlignmentArea.BottomLeft:
                     return VfxAlignment.BottomLeft;
-                case AlignmentArea.CentreLeft:
+                case AlignmentArea.Left:
                     return VfxAlignment.CentreLeft;
-                case AlignmentArea.CentreRight:
+                case AlignmentArea.Right:
                     return VfxAlignment.CentreRight;
                 case AlignmentArea.TopRight:
                     return VfxAlignment.TopRight;
-                case AlignmentArea.TopCentre:
+                case AlignmentArea.Top:
                     return VfxAlignment.TopCentre;
                 default:
                     return VfxAlignment.Centre;

@@ -24,7 +24,8 @@ namespace Raven.Client.Documents.Session
 
         public IRavenQueryable<T> Query<T>(string indexName = null, string collectionName = null, bool isMapReduce = false)
         {
-            var collection = collectionName ?? this.storage.CollectionOf(typeof(T));
+            // There are no server-side indexes here: an index is read as the collection it is named after.
+            var collection = collectionName ?? indexName ?? this.storage.CollectionOf(typeof(T));
             return new RavenQueryable<T>(this.storage.Query<T>(collection));
         }
 

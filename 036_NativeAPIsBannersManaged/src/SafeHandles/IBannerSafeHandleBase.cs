@@ -1,0 +1,9 @@
+namespace NativeAPIs.BannersManaged.SafeHandles
+{
+    public interface IBannerSafeHandleBase
+    {
+        bool IsInvalid { get; }
+
+        bool IsClosed { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NativeAPIs.SQXEasy
+{
+  public interface ISqxCache
+  {
+    int Value { get; set; }
+  }
+}

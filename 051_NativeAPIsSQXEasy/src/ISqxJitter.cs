@@ -1,0 +1,7 @@
+namespace NativeAPIs.SQXEasy
+{
+  public interface ISqxJitter
+  {
+    int Value { get; set; }
+  }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using Castle.Windsor;
+using Xunit;
+
+namespace WallControl.Telnet.Server.Tests
+{
+    public class TelnetServerTests
+    {
+        // The server as the Bootstrapper resolves and starts it; a telnet client types a wcmd line and
+        // gets back what WCmd.exe printed.
+        [Fact]
+        public void WcmdLineRunsWCmdAndAnswersWithItsOutput()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            var wcmdFolder = Path.GetFullPath(Path.Combine("..", "wcmd"));
+            Environment.SetEnvironmentVariable("PATH", wcmdFolder + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            var container = new WindsorContainer();
+            container.Install(new TelnetWindsorInstaller());
+            var server = container.Resolve<Server>();
+            server.Start();
+            try
+            {
+                using (var client = new TcpClient("localhost", 23))
+                {
+                    var stream = client.GetStream();
+                    stream.ReadTimeout = 60000;
+                    var line = Encoding.ASCII.GetBytes("wcmd -?\r\n");
+                    stream.Write(line, 0, line.Length);
+
+                    var answer = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (!answer.ToString().Contains("-machine=<MACHINE:PORT>"))
+                    {
+                        var read = stream.Read(buffer, 0, buffer.Length);
+                        Assert.NotEqual(0, read);
+                        answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                    }
+
+                    Assert.Contains(" =wcmd -?", answer.ToString());
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+    }
+}
