@@ -10,6 +10,8 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Core.Language.Interface.Language;
 using Server.ServiceReference.WebAPI.DesktopServer;
+using PowerLevel = Shared.Data.Enums.PowerLevel;
+using PowerState = Server.WebAPI.Interface.Models.Enums.PowerState;
 
 namespace Server.ServiceReference
 {

@@ -3,6 +3,8 @@ namespace Server.ServiceReference
 	using System;
 	using System.Threading.Tasks;
 	using Server.ServiceReference.WebAPI.DesktopServer;
+	using PowerLevel = global::Shared.Data.Enums.PowerLevel;
+	using PowerState = global::Server.WebAPI.Interface.Models.Enums.PowerState;
 
 	public interface IDesktopServerClient
 	{

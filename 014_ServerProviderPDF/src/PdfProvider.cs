@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 using Core.Infrastructure.Internals;
 using Core.Utility;
 using Server.Core.Interface;
@@ -12,8 +13,10 @@ using Server.Domain.Models.Sources;
 using Server.Domain.Models.Sources.Definitions;
 using Server.Domain.Models.Windows;
 using Server.Provider.BrowserControl.Interfaces;
+using Server.Provider.BrowserControl.UserControls;
 using Server.Provider.PDF.Models;
 using Server.Provider.Utility;
+using Server.Provider.Utility.Exceptions;
 using Server.Provider.Utility.Factories;
 using Server.Provider.Utility.Interfaces;
 using Server.Provider.Utility.Services;
@@ -92,7 +95,7 @@ namespace Server.Provider.PDF
 
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
-                this.browserControlService.PreallocateBrowserControlForSourceInstance(pdfSourceInstance, BrowserControlType.PDF);
+                this.browserControlService.PreallocateBrowserControlForSourceInstance(pdfSourceInstance, BrowserControlType.Chromium);
             });
 
             this.AddOpenSource(pdfSourceInstance);
@@ -108,7 +111,32 @@ namespace Server.Provider.PDF
             sourceInstance.IsBuffer = false;
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
+                var browserControl = (ChromiumWebBrowserControl)this.browserControlService.GetBrowserControlForSourceInstance(sourceInstance);
+                var providerSourceWrapper = new ProviderSourceWrapper { SourceInstance = sourceInstance, Content = browserControl };
+                sourceInstance.InitialiseControls(browserControl, providerSourceWrapper);
+                presenter.Content = providerSourceWrapper;
             });
+        }
+
+        protected override async Task ApplyWindowHandleOperationAsync(ContentPresenter presenter, IPdfSourceInstance sourceInstance, IDisplayRegion targetDisplayRegion, Func<IntPtr, int> windowHandleOperation)
+        {
+            ValueGuard.ThrowIfNull(presenter, nameof(presenter));
+            ValueGuard.ThrowIfNull(sourceInstance, nameof(sourceInstance));
+            ValueGuard.ThrowIfNull(targetDisplayRegion, nameof(targetDisplayRegion));
+
+            var windowHandle = IntPtr.Zero;
+            await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
+            {
+                var window = Window.GetWindow(presenter);
+                windowHandle = window == null ? IntPtr.Zero : new WindowInteropHelper(window).Handle;
+            });
+
+            if (windowHandle == IntPtr.Zero)
+            {
+                throw new WindowHandleOperationFailedException();
+            }
+
+            windowHandleOperation(windowHandle);
         }
 
         protected override async Task DisposeOpenSourceAsync(IPdfSourceInstance sourceInstance)
@@ -121,6 +149,11 @@ namespace Server.Provider.PDF
 
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
+                if (sourceInstance.ProviderSourceWrapper?.Content is ChromiumWebBrowserControl browserControl)
+                {
+                    sourceInstance.ProviderSourceWrapper.Content = null;
+                    browserControl.Dispose();
+                }
             });
 
             await base.DisposeOpenSourceAsync(sourceInstance);

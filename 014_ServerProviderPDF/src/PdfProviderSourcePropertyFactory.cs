@@ -26,7 +26,6 @@ using Server.Service.WallController.Interface.DisplayWindow;
 using Server.WebAPI.Interface.Models.Enums;
 using Server.WebAPI.Interface.Models.SourceProperties;
 using Shared.Sources.Services;
-using Server.WebAPI.Interface.Models.Extensions;
 using NativeAPIs.Shared;
 using Server.WebAPI.Interface.Models;
 using Shared.Sources;
@@ -92,7 +91,18 @@ namespace Server.Provider.PDF
             return sourceModel;
         }
         /// <summary>
-        /// Builds the Layout group of stored defaults. The sourceDefinition must not be null,
+        /// A PDF definition has no properties of its own beside its stored defaults, so the model
+        /// holds no group.
+        /// </summary>
+        public SourcePropertyModel GetSourceDefinitionDefaultProperties(IPdfSourceDefinition sourceDefinition)
+        {
+            ValueGuard.ThrowIfNull(sourceDefinition, nameof(sourceDefinition));
+
+            return new SourcePropertyModel();
+        }
+
+        /// <summary>
+        /// Builds the Presets group of stored defaults. The sourceDefinition must not be null,
         /// because its Defaults are read for every item.
         /// </summary>
         public SourceGroupInfo GetSourceDefaultProperties(IPdfSourceDefinition sourceDefinition)
@@ -100,24 +110,24 @@ namespace Server.Provider.PDF
             // The configuration is fetched on every call, so a changed provider configuration is
             // picked up the next time the list is built.
             var configuration = providerConfigurationService.GetConfiguration<PdfProviderConfig>();
-            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Layout };
+            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Presets };
             var propFactory = propertiesFactoryWrapper.CreateFactory("PdfProvider", sourceDefinition);
 
             // Each default item is given both the provider-wide defaults and the definition's own
             // Defaults, keyed by the same DefaultTypes value that SetSourceDefinitionProperty and
             // ResetProperty use.
-            var viewModeDef = propFactory.CreateEnumDefaultInfo<PdfViewMode>(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.ViewMode, SourcePropertyType.PdfViewMode, SourcePropertyIcon.pdfViewMode);
+            var viewModeDef = propFactory.CreateEnumDefaultInfo<PdfViewMode>(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.ViewMode, SourcePropertyType.ViewMode, SourcePropertyIcon.ViewMode);
             // Page numbers are bounded from 1 up to int.MaxValue, while the two offsets below
             // start at 0 and are in percent units.
-            var pageNumberDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.PageNumber, SourcePropertyType.PdfPageNumber, SourcePropertyIcon.pdfPageNumber, UnitsType.Number, 1, int.MaxValue);
-            var horizontalOffsetDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.HorizontalOffset, SourcePropertyType.PdfHorizontalOffset, SourcePropertyIcon.pdfHorizontalOffset, UnitsType.Percent, 0, int.MaxValue);
-            var verticalOffsetDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.VerticalOffset, SourcePropertyType.PdfVerticalOffset, SourcePropertyIcon.pdfVerticalOffset, UnitsType.Percent, 0, int.MaxValue);
+            var pageNumberDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.PageNumber, SourcePropertyType.PageNumber, SourcePropertyIcon.PageNumber, UnitsType.None, 1, int.MaxValue);
+            var horizontalOffsetDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.HorizontalOffset, SourcePropertyType.PdfHorizontalOffset, SourcePropertyIcon.HorizontalPixelOffset, UnitsType.Percentage, 0, int.MaxValue);
+            var verticalOffsetDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.VerticalOffset, SourcePropertyType.PdfVerticalOffset, SourcePropertyIcon.VerticalPixelOffset, UnitsType.Percentage, 0, int.MaxValue);
             // Zoom is described as a range with minimum 25, maximum 500 and default 100. These are
             // the same bounds GetSourceInstanceProperties uses, so the default and live editors
             // agree.
-            var zoomDef = propFactory.CreateRangeDefaultInfo(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.Zoom, new PropertyMetaDataInt() { Maximum = 500, Minimum = 25, Default = 100 }, SourcePropertyType.PdfZoom, SourcePropertyIcon.pdfZoom);
+            var zoomDef = propFactory.CreateRangeDefaultInfo(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.Zoom, new PropertyMetaDataInt() { Maximum = 500, Minimum = 25, Default = 100 }, SourcePropertyType.PdfZoom, SourcePropertyIcon.Zoom);
             // The toolbar default is a plain on/off item keyed by ToolbarEnabled.
-            var toolbarToggleDef = propFactory.CreateBoolDefaultInfo(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.ToolbarEnabled, SourcePropertyType.PdfToolbar, SourcePropertyIcon.pdfToolbar);
+            var toolbarToggleDef = propFactory.CreateBoolDefaultInfo(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.ToolbarEnabled, SourcePropertyType.ToolbarEnabled, SourcePropertyIcon.ToolbarEnabled);
 
             // Items appear in the order they are added, so vertical offset is listed before
             // horizontal offset even though they are created in the opposite order.
@@ -137,7 +147,7 @@ namespace Server.Provider.PDF
                 // FrameColour, so it sits in the argument position that the other items fill with
                 // the configuration's ProviderDefaults.
                 coloursDefaults.Defaults[DefaultTypes.FrameColour] = new ColourPropertyDefault(wallConfigService.WallConfig.FrameModel.WallFrameColour);
-                var colourDef = propFactory.CreateColourDefaultInfo(coloursDefaults, null, sourceDefinition.Defaults, DefaultTypes.FrameColour, SourcePropertyType.FrameColour, SourcePropertyIcon.borderColour, false);
+                var colourDef = propFactory.CreateColourDefaultInfo(coloursDefaults, null, sourceDefinition.Defaults, DefaultTypes.FrameColour, SourcePropertyType.FrameColour, SourcePropertyIcon.BorderColour, false);
                 viewGroup.AddSourceProperty(colourDef);
             }
 
@@ -145,7 +155,7 @@ namespace Server.Provider.PDF
             return viewGroup;
         }
         /// <summary>
-        /// Rejects a null instance, then builds one View group from the instance's current values.
+        /// Rejects a null instance, then builds one Instance group from the instance's current values.
         /// Unlike the defaults list, the frame colour item is always included here.
         /// </summary>
         public SourcePropertyModel GetSourceInstanceProperties(IPdfSourceInstance sourceInstance)
@@ -154,23 +164,23 @@ namespace Server.Provider.PDF
 
             var propFactory = propertiesFactoryWrapper.CreateFactory("PdfProvider", sourceInstance);
             var sourceModel = new SourcePropertyModel();
-            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.View };
+            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Instance };
             // The view mode is taken straight from the instance; the enum type for the editor
             // comes from the value passed in.
-            var viewModeInfo = propFactory.CreateEnumInfo(sourceInstance.ViewMode, SourcePropertyType.PdfViewMode, SourcePropertyIcon.pdfViewMode);
+            var viewModeInfo = propFactory.CreateEnumInfo(sourceInstance.ViewMode, SourcePropertyType.ViewMode, SourcePropertyIcon.ViewMode);
 
             // Uses the same bounds as the default items: page from 1, offsets from 0, both up to
             // int.MaxValue.
-            var pageNumberInfo = propFactory.CreateIntInfo(sourceInstance.PageNumber, UnitsType.Number, SourcePropertyType.PdfPageNumber, SourcePropertyIcon.pdfPageNumber, 1, int.MaxValue);
-            var verticalOffsetInfo = propFactory.CreateIntInfo(sourceInstance.VerticalOffset, UnitsType.Percent, SourcePropertyType.PdfVerticalOffset, SourcePropertyIcon.pdfVerticalOffset, 0, int.MaxValue);
-            var horizontalOffsetInfo = propFactory.CreateIntInfo(sourceInstance.HorizontalOffset, UnitsType.Percent, SourcePropertyType.PdfHorizontalOffset, SourcePropertyIcon.pdfHorizontalOffset, 0, int.MaxValue);
+            var pageNumberInfo = propFactory.CreateIntInfo(sourceInstance.PageNumber, UnitsType.None, SourcePropertyType.PageNumber, SourcePropertyIcon.PageNumber, 1, int.MaxValue);
+            var verticalOffsetInfo = propFactory.CreateIntInfo(sourceInstance.VerticalOffset, UnitsType.Percentage, SourcePropertyType.PdfVerticalOffset, SourcePropertyIcon.VerticalPixelOffset, 0, int.MaxValue);
+            var horizontalOffsetInfo = propFactory.CreateIntInfo(sourceInstance.HorizontalOffset, UnitsType.Percentage, SourcePropertyType.PdfHorizontalOffset, SourcePropertyIcon.HorizontalPixelOffset, 0, int.MaxValue);
             // The same 25 to 500 range with default 100 as the zoom default, applied to the
             // instance's current zoom.
-            var zoomInfo = propFactory.CreateRangeInfo(sourceInstance.Zoom, new PropertyMetaDataInt() { Maximum = 500, Minimum = 25, Default = 100 }, SourcePropertyType.PdfZoom, SourcePropertyIcon.pdfZoom);
-            var toolbarToggle = propFactory.CreateBoolInfo(sourceInstance.ToolbarEnabled, SourcePropertyType.PdfToolbar, SourcePropertyIcon.pdfToolbar);
+            var zoomInfo = propFactory.CreateRangeInfo(sourceInstance.Zoom, new PropertyMetaDataInt() { Maximum = 500, Minimum = 25, Default = 100 }, SourcePropertyType.PdfZoom, SourcePropertyIcon.Zoom);
+            var toolbarToggle = propFactory.CreateBoolInfo(sourceInstance.ToolbarEnabled, SourcePropertyType.ToolbarEnabled, SourcePropertyIcon.ToolbarEnabled);
             // Reads FrameColour from the instance directly, so whatever SetSourceInstanceProperty
             // last assigned is what clients see.
-            var frameColourInfo = propFactory.CreateColourInfo(sourceInstance.FrameColour, SourcePropertyType.FrameColour, SourcePropertyIcon.borderColour, false);
+            var frameColourInfo = propFactory.CreateColourInfo(sourceInstance.FrameColour, SourcePropertyType.FrameColour, SourcePropertyIcon.BorderColour, false);
 
             viewGroup.AddSourceProperty(viewModeInfo);
             viewGroup.AddSourceProperty(pageNumberInfo);
@@ -186,7 +196,7 @@ namespace Server.Provider.PDF
 
         /// <summary>
         /// The layout view of an instance is the same model as its instance properties, so both
-        /// share one View group.
+        /// share one Instance group.
         /// </summary>
         public SourcePropertyModel GetSourceLayoutProperties(IPdfSourceInstance sourceInstance)
         {
@@ -202,7 +212,7 @@ namespace Server.Provider.PDF
             // being wrapped.
             if (sourcePropertyInfo is SourcePropertyEnumInfo enumInfo)
             {
-                if (enumInfo.SourcePropertyType == SourcePropertyType.PdfViewMode)
+                if (enumInfo.SourcePropertyType == SourcePropertyType.ViewMode)
                 {
                     // Every branch overwrites an existing key or adds a missing one, so the
                     // Defaults dictionary never gets a duplicate key from this method.
@@ -220,7 +230,7 @@ namespace Server.Provider.PDF
             {
                 // The three int-backed defaults (page, horizontal offset, vertical offset) each
                 // map one SourcePropertyType to its own DefaultTypes key.
-                if (intInfo.SourcePropertyType == SourcePropertyType.PdfPageNumber)
+                if (intInfo.SourcePropertyType == SourcePropertyType.PageNumber)
                 {
                     if (sourceDefinition.Defaults.Defaults.ContainsKey(DefaultTypes.PageNumber))
                     {
@@ -272,7 +282,7 @@ namespace Server.Provider.PDF
             }
             else if (sourcePropertyInfo is SourcePropertyBoolInfo boolInfo)
             {
-                if (boolInfo.SourcePropertyType == SourcePropertyType.PdfToolbar)
+                if (boolInfo.SourcePropertyType == SourcePropertyType.ToolbarEnabled)
                 {
                     if (sourceDefinition.Defaults.Defaults.ContainsKey(DefaultTypes.ToolbarEnabled))
                     {
@@ -324,7 +334,7 @@ namespace Server.Provider.PDF
             // beyond what the editor items declare.
             if (sourcePropertyInfo is SourcePropertyIntInfo intInfo)
             {
-                if (intInfo.SourcePropertyType == SourcePropertyType.PdfPageNumber)
+                if (intInfo.SourcePropertyType == SourcePropertyType.PageNumber)
                 {
                     sourceInstance.SetPageNumber(intInfo.PropertyValue);
                 }
@@ -348,7 +358,7 @@ namespace Server.Provider.PDF
             }
             if (sourcePropertyInfo is SourcePropertyBoolInfo boolInfo)
             {
-                if (boolInfo.SourcePropertyType == SourcePropertyType.PdfToolbar)
+                if (boolInfo.SourcePropertyType == SourcePropertyType.ToolbarEnabled)
                 {
                     sourceInstance.SetToolbarEnabled(boolInfo.PropertyValue);
                 }

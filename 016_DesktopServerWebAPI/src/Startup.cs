@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using DesktopServer.Domain.Models;
 using DesktopServer.WebAPI.Middleware;
 using DesktopServer.WebAPI.Utility;
@@ -31,14 +32,30 @@ namespace DesktopServer.WebAPI
 		public static bool IsServerOnly { get; set; }
 		public static string OEMApplicationTag { get; set; }
 
+		public void ConfigureServices(IServiceCollection services)
+		{
+			services.AddCors(options => options.AddPolicy("CorsPolicy", policy => policy.AllowAnyOrigin().AllowAnyMethod().AllowAnyHeader()));
+			services.AddMvc().AddControllersAsServices();
+			services.AddApiVersioning(options => { });
+			services.AddSignalR();
+			services.AddSwaggerDocument();
+			foreach (var handler in WebApiWindsorInstaller.Container.Kernel.GetAssignableHandlers(typeof(object)))
+			{
+				foreach (var service in handler.ComponentModel.Services.Where(s => !s.IsGenericTypeDefinition && services.All(d => d.ServiceType != s)))
+				{
+					services.AddTransient(service, provider => WebApiWindsorInstaller.Container.Resolve(service));
+				}
+			}
+		}
+
 		public void Configure(
 			IApplicationBuilder app,
 			IHostingEnvironment env)
 		{
 			if (EnableSwaggerUI)
 			{
-				app.UseSwagger();
-				app.UseSwaggerUi3();
+				app.UseOpenApi();
+				app.UseSwaggerUi();
 			}
 
 			app.UseCors("CorsPolicy");

@@ -89,6 +89,11 @@ namespace Shared.Licensing.Interface
         /// <summary>
         /// Master Demo Beta Dongle.
         /// </summary>
-        MasterDemoBeta
+        MasterDemoBeta,
+
+        /// <summary>
+        /// MC0242 Dongle.
+        /// </summary>
+        MC0242
     }
 }

@@ -221,8 +221,8 @@ namespace Server.Provider.Utility {
         {
             var totalRenderedProviderAspectRatio = ActualWidth / ActualHeight;
             var rotationAdjustedSourceAspectRatio = SourceAspectRatio;
-            if (RotationAngleOfSource == NativeAPIs.Shared.Rgb.Enums.RotationAngle.Rotate90Clockwise ||
-                RotationAngleOfSource == NativeAPIs.Shared.Rgb.Enums.RotationAngle.Rotate270Clockwise)
+            if (RotationAngleOfSource == NativeAPIs.Shared.Rgb.Enums.RotationAngle.RotationAngle90 ||
+                RotationAngleOfSource == NativeAPIs.Shared.Rgb.Enums.RotationAngle.RotationAngle270)
             {
                 // If we are rotating the source 90 or 270 degrees, the aspect ratio is inverted
                 rotationAdjustedSourceAspectRatio = 1 / SourceAspectRatio;
@@ -261,8 +261,8 @@ namespace Server.Provider.Utility {
                 case nameof(IWindowContentStream.IsAspectRatioLocked):
                     MaintainAspectRatioOfSource = SourceInstance.WindowContentStream.IsAspectRatioLocked;
                     break;
-                case nameof(NativeAPIs.RGBEasy.Interfaces.IRgbCapture.Rotation):
-                    RotationAngleOfSource = (SourceInstance.WindowContentStream as NativeAPIs.RGBEasy.Interfaces.IRgbCapture)?.GetRotation() ?? NativeAPIs.Shared.Rgb.Enums.RotationAngle.Rotation0;
+                case nameof(NativeAPIs.Shared.Rgb.Interfaces.IRgbCommonCaptureProperties.Rotation):
+                    RotationAngleOfSource = (SourceInstance.WindowContentStream as NativeAPIs.RGBEasy.Interfaces.IRgbCapture)?.GetRotation() ?? NativeAPIs.Shared.Rgb.Enums.RotationAngle.RotationAngle0;
                     break;
             }
         }

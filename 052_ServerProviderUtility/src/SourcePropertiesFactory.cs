@@ -46,14 +46,14 @@ namespace Server.Provider.Utility
 		{
 			var fileBasedSourceGroup = new SourceGroupInfo()
 			{
-				Group = SourceGroupInfo.GroupTypes.FileBased
+				Group = SourceGroupInfo.GroupTypes.Source
 			};
 
-			var nameProperty = CreateStringInfo(sourceDefinition.Name, SourcePropertyType.SourceName, SourcePropertyIcon.rename2);
+			var nameProperty = CreateStringInfo(sourceDefinition.Name, SourcePropertyType.Name, SourcePropertyIcon.Name);
 			fileBasedSourceGroup.AddSourceProperty(nameProperty);
 
-			var locationProperty = CreateStringInfo(sourceDefinition.Filepath.FullName, SourcePropertyType.Read_OnlyField,
-				SourcePropertyIcon.file2);
+			var locationProperty = CreateStringInfo(sourceDefinition.Filepath.FullName, SourcePropertyType.FileLocation,
+				SourcePropertyIcon.FileLocation);
 			locationProperty.IsReadOnly = true;
 			fileBasedSourceGroup.AddSourceProperty(locationProperty);
 
@@ -66,8 +66,8 @@ namespace Server.Provider.Utility
 		public SourcePropertyStringInfo GetSourceMediaLocationProperty(ISourceDefinition sourceDefinition)
 		{
 			var locationStr = sourceDefinition.MediaLocation.ToString();
-			var mediaLocationProperty = CreateStringInfo(locationStr, SourcePropertyType.SourceMediaLocation,
-				sourceDefinition.MediaLocation == MediaLocation.Internal?SourcePropertyIcon.exclamation:SourcePropertyIcon.info);
+			var mediaLocationProperty = CreateStringInfo(locationStr, SourcePropertyType.MediaLocation,
+				sourceDefinition.MediaLocation == MediaLocation.LocalToServer?SourcePropertyIcon.LocalSourceLibrary:SourcePropertyIcon.GlobalSourceLibrary);
 			mediaLocationProperty.IsReadOnly = true;
 			return mediaLocationProperty;
 

@@ -8,6 +8,8 @@ using Client.ServiceReference.WebAPI.DesktopServer;
 using Core.Utility;
 using Diagnostics.Logging;
 using NLog;
+using PowerLevel = Shared.Data.Enums.PowerLevel;
+using PowerState = Shared.Data.Enums.PowerState;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -38,6 +40,7 @@ namespace Client.ServiceReference
         Task<DisplayContrast> GetDisplayContrastAsync(Guid wallId);
         Task SetDisplayContrastAsync(Guid wallId, double contrast);
         Task CheckForActiveAlarms();
+        void ShowLocalNotificationForServiceException(DesktopServerServiceException desktopServerServiceException);
     }
 
     public class DesktopServerClient : IDesktopServerClient

@@ -26,13 +26,15 @@ using Client.Domain.Enums;
 using System.Diagnostics;
 using AutoMapper;
 using GalaSoft.MvvmLight.Messaging;
-using Server.WebAPI.Interface.Rest;
 using Shared.Branding.Infrastructure;
-using Client.Domain.Extensions;
-using Client.Domain.Asset.Enums;
 using Server.WebAPI.Interface.Models.SourceProperties.DtoExtensions;
 using Timer = System.Timers.Timer;
 using Color = System.Windows.Media.Color;
+using SourceDefinitionDto = Client.ServiceReference.WebAPI.WallServer.SourceDefinitionDto;
+using DesktopCaptureDto = Client.ServiceReference.WebAPI.WallServer.DesktopCaptureDto;
+using LocalLayoutDto = Client.ServiceReference.WebAPI.WallServer.LocalLayoutDto;
+using ProviderDto = Client.ServiceReference.WebAPI.WallServer.ProviderDto;
+using SourceScheduleDto = Client.ServiceReference.WebAPI.WallServer.SourceScheduleDto;
 
 namespace Client.ServiceReference
 {

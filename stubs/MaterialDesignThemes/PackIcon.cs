@@ -1,19 +1,10 @@
-// Stand-in for the MaterialDesignThemes package (not served here): an icon element that holds its kind;
-// it draws no glyph.
-using System.Windows;
-using System.Windows.Controls;
+// Stand-in for the MaterialDesignThemes package (not served here): an icon element that holds its kind
+// (on its ControlzEx base); it draws no glyph.
+using ControlzEx;
 
 namespace MaterialDesignThemes.Wpf
 {
-    public class PackIcon : Control
+    public class PackIcon : PackIconBase<PackIconKind>
     {
-        public static readonly DependencyProperty KindProperty =
-            DependencyProperty.Register(nameof(Kind), typeof(PackIconKind), typeof(PackIcon), new PropertyMetadata(default(PackIconKind)));
-
-        public PackIconKind Kind
-        {
-            get => (PackIconKind)GetValue(KindProperty);
-            set => SetValue(KindProperty, value);
-        }
     }
 }

@@ -180,7 +180,7 @@ namespace Server.Provider.PDF.Models
                         customHtml = customHtml + "&view=FitH," + VerticalOffset.ToString();
                         break;
                     }
-                case PdfViewMode.XYZ:
+                case PdfViewMode.Zoom:
                     {
                         customHtml = customHtml + "&zoom=" + Zoom.ToString() + "," + HorizontalOffset.ToString() + "," + VerticalOffset.ToString();
                         break;

@@ -25,17 +25,17 @@ namespace DesktopServer.WebAPI.Translators
         {
             if (displayControlScreen.IsDisplayManagementSupported && displayControlScreen.IsDisplayManagementConfigured && displayControlScreen.IsDisplayConnected)
             {
-                return DisplayControlState.Enabled;
+                return DisplayControlState.SupportedConfiguredAndConnected;
             }
 
             if (displayControlScreen.IsDisplayManagementSupported && displayControlScreen.IsDisplayManagementConfigured && !displayControlScreen.IsDisplayConnected)
             {
-                return DisplayControlState.NotConnected;
+                return DisplayControlState.SupportedConfiguredAndNotConnected;
             }
 
             if (displayControlScreen.IsDisplayManagementSupported && !displayControlScreen.IsDisplayManagementConfigured)
             {
-                return DisplayControlState.NotConfigured;
+                return DisplayControlState.SupportedAndNotConfigured;
             }
 
             if (!displayControlScreen.IsDisplayManagementSupported)

@@ -1,22 +1,12 @@
 /*
  * Holds a saved layout's ids, name and grid template. A layout counts as local exactly when it has
- * a local file, which the ILayout interface does not expose.
+ * a local file.
  */
 using System;
 using SystemInterface.IO;
 
 namespace Client.Domain.Models
 {
-    public interface ILayout
-    {
-        Guid LayoutId { get; set; }
-
-        Guid ClientWallInstanceId { get; set; }
-
-        string Name { get; set; }
-        LayoutTemplate LayoutTemplate { get; set; }
-    }
-
     public class Layout : ILayout
     {
         public Guid LayoutId { get; set; }

@@ -4,8 +4,8 @@ namespace Server.Provider.Utility.Helpers
 {
     using System;
 
-    using Core.Utility.Exceptions;
-    using Core.Utility.Registry;
+    using global::Core.Utility.Exceptions;
+    using global::Core.Utility.Registry;
 
     public class WindowRedrawTimingHelper : IWindowRedrawTimingHelper
     {

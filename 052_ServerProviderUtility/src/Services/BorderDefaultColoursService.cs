@@ -70,9 +70,9 @@ namespace Server.Provider.Utility.Services
             var provider = this.providerRepository.FindProviderBySourceDefinition(definition);
             SourceGroupInfo groupInfo = provider?.GetSourceDefaultProperties(definition);
             SourcePropertyInfo propertyBorderColour = groupInfo?.Properties.FirstOrDefault(
-                x => x.SourcePropertyType == Server.WebAPI.Interface.Models.Enums.SourcePropertyType.ColouredBorderColour);
+                x => x.SourcePropertyType == Server.WebAPI.Interface.Models.Enums.SourcePropertyType.BorderColour);
             SourcePropertyInfo propertyBorderAltColour = groupInfo?.Properties.FirstOrDefault(
-                x => x.SourcePropertyType == Server.WebAPI.Interface.Models.Enums.SourcePropertyType.ColouredBorderAltColour);
+                x => x.SourcePropertyType == Server.WebAPI.Interface.Models.Enums.SourcePropertyType.BorderAltColour);
 
             if (propertyBorderColour != null)
             {

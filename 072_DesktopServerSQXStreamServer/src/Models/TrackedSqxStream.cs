@@ -6,6 +6,7 @@ using Diagnostics.Logging;
 using DesktopServer.SQXStreamServer.Interface.Models;
 using DesktopServer.SQXStreamServer.Interface.Services;
 using NativeAPIs.SQXEasy.Interfaces;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Models
 {

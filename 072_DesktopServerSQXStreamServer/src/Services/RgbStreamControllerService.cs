@@ -15,6 +15,7 @@ using DesktopServer.SQXStreamServer.Interface.Services;
 using NativeAPIs.SQXEasy.Exceptions;
 using NLog;
 using Server.Domain.Models.Sources.Definitions;
+using Server.Domain.Models;
 using Shared.Licensing.Interface;
 using Shared.Native.Services.Interfaces;
 using Shared.Sources.DataServices;

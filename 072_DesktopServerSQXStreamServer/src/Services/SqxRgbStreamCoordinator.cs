@@ -6,6 +6,7 @@ using DesktopServer.SQXStreamServer.Interface.Models;
 using DesktopServer.SQXStreamServer.Interface.Services;
 using Diagnostics.Logging;
 using NativeAPIs.SQXEasy.Interfaces;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Services
 {

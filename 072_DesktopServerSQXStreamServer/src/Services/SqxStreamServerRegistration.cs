@@ -22,6 +22,7 @@ namespace DesktopServer.SQXStreamServer.Services
             container.Register(Component.For<ISqxStreamEncoder>().ImplementedBy<SqxStreamEncoder>().LifestyleTransient());
             container.Register(Component.For<ISqxCapabilitiesService>().ImplementedBy<SqxCapabilitiesService>().LifestyleSingleton());
             container.Register(Component.For<ISqxStreamFactory>().ImplementedBy<SqxStreamFactory>().LifestyleTransient());
+            container.Register(Component.For<ISqxStreamInfoFactory>().ImplementedBy<SqxStreamInfoFactory>().LifestyleTransient());
             container.Register(Component.For<ISqxInterfaceSpecFactory>().ImplementedBy<SqxInterfaceSpecFactory>().LifestyleTransient());
             container.Register(Component.For<ISqxStreamDesktopSourceFactory>().ImplementedBy<SqxStreamDesktopSourceFactory>().LifestyleTransient());
             container.Register(Component.For<ISqxStreamVisionSourceFactory>().ImplementedBy<SqxStreamVisionSourceFactory>().LifestyleTransient());

@@ -2,6 +2,7 @@ using System;
 using DesktopServer.SQXStreamServer.Interface.Models;
 using DesktopServer.SQXStreamServer.Interface.Services;
 using DesktopServer.SQXStreamServer.Models;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Services
 {

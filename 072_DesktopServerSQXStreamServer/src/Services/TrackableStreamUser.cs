@@ -1,4 +1,5 @@
 using DesktopServer.SQXStreamServer.Interface.Services;
+using Server.Domain.Models;
 
 namespace DesktopServer.SQXStreamServer.Services
 {

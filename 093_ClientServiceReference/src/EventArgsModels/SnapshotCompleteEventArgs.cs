@@ -1,7 +1,6 @@
 using System.Drawing;
 using Client.Domain.Models;
 using Client.ServiceReference.WebAPI.WallServer;
-using ErrorResult = Client.Domain.Models.ErrorResult;
 
 namespace Client.ServiceReference.EventArgsModels
 {

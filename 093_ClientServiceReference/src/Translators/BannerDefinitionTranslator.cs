@@ -1,7 +1,6 @@
 using Core.Utility;
 using Client.Domain.Asset;
 using Client.ServiceReference.WebAPI.WallServer;
-using Server.WebAPI.Interface.Models.SignalR;
 
 namespace Client.ServiceReference.Translators
 {

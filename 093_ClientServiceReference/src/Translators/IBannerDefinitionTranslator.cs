@@ -1,6 +1,5 @@
 using Client.Domain.Asset;
 using Client.ServiceReference.WebAPI.WallServer;
-using Server.WebAPI.Interface.Models.SignalR;
 
 namespace Client.ServiceReference.Translators
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Linq;
 using Client.Domain.Models;
-using Client.ServiceReference.Translators.Interfaces;
 using Client.ServiceReference.WebAPI.WallServer;
 using Core.Utility;
 

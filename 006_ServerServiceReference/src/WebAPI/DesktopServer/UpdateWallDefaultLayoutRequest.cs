@@ -3,6 +3,7 @@ using System;
 namespace Server.ServiceReference.WebAPI.DesktopServer
 {
     using System = global::System;
+    using LayoutOnStartup = global::Shared.Data.Enums.LayoutOnStartup;
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
     public class UpdateWallDefaultLayoutRequest

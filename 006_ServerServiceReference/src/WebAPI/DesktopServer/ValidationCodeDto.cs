@@ -3,6 +3,7 @@ using System.ComponentModel;
 namespace Server.ServiceReference.WebAPI.DesktopServer
 {
     using System = global::System;
+    using ValidationFailureSeverity = global::Shared.Data.Enums.ValidationFailureSeverity;
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
     public class ValidationCodeDto

@@ -1,5 +1,11 @@
 namespace Server.ServiceReference.WebAPI.DesktopServer {
 	using System = global::System;
+	using PowerLevel = global::Shared.Data.Enums.PowerLevel;
+	using PowerState = global::Server.WebAPI.Interface.Models.Enums.PowerState;
+	using PowerStateSupported = global::Server.WebAPI.Interface.Models.Enums.PowerStateSupported;
+	using WallConfigState = global::Shared.Data.Enums.WallConfigState;
+	using WallConfigType = global::Shared.Data.Enums.WallConfigType;
+	using WallOperationalState = global::Shared.Data.Enums.WallOperationalState;
 	[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
 	public class AlarmRaisedDto {
 		[Newtonsoft.Json.JsonProperty("host", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]

@@ -1,3 +1,4 @@
+using Client.Domain.Enums;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;

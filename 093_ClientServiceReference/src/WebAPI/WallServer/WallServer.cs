@@ -1,3 +1,4 @@
+using Client.Domain.Enums;
 namespace Client.ServiceReference.WebAPI.WallServer
 {
     #pragma warning disable // Disable all warnings

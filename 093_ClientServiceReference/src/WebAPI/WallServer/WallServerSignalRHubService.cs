@@ -30,16 +30,7 @@ using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.Logging;
 using NLog;
 using NLog.Extensions.Logging;
-using Server.Dtos;
-using Server.Dtos.SourceConfiguration;
-using Server.Dtos.SourceConfiguration.SourceDisplayConfigurationInitialisationDto.Object;
 using Server.WebAPI.Interface.Models.SignalR;
-using Server.WebAPI.Interface.Models.SignalR.Asset.Banner;
-using Server.WebAPI.Interface.Models.SignalR.Asset.Banner.RemoveAllBanners;
-using Server.WebAPI.Interface.Models.SignalR.Asset.Banner.Update;
-using Server.WebAPI.Interface.Models.SignalR.WallSource;
-using Server.WebAPI.Interface.Models.SignalR.WallSource.BulkSourceDefinitionUpdate;
-using Server.WebAPI.Interface.Models.SignalR.WallSource.DisplayRegionUpdated;
 
 namespace Client.ServiceReference.WebAPI.WallServer
 {

@@ -1,3 +1,4 @@
+using Client.Domain.Enums;
 using Newtonsoft.Json;
 
 namespace Client.ServiceReference.WebAPI.WallServer

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace DesktopServer.WebAPI.Middleware
+{
+    /// <summary>
+    /// Problem details with extension members; ASP.NET Core 2.3's ProblemDetails has no Extensions
+    /// </summary>
+    public class ProblemDetails : Microsoft.AspNetCore.Mvc.ProblemDetails
+    {
+        [JsonExtensionData]
+        public IDictionary<string, object> Extensions { get; } = new Dictionary<string, object>(StringComparer.Ordinal);
+    }
+}

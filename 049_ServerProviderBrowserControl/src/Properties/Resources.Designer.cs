@@ -1,0 +1,72 @@
+namespace Server.Provider.BrowserControl.Properties {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Server.Provider.BrowserControl.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the head of the page shown when a page fails to load ({0} the message, {1} the address, {2} the error).
+        /// </summary>
+        internal static string ErrorHTMLStringHead {
+            get {
+                return ResourceManager.GetString("ErrorHTMLStringHead", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the link back to the previous page ({0} its label).
+        /// </summary>
+        internal static string ErrorHTMLStringBack {
+            get {
+                return ResourceManager.GetString("ErrorHTMLStringBack", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the foot of the page shown when a page fails to load.
+        /// </summary>
+        internal static string ErrorHTMLStringFoot {
+            get {
+                return ResourceManager.GetString("ErrorHTMLStringFoot", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace Server.Service.WallController.Interface.Authorisation.SecurityService
+{
+    public interface IServiceEndpointAddress
+    {
+        EndpointAddress EndpointAddress { get; }
+    }
+}

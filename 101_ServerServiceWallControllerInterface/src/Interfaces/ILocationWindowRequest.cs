@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace Server.Service.WallController.Interface.Interfaces
+{
+    public interface ILocationWindowRequest
+    {
+        Rectangle Location { get; set; }
+    }
+}

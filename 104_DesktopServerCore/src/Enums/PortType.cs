@@ -1,0 +1,8 @@
+namespace DesktopServer.Core.Enums
+{
+    public enum PortType
+    {
+        Wall,
+        Collaboration
+    }
+}

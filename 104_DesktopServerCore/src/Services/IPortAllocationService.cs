@@ -1,0 +1,9 @@
+using DesktopServer.Core.Models;
+
+namespace DesktopServer.Core.Services
+{
+    public interface IPortAllocationService
+    {
+        PortAllocationSet RequestPorts(PortAllocationSet portAllocationSet);
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopServer.Core.Services
+{
+    public interface IWallColorService
+    {
+        int GetNextWallColorIndex();
+    }
+}

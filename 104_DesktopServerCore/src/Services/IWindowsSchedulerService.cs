@@ -1,0 +1,9 @@
+using System;
+
+namespace DesktopServer.Core.Services
+{
+    public interface IWindowsSchedulerService
+    {
+        void ScheduleCliTask(string command, DateTime scheduleTime);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace DesktopServer.DisplayControl.Interface.Services
+{
+    public interface IDisplayControlService
+    {
+        void Initialise(IDisplayControlAwaitableOperationsService[] operationsServices);
+
+        Task DisconnectDisplaysAsync();
+    }
+}

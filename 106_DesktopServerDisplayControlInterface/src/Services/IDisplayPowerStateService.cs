@@ -1,0 +1,6 @@
+namespace DesktopServer.DisplayControl.Interface.Services
+{
+    public interface IDisplayPowerStateService
+    {
+    }
+}

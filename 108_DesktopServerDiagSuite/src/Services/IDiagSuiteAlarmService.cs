@@ -1,0 +1,13 @@
+using DesktopServer.WebAPI.Interface.Models;
+
+namespace DesktopServer.DiagSuite.Services
+{
+    public interface IDiagSuiteAlarmService
+    {
+        void Initialise();
+
+        bool AreAlarmsActive();
+
+        AlarmRaisedDto GetAlarmRaisedDto();
+    }
+}
