@@ -17,6 +17,7 @@ namespace Client.WallController
     using Client.WallController.Factory;
     using Client.WallController.Interfaces;
     using Client.WallController.Layouts.Interfaces;
+    using Client.WallController.Layouts.Repositories;
     using Client.WallController.Layouts.Services;
     using Client.WallController.Layouts.ViewModels;
     using Client.WallController.OSD;
@@ -28,7 +29,7 @@ namespace Client.WallController
     using Client.WallController.Windows;
     using Client.WallController.Windows.Interfaces;
     using Client.WallController.ViewModels.Frames;
-    using Core.Utility;
+    using global::Core.Utility;
     #endregion
 
     /// <summary>

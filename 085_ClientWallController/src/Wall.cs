@@ -250,13 +250,13 @@ namespace Client.WallController
         public DongleType LicenseType { get; set; }
 
         /// <inheritdoc />
-        public bool LicenseTypeIsPro => LicenseType == DongleType.GaliaPlus || LicenseType == DongleType.GaliaPlusHdr || LicenseType == DongleType.GaliaPro || LicenseType == DongleType.GaliaProHdr;
+        public bool LicenseTypeIsPro => LicenseType == DongleType.ProDongle;
 
         /// <inheritdoc />
-        public bool LicenseTypeIsBasic => LicenseType == DongleType.GaliaBasic;
+        public bool LicenseTypeIsBasic => LicenseType == DongleType.BasicDongle;
 
         /// <inheritdoc />
-        public bool LicenseTypeIsStandard => LicenseType == DongleType.GaliaStandard;
+        public bool LicenseTypeIsStandard => LicenseType == DongleType.StandardDongle;
 
         /// <inheritdoc />
         public bool AssetsSupported { get; set; }
@@ -370,12 +370,12 @@ namespace Client.WallController
                 {
                     if (window.SupportsOsd)
                     {
-                        Messenger.Default.Send(new CloseOsdFlyoutMessage(window.DisplayRegionId));
+                        Messenger.Default.Send(new CloseOsdFlyoutMessage(window.DisplayRegionId, Guid.Empty));
                     }
 
                     if (window.IsCarousel)
                     {
-                        Messenger.Default.Send(new CloseCarouselFlyoutMessage(window.DisplayRegionId));
+                        Messenger.Default.Send(new CloseCarouselFlyoutMessage(window.DisplayRegionId, Guid.Empty));
                     }
                 }
 
@@ -452,15 +452,15 @@ namespace Client.WallController
 
                     windows.Remove(displayRegion);
                     DisplayRegionRemoved?.Invoke(this, displayRegion);
-                    Messenger.Default.Send(new CloseCarouselFlyoutMessage(displayRegion.DisplayRegionId));
-                    Messenger.Default.Send(new CloseOsdFlyoutMessage(displayRegion.DisplayRegionId));
-                    Messenger.Default.Send(new CloseColouredBorderFlyoutMessage(displayRegion.DisplayRegionId));
+                    Messenger.Default.Send(new CloseCarouselFlyoutMessage(displayRegion.DisplayRegionId, Guid.Empty));
+                    Messenger.Default.Send(new CloseOsdFlyoutMessage(displayRegion.DisplayRegionId, Guid.Empty));
+                    Messenger.Default.Send(new CloseColouredBorderFlyoutMessage(displayRegion.DisplayRegionId, Guid.Empty));
 
                     foreach (IDisplayRegion r in displayRegion.Regions)
                     {
-                        Messenger.Default.Send(new CloseCarouselFlyoutMessage(r.DisplayRegionId));
-                        Messenger.Default.Send(new CloseOsdFlyoutMessage(r.DisplayRegionId));
-                        Messenger.Default.Send(new CloseColouredBorderFlyoutMessage(r.DisplayRegionId));
+                        Messenger.Default.Send(new CloseCarouselFlyoutMessage(r.DisplayRegionId, Guid.Empty));
+                        Messenger.Default.Send(new CloseOsdFlyoutMessage(r.DisplayRegionId, Guid.Empty));
+                        Messenger.Default.Send(new CloseColouredBorderFlyoutMessage(r.DisplayRegionId, Guid.Empty));
                     }
                 }
             }
@@ -619,7 +619,7 @@ namespace Client.WallController
 
                     if (!displayRegion.IsCarousel)
                     {
-                        Messenger.Default.Send(new CloseCarouselFlyoutMessage(region.DisplayRegionId));
+                        Messenger.Default.Send(new CloseCarouselFlyoutMessage(region.DisplayRegionId, Guid.Empty));
                     }
 
                     return;

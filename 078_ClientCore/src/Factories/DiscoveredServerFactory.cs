@@ -126,7 +126,7 @@ namespace Client.Core.Factories
                     WallName = serverWall.WallName,
                     WallId = serverWall.WallId,
                     WallPort = serverWall.WallPort,
-                    IsOnline = serverWall.OperationalState == Shared.Data.Enums.WallOperationalState.Online,
+                    IsOnline = serverWall.OperationalState == Shared.Data.Enums.WallOperationalState.Running,
                     WallStatus = serverWall.ConfigState,
                     Screens = new System.Collections.Generic.List<Rectangle>()
                 };

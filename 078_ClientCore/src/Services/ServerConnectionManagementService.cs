@@ -25,7 +25,7 @@ namespace Client.Core.Services
     using global::Core.Utility.Extensions;
     using global::Core.Utility.Interfaces;
     using global::Core.Utility.Models;
-    using global::Core.Utility.XmlSerialization;
+    using static global::Core.Utility.XmlSerialization;
     using Diagnostics.Logging;
 
     /// <summary>

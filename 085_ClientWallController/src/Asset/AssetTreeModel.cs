@@ -1,7 +1,7 @@
 namespace Client.WallController.Asset
 {
-    using Core.Infrastructure.Internals;
-    using Core.Utility;
+    using global::Core.Infrastructure.Internals;
+    using global::Core.Utility;
     using System;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
@@ -12,7 +12,7 @@ namespace Client.WallController.Asset
     using Client.WallController.Asset.TreeNodes;
     using Client.WallController.Sources.Tags.Interfaces;
 
-    using Core.Utility.Comparers;
+    using global::Core.Utility.Comparers;
 
     /// <summary>
     ///     Model used to populate an Asset Tree.

@@ -8,8 +8,8 @@ namespace Client.WallController.Asset
     using Client.Domain.Asset;
     using Client.Mvvm;
 
-    using Core.Utility;
-    using Core.Utility.Extensions;
+    using global::Core.Utility;
+    using global::Core.Utility.Extensions;
 
     /// <summary>
     ///     Stores the Banner Definitions available in a Wall.

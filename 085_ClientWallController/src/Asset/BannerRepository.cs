@@ -7,7 +7,7 @@ namespace Client.WallController.Asset
 
     using Client.Domain.Asset;
 
-    using Core.Utility.Extensions;
+    using global::Core.Utility.Extensions;
 
     /// <inheritdoc />
     /// A collection of all banner regions on the wall.

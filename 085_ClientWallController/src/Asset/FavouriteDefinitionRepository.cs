@@ -6,8 +6,8 @@ namespace Client.WallController.Asset
     using System.Linq;
     using Client.Domain.Asset;
     using Client.Mvvm;
-    using Core.Utility;
-    using Core.Utility.Extensions;
+    using global::Core.Utility;
+    using global::Core.Utility.Extensions;
 
     /// <summary>
     ///     Stores the Favourite Definitions available in a Wall.

@@ -4,7 +4,7 @@ using Client.Domain.Models;
 
 namespace Client.WallController.Carousel
 {
-    using Core.Utility;
+    using global::Core.Utility;
 
     public class CarouselOperations : ICarouselOperations
     {

@@ -22,8 +22,8 @@ namespace Client.WallController.Carousel
     using Client.WallController.Models;
     using Client.WallController.Sources.Tags;
     using Client.WallController.Windows;
-    using Core.Language.Interface.Language;
-    using Core.Utility.Interfaces;
+    using global::Core.Language.Interface.Language;
+    using global::Core.Utility.Interfaces;
     using GalaSoft.MvvmLight.Messaging;
     using Client.Core.Interface.Services;
 

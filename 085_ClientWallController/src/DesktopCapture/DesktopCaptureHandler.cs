@@ -4,7 +4,6 @@ using Client.WallController.DesktopCapture.Interfaces;
 using Core.Infrastructure.Internals;
 using Core.Utility;
 using Core.Utility.Abstractions;
-using Core.Utility.Abstractions.Interfaces;
 using Core.Utility.Images;
 using Core.Utility.Interfaces;
 using Core.Utility.Models;
@@ -47,7 +46,7 @@ namespace Client.WallController.DesktopCapture
             this.wpfUiThreadService = wpfUiThreadService;
             this.userSettings = userSettings;
             this.desktopCaptureEnabled =
-                new Lazy<bool>(() => config.SafeGetSetting(AppSettings.DesktopCaptureEnabled, true));
+                new Lazy<bool>(() => config.SafeGetSetting(AppSettings.EnableCapture, true));
         }
 
         /// <summary>
@@ -207,9 +206,9 @@ namespace Client.WallController.DesktopCapture
             var quality = userSettings.Get<int>(UserSettingKeys.CaptureQuality);
             captureSize = (int)((MaxImageByteSize - MinImageByteSize) * (quality / 100.00)) + MinImageByteSize;
 
-            if (!Enum.TryParse(userSettings.Get<string>(UserSettingKeys.TargetResolution), out targetResolution))
+            if (!System.Enum.TryParse(userSettings.Get<string>(UserSettingKeys.TargetResolution), out targetResolution))
             {
-                targetResolution = CaptureResolution.High;
+                targetResolution = CaptureResolution.Automatic;
             }
 
             captureSpeed = userSettings.Get<int>(UserSettingKeys.CaptureSpeed);

@@ -12,6 +12,7 @@ using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallController.Helpers;
 using Client.WallController.Sources.Interfaces;
 using Core.Utility;
+using MediaLocation = Client.Domain.Enums.MediaLocation;
 
 namespace Client.WallController.Sources
 {
@@ -32,7 +33,7 @@ namespace Client.WallController.Sources
 
             sourceDefinition.Name = sourceDefinitionDto.Name;
             sourceDefinition.SourceDefinitionId = sourceDefinitionDto.SourceDefinitionId;
-            sourceDefinition.SourceMediaLocation = sourceDefinitionDto.IsGlobal ? MediaLocation.Global : MediaLocation.Local;
+            sourceDefinition.SourceMediaLocation = sourceDefinitionDto.IsGlobal ? MediaLocation.GlobalShared : MediaLocation.LocalToServer;
             sourceDefinition.SourceDefinitionType = sourceDefinitionDto.SourceDefinitionType;
             sourceDefinition.IsCroppable = sourceDefinitionDto.IsCroppable;
             sourceDefinition.IsDeletable = sourceDefinitionDto.IsDeletable;
@@ -68,14 +69,14 @@ namespace Client.WallController.Sources
 
             switch (sourceDefinitionDto.SourceDefinitionType)
             {
-                case SourceDefinitionType.Application:
+                case SourceDefinitionType.ApplicationSourceDefinition:
                     return new ApplicationSourceDefinition
                     {
                         ApplicationIconBase64 = sourceDefinitionDto.ApplicationSourceDefinition.ApplicationIconBase64,
                         IsOpen = sourceDefinitionDto.ApplicationSourceDefinition.IsOpen
                     };
 
-                case SourceDefinitionType.Rgb:
+                case SourceDefinitionType.RgbSourceDefinition:
                     var rgbSourceDefinition = new RgbSourceDefinition(wall.LicenseTypeIsBasic, wall.LicenseTypeIsPro)
                     {
                         InputNumber = sourceDefinitionDto.RgbSourceDefinition.Input,
@@ -93,14 +94,14 @@ namespace Client.WallController.Sources
                                         
                     return rgbSourceDefinition;
 
-                case SourceDefinitionType.VNC:
+                case SourceDefinitionType.RemoteConnectionSourceDefinition:
                     return new VncSourceDefinition
                     {
                         RemoteConnectionAddress = sourceDefinitionDto.RemoteConnectionInfo.RemoteConnectionAddress,
                         RemoteConnectionPort = Convert.ToUInt16(sourceDefinitionDto.RemoteConnectionInfo.RemoteConnectionPort)
                     };
 
-                case SourceDefinitionType.Quant:
+                case SourceDefinitionType.QuantSourceDefinition:
                     return new QuantSourceDefinition
                     {
                         DesktopName = sourceDefinitionDto.QuantSourceDefinition.DesktopName,

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using Client.Domain.Enums;
 using Client.Domain.Models;
 using Client.Domain.Sources.Interfaces;
 using Client.ServiceReference.Translators;
@@ -43,16 +44,16 @@ public class SourceDefinitionUpdateService : ISourceDefinitionUpdateService
 
         switch (updatedSourceDefinitionDto.SourceDefinitionType)
         {
-            case SourceDefinitionType.ApplicationSource:
+            case SourceDefinitionType.ApplicationSourceDefinition:
                 UpdateApplicationSourceDefinition(updatedSourceDefinitionDto);
                 break;
-            case SourceDefinitionType.QuantSource:
+            case SourceDefinitionType.QuantSourceDefinition:
                 UpdateQuantSourceDefinition(updatedSourceDefinitionDto);
                 break;
-            case SourceDefinitionType.RgbSource:
+            case SourceDefinitionType.RgbSourceDefinition:
                 UpdateRgbSourceDefinition(updatedSourceDefinitionDto);
                 break;
-            case SourceDefinitionType.VncSource:
+            case SourceDefinitionType.RemoteConnectionSourceDefinition:
                 UpdateVncSourceDefinition(updatedSourceDefinitionDto);
                 break;
         }

@@ -13,7 +13,6 @@ using Client.Core.Interface.Services;
 using Client.Core.Repositories;
 using Client.Domain;
 using Client.Domain.Asset;
-using Client.Domain.Configuration;
 using Client.Domain.Enums;
 using Client.Domain.Models;
 using Client.Domain.Sources.Interfaces;
@@ -21,7 +20,6 @@ using Client.ServiceReference;
 using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallController.Carousel;
 using Client.WallController.Messages;
-using Client.WallController.Messages.Interface;
 using Core.Utility;
 using Diagnostics.Logging;
 using GalaSoft.MvvmLight.Messaging;
@@ -30,6 +28,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using WindowStyle = System.Windows.WindowStyle;
 
 namespace Client.WallController.Windows
 {
@@ -240,7 +239,7 @@ namespace Client.WallController.Windows
         {
             await this.service.ChangeWindowZOrderAsync(internalRegion.WindowHandle, new ChangeWindowZOrderRequest
             {
-                OrderPosition = WindowZOrderPosition.Front
+                OrderPosition = WindowZOrderPosition.FrontMost
             });
         }
 
@@ -248,7 +247,7 @@ namespace Client.WallController.Windows
         {
             await this.service.ChangeWindowZOrderAsync(internalRegion.WindowHandle, new ChangeWindowZOrderRequest
             {
-                OrderPosition = WindowZOrderPosition.Back
+                OrderPosition = WindowZOrderPosition.BackMost
             });
         }
 

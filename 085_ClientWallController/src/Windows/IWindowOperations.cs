@@ -6,8 +6,6 @@ using Client.Domain.Models;
 using Client.ServiceReference;
 using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallController.Sources;
-using Client.WallController.Windows.Templates;
-using Client.WallController.ViewModels.Window;
 
 namespace Client.WallController.Windows
 {

@@ -2,7 +2,6 @@ using Client.Domain.Enums;
 using Client.Domain.Models;
 using Client.WallController.Properties;
 using Client.WallController.ViewModels.Frames;
-using Client.WallController.ViewModels.Window;
 using Client.WallController.Windows;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -5,10 +5,11 @@ namespace Client.WallController.Windows
     using System.Drawing;
     using System.Threading.Tasks;
     using System.Windows;
+    using WindowStyle = System.Windows.WindowStyle;
 
-    using Core.Utility;
-    using Core.Utility.Interfaces;
-    using Core.Utility.Models;
+    using global::Core.Utility;
+    using global::Core.Utility.Interfaces;
+    using global::Core.Utility.Models;
 
     using Client.ServiceReference;
     using Client.ServiceReference.WebAPI.WallServer;
@@ -57,7 +58,7 @@ namespace Client.WallController.Windows
                 windowStyle = WindowStyle.None;
             }
 
-            if (!bool.TryParse(this.config.SafeGetSetting(WindowProperties.IsTransparent, "true"), out bool isTransparent))
+            if (!bool.TryParse(this.config.SafeGetSetting(WindowProperties.Transparent, "true"), out bool isTransparent))
             {
                 isTransparent = true;
             }

@@ -160,7 +160,7 @@ namespace Client.WallController.Windows
                 {
                     foreach (var source in template.Sources)
                     {
-                        if (source.Definition.SourceMediaLocation == Domain.Enums.MediaLocation.Local)
+                        if (source.Definition.SourceMediaLocation == Domain.Enums.MediaLocation.LocalToServer)
                         {
                             SupportsGlobalMedia = false;
                             break;
@@ -170,7 +170,7 @@ namespace Client.WallController.Windows
 
                 foreach (var source in windowPropertiesModel.WindowRegion.Sources)
                 {
-                    if (source.Definition.SourceMediaLocation == Domain.Enums.MediaLocation.Local)
+                    if (source.Definition.SourceMediaLocation == Domain.Enums.MediaLocation.LocalToServer)
                     {
                         SupportsGlobalMedia = false;
                         break;

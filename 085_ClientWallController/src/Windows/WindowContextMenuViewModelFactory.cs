@@ -1,7 +1,7 @@
 namespace Client.WallController.Windows
 {
-    using Core.Language.Interface.Language;
-    using Core.Utility;
+    using global::Core.Language.Interface.Language;
+    using global::Core.Utility;
 
     using Client.WallController.Sources.Tags;
 

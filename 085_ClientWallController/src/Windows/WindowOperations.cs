@@ -5,7 +5,7 @@ namespace Client.WallController.Windows
     using System.Drawing;
     using System.Threading.Tasks;
 
-    using Core.Utility;
+    using global::Core.Utility;
 
     using Client.Domain.Asset;
     using Client.Domain.Models;

@@ -12,7 +12,6 @@ using Client.ServiceReference;
 using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallController.Messages;
 using Client.WallController.ViewModels.Frames;
-using Client.WallController.ViewModels.Templates;
 using Core.Utility;
 using GalaSoft.MvvmLight.Messaging;
 using CoreColor = System.Drawing.Color;

@@ -10,8 +10,8 @@ namespace Client.WallController.Windows
     using System.Windows.Input;
     using System.Windows.Media;
 
-    using Core.Language.Interface.Language;
-    using Core.Utility;
+    using global::Core.Language.Interface.Language;
+    using global::Core.Utility;
 
     using Client.Domain.Enums;
     using Client.Mvvm.Commands;
@@ -227,7 +227,7 @@ namespace Client.WallController.Windows
         {
             get
             {
-                return this.windowPropertiesModel?.FrameStyle ?? ColourFrameStyle.None;
+                return this.windowPropertiesModel?.FrameStyle ?? ColourFrameStyle.Wall;
             }
             set
             {

@@ -6,6 +6,12 @@ namespace Client.Core.Interface.Enums
 
         Offline,
 
-        Unknown
+        Unknown,
+
+        Normal,
+
+        Disconnected,
+
+        Error
     }
 }

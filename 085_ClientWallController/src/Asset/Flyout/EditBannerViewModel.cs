@@ -16,13 +16,12 @@ namespace Client.WallController.Asset.Flyout
     using Domain.Asset;
     using GalaSoft.MvvmLight.Messaging;
 
-    using Enums;
-
     using Messages;
 
     using Mvvm.Commands;
 
     using ServiceReference.WebAPI.WallServer;
+    using MediaLocation = Client.ServiceReference.WebAPI.WallServer.MediaLocation;
 
     /// <summary>
     /// The view model of the flyout used to create and edit banners.
@@ -195,7 +194,7 @@ namespace Client.WallController.Asset.Flyout
                 this.IsDirty = true;
 
                 // Check if the url is valid.
-                this.validation.Validate(value, "RssUrl", SourceDefinitionType.Rss);
+                this.validation.Validate(value, "RssUrl", SourceDefinitionType.WebSourceDefinition);
 
                 this.rssValidationError = this.validation.HasErrors;
 

@@ -1,5 +1,3 @@
-using Client.WallController.Controls.StatusBar;
-
 namespace Client.WallController.Asset.StatusBar
 {
     using System.ComponentModel;

@@ -2,7 +2,7 @@ namespace Client.WallController.Carousel.Commands
 {
     using Client.Common.Commands;
 
-    using Core.Utility;
+    using global::Core.Utility;
 
     /// <summary>
     /// The toggle skip vision command.

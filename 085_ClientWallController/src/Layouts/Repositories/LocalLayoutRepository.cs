@@ -9,7 +9,7 @@ using Client.Domain.Models;
 using Client.ServiceReference;
 using Client.WallController.Layouts.Interfaces;
 using Client.WallController.Layouts.Models;
-using Client.WallController.ServiceCommunication;
+using Client.WallController.Layouts.Services;
 using Core.Utility;
 using Diagnostics.Logging;
 using SystemInterface.IO;

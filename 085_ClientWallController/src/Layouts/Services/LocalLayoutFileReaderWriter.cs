@@ -3,7 +3,7 @@ using System.IO;
 using System.IO.Abstractions;
 using System.Windows.Data;
 using Client.WallController.Layouts.Interfaces;
-using Client.WallController.ServiceCommunication;
+using IDirectoryInfo = SystemInterface.IO.IDirectoryInfo;
 using Core.Language.Interface.Language;
 using Core.Utility;
 using Core.Utility.Interfaces;

@@ -54,7 +54,7 @@ namespace Client.WallController.Layouts.Services
                             DefaultLayoutFileExtension,
                             LegacyLayoutFileExtension
                         },
-                        recurseWatching: true);
+                        includeSubDirectories: true);
 
                 layoutsDirectoryFileSystemWatcher.FileCreated += OnFileCreated;
                 layoutsDirectoryFileSystemWatcher.FileDeleted += OnFileDeleted;
@@ -62,7 +62,7 @@ namespace Client.WallController.Layouts.Services
             }
 
             myDocumentsFileSystemWatcher =
-                fileSystemWatcherWrapperFactory.Create(myDocumentsDirectory, new HashSet<string> {DefaultLayoutFileExtension, LegacyLayoutFileExtension}, recurseWatching: false);
+                fileSystemWatcherWrapperFactory.Create(myDocumentsDirectory, new HashSet<string> {DefaultLayoutFileExtension, LegacyLayoutFileExtension}, includeSubDirectories: false);
 
             myDocumentsFileSystemWatcher.FileCreated += OnFileCreated;
             myDocumentsFileSystemWatcher.FileDeleted += OnFileDeleted;

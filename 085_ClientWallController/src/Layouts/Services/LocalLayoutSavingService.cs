@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Abstractions;
 using System.Threading.Tasks;
 using Client.WallController.Layouts.Interfaces;
-using Client.WallController.ServiceCommunication;
 
 namespace Client.WallController.Layouts.Services
 {
@@ -81,7 +80,7 @@ namespace Client.WallController.Layouts.Services
 
         private void ArchiveLegacyLayout(string directory, string layoutName)
         {
-            DirectoryInfoBase dir = fileSystem.DirectoryInfo.FromDirectoryName(directory);
+            IDirectoryInfo dir = fileSystem.DirectoryInfo.FromDirectoryName(directory);
             string legacyLayout = Path.Combine(dir.FullName, layoutName + LegacyLayoutFileExt);
 
             if (fileSystem.File.Exists(legacyLayout))

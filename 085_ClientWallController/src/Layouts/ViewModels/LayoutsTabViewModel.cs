@@ -157,8 +157,8 @@ namespace Client.WallController.Layouts.ViewModels
             this.wall = wall;
             wall.OpenLayoutChanged += WallOnOpenLayoutChanged;
             LayoutChanged(wall.OpenLayoutInfo);
-            wall.ServerLayouts.CollectionChanged += OnServerLayoutsCollectionChanged;
-            localLayoutRepository.LocalLayouts.CollectionChanged += OnLocalLayoutsCollectionChanged;
+            ((System.Collections.Specialized.INotifyCollectionChanged)wall.ServerLayouts).CollectionChanged += OnServerLayoutsCollectionChanged;
+            ((System.Collections.Specialized.INotifyCollectionChanged)localLayoutRepository.LocalLayouts).CollectionChanged += OnLocalLayoutsCollectionChanged;
 
             serviceProxy = wall.Connection.ServiceInstance;
             SaveLayoutViewModel.Initialise(wall);
@@ -324,7 +324,7 @@ namespace Client.WallController.Layouts.ViewModels
 
         internal async Task OnOpenLayoutCommandAsync(ILayout layout)
         {
-            ThrowIfNull(layout, nameof(layout));
+            layout.ThrowIfNull(nameof(layout));
 
             try
             {
@@ -363,7 +363,7 @@ namespace Client.WallController.Layouts.ViewModels
 
         internal async Task OnDeleteLayoutCommandAsync(ILayout layout)
         {
-            ThrowIfNull(layout, nameof(layout));
+            layout.ThrowIfNull(nameof(layout));
 
             if (layout == null)
             {

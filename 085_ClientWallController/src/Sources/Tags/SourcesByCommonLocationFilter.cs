@@ -29,7 +29,7 @@ public class SourcesByCommonLocationFilter : ISourceFilterAction
     {
         global::Core.Utility.ValueGuard.ThrowIfNull(sources, nameof(sources));
 
-        var sourcesInThisLocation = sources.Where(s => s.SourceMediaLocation == MediaLocation.Common).ToList();
+        var sourcesInThisLocation = sources.Where(s => s.SourceMediaLocation == MediaLocation.GlobalShared).ToList();
         return filterByHelper.GetFilteredTreeNodes(sourcesInThisLocation, providerNodes, true);
     }
 }

@@ -23,7 +23,7 @@ public class SourcesByLocalMediaLocationFilter : ISourceFilterAction
     {
         global::Core.Utility.ValueGuard.ThrowIfNull(sources, nameof(sources));
 
-        var sourcesInThisLocation = sources.Where(s => s.SourceMediaLocation == MediaLocation.Local).ToList();
+        var sourcesInThisLocation = sources.Where(s => s.SourceMediaLocation == MediaLocation.LocalToServer).ToList();
         return filterByHelper.GetFilteredTreeNodes(sourcesInThisLocation, providerNodes, true);
     }
 }
