@@ -94,6 +94,16 @@ namespace Shared.Licensing.Interface
         /// <summary>
         /// MC0242 Dongle.
         /// </summary>
-        MC0242
+        MC0242,
+
+        /// <summary>
+        /// WMV SQX Dongle.
+        /// </summary>
+        WMV_SQX,
+
+        /// <summary>
+        /// SQX Basic Duo Dongle.
+        /// </summary>
+        SqxBasicDuo
     }
 }

@@ -1,5 +1,8 @@
+using System;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 using Core.Infrastructure.Internals;
 using Core.Utility;
 using Server.Core.Interface.Repositories;
@@ -9,6 +12,7 @@ using Server.Domain.Models.Sources.Definitions;
 using Server.Domain.Models.Windows;
 using Server.Provider.BrowserControl.Interfaces;
 using Server.Provider.Utility;
+using Server.Provider.Utility.Exceptions;
 using Server.Provider.Utility.Factories;
 using Server.Provider.Utility.Interfaces;
 using Server.Provider.Web.Models;
@@ -63,9 +67,9 @@ namespace Server.Provider.Web
             {
                 var browserControlType = sourceDefinition.BrowserControlType switch
                 {
-                    DefinitionBrowserControlType.ChromiumFx => BrowserControlType.ChromiumEmbedded,
-                    DefinitionBrowserControlType.WebView2 => BrowserControlType.WebView2,
-                    DefinitionBrowserControlType.IEWebControlV2 => BrowserControlType.IEWebControlV2,
+                    DefinitionBrowserControlType.Chromium => BrowserControlType.Chromium,
+                    DefinitionBrowserControlType.Edge => BrowserControlType.Edge,
+                    DefinitionBrowserControlType.Legacy => BrowserControlType.Legacy,
                     _ => this.globalBrowserControlType
                 };
                 this.browserControlService.PreallocateBrowserControlForSourceInstance(webSourceInstance, browserControlType, sourceDefinition.Uri.AbsoluteUri);
@@ -84,7 +88,33 @@ namespace Server.Provider.Web
 
             sourceInstance.IsBuffer = false;
 
-            await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() => presenter.Content = sourceInstance);
+            await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
+            {
+                sourceInstance.NordeviaBrowserControl = this.browserControlService.GetBrowserControlForSourceInstance(sourceInstance);
+                sourceInstance.ProviderSourceWrapper = new ProviderSourceWrapper { SourceInstance = sourceInstance, Content = sourceInstance.NordeviaBrowserControl };
+                presenter.Content = sourceInstance.ProviderSourceWrapper;
+            });
+        }
+
+        protected override async Task ApplyWindowHandleOperationAsync(ContentPresenter presenter, IWebSourceInstance sourceInstance, IDisplayRegion targetDisplayRegion, Func<IntPtr, int> windowHandleOperation)
+        {
+            ValueGuard.ThrowIfNull(presenter, nameof(presenter));
+            ValueGuard.ThrowIfNull(sourceInstance, nameof(sourceInstance));
+            ValueGuard.ThrowIfNull(targetDisplayRegion, nameof(targetDisplayRegion));
+
+            var windowHandle = IntPtr.Zero;
+            await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
+            {
+                var window = Window.GetWindow(presenter);
+                windowHandle = window == null ? IntPtr.Zero : new WindowInteropHelper(window).Handle;
+            });
+
+            if (windowHandle == IntPtr.Zero)
+            {
+                throw new WindowHandleOperationFailedException();
+            }
+
+            windowHandleOperation(windowHandle);
         }
 
         protected override async Task DisposeOpenSourceAsync(IWebSourceInstance sourceInstance)
@@ -97,8 +127,8 @@ namespace Server.Provider.Web
 
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
-                this.browserControlService.HandleBrowserControlDisposalForSourceInstance(sourceInstance);
-                sourceInstance.BrowserControlHost.Content = null;
+                (sourceInstance.NordeviaBrowserControl ?? this.browserControlService.GetBrowserControlForSourceInstance(sourceInstance)).Dispose();
+                if (sourceInstance.ProviderSourceWrapper != null) sourceInstance.ProviderSourceWrapper.Content = null;
             });
             
             await base.DisposeOpenSourceAsync(sourceInstance);

@@ -6,7 +6,7 @@
  * unmatched. Definition edits become entries in the definition's Defaults dictionary. Instance
  * edits go straight to the browser control or the frame colour, and a frame colour change also
  * redraws the display region. Offsets and zoom are offered only when the browser type in effect is
- * not Web2D.
+ * not Legacy.
  */
 using Core.Utility;
 using NativeAPIs.Shared;
@@ -84,20 +84,20 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 
 		var sourcePropertyModel = new SourcePropertyModel();
 
-		var group = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.SourceDefinition };
+		var group = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.Source };
 		var sourceDefinitionNameProperty =
 			factory.CreateStringInfo(sourceDefinition.Name, SourcePropertyType.Name, SourcePropertyIcon.Name);
 		sourceDefinitionNameProperty.IsReadOnly = sourceDefinition.IsReadOnly;
 		group.AddSourceProperty(sourceDefinitionNameProperty);
 
 		// Uri must be set, and AbsoluteUri throws InvalidOperationException for a relative Uri.
-		var uriProperty = factory.CreateStringInfo(sourceDefinition.Uri.AbsoluteUri, SourcePropertyType.Uri,
-			SourcePropertyIcon.Uri);
+		var uriProperty = factory.CreateStringInfo(sourceDefinition.Uri.AbsoluteUri, SourcePropertyType.URL,
+			SourcePropertyIcon.URL);
 		uriProperty.IsReadOnly = sourceDefinition.IsReadOnly;
 		group.AddSourceProperty(uriProperty);
 
 		var controlTypeProperty = factory.CreateEnumInfo(sourceDefinition.BrowserControlType,
-			SourcePropertyType.BrowserControlType, SourcePropertyIcon.BrowserControlType);
+			SourcePropertyType.BrowserControl, SourcePropertyIcon.BrowserControl);
 		controlTypeProperty.IsReadOnly = sourceDefinition.IsReadOnly;
 		group.AddSourceProperty(controlTypeProperty);
 
@@ -110,15 +110,22 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 		return sourcePropertyModel;
 	}
 
+	public SourcePropertyModel GetSourceDefinitionDefaultProperties(IWebSourceDefinition sourceDefinition)
+	{
+		var sourcePropertyModel = new SourcePropertyModel();
+		sourcePropertyModel.Groups.Add(GetSourceDefaultProperties(sourceDefinition));
+		return sourcePropertyModel;
+	}
+
 	/// <summary>
-	/// Always starts with the refresh interval. For an effective Web2D browser it adds only the
+	/// Always starts with the refresh interval. For an effective Legacy browser it adds only the
 	/// optional frame colour and returns early. Otherwise it appends vertical offset, horizontal
 	/// offset, zoom and then the optional frame colour.
 	/// </summary>
 	public SourceGroupInfo GetSourceDefaultProperties(IWebSourceDefinition sourceDefinition)
 	{
 		var providerConfig = providerConfigurationService.GetConfiguration<WebProviderConfig>();
-		var groupDefaults = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.SourceDefinitionDefaults };
+		var groupDefaults = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.Presets };
 		// Upper bound for the refresh interval, in seconds as noted. The lower bound passed below
 		// is 0.
 		const int MaximumRefreshTime = 4294967; //seconds
@@ -129,16 +136,16 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 			providerConfig.ProviderDefaults,
 			sourceDefinition.Defaults,
 			DefaultTypes.RefreshTimeSeconds,
-			SourcePropertyType.WebPageRefreshTime,
-			SourcePropertyIcon.WebPageRefreshTime,
+			SourcePropertyType.BrowserRefreshInterval,
+			SourcePropertyIcon.Refresh,
 			UnitsType.Seconds,
 			0, MaximumRefreshTime);
 		groupDefaults.AddSourceProperty(refreshIntervalProperty);
 
-		// Uses the effective type, not the stored one. A definition whose type is not Web2D, Web3D
-		// or CefSharpWPF takes the global wall setting, so it still gets the short Web2D list when
-		// the wall's browser is Web2D.
-		if (GetBrowserControlType(sourceDefinition) == DomainBrowserControlType.Web2D)
+		// Uses the effective type, not the stored one. A definition whose type is not Legacy, Edge
+		// or Chromium takes the global wall setting, so it still gets the short Legacy list when
+		// the wall's browser is Legacy.
+		if (GetBrowserControlType(sourceDefinition) == DomainBrowserControlType.Legacy)
 		{
 			if (wallConfigService?.WallConfig?.FrameModel?.WallFrameColour != null)
 			{
@@ -149,7 +156,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 				var providerDefault = new SourceDefaultBase();
 				providerDefault.Defaults[DefaultTypes.FrameColour] = WallFrameColourDefault;
 
-				var colourProperty = factory.CreateColourDefaultInfo(providerDefault, null, sourceDefinition.Defaults, DefaultTypes.FrameColour, SourcePropertyType.PropertyFrameColour, SourcePropertyIcon.FrameColur, includeAlpha: false);
+				var colourProperty = factory.CreateColourDefaultInfo(providerDefault, null, sourceDefinition.Defaults, DefaultTypes.FrameColour, SourcePropertyType.FrameColour, SourcePropertyIcon.FrameColour, supportAlpha: false);
 				groupDefaults.AddSourceProperty(colourProperty);
 			}
 			return groupDefaults;
@@ -157,11 +164,11 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 
 		// Both offsets range from 0 to int.MaxValue and are reported in Percent units.
 		var verticalAlignmentProperty = factory.CreateIntDefaultInfo(providerConfig.ProviderDefaults,
-			sourceDefinition.Defaults, DefaultTypes.VerticalPixelOffset, SourcePropertyType.OffsetVertical,
-			SourcePropertyIcon.OffsetVertical, UnitsType.Percent, 0, int.MaxValue);
+			sourceDefinition.Defaults, DefaultTypes.VerticalPixelOffset, SourcePropertyType.BrowserVerticalPixelOffset,
+			SourcePropertyIcon.VerticalPixelOffset, UnitsType.Percentage, 0, int.MaxValue);
 		var horizontalAlignmentProperty = factory.CreateIntDefaultInfo(providerConfig.ProviderDefaults,
-			sourceDefinition.Defaults, DefaultTypes.HorizontalPixelOffset, SourcePropertyType.OffsetHorizontal,
-			SourcePropertyIcon.OffsetHorizontal, UnitsType.Percent, 0, int.MaxValue);
+			sourceDefinition.Defaults, DefaultTypes.HorizontalPixelOffset, SourcePropertyType.BrowserHorizontalPixelOffset,
+			SourcePropertyIcon.HorizontalPixelOffset, UnitsType.Percentage, 0, int.MaxValue);
 
 		// Zoom is bounded to 25–500 with 100 as the metadata default. These bounds exist only in
 		// the metadata; SetSourceDefinitionProperty stores whatever value arrives.
@@ -186,7 +193,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 			var providerDefault = new SourceDefaultBase();
 			providerDefault.Defaults[DefaultTypes.FrameColour] = WallFrameColourDefault;
 
-			var colourProperty = factory.CreateColourDefaultInfo(providerDefault, null, sourceDefinition.Defaults, DefaultTypes.FrameColour, SourcePropertyType.PropertyFrameColour, SourcePropertyIcon.FrameColur, includeAlpha: false);
+			var colourProperty = factory.CreateColourDefaultInfo(providerDefault, null, sourceDefinition.Defaults, DefaultTypes.FrameColour, SourcePropertyType.FrameColour, SourcePropertyIcon.FrameColour, supportAlpha: false);
 			groupDefaults.AddSourceProperty(colourProperty);
 		}
 		return groupDefaults;
@@ -204,11 +211,11 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 		switch (sourcePropertyInfo)
 		{
 			case SourcePropertyStringInfo stringPropertyInfo when
-				stringPropertyInfo.SourcePropertyType == SourcePropertyType.Uri:
+				stringPropertyInfo.SourcePropertyType == SourcePropertyType.URL:
 				sourceDefinition.Uri = new Uri(stringPropertyInfo.PropertyValue);
 				break;
 			case SourcePropertyEnumInfo enumPropertyInfo when
-				enumPropertyInfo.SourcePropertyType == SourcePropertyType.BrowserControlType:
+				enumPropertyInfo.SourcePropertyType == SourcePropertyType.BrowserControl:
 				sourceDefinition.BrowserControlType = (DomainDefinitionBrowserControlType)enumPropertyInfo.PropertyValue;
 				break;
 			// Handles refresh time and the two offsets. Any other int property type leaves the
@@ -216,7 +223,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 			case SourcePropertyIntInfo intPropertyInfo:
 				switch (intPropertyInfo.SourcePropertyType)
 				{
-					case SourcePropertyType.WebPageRefreshTime:
+					case SourcePropertyType.BrowserRefreshInterval:
 						if (sourceDefinition.Defaults.Defaults.ContainsKey(DefaultTypes.RefreshTimeSeconds))
 						{
 							sourceDefinition.Defaults.Defaults[DefaultTypes.RefreshTimeSeconds] =
@@ -229,7 +236,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 						}
 
 						break;
-					case SourcePropertyType.OffsetHorizontal:
+					case SourcePropertyType.BrowserHorizontalPixelOffset:
 						if (sourceDefinition.Defaults.Defaults.ContainsKey(DefaultTypes.HorizontalPixelOffset))
 						{
 							sourceDefinition.Defaults.Defaults[DefaultTypes.HorizontalPixelOffset] =
@@ -242,7 +249,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 						}
 
 						break;
-					case SourcePropertyType.OffsetVertical:
+					case SourcePropertyType.BrowserVerticalPixelOffset:
 						if (sourceDefinition.Defaults.Defaults.ContainsKey(DefaultTypes.VerticalPixelOffset))
 						{
 							sourceDefinition.Defaults.Defaults[DefaultTypes.VerticalPixelOffset] =
@@ -278,7 +285,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 			// Stored as a ColourPropertyDefault under FrameColour, the same key the wall-colour
 			// default is registered under.
 			case SourcePropertyColourInfo colourPropertyInfo when
-				colourPropertyInfo.SourcePropertyType == SourcePropertyType.PropertyFrameColour:
+				colourPropertyInfo.SourcePropertyType == SourcePropertyType.FrameColour:
 
 				if (sourceDefinition.Defaults.Defaults.ContainsKey(DefaultTypes.FrameColour))
 				{
@@ -309,22 +316,22 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 
 		var sourcePropertyModel = new SourcePropertyModel();
 
-		var group = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.SourceInstance };
+		var group = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.Instance };
 		const int MaximumRefreshTime = 4294967; //seconds
 		var refreshIntervalProperty =
 			factory.CreateIntInfo(sourceInstance.NordeviaBrowserControl.RefreshIntervalSeconds,
-				UnitsType.Seconds, SourcePropertyType.WebPageRefreshTime, SourcePropertyIcon.WebPageRefreshTime, 0, MaximumRefreshTime);
+				UnitsType.Seconds, SourcePropertyType.BrowserRefreshInterval, SourcePropertyIcon.Refresh, 0, MaximumRefreshTime);
 		group.AddSourceProperty(refreshIntervalProperty);
 
-		if (sourceInstance.NordeviaBrowserControl.Type is not DomainBrowserControlType.Web2D)
+		if (sourceInstance.NordeviaBrowserControl.Type is not DomainBrowserControlType.Legacy)
 		{
 			var verticalOffsetProperty = factory.CreateIntInfo(sourceInstance.NordeviaBrowserControl.VerticalPixelOffset,
-				UnitsType.Percent, SourcePropertyType.OffsetVertical, SourcePropertyIcon.OffsetVertical, 0, int.MaxValue);
+				UnitsType.Percentage, SourcePropertyType.BrowserVerticalPixelOffset, SourcePropertyIcon.VerticalPixelOffset, 0, int.MaxValue);
 			group.AddSourceProperty(verticalOffsetProperty);
 
 			var horizontalOffsetProperty = factory.CreateIntInfo(
-				sourceInstance.NordeviaBrowserControl.HorizontalPixelOffset, UnitsType.Percent,
-				SourcePropertyType.OffsetHorizontal, SourcePropertyIcon.OffsetHorizontal, 0, int.MaxValue);
+				sourceInstance.NordeviaBrowserControl.HorizontalPixelOffset, UnitsType.Percentage,
+				SourcePropertyType.BrowserHorizontalPixelOffset, SourcePropertyIcon.HorizontalPixelOffset, 0, int.MaxValue);
 			group.AddSourceProperty(horizontalOffsetProperty);
 
 			const int ZoomPercentageMax = 500;
@@ -336,8 +343,8 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 		// type and of whether a wall frame colour exists.
 		var FrameColourProperty = factory.CreateColourInfo(
 					sourceInstance.FrameColour,
-					SourcePropertyType.PropertyFrameColour,
-					SourcePropertyIcon.FrameColur, includeAlpha: false);
+					SourcePropertyType.FrameColour,
+					SourcePropertyIcon.FrameColour, supportAlpha: false);
 
 		group.AddSourceProperty(FrameColourProperty);
 
@@ -356,13 +363,13 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 		{
 			switch (intPropertyInfo.SourcePropertyType)
 			{
-				case SourcePropertyType.WebPageRefreshTime:
+				case SourcePropertyType.BrowserRefreshInterval:
 					sourceInstance.NordeviaBrowserControl.SetRefreshInterval(intPropertyInfo.PropertyValue);
 					break;
-				case SourcePropertyType.OffsetVertical:
+				case SourcePropertyType.BrowserVerticalPixelOffset:
 					sourceInstance.NordeviaBrowserControl.SetVerticalPixelOffset(intPropertyInfo.PropertyValue);
 					break;
-				case SourcePropertyType.OffsetHorizontal:
+				case SourcePropertyType.BrowserHorizontalPixelOffset:
 					sourceInstance.NordeviaBrowserControl.SetHorizontalPixelOffset(intPropertyInfo.PropertyValue);
 					break;
 			}
@@ -377,7 +384,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 		// The colour is assigned first, and then the frame of the instance's display region is
 		// reapplied. No other property edit here triggers a redraw.
 		if (sourcePropertyInfo is SourcePropertyColourInfo colourPropertyInfo &&
-			colourPropertyInfo.SourcePropertyType == SourcePropertyType.PropertyFrameColour)
+			colourPropertyInfo.SourcePropertyType == SourcePropertyType.FrameColour)
 		{
 			sourceInstance.FrameColour = colourPropertyInfo.PropertyValue;
 			displayWindowRepository.ReapplyFrame(sourceInstance.DisplayRegion);
@@ -427,16 +434,16 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 	}
 
 	/// <summary>
-	/// Maps Web2D to Web2D, Web3D to Web3D and CefSharpWPF to Cef. Any other definition value
+	/// Maps Legacy to Legacy, Edge to Edge and Chromium to Chromium. Any other definition value
 	/// returns the global wall BrowserControlType unchanged.
 	/// </summary>
 	private DomainBrowserControlType GetBrowserControlType(IWebSourceDefinition sourceDefinition)
 	{
 		return sourceDefinition.BrowserControlType switch
 		{
-			DomainDefinitionBrowserControlType.Web2D => DomainBrowserControlType.Web2D,
-			DomainDefinitionBrowserControlType.Web3D => DomainBrowserControlType.Web3D,
-			DomainDefinitionBrowserControlType.CefSharpWPF => DomainBrowserControlType.Cef,
+			DomainDefinitionBrowserControlType.Legacy => DomainBrowserControlType.Legacy,
+			DomainDefinitionBrowserControlType.Edge => DomainBrowserControlType.Edge,
+			DomainDefinitionBrowserControlType.Chromium => DomainBrowserControlType.Chromium,
 			_ => globalConfigService.GlobalWallConfig.BrowserConfiguration.BrowserControlType
 		};
 	}

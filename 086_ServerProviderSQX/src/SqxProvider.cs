@@ -29,7 +29,6 @@ using Server.Provider.Utility.Interfaces;
 using Server.Provider.Utility.Services;
 using Server.ServiceReference.Services;
 using Server.Service.WallController.Interface.Exceptions;
-using Server.Service.WallController.Interface.Wall;
 using Server.WebAPI.InternalInterface.Services;
 using Server.WebAPI.Interface.Models.Enums;
 using Shared.Data.Enums;
@@ -149,7 +148,7 @@ namespace Server.Provider.SQX
                 if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(30))) != task)
                 {
                     await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
-                        new SnapshotException("Failed to get SQX Snapshot", SourceSnapshotError.SourceNotAvailable));
+                        new SnapshotException("Failed to get SQX Snapshot", SourceSnapshotError.UnknownError));
                     return;
                 }
             }
@@ -157,7 +156,7 @@ namespace Server.Provider.SQX
             {
                 NativeDiagnostics.Exception(e);
                 await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
-                    new SnapshotException("Failed to get SQX Snapshot", e, SourceSnapshotError.SourceNotAvailable));
+                    new SnapshotException("Failed to get SQX Snapshot", e, SourceSnapshotError.UnknownError));
                 return;
             }
 
@@ -165,7 +164,7 @@ namespace Server.Provider.SQX
             {
                 await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
                     new SnapshotException("Failed to get SQX Snapshot - bitmap not found",
-                        SourceSnapshotError.SourceNotAvailable));
+                        SourceSnapshotError.UnknownError));
                 return;
             }
 
@@ -221,7 +220,7 @@ namespace Server.Provider.SQX
                 }
 
                 sqxStream = this.sqxRenderer.Open(uri,
-                    this.disableLocalDecoding ? SqxDeviceType.SQXCLIENTTYPE_NetworkManagerOnly : SqxDeviceType.SQXCLIENTTYPE_DEFAULT,
+                    this.disableLocalDecoding ? SqxDeviceType.SQXDEVICETYPE_EMBEDDED_ANY : SqxDeviceType.SQXDEVICETYPE_ANY,
                     false,
                     isEncrypted);
 
@@ -432,7 +431,7 @@ namespace Server.Provider.SQX
                 var sqxStream = sourceInstance.SqxStream;
                 if (sqxStream != null)
                 {
-                    control.RotationAngleOfSource = RotationAngle.RotateAngle0;
+                    control.RotationAngleOfSource = RotationAngle.RotationAngle0;
                     sourceInstance.SqxStream.SourceSizeAvailable += async (stream) =>
                     {
                         Logger.Debug($"SourceSizeAvailable callback for {sourceInstance.SourceInstanceId} on stream {(stream as SqxStream)?.SqxStreamId}");
@@ -463,18 +462,18 @@ namespace Server.Provider.SQX
             }
         }
 
-        private SqxNetworkTransport ConvertTransportProtocol(NetworkTransportProtocol transportProtocol)
+        private SqxNetworkTransport ConvertTransportProtocol(Server.Domain.Enums.NetworkTransportProtocol transportProtocol)
         {
             switch (transportProtocol)
             {
-                case NetworkTransportProtocol.Udp:
-                    return SqxNetworkTransport.Udp;
-                case NetworkTransportProtocol.UdpMulticast:
+                case Server.Domain.Enums.NetworkTransportProtocol.UdpUnicast:
+                    return SqxNetworkTransport.UdpUnicast;
+                case Server.Domain.Enums.NetworkTransportProtocol.UdpMulticast:
                     return SqxNetworkTransport.UdpMulticast;
-                case NetworkTransportProtocol.Tcp:
-                    return SqxNetworkTransport.Tcp;
-                case NetworkTransportProtocol.HttpTcp:
-                    return SqxNetworkTransport.HttpTcp;
+                case Server.Domain.Enums.NetworkTransportProtocol.TcpUnicast:
+                    return SqxNetworkTransport.TcpUnicast;
+                case Server.Domain.Enums.NetworkTransportProtocol.Automatic:
+                    return SqxNetworkTransport.Auto;
                 default:
                     throw new InvalidCastException(nameof(transportProtocol));
             }

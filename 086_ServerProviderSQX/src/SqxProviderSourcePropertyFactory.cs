@@ -65,7 +65,7 @@ namespace Server.Provider.SQX
         {
             var providerConfig = providerConfigurationService.GetConfiguration<SqxProviderConfig>();
 
-            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.ProviderDefaults };
+            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Presets };
 
             ISourcePropertiesFactory propertiesFactory = propertiesFactoryWrapper.CreateFactory("SqxProvider", sourceDefinition);
             var child = sourceDefinition as SqxChildSourceDefinition;
@@ -76,8 +76,8 @@ namespace Server.Provider.SQX
                 child?.ParentSourceDefinition.Defaults,
                 sourceDefinition.Defaults,
                 Domain.Models.Defaults.Enum.DefaultTypes.AudioDefaultEnabled,
-                SourcePropertyType.PreserveAspectRatio,
-                SourcePropertyIcon.PreserveAspectRatio);
+                SourcePropertyType.AspectRatio,
+                SourcePropertyIcon.AspectRatio);
             providerPropertyGroup.AddSourceProperty(audioProperty);
 
             // Jitter (for RTSP sources)
@@ -94,7 +94,7 @@ namespace Server.Provider.SQX
                         Maximum = 5000,
                         Default = 1000
                     },
-                    SourcePropertyType.NetworkJitter,
+                    SourcePropertyType.Jitter,
                     SourcePropertyIcon.Jitter);
 
                 providerPropertyGroup.AddSourceProperty(jitterProperty);
@@ -111,8 +111,8 @@ namespace Server.Provider.SQX
                     Maximum = 5000,
                     Default = 1000
                 },
-                SourcePropertyType.CachingMilliseconds,
-                SourcePropertyIcon.Caching);
+                SourcePropertyType.Cache,
+                SourcePropertyIcon.Cache);
 
             providerPropertyGroup.AddSourceProperty(cachingProperty);
 
@@ -155,7 +155,7 @@ namespace Server.Provider.SQX
                     sourceDefinition.Defaults,
                     Domain.Models.Defaults.Enum.DefaultTypes.FrameColour,
                     SourcePropertyType.FrameColour,
-                    SourcePropertyIcon.WallFrame, false);
+                    SourcePropertyIcon.FrameColour, false);
 
                 providerPropertyGroup.AddSourceProperty(frameColourProperty);
             }
@@ -166,8 +166,8 @@ namespace Server.Provider.SQX
                 child?.ParentSourceDefinition.Defaults,
                 sourceDefinition.Defaults,
                 Domain.Models.Defaults.Enum.DefaultTypes.SyncMode,
-                SourcePropertyType.SqxSyncMode,
-                SourcePropertyIcon.SyncMode);
+                SourcePropertyType.AudioSynchronisation,
+                SourcePropertyIcon.AudioSynchronisation);
 
             providerPropertyGroup.AddSourceProperty(syncModeProperty);
 
@@ -178,7 +178,7 @@ namespace Server.Provider.SQX
         {
             var model = new SourcePropertyModel();
 
-            var defaultsGroup = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.General };
+            var defaultsGroup = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.Presets };
 
             AddSourceDefinitionDefaultProperties(sourceDefinition, defaultsGroup);
 
@@ -195,8 +195,8 @@ namespace Server.Provider.SQX
             // Transport Protocol
             var protocolProperty = propertiesFactory.CreateEnumInfo(
                 sourceDefinition.TransportProtocol,
-                SourcePropertyType.NetworkTransportProtocol,
-                SourcePropertyIcon.Network);
+                SourcePropertyType.TransportProtocol,
+                SourcePropertyIcon.TransportProtocol);
 
             protocolProperty.IsReadOnly = sourceDefinition.IsReadOnly || child != null;
 
@@ -210,15 +210,15 @@ namespace Server.Provider.SQX
 
             var model = new SourcePropertyModel();
 
-            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.General };
+            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Source };
 
             var child = sourceDefinition as SqxChildSourceDefinition;
 
             // Name
             var nameProperty = propertiesFactory.CreateStringInfo(
                 sourceDefinition.Name,
-                SourcePropertyType.String,
-                SourcePropertyIcon.Source);
+                SourcePropertyType.Name,
+                SourcePropertyIcon.Name);
 
             nameProperty.IsReadOnly = sourceDefinition.Filepath == null && sourceDefinition.IsReadOnly;
             providerPropertyGroup.AddSourceProperty(nameProperty);
@@ -226,8 +226,8 @@ namespace Server.Provider.SQX
             // Uri
             var uriProperty = propertiesFactory.CreateStringInfo(
                 sourceDefinition.Uri.AbsoluteUri,
-                SourcePropertyType.Uri,
-                SourcePropertyIcon.Link);
+                SourcePropertyType.URL,
+                SourcePropertyIcon.URL);
 
             uriProperty.IsReadOnly = sourceDefinition.IsReadOnly || child != null;
 
@@ -238,8 +238,8 @@ namespace Server.Provider.SQX
             {
                 var cropProperty = propertiesFactory.CreateRectangleInfo(
                     child.Crop,
-                    SourcePropertyType.Rectangle,
-                    SourcePropertyIcon.Crop);
+                    SourcePropertyType.CropDimensions,
+                    SourcePropertyIcon.CropDimensions);
 
                 providerPropertyGroup.AddSourceProperty(cropProperty);
             }
@@ -264,7 +264,7 @@ namespace Server.Provider.SQX
             SourcePropertyEncryptionInfo encryptionInfo = propertiesFactory.CreateEncryptionInfo(
                 sourceDefinition.EncryptionMode,
                 !ValueGuard.IsNullOrEmpty(sourceDefinition.EncryptionKey),
-                SourcePropertyType.AESSourceEncryption);
+                SourcePropertyType.Encryption);
 
             providerPropertyGroup.AddSourceProperty(encryptionInfo);
 
@@ -284,7 +284,7 @@ namespace Server.Provider.SQX
             {
                 switch (sourceProperty.SourcePropertyType)
                 {
-                    case SourcePropertyType.Uri:
+                    case SourcePropertyType.URL:
 
                         try
                         {
@@ -297,12 +297,12 @@ namespace Server.Provider.SQX
 
                         if (!sourceDefinition.IsRtsp)
                         {
-                            sourceDefinition.TransportProtocol = NetworkTransportProtocol.Unknown;
+                            sourceDefinition.TransportProtocol = Server.Domain.Enums.NetworkTransportProtocol.Automatic;
                         }
 
                         break;
 
-                    case SourcePropertyType.OnDemandUri:
+                    case SourcePropertyType.OnDemandURL:
 
                         try
                         {
@@ -352,9 +352,9 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyEnumInfo enumProperty &&
-                enumProperty.SourcePropertyType == SourcePropertyType.NetworkTransportProtocol)
+                enumProperty.SourcePropertyType == SourcePropertyType.TransportProtocol)
             {
-                if (Enum.TryParse(enumProperty.PropertyValue.ToString(), out NetworkTransportProtocol transportProtocol))
+                if (Enum.TryParse(enumProperty.PropertyValue.ToString(), out Server.Domain.Enums.NetworkTransportProtocol transportProtocol))
                 {
                     sourceDefinition.TransportProtocol = transportProtocol;
                 }
@@ -366,7 +366,7 @@ namespace Server.Provider.SQX
 
             // Source Defaults
             if (sourcePropertyInfo is SourcePropertyRangeInfo rangeInfo &&
-                rangeInfo.SourcePropertyType == SourcePropertyType.CachingMilliseconds &&
+                rangeInfo.SourcePropertyType == SourcePropertyType.Cache &&
                 rangeInfo.IsSourceDefault)
             {
                 if (sourceDefinition.Defaults.Defaults.ContainsKey(Domain.Models.Defaults.Enum.DefaultTypes.CachingMilliseconds))
@@ -382,7 +382,7 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyRangeInfo rangeInfoJitter &&
-                rangeInfoJitter.SourcePropertyType == SourcePropertyType.NetworkJitter &&
+                rangeInfoJitter.SourcePropertyType == SourcePropertyType.Jitter &&
                 sourceDefinition.IsRtsp &&
                 rangeInfoJitter.IsSourceDefault)
             {
@@ -397,7 +397,7 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyBoolInfo boolInfo &&
-                boolInfo.SourcePropertyType == SourcePropertyType.PreserveAspectRatio)
+                boolInfo.SourcePropertyType == SourcePropertyType.AspectRatio)
             {
                 if (sourceDefinition.Defaults.Defaults.ContainsKey(Domain.Models.Defaults.Enum.DefaultTypes.AudioDefaultEnabled))
                 {
@@ -456,11 +456,11 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyEnumInfo enumSync &&
-                enumSync.SourcePropertyType == SourcePropertyType.SqxSyncMode)
+                enumSync.SourcePropertyType == SourcePropertyType.AudioSynchronisation)
             {
                 if (!Enum.TryParse(enumSync.PropertyValue.ToString(), out SqxSyncMode mode))
                 {
-                    mode = SqxSyncMode.Invalid;
+                    mode = SqxSyncMode.Auto;
                 }
                 if (sourceDefinition.Defaults.Defaults.ContainsKey(Domain.Models.Defaults.Enum.DefaultTypes.SyncMode))
                 {
@@ -499,18 +499,18 @@ namespace Server.Provider.SQX
                 CroppingState cropState;
                 if (cropDef != new Size(correctedCroppingExpected.Width, correctedCroppingExpected.Height))
                 {
-                    cropState = nativeResolution == child.OriginalSourceSize ? CroppingState.ParentCropped : CroppingState.ChildCropped;
+                    cropState = nativeResolution == child.OriginalSourceSize ? CroppingState.OverCropped : CroppingState.OriginalResolutionChanged;
                 }
                 else
                 {
-                    cropState = CroppingState.Uncropped;
+                    cropState = CroppingState.Correct;
                 }
 
                 var croppingInfo = propertiesFactory.CreateCroppingInfo(
                     child.ParentSourceDefinition.Name,
                     cropState,
-                    SourcePropertyType.CroppedState,
-                    SourcePropertyIcon.BrokenCrop);
+                    SourcePropertyType.Cropping,
+                    SourcePropertyIcon.Cropping);
 
                 croppingInfo.IsReadOnly = true;
 
@@ -525,8 +525,8 @@ namespace Server.Provider.SQX
             // Resize alignment
             var aspectRatioProperty = propertiesFactory.CreateBoolInfo(
                     ((IWindowContentStream)sourceInstance.SqxStream).IsAspectRatioLocked,
-                    SourcePropertyType.PreserveAspectRatio,
-                    SourcePropertyIcon.PreserveAspectRatio);
+                    SourcePropertyType.AspectRatio,
+                    SourcePropertyIcon.AspectRatio);
 
             providerPropertyGroup.AddSourceProperty(aspectRatioProperty);
 
@@ -554,21 +554,21 @@ namespace Server.Provider.SQX
             // On Demand Uri
             if (sourceDefinition.OnDemandUri != null && !string.IsNullOrEmpty(sourceDefinition.OnDemandUri.AbsoluteUri))
             {
-                Domain.Enums.StreamUrlType onDemandEnumValue = Domain.Enums.StreamUrlType.Other;
+                Domain.Enums.StreamUrlType onDemandEnumValue = Domain.Enums.StreamUrlType.Unknown;
 
                 if (sourceInstance.SqxStream.Address.ToString() == StripRougeSlashOutOfUri(sourceDefinition.FullUri).ToString())
                 {
-                    onDemandEnumValue = Domain.Enums.StreamUrlType.Live;
+                    onDemandEnumValue = Domain.Enums.StreamUrlType.LiveStream;
                 }
                 else if (sourceInstance.SqxStream.Address.ToString() == StripRougeSlashOutOfUri(sourceDefinition.FullOnDemandUri).ToString())
                 {
-                    onDemandEnumValue = Domain.Enums.StreamUrlType.OnDemand;
+                    onDemandEnumValue = Domain.Enums.StreamUrlType.VideoOnDemandStream;
                 }
 
                 var onDemandInfo = propertiesFactory.CreateEnumInfo(
                     onDemandEnumValue,
-                    SourcePropertyType.OnDemandStatus,
-                    SourcePropertyIcon.OnDemandStatus);
+                    SourcePropertyType.StreamUrlType,
+                    SourcePropertyIcon.StreamUrlType);
 
                 onDemandInfo.DisplayInWcClient = false;
                 onDemandInfo.IsReadOnly = true;
@@ -583,8 +583,8 @@ namespace Server.Provider.SQX
 
                 var sqxmodeProperty = propertiesFactory.CreateEnumInfo(
                     audsyncmode.Value,
-                    SourcePropertyType.SqxSyncMode,
-                    SourcePropertyIcon.SyncMode);
+                    SourcePropertyType.AudioSynchronisation,
+                    SourcePropertyIcon.AudioSynchronisation);
 
                 providerPropertyGroup.AddSourceProperty(sqxmodeProperty);
             }
@@ -597,7 +597,7 @@ namespace Server.Provider.SQX
             var frameColourInfo = propertiesFactory.CreateColourInfo(
                     sourceInstance.FrameColour,
                     SourcePropertyType.FrameColour,
-                    SourcePropertyIcon.WallFrame,
+                    SourcePropertyIcon.FrameColour,
                     false);
             providerPropertyGroup.AddSourceProperty(frameColourInfo);
             model.Groups.Add(providerPropertyGroup);
@@ -645,12 +645,12 @@ namespace Server.Provider.SQX
             {
                 if (!string.IsNullOrWhiteSpace(source.OnDemandUri?.ToString()))
                 {
-                    var hasOnDemandUriGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.General };
+                    var hasOnDemandUriGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Source };
 
                     var onDemandUriInfo = propertiesFactory.CreateStringInfo(
                         source.OnDemandUri.AbsoluteUri,
-                        SourcePropertyType.OnDemandUri,
-                        SourcePropertyIcon.Link);
+                        SourcePropertyType.OnDemandURL,
+                        SourcePropertyIcon.URL);
 
                     hasOnDemandUriGroup.AddSourceProperty(onDemandUriInfo);
 
@@ -662,8 +662,8 @@ namespace Server.Provider.SQX
 
             var aspectRatioProperty = propertiesFactory.CreateBoolInfo(
                  ((IWindowContentStream)sourceInstance.SqxStream).IsAspectRatioLocked,
-                 SourcePropertyType.PreserveAspectRatio,
-                 SourcePropertyIcon.PreserveAspectRatio);
+                 SourcePropertyType.AspectRatio,
+                 SourcePropertyIcon.AspectRatio);
 
             instanceGroup.AddSourceProperty(aspectRatioProperty);
 
@@ -693,13 +693,13 @@ namespace Server.Provider.SQX
 
             bool initialAudioState = sourceInstance.IsAudioEnabled;
 
-            var audioInfo = propertiesFactory.CreateBoolInfo(initialAudioState, SourcePropertyType.Audio, SourcePropertyIcon.Audio);
+            var audioInfo = propertiesFactory.CreateBoolInfo(initialAudioState, SourcePropertyType.AudioEnabled, SourcePropertyIcon.AudioEnabled);
             instanceGroup.AddSourceProperty(audioInfo);
 
             var frameColourInfo = propertiesFactory.CreateColourInfo(
                 sourceInstance.FrameColour,
                 SourcePropertyType.FrameColour,
-                SourcePropertyIcon.WallFrame,
+                SourcePropertyIcon.FrameColour,
                 true);
 
             instanceGroup.AddSourceProperty(frameColourInfo);
@@ -716,7 +716,7 @@ namespace Server.Provider.SQX
         {
             if (sourcePropertyInfo is SourcePropertyBoolInfo sourcePropertyBoolInfo)
             {
-                if(sourcePropertyBoolInfo.SourcePropertyType == SourcePropertyType.PreserveAspectRatio)
+                if(sourcePropertyBoolInfo.SourcePropertyType == SourcePropertyType.AspectRatio)
                 {
                     ((IWindowContentStream) sourceInstance.SqxStream).IsAspectRatioLocked = sourcePropertyBoolInfo.PropertyValue;
                     return;
@@ -725,7 +725,7 @@ namespace Server.Provider.SQX
 
             if (sourcePropertyInfo is SourcePropertyRangeInfo rangeInfo)
             {
-                if (rangeInfo.SourcePropertyType == SourcePropertyType.NetworkJitter &&
+                if (rangeInfo.SourcePropertyType == SourcePropertyType.Jitter &&
                     sourceInstance.SourceDefinition is SqxSourceDefinition sourceDefinition &&
                     sourceDefinition.IsRtsp)
                 {
@@ -738,7 +738,7 @@ namespace Server.Provider.SQX
                         NativeDiagnostics.Log("Failed to set jitter for source '" + sourceInstance.SourceDefinition.Identity + "' with exception '" + ex.Message + "'");
                     }
                 }
-                else if (rangeInfo.SourcePropertyType == SourcePropertyType.CachingMilliseconds  && sourceInstance.SourceDefinition is SqxSourceDefinition childCaching)
+                else if (rangeInfo.SourcePropertyType == SourcePropertyType.Cache  && sourceInstance.SourceDefinition is SqxSourceDefinition childCaching)
                 {
                     try
                     {
@@ -760,7 +760,7 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyBoolInfo authInfo &&
-                authInfo.SourcePropertyType == SourcePropertyType.Audio)
+                authInfo.SourcePropertyType == SourcePropertyType.AudioEnabled)
             {
                 if (authInfo.PropertyValue)
                 {
@@ -780,7 +780,7 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyEnumInfo enumSync &&
-                enumSync.SourcePropertyType == SourcePropertyType.SqxSyncMode)
+                enumSync.SourcePropertyType == SourcePropertyType.AudioSynchronisation)
             {
                 try
                 {
@@ -863,9 +863,9 @@ namespace Server.Provider.SQX
             var refreshRateProperty =
                 sourcePropertiesFactory.CreateIntInfo(
                     refreshRate,
-                    UnitsType.FramesPerSecond,
-                    SourcePropertyType.Framerate,
-                    SourcePropertyIcon.Timing,
+                    UnitsType.None,
+                    SourcePropertyType.SourceRefreshRate,
+                    SourcePropertyIcon.RefreshRateHz,
                     0,
                     int.MaxValue);
 
@@ -893,7 +893,7 @@ namespace Server.Provider.SQX
             var jitterProperty = sourcePropertiesFactory.CreateRangeInfo(
                 sourceInstance.SqxStream.Jitter.Value,
                 hardcodedJitterAndCacheMetaData,
-                SourcePropertyType.NetworkJitter,
+                SourcePropertyType.Jitter,
                 SourcePropertyIcon.Jitter);
 
             instanceGroup.AddSourceProperty(jitterProperty);
@@ -904,8 +904,8 @@ namespace Server.Provider.SQX
             var jitterProperty = sourcePropertiesFactory.CreateRangeInfo(
                 sourceInstance.SqxStream.Cache.Value,
                 hardcodedJitterAndCacheMetaData,
-                SourcePropertyType.CachingMilliseconds,
-                SourcePropertyIcon.Caching);
+                SourcePropertyType.Cache,
+                SourcePropertyIcon.Cache);
 
             instanceGroup.AddSourceProperty(jitterProperty);
         }

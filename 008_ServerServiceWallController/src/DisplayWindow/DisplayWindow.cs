@@ -17,7 +17,6 @@ using Core.Utility;
 using Core.Utility.Display;
 using Core.Utility.Exceptions;
 using Diagnostics.Logging;
-using Server.Core.Interface.Config;
 using Server.Core.Interface.Services;
 using Server.Domain.Models;
 using Server.Domain.Models.Frame;

@@ -7,7 +7,6 @@ namespace Server.Service.WallController.DisplayWindow
 	using Server.Provider.Utility.Interfaces;
 	using Server.Service.WallController.Interface.DisplayWindow;
 	using Server.Service.WallController.Operations.Layouts;
-	using Server.Web.Interface.Services;
 	using Server.WebAPI.InternalInterface.Services;
 	using System.Windows.Media;
 
@@ -45,7 +44,7 @@ namespace Server.Service.WallController.DisplayWindow
 			this.wpfUiThreadService.RunOnUiThreadBlocking(() =>
 			{
 				displayWindow = this.CreateDisplayWindow();
-				displayWindow.SetWindowBorders(region.WindowStyle != WindowStyle.NONE, region);
+				displayWindow.SetWindowBorders(region.WindowStyle != System.Windows.WindowStyle.None, region);
 				this.SetWindowTransparency(displayWindow, region.IsTransparent);
 			});
 

@@ -10,7 +10,6 @@ using Server.Domain.Models.Windows;
 using Server.Provider.Utility.Interfaces;
 using Server.Service.WallController.Interface.DisplayWindow;
 using Server.Service.WallController.Operations.Frame;
-using Server.Service.WallController.Services.EventArguments;
 using Server.WebAPI.Interface.Models.Enums;
 using Server.WebAPI.Interface.Models.SourceProperties;
 using Shared.Sources.Interfaces;
@@ -116,14 +115,14 @@ namespace Server.Service.WallController.Services
             if(layoutLoading)
                 return;
             
-            if(sourcePropertyInfo is SourcePropertyColourInfo { SourcePropertyType: SourcePropertyType.FramesColour })
+            if(sourcePropertyInfo is SourcePropertyColourInfo { SourcePropertyType: SourcePropertyType.FrameColour })
             {
                 var displayWindow = displayWindowRegion.FindDisplayRegionBySourceInstanceId(instance.SourceInstanceId);
                 if (displayWindow == null || displayWindow.Parent != null) return;
 
                 var model = new WindowFrameModel()
                 {
-                    ColourFrameStyle = ColourFrameStyle.IncludeMatchingColour
+                    ColourFrameStyle = ColourFrameStyle.Source
                 };
 
                 await frameOperation.UpdateWindowFrameModel(displayWindow.WindowHandle, model);

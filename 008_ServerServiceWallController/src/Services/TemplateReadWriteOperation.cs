@@ -5,7 +5,6 @@ using Server.Domain.Models.Templates;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using ITemplateReadWriteOperation = Server.Provider.Utility.Interfaces.ITemplateReadWriteOperation;
 
 namespace Server.Service.WallController.Services
 {

@@ -1,7 +1,6 @@
 using Server.Domain.Models.Sources;
 using Server.Provider.Utility;
 using Server.Provider.BrowserControl.Interfaces;
-using Server.Domain.DTO.Telemetry;
 
 namespace Server.Provider.Web.Models
 {

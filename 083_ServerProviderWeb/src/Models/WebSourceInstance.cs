@@ -21,7 +21,7 @@ namespace Server.Provider.Web.Models
         {
             get
             {
-                return this.NordeviaBrowserControl?.Type == Domain.Enums.BrowserControlType.Accelerated2D;
+                return this.NordeviaBrowserControl?.Type == Domain.Enums.BrowserControlType.Chromium;
             }
         }
     }

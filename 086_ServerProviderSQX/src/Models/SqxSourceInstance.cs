@@ -12,7 +12,6 @@ namespace Server.Provider.SQX.Models
     using NativeAPIs.SQXEasy;
     using NativeAPIs.SQXEasy.Interfaces;
     using NLog;
-    using Provider.SQX.Models.Interface;
     using Utility.Models;
  
     public class SqxSourceInstance : SourceInstance<ISqxSourceDefinition>, ISqxSourceInstance

@@ -53,6 +53,7 @@ namespace Server.WebAPI.Interface.Models.Enums
         AudioSynchronisation,
         EncryptionMode,
         EncryptionKey,
-        Encryption
+        Encryption,
+        Linearise
     }
 }

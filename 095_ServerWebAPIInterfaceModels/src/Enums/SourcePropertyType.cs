@@ -61,6 +61,12 @@ namespace Server.WebAPI.Interface.Models.Enums
         AudioSynchronisation = 56,
         EncryptionMode = 57,
         EncryptionKey = 58,
-        Encryption
+        Encryption,
+        WindowHeight,
+        WindowWidth,
+        AudioMute,
+        StaleDataColour,
+        GridSizedColour,
+        Linearise
     }
 }

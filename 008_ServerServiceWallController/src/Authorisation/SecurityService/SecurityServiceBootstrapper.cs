@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO.Abstractions;
 using System.Threading;
+using IPath = Core.Utility.Abstractions.IPath;
 
 namespace Server.Service.WallController.Authorisation.SecurityService
 {

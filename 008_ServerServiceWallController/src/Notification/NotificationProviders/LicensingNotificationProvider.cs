@@ -41,7 +41,7 @@ namespace Server.Service.WallController.Notification.NotificationProviders
 
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Failure,
+                Type = SystemNotificationType.Error,
                 HeaderId = LicensingHeaderId,
                 HeaderDefaultText = LicensingHeaderDefaultText,
                 BodyId = LicensingErrorBodyId,

@@ -39,7 +39,7 @@ namespace Server.Service.WallController.Notification.NotificationProviders
                 
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Failure,
+                Type = SystemNotificationType.Error,
                 HeaderId = OemMismatchHeaderId,
                 HeaderDefaultText = OemMismatchHeaderDefaultText,
                 BodyId = OemMismatchBodyId,

@@ -29,7 +29,7 @@ namespace Server.Service.WallController.Notification.NotificationProviders
 
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Failure,
+                Type = SystemNotificationType.Error,
                 HeaderId = ex.NotificationHeaderId,
                 HeaderDefaultText = DefaultHeaderText,
                 BodyId = ex.NotificationBodyId,

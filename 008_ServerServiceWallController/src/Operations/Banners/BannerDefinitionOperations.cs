@@ -12,8 +12,8 @@ namespace Server.Service.WallController.Operations.Banners
     using Server.Domain.Consts;
     using Shared.Sources.Interfaces;
     using ServiceReference;
-    using Core.Utility.Exceptions;
-    using Core.Utility;
+    using global::Core.Utility.Exceptions;
+    using global::Core.Utility;
 
     /// <summary>
     /// Banner definition operations implementation
@@ -59,7 +59,7 @@ namespace Server.Service.WallController.Operations.Banners
 
             await this.bannerDefinitionRepository.AddBannerDefinitionAsync(bannerDefinition);
 
-            if (bannerDefinition.MediaLocation == MediaLocation.Global)
+            if (bannerDefinition.MediaLocation == MediaLocation.GlobalShared)
             {
                 await this.desktopServerClient.ProcessAddedGlobalBannerDefinitionAsync(bannerDefinition.Id);
             }
@@ -82,7 +82,7 @@ namespace Server.Service.WallController.Operations.Banners
 
             await this.bannerDefinitionRepository.DeleteBannerDefinitionAsync(bannerDefinitionId);
 
-            if (definition.MediaLocation == MediaLocation.Global)
+            if (definition.MediaLocation == MediaLocation.GlobalShared)
             {
                 await this.desktopServerClient.ProcessDeletedGlobalBannerDefinitionAsync(definition.BannerDefinitionId);
             }
@@ -115,13 +115,13 @@ namespace Server.Service.WallController.Operations.Banners
             {
                 foreach (var regionId in e.RegionsToClose)
                 {
-                    await this.closeBannerOperations.CloseBannerAsync(regionId, populateMediaRenderer: true);
+                    await this.closeBannerOperations.CloseBannerAsync(regionId, triggerCallBack: true);
                 }
 
                 throw;
             }
 
-            if (bannerDefinition.MediaLocation == MediaLocation.Global)
+            if (bannerDefinition.MediaLocation == MediaLocation.GlobalShared)
             {
                 await this.desktopServerClient.ProcessUpdatedGlobalBannerDefinitionAsync(bannerDefinition.Id);
             }

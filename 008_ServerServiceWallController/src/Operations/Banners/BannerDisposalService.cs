@@ -1,6 +1,6 @@
 namespace Server.Service.WallController.Operations.Banners
 {
-    using Core.Utility;
+    using global::Core.Utility;
     using Domain.Models.Asset;
     using System.Threading.Tasks;
     using Domain.Models.Windows;

@@ -1,7 +1,7 @@
 namespace Server.Service.WallController.Operations.Banners
 {
     using System;
-    using Core.Utility;
+    using global::Core.Utility;
     using Domain.Models.Asset;
     using WebAPI.Interface.Models.Asset;
     using WebAPI.Interface.Models.Primitives;

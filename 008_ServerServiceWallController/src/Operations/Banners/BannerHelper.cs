@@ -20,7 +20,7 @@ namespace Server.Service.WallController.Operations.Banners
         /// <returns>The number of frames to pre-render a banner for, given the definition.</returns>
         public int GetIterationValue(IBannerDefinition definition)
         {
-            if (definition.ScrollSpeed != BannerScrollSpeed.None)
+            if (definition.ScrollSpeed != BannerScrollSpeed.Off)
             {
                 return MaximumBannerIterations;
             }
@@ -29,7 +29,7 @@ namespace Server.Service.WallController.Operations.Banners
             {
                 case TextAlignment.Left:
                     return 2;
-                case TextAlignment.Center:
+                case TextAlignment.Centre:
                     return 1;
                 case TextAlignment.Right:
                 default:
@@ -47,7 +47,7 @@ namespace Server.Service.WallController.Operations.Banners
         {
             switch (blinkSpeed)
             {
-                case BannerBlinkSpeed.Speedy:
+                case BannerBlinkSpeed.Fast:
                     return 10;
                 case BannerBlinkSpeed.Medium:
                     return 25;

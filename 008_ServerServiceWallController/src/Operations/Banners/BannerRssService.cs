@@ -139,6 +139,28 @@ namespace Server.Service.WallController.Operations.Banners
             }
         }
 
+        public async Task MoveAsync(IBannerRegion bannerRegion, Rectangle position)
+        {
+            ValueGuard.ThrowIfNull(bannerRegion, nameof(bannerRegion));
+
+            await SynchronisationSemaphore.WaitAsync().ConfigureAwait(false);
+            try
+            {
+                // The native banner cannot be moved, so the feed is rendered again at the new position.
+                var bannerInstance = bannerRegion.BannerInstance;
+                if (bannerInstance != null)
+                {
+                    await bannerInstance.DisposeAsync().ConfigureAwait(false);
+                }
+
+                await this.OpenInternalAsync(bannerRegion, position.Location, position.Height, position.Right).ConfigureAwait(false);
+            }
+            finally
+            {
+                SynchronisationSemaphore.Release();
+            }
+        }
+
         private async Task OpenInternalAsync(IBannerRegion region, Point origin, int height, int right)
         {
             ValueGuard.ThrowIfNull(region, nameof(region));

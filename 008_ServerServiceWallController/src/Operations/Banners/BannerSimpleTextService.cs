@@ -1,6 +1,6 @@
 namespace Server.Service.WallController.Operations.Banners;
 
-using Core.Utility;
+using global::Core.Utility;
 using NativeAPIs.BannersEasy.Factories;
 using NativeAPIs.Shared.Banners.Interfaces;
 using NLog;

@@ -1,6 +1,6 @@
 namespace Server.Service.WallController.Operations.Border
 {
-    using Core.Utility;
+    using global::Core.Utility;
     using NativeAPIs.Shared.Vfx.Interfaces;
     using NativeAPIs.VfxEasy;
     using NativeAPIs.VfxEasy.Borders;
@@ -76,7 +76,7 @@ namespace Server.Service.WallController.Operations.Border
             var flash = this.borderFlashSpeedFactory.IntFromBorderFlashSpeed(colourBorderModel.FlashSpeed);
             if (flash != 0)
             {
-                var easing = colourBorderModel.UseEasing ? VfxEasing.Linear : VfxEasing.None;
+                var easing = colourBorderModel.UseEasing ? VfxEasing.LinearEasing : VfxEasing.NonEasing;
                 borderBlinkSettings = new BorderBlinkSettings(flash, easing, flash, flash, easing, flash);
             }
 
@@ -172,7 +172,7 @@ namespace Server.Service.WallController.Operations.Border
             var flash = this.borderFlashSpeedFactory.IntFromBorderFlashSpeed(colourBorderModel.FlashSpeed);
             if (flash != 0)
             {
-                var easing = colourBorderModel.UseEasing ? VfxEasing.Linear : VfxEasing.None;
+                var easing = colourBorderModel.UseEasing ? VfxEasing.LinearEasing : VfxEasing.NonEasing;
                 borderBlinkSettings = new BorderBlinkSettings(flash, easing, flash, flash, easing, flash);
             }
 

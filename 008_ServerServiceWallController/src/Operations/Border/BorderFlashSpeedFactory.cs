@@ -58,7 +58,7 @@ namespace Server.Service.WallController.Operations.Border
                 case SlowFlashSpeedInMs:
                     return BorderFlashSpeed.Slow;
                 default:
-                    return BorderFlashSpeed.None;
+                    return BorderFlashSpeed.Off;
             }
         }
     }

@@ -3,8 +3,8 @@ namespace Server.Service.WallController.Operations.Border
     using System;
     using System.Linq;
     using System.Threading.Tasks;
-    using Core.Utility;
-    using Core.Utility.Exceptions;
+    using global::Core.Utility;
+    using global::Core.Utility.Exceptions;
     using Domain.Models.ColouredBorders;
     using Domain.Models.Sources;
     using Domain.Models.Windows;

@@ -60,7 +60,7 @@ namespace Server.Service.WallController.Operations.Carousel
             var window = commonOperation.FindDisplayWindowByHandle(windowHandle);
             var region = window.Region.GetTemplateCellDisplayRegion(request.TemplateCellName);
 
-            await ChangeCarouselStateAsync(region, request.IsCarouselActive ? CarouselState.Playing : CarouselState.Stopped);
+            await ChangeCarouselStateAsync(region, request.IsCarouselActive ? CarouselState.Start : CarouselState.Stop);
         }
 
         public async Task ChangeCarouselStateAsync(IDisplayRegion region, CarouselState state)
@@ -73,21 +73,21 @@ namespace Server.Service.WallController.Operations.Carousel
             {
                 switch (state)
                 {
-                    case CarouselState.Playing:
+                    case CarouselState.Start:
                         if (region.Sources.Any() && region.IsCarousel)
                         {
                             await StartCarouselAsync(window, region);
                         }
 
                         break;
-                    case CarouselState.Standby:
+                    case CarouselState.Resume:
                         if (region.Sources.Any() && region.IsCarousel)
                         {
                             await ResumeCarouselAsync(region);
                         }
 
                         break;
-                    case CarouselState.Stopped:
+                    case CarouselState.Stop:
                         if (region.SchedulerClient is not null)
                         {
                             await carouselFunctions.StopCarouselAsync(region);
@@ -118,7 +118,7 @@ namespace Server.Service.WallController.Operations.Carousel
             }
 
             var scheduledSource = region.CurrentSource;
-            var instance = await commonOperation.OpenNewSourceAsync(region, region.CurrentSource.Definition);
+            var instance = await commonOperation.OpenNewSourceAsync(region, region.CurrentSource.Definition, false);
 
             scheduledSource.Instance = instance;
 
@@ -146,7 +146,7 @@ namespace Server.Service.WallController.Operations.Carousel
             setUpCarousel.Create(region);
 
             region.IsCarouselActive = true;
-            if (region.WindowFrame.ColourFrameStyle == ColourFrameStyle.SCC)
+            if (region.WindowFrame.ColourFrameStyle == ColourFrameStyle.Source)
             {
                 displayWindowRepository.ReapplyFrame(region);
             }

@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 
 namespace Server.Service.WallController.Operations.Interfaces
 {
+  using Template = Server.Domain.Models.Templates.Template;
+
   public interface IWallTemplateOperations
   {
     Task SetTemplateAsync(Guid templateId);

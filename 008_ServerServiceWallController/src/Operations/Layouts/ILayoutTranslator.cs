@@ -12,6 +12,8 @@ using System.Threading.Tasks;
 
 namespace Server.Service.WallController.Operations.Layouts
 {
+  using Template = Server.Domain.Models.Templates.Template;
+
   public interface ILayoutTranslator
   {
     Template LayoutTemplateToTemplate(LayoutTemplate template);

@@ -38,6 +38,9 @@ using Shared.Sources.Interfaces;
 
 namespace Server.Service.WallController.Operations.Layouts
 {
+    using Template = Server.Domain.Models.Templates.Template;
+    using SourceDefinitionLifetime = Server.Domain.Enums.SourceDefinitionLifetime;
+
     public class LayoutTranslator : ILayoutTranslator
     {
         private readonly ILayoutColouredBorderTranslator colouredBorderTranslator;
@@ -322,7 +325,7 @@ namespace Server.Service.WallController.Operations.Layouts
             var displayRect = displayWindow.Region.IsMaximised ? moveWindowsOperations.GetRestoredWindowPosition(displayWindow) : displayWindow.Region.WindowRect;
             var layoutWindow = new LayoutWindow
                                {
-                                   HasBorders   = displayWindow.WindowStyle != WindowStyleValue.None, 
+                                   HasBorders   = displayWindow.WindowStyle != System.Windows.WindowStyle.None, 
                                    Height       = Convert.ToInt32(displayRect.Height),
                                    Width        = Convert.ToInt32(displayRect.Width),
                                    X            = Convert.ToInt32(displayRect.X),
@@ -428,7 +431,7 @@ namespace Server.Service.WallController.Operations.Layouts
         /// </summary>
         private bool CheckForBasicRestrictions(LayoutSource layoutSource, ISourceDefinition source)
         {
-            if (licensing.GetDongleType() != DongleType.Connect8Lite)
+            if (licensing.GetDongleType() != DongleType.WallControlTenBasicDongle)
             {
                 return true;
             }
@@ -544,11 +547,11 @@ namespace Server.Service.WallController.Operations.Layouts
 
                     foreach (var layoutProperty in layoutSource.DefaultProperties)
                     {
-                        if (layoutProperty.Name == SourcePropertyType.ZoomLevel.ToString())
+                        if (layoutProperty.Name == SourcePropertyType.Zoom.ToString())
                         {
                             source.Defaults.Defaults[DefaultTypes.Zoom] = new IntPropertyDefault(int.Parse(layoutProperty.Value));
                         }
-                        else if (layoutProperty.Name == SourcePropertyType.Refresh.ToString())
+                        else if (layoutProperty.Name == SourcePropertyType.BrowserRefreshInterval.ToString())
                         {
                             source.Defaults.Defaults[DefaultTypes.Refresh] = new IntPropertyDefault(int.Parse(layoutProperty.Value));
                         }
@@ -568,7 +571,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     break;
 
                 case ProviderNameType.Quant:
-                    if (licensing.GetDongleType() == DongleType.Connect8Lite) return null;
+                    if (licensing.GetDongleType() == DongleType.WallControlTenBasicDongle) return null;
                     
                     var areaUnscaled_rDuVmm = (layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(QuantSourceWindow.AreaUnscaled_rDuVmm))?.Value ?? string.Empty).Split(',');
                     Rect areaUnscaled_rDuVmmRect = new Rect
@@ -598,7 +601,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     break;
 
                 case ProviderNameType.Vnc:
-                    if (licensing.GetDongleType() == DongleType.Connect8Lite) return null;
+                    if (licensing.GetDongleType() == DongleType.WallControlTenBasicDongle) return null;
                     
                     if ( ushort.TryParse(layoutSource.DefinitionProperties.FirstOrDefault(x => x.Name == nameof(VncSourceDefinition.Port))?.Value, out ushort port))
                     {
@@ -622,10 +625,10 @@ namespace Server.Service.WallController.Operations.Layouts
                     break;
                         
                 case ProviderNameType.Sqx:
-                    if (new Uri(layoutSource.Identity).IsFile || licensing.GetDongleType() == DongleType.Connect8Lite) return null;
+                    if (new Uri(layoutSource.Identity).IsFile || licensing.GetDongleType() == DongleType.WallControlTenBasicDongle) return null;
                                        
                     Uri uri = null;
-                    LayoutProperty lp = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.SiteGuardHostname));
+                    LayoutProperty lp = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.OnDemandURL));
                     if (!string.IsNullOrWhiteSpace(lp?.Value))
                         uri = new Uri(lp.Value);
 
@@ -642,7 +645,7 @@ namespace Server.Service.WallController.Operations.Layouts
                         {
                             source.Defaults.Defaults[DefaultTypes.VideoMute] = new BoolPropertyDefault(bool.Parse(layoutProperty.Value));
                         }
-                        else if (layoutProperty.Name == SourcePropertyType.BackendBrightness.ToString())
+                        else if (layoutProperty.Name == SourcePropertyType.Brightness.ToString())
                         {
                             source.Defaults.Defaults[DefaultTypes.BrightnessLocal] = new IntPropertyDefault(int.Parse(layoutProperty.Value));
                         }
@@ -774,7 +777,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     layoutSource.InstanceProperties.Add(SourcePropertyToLayoutProperty(
                                                             new SourcePropertyBoolInfo
                                                             {
-                                                                SourcePropertyType = SourcePropertyType.Sound,
+                                                                SourcePropertyType = SourcePropertyType.AudioEnabled,
                                                                 PropertyValue = displayRegion.IsAudioEnabled
                                                             }));
                 }
@@ -797,7 +800,7 @@ namespace Server.Service.WallController.Operations.Layouts
                 }
                 else
                 {
-                    var definitionProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Definition);
+                    var definitionProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Source);
                     if (definitionProperties != null)
                     {
                         layoutSource.DefinitionProperties.AddRange(
@@ -805,7 +808,7 @@ namespace Server.Service.WallController.Operations.Layouts
                                                                        .Properties.Select(SourcePropertyToLayoutProperty));
                     }
 
-                    var defaultProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Defaults);
+                    var defaultProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Presets);
                     if (defaultProperties != null)
                     {
                         layoutSource.DefaultProperties.AddRange(

@@ -218,7 +218,7 @@ namespace Server.Service.WallController.Operations.Layouts {
                     IsMaximised = legacyWindow.IsMaximised,
                     Regions = GetLayoutRegions(legacyWindow),
                     Template = GetLayoutTemplate(legacyWindow.TemplateBlueprint),
-                    HasBorders = legacyWindow.WindowStyle != WindowStyleType.None
+                    HasBorders = legacyWindow.WindowStyle != System.Windows.WindowStyle.None
                 };
 
                 windows.Add(window);

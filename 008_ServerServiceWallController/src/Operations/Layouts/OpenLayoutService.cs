@@ -40,6 +40,8 @@ using Shared.Data.Enums;
 
 namespace Server.Service.WallController.Operations.Layouts
 {
+    using Template = Server.Domain.Models.Templates.Template;
+
     public class OpenLayoutService : IOpenLayoutService
     {
         #region Private Member Variables
@@ -174,13 +176,13 @@ namespace Server.Service.WallController.Operations.Layouts
 
         public async Task OpenLayoutOnStartupAsync()
         {
-            if (wallConfigService.WallConfig.OpenLayoutOnStartup == LayoutOnStartup.Nothing) return;
+            if (wallConfigService.WallConfig.OpenLayoutOnStartup == LayoutOnStartup.None) return;
 
             try
             {
                 Layout layout;
 
-                if (wallConfigService.WallConfig.OpenLayoutOnStartup == LayoutOnStartup.LastLayout)
+                if (wallConfigService.WallConfig.OpenLayoutOnStartup == LayoutOnStartup.Last)
                 {
                     if (wallConfigService.WallConfig.LastLayoutId == default)
                         return;
@@ -462,13 +464,13 @@ namespace Server.Service.WallController.Operations.Layouts
             {
                 if (window.Region.IsCarouselActive)
                 {
-                    await carouselService.ChangeCarouselStateAsync(window.Region, CarouselState.Started);
+                    await carouselService.ChangeCarouselStateAsync(window.Region, CarouselState.Start);
                     return;
                 }
 
                 foreach (var child in window.Region.Regions.Where(x=> x.IsCarouselActive))
                 {
-                    await carouselService.ChangeCarouselStateAsync(child, CarouselState.Started);
+                    await carouselService.ChangeCarouselStateAsync(child, CarouselState.Start);
                 }
             }
             catch (SourceFailedToOpenException)

@@ -10,11 +10,9 @@ using Core.Utility.Exceptions;
 using NativeAPIs.Shared.Vfx.Interfaces;
 using NLog;
 using Server.Core.Interface.Repositories;
-using Server.Domain.Collections;
 using Server.Domain.Enums;
 using Server.Domain.Models.Osd;
 using Server.Domain.Models.Windows;
-using Server.Domain.Models.Windows.Layouts;
 using Server.Service.WallController.Interface.DisplayWindow;
 using Server.Service.WallController.Operations.Carousel.Interfaces;
 using Server.Service.WallController.Operations.Interfaces;
@@ -22,7 +20,6 @@ using Server.Service.WallController.Operations.Layouts;
 using Server.Service.WallController.Operations.OSD.Interfaces;
 using Server.WebAPI.Interface.Models.Osd;
 using Server.WebAPI.Interface.Models.Requests;
-using Server.WebAPI.Interface.Models.Windows;
 using Server.WebAPI.Interface.Translators;
 using Server.WebAPI.InternalInterface.Services;
 
@@ -103,7 +100,7 @@ public class OsdOperation : IOsdOperation
         var isCarouselActive = displayRegion.IsCarouselActive;
 
         if (isCarouselActive)
-            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Stopped);
+            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Stop);
 
         lock (displayRegion.Osd.SynchronisationObject)
         {
@@ -114,7 +111,7 @@ public class OsdOperation : IOsdOperation
         }
 
         if (isCarouselActive)
-            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Running);
+            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Resume);
 
         await currentLayoutService.LayoutChangedAsync();
     }
@@ -169,7 +166,7 @@ public class OsdOperation : IOsdOperation
 
         // Stop carousel if running
         if (isCarouselActive && !skipCarouselOperations)
-            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Stopped);
+            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Stop);
 
         // Phase 01: Update OSD properties and start recreating OSD for active source
         if (displayRegion.Osd != null)
@@ -203,7 +200,7 @@ public class OsdOperation : IOsdOperation
 
             // Resume carousel if it was running
             if (isCarouselActive && !skipCarouselOperations)
-                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Running);
+                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Resume);
 
             await currentLayoutService.LayoutChangedAsync();
 
@@ -246,7 +243,7 @@ public class OsdOperation : IOsdOperation
 
             // Resume carousel if it was running
             if (isCarouselActive && !skipCarouselOperations)
-                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Running);
+                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Resume);
 
             exception?.Throw();
         }

@@ -128,7 +128,7 @@ namespace Server.Service.WallController.Operations.Sources
 
             await CompleteUpdateRegionAsync(window);
 
-            if (region.WindowFrame.ColourFrameStyle == Domain.Models.Frame.ColourFrameStyle.Solid)
+            if (region.WindowFrame.ColourFrameStyle == Domain.Models.Frame.ColourFrameStyle.Source)
             {
                 displayWindowRepository.ReapplyFrame(region);
             }
@@ -141,7 +141,7 @@ namespace Server.Service.WallController.Operations.Sources
             if (displayRegion.IsCarouselActive)
             {
                 await StopCarouselForRegionAsync(displayRegion);
-                await carouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.CarouselRestart);
+                await carouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Start);
             }
             else
             {
@@ -178,7 +178,7 @@ namespace Server.Service.WallController.Operations.Sources
 
             if (carouselWasActive)
             {
-                await carouselService.ChangeCarouselStateAsync(region, CarouselState.CarouselOn);
+                await carouselService.ChangeCarouselStateAsync(region, CarouselState.Start);
             }
         }
 
@@ -222,7 +222,7 @@ namespace Server.Service.WallController.Operations.Sources
 
         private async Task StopCarouselForRegionAsync(IDisplayRegion region)
         {
-            await carouselService.ChangeCarouselStateAsync(region, CarouselState.CarouselOff);
+            await carouselService.ChangeCarouselStateAsync(region, CarouselState.Stop);
         }
 
         private async Task CompleteUpdateRegionAsync(IDisplayWindow window)

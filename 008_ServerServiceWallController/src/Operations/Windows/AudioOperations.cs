@@ -7,7 +7,6 @@ using NativeAPIs.Shared;
 using Server.Core.Interface.Repositories;
 using Server.Domain.Models.Sources;
 using Server.Domain.Models.Windows;
-using Server.Provider.Utility.Extensions;
 using Server.Service.WallController.Interface.DisplayWindow;
 using Server.Service.WallController.Operations.Layouts;
 using Server.Service.WallController.Operations.Windows.Interfaces;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Core.Utility.Exceptions;
-using Server.Provider.Utility.Extensions;
 using Server.Service.WallController.Interface.DisplayWindow;
 using Server.Service.WallController.Operations.Layouts;
 using Server.WebAPI.Interface.Authorisation;

@@ -82,7 +82,7 @@ namespace Server.Service.WallController.Operations.Windows
 		{
 			IDisplayWindow window = GetDisplayWindow(windowHandle);
 			sourceAuthorisationService.AuthoriseManipulateDisplayRegion(window.Region);
-			if (request.OrderPosition == WindowZOrderPosition.BringToFront)
+			if (request.OrderPosition == WindowZOrderPosition.FrontMost)
 			{
 				window?.BringToFront();
 			}

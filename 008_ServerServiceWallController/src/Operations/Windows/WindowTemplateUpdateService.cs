@@ -152,7 +152,7 @@ namespace Server.Service.WallController.Operations.Windows
             
             foreach (var overlayRegion in regions)
             {
-                await this.carouselService.ChangeCarouselStateAsync(overlayRegion, CarouselState.Stopped);
+                await this.carouselService.ChangeCarouselStateAsync(overlayRegion, CarouselState.Stop);
             }
         }
 
@@ -168,7 +168,7 @@ namespace Server.Service.WallController.Operations.Windows
                 var overlayRegion = region.Regions.FirstOrDefault(x => x.DisplayRegionId.Equals(carouselRegion.DisplayRegionId));
                 if (overlayRegion != null)
                 {
-                    await this.carouselService.ChangeCarouselStateAsync(overlayRegion, CarouselState.Playing);
+                    await this.carouselService.ChangeCarouselStateAsync(overlayRegion, CarouselState.Start);
                 }
             }
         }

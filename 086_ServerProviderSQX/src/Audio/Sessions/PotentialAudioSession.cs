@@ -4,6 +4,7 @@ namespace Server.Provider.SQX.Audio.Sessions
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using NAudio.CoreAudioApi;
+    using NAudio.CoreAudioApi.Interfaces;
     using NLog;
     using Provider.SQX.Audio.Services;
     using Provider.SQX.Audio.Sessions.Interface;

@@ -2,7 +2,7 @@ namespace Server.Service.WallController.Authorisation.Authorisers.Providers
 {
     using System;
 
-    using Core.Utility;
+    using global::Core.Utility;
 
     using Server.Core.Interface.Services;
     using Server.Service.WallController.Authorisation.Authorisers.Utility;

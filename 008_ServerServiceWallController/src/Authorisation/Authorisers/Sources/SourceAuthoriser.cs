@@ -4,8 +4,8 @@ namespace Server.Service.WallController.Authorisation.Authorisers.Sources
     using System.Collections.Generic;
     using System.Linq;
 
-    using Core.Utility;
-    using Core.Utility.Network;
+    using global::Core.Utility;
+    using global::Core.Utility.Network;
 
     using Server.Core.Interface.Services;
     using Server.Domain.Models.Sources;

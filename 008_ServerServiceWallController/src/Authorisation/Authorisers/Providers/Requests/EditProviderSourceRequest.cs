@@ -1,6 +1,6 @@
 namespace Server.Service.WallController.Authorisation.Authorisers.Providers.Requests
 {
-    using Core.Utility;
+    using global::Core.Utility;
 
     using Server.Service.WallController.Interface.Authorisation.Authorisers.Providers.Requests;
 

@@ -1,6 +1,6 @@
 namespace Server.Service.WallController.Authorisation.Authorisers.Sources.Requests
 {
-    using Core.Utility;
+    using global::Core.Utility;
 
     using Server.Domain.Models.Sources.Definitions;
     using Server.Service.WallController.Interface.Authorisation.Authorisers.Sources.Requests;

@@ -1,4 +1,3 @@
-using Client.Mvvm.ViewModels;
 using Server.Domain.Models.Windows;
 using Server.Service.WallController.Operations.Carousel.Visualisation.Enums;
 using System.Collections.ObjectModel;

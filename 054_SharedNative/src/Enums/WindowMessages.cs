@@ -1,0 +1,57 @@
+namespace Shared.Native.Enums
+{
+    /// <summary>
+    /// Win32 window message identifiers, used to name the messages a window procedure receives.
+    /// </summary>
+    public enum WindowMessages : uint
+    {
+        WM_NULL = 0x0000,
+        WM_CREATE = 0x0001,
+        WM_DESTROY = 0x0002,
+        WM_MOVE = 0x0003,
+        WM_SIZE = 0x0005,
+        WM_ACTIVATE = 0x0006,
+        WM_SETFOCUS = 0x0007,
+        WM_KILLFOCUS = 0x0008,
+        WM_ENABLE = 0x000A,
+        WM_SETTEXT = 0x000C,
+        WM_GETTEXT = 0x000D,
+        WM_PAINT = 0x000F,
+        WM_CLOSE = 0x0010,
+        WM_QUIT = 0x0012,
+        WM_ERASEBKGND = 0x0014,
+        WM_SHOWWINDOW = 0x0018,
+        WM_ACTIVATEAPP = 0x001C,
+        WM_SETCURSOR = 0x0020,
+        WM_MOUSEACTIVATE = 0x0021,
+        WM_GETMINMAXINFO = 0x0024,
+        WM_WINDOWPOSCHANGING = 0x0046,
+        WM_WINDOWPOSCHANGED = 0x0047,
+        WM_GETICON = 0x007F,
+        WM_NCCREATE = 0x0081,
+        WM_NCDESTROY = 0x0082,
+        WM_NCCALCSIZE = 0x0083,
+        WM_NCHITTEST = 0x0084,
+        WM_NCPAINT = 0x0085,
+        WM_NCACTIVATE = 0x0086,
+        WM_NCMOUSEMOVE = 0x00A0,
+        WM_KEYDOWN = 0x0100,
+        WM_KEYUP = 0x0101,
+        WM_SYSCOMMAND = 0x0112,
+        WM_TIMER = 0x0113,
+        WM_MOUSEMOVE = 0x0200,
+        WM_LBUTTONDOWN = 0x0201,
+        WM_LBUTTONUP = 0x0202,
+        WM_RBUTTONDOWN = 0x0204,
+        WM_RBUTTONUP = 0x0205,
+        WM_MOUSEWHEEL = 0x020A,
+        WM_SIZING = 0x0214,
+        WM_CAPTURECHANGED = 0x0215,
+        WM_MOVING = 0x0216,
+        WM_ENTERSIZEMOVE = 0x0231,
+        WM_EXITSIZEMOVE = 0x0232,
+        WM_DPICHANGED = 0x02E0,
+        WM_DWMCOMPOSITIONCHANGED = 0x031E,
+        WM_USER = 0x0400
+    }
+}
