@@ -104,6 +104,31 @@ namespace Shared.Licensing.Interface
         /// <summary>
         /// SQX Basic Duo Dongle.
         /// </summary>
-        SqxBasicDuo
+        SqxBasicDuo,
+
+        /// <summary>
+        /// Pro 1520 SR Trio Dongle.
+        /// </summary>
+        Pro1520SrTrio,
+
+        /// <summary>
+        /// Pro Up To Ten Dongle.
+        /// </summary>
+        ProUpToTen,
+
+        /// <summary>
+        /// Pro Up To Fourteen Dongle.
+        /// </summary>
+        ProUpToFourteen,
+
+        /// <summary>
+        /// Pro Up To Twenty Four Dongle.
+        /// </summary>
+        ProUpToTwentyFour,
+
+        /// <summary>
+        /// F18 Dongle.
+        /// </summary>
+        F18
     }
 }

@@ -5,10 +5,10 @@ using Server.Core.Interface.Repositories;
 using Server.Core.Interface.Services;
 using Server.Domain.Models.Sources.Definitions;
 using Server.Domain.Models.Windows;
-using Server.Provider.Quant.Exceptions;
 using Server.Provider.Quant.Models;
 using Server.Provider.Quant.Services;
 using Server.Provider.Utility;
+using Server.Provider.Utility.Exceptions;
 using Server.Provider.Utility.Factories;
 using Server.Provider.Utility.Interfaces;
 using Server.ServiceReference.Services;
@@ -17,7 +17,9 @@ using Shared.Licensing.Interface;
 using Shared.Sources.Services;
 using System;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 using System.Windows.Media;
 using Shared.Sources.Models;
 
@@ -157,9 +159,30 @@ namespace Server.Provider.Quant
                 }
                 catch (Exception ex)
                 {
-                    NativeDiagnostics.Exception(ex, nameof(UiRunOnUiThreadWithResultAsync));
+                    NativeDiagnostics.Exception(ex, nameof(IWpfUiThreadService.RunOnUiThreadBlockingAsync));
                 }
             });
+        }
+
+        protected override async Task ApplyWindowHandleOperationAsync(ContentPresenter presenter, IQuantSourceInstance sourceInstance, IDisplayRegion targetDisplayRegion, Func<IntPtr, int> windowHandleOperation)
+        {
+            ValueGuard.ThrowIfNull(presenter, nameof(presenter));
+            ValueGuard.ThrowIfNull(sourceInstance, nameof(sourceInstance));
+            ValueGuard.ThrowIfNull(targetDisplayRegion, nameof(targetDisplayRegion));
+
+            var windowHandle = IntPtr.Zero;
+            await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
+            {
+                var window = Window.GetWindow(presenter);
+                windowHandle = window == null ? IntPtr.Zero : new WindowInteropHelper(window).Handle;
+            });
+
+            if (windowHandle == IntPtr.Zero)
+            {
+                throw new WindowHandleOperationFailedException();
+            }
+
+            windowHandleOperation(windowHandle);
         }
 
         protected override async Task DisposeOpenSourceAsync(IQuantSourceInstance sourceInstance)

@@ -45,6 +45,13 @@ namespace Server.Provider.Quant
             return new SourcePropertyModel();
         }
 
+        public SourcePropertyModel GetSourceDefinitionDefaultProperties(IQuantSourceDefinition sourceDefinition)
+        {
+            var sourcePropertyModel = new SourcePropertyModel();
+            sourcePropertyModel.Groups.Add(GetSourceDefaultProperties(sourceDefinition));
+            return sourcePropertyModel;
+        }
+
         public SourceGroupInfo GetSourceDefaultProperties(IQuantSourceDefinition sourceDefinition)
         {
             var sourceGroupInfo = new SourceGroupInfo

@@ -1,5 +1,4 @@
-using Server.Domain.Compare;
-using Server.Domain.Models.Remote;
+using System;
 using Server.Domain.Models.Sources;
 using Server.Domain.Models.Sources.Definitions;
 using Server.Provider.Quant.UserControls;
@@ -16,5 +15,9 @@ namespace Server.Provider.Quant.Models
         int DesktopId { get; }
         string SourceWindowId { get; }
         int QuantSourceId { get; set; }
+        bool? SplashScreenType { get; set; }
+        QuantSourceWindowLayoutPair QuantSourceWindowLayoutPair { get; }
+        event EventHandler<EventArgsPropertyChanged<IQuantSourceInstance>> PropertyChanged;
+        void InitiateSplashScreen();
     }
 }

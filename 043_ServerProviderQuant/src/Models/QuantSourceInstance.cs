@@ -1,3 +1,4 @@
+using System;
 using Server.Domain.Models.Sources;
 using Server.Domain.Models.Sources.Definitions;
 using Server.Provider.Quant.UserControls;
@@ -23,5 +24,26 @@ namespace Server.Provider.Quant.Models
 
         public IQuantSourceWindow QuantSourceWindow => SourceDefinition.QuantSourceWindow;
         public int QuantSourceId { get; set; }
+
+        public event EventHandler<EventArgsPropertyChanged<IQuantSourceInstance>> PropertyChanged;
+
+        public bool? SplashScreenType
+        {
+            get => splashScreenType;
+            set
+            {
+                splashScreenType = value;
+                PropertyChanged?.Invoke(this, new EventArgsPropertyChanged<IQuantSourceInstance>(this));
+            }
+        }
+
+        public QuantSourceWindowLayoutPair QuantSourceWindowLayoutPair { get; set; }
+
+        public void InitiateSplashScreen()
+        {
+            SplashScreenType = true;
+        }
+
+        private bool? splashScreenType;
     }
 }

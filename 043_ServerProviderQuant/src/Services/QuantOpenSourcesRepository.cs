@@ -13,7 +13,6 @@ namespace Server.Provider.Quant.Services
 
     using Server.Core.Interface.Repositories;
     using Server.Core.Interface.Services;
-    using Server.Domain.Extensions;
     using Server.Domain.Models.Sources.Definitions;
     using Server.Provider.Quant.Enums;
     using Server.Provider.Quant.Models;
@@ -417,21 +416,21 @@ namespace Server.Provider.Quant.Services
             string errorText;
             switch (error)
             {
-                case RequestSourceWindowErrorCode.ERROR_LAUNCH_FAILED:
-                case RequestSourceWindowErrorCode.ERROR_APPLICATION_INVALID:
+                case RequestSourceWindowErrorCode.FailedToLaunch:
+                case RequestSourceWindowErrorCode.ApplicationInvalid:
                     errorText = this.translation.Element(QuantError, ErrroApplicationTranslationId, ErrroApplicationDefaultText);
                     break;
 
-                case RequestSourceWindowErrorCode.ERROR_REJECTED:
+                case RequestSourceWindowErrorCode.UserRefused:
                     errorText = this.translation.Element(QuantError, RejectedTranslationId, RejectedDefaultText);
                     break;
 
-                case RequestSourceWindowErrorCode.ERROR_QUANT_MISSING:
-                case RequestSourceWindowErrorCode.ERROR_AGENT_NOT_CONNECTED:
+                case RequestSourceWindowErrorCode.ScOffline:
+                case RequestSourceWindowErrorCode.LostConnectionToSc:
                     errorText = this.translation.Element(QuantError, ErrorQuantMissingTranslationId, ErrorQuantMissingDefaultText);
                     break;
 
-                case RequestSourceWindowErrorCode.ERROR_ON_WALL:
+                case RequestSourceWindowErrorCode.ScIsVideoWall:
                     errorText = this.translation.Element(QuantError, ErrorOnHostTranslationId, ErrorOnHostDefaultText);
                     break;
 

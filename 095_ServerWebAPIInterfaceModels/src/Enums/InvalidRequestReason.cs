@@ -158,6 +158,9 @@ namespace Server.WebAPI.Interface.Models.Enums
         FailedToUpdateStreamingStatus,
 
         [Description("This banner definition has a lifetime of Permanent therefore cannot be imported")]
-        CannotImportPermanentLifetimeBannerDefinition
+        CannotImportPermanentLifetimeBannerDefinition,
+
+        [Description("Invalid request.")]
+        InvalidRequest
     }
 }

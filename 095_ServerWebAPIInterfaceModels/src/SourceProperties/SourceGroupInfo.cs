@@ -28,7 +28,9 @@ namespace Server.WebAPI.Interface.Models.SourceProperties
             Instance,
             Input,
             Source,
-            Presets
+            Presets,
+            Advanced,
+            Placement
         }
     }
 }
