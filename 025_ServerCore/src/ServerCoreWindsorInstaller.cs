@@ -15,7 +15,6 @@ using Server.Provider.SQX.Audio.Devices;
 using Server.Provider.SQX.Audio.Services;
 using Server.Service.LegacyHaspWrapper;
 using Server.Service.WallController.Operations.Carousel;
-using Server.Service.WallController.WebSocketServerService.Interfaces;
 using Shared.Licensing.Facade;
 using WallControlMessaging;
 

@@ -25,7 +25,7 @@ namespace Server.WebAPI
         private readonly IBrandingBootstrapper brandingBootstrapper;
        
         private readonly IGlobalConfigService globalConfigService;
-        private readonly Core.Utility.Interfaces.IMessageBoxWrapper messageBoxWrapper;
+        private readonly global::Core.Utility.Interfaces.IMessageBoxWrapper messageBoxWrapper;
         private readonly ISecurityStatusService securityStatusService;
         private readonly IServerIdentityService serverIdentityService;
         private readonly ITranslate translate;
@@ -36,7 +36,7 @@ namespace Server.WebAPI
         public WebApiControlService(
             IBrandingBootstrapper brandingBootstrapper,
             IGlobalConfigService globalConfigService,
-            Core.Utility.Interfaces.IMessageBoxWrapper messageBoxWrapper,
+            global::Core.Utility.Interfaces.IMessageBoxWrapper messageBoxWrapper,
             ISecurityStatusService securityStatusService,
             IServerIdentityService serverIdentityService,
             ITranslate translate,

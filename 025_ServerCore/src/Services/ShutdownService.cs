@@ -134,7 +134,7 @@ namespace Server.Core.Services
         /// <returns></returns>
         private async Task CloseAllWindowsAsync()
         {
-            await this.closeWindowOperation.CloseAllWindowsAsync(shutdownInProgress: true);
+            await this.closeWindowOperation.CloseAllWindowsAsync(suppressLastOpenLayoutChange: true);
 
             if (this.applicationOperations.IsApplicationProviderSupported)
             {

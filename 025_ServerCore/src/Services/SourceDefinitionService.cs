@@ -19,6 +19,7 @@ namespace Server.Core.Services
         private readonly ISourceDataService sourceDataService;
         private readonly ISourceDefinitionRepository sourceDefinitionRepository;
         private readonly IDesktopServerClient desktopServerClient;
+        private readonly ISourceReloadService sourceReloadService;
         private readonly SemaphoreSlim synchronisationSemaphore = new SemaphoreSlim(1, 1);
 
         private readonly List<string> addableProviderNames = new List<string>()
@@ -29,11 +30,12 @@ namespace Server.Core.Services
             "ApplicationProvider"
         };
 
-        public SourceDefinitionService(ISourceDataService sourceDataService, ISourceDefinitionRepository sourceDefinitionRepository, IDesktopServerClient desktopServerClient)
+        public SourceDefinitionService(ISourceDataService sourceDataService, ISourceDefinitionRepository sourceDefinitionRepository, IDesktopServerClient desktopServerClient, ISourceReloadService sourceReloadService)
         {
             this.sourceDataService = sourceDataService;
             this.sourceDefinitionRepository = sourceDefinitionRepository;
             this.desktopServerClient = desktopServerClient;
+            this.sourceReloadService = sourceReloadService;
         }
 
         public async Task AddSourceDefinitionAsync(ISourceDefinition sourceDefinition)
@@ -54,7 +56,7 @@ namespace Server.Core.Services
                 // Add to the Repository to mirror db
                 await this.sourceDefinitionRepository.AddSourceDefinitionAsync(sourceDefinition, false);
 
-                if (sourceDefinition.MediaLocation == MediaLocation.Server)
+                if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
                 {
                     await this.desktopServerClient.ProcessAddedGlobalSourceDefinitionAsync(sourceDefinition.Id);
                 }
@@ -87,7 +89,7 @@ namespace Server.Core.Services
             // Remove from the Repository to mirror db
             await this.sourceDefinitionRepository.DeleteSourceDefinitionAsync(sourceDefinition, false);
 
-            if (sourceDefinition.MediaLocation == MediaLocation.Server)
+            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
             {
                 await this.desktopServerClient.ProcessDeletedGlobalSourceDefinitionAsync(sourceDefinition.SourceDefinitionId);
             }
@@ -117,7 +119,10 @@ namespace Server.Core.Services
             // Update the Repository to mirror db
             await this.sourceDefinitionRepository.UpdateSourceDefinitionAsync(sourceDefinition, false);
 
-            if (sourceDefinition.MediaLocation == MediaLocation.Server)
+            // Open windows of a definition whose change needs it (a new address, say) reload their sources
+            await this.sourceReloadService.ReloadSourceIfRequired(sourceDefinition);
+
+            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
             {
                 await this.desktopServerClient.ProcessUpdatedGlobalSourceDefinitionAsync(sourceDefinition.Id, true);
             }
@@ -139,7 +144,7 @@ namespace Server.Core.Services
                 await this.sourceDataService.SaveSourceDefinitionAsync(sourceDefinition);
             }
 
-            if (sourceDefinition.MediaLocation == MediaLocation.Server)
+            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
             {
                 try
                 {

@@ -6,7 +6,6 @@ using Core.Utility;
 namespace Server.WebAPI.Authorisation
 {
     using System.Security.Claims;
-    using Server.Services;
     using InternalInterface.Hubs;
     using WebAPI.Interface.Authorisation;
     using WebAPI.Interface.Models.Enums;
@@ -15,11 +14,9 @@ namespace Server.WebAPI.Authorisation
     using Shared.Data;
     using Shared.Licensing.Interface.Services;
     using Exceptions;
-    using Server.Domain.Models.Applications;
     using Server.Domain.Models.Layouts;
     using Server.Domain.Models.Sources.Definitions;
     using Server.Domain.Models.Templates;
-    using Server.Domain.Models.Wall;
 
     public class CallbackAuthorisationService : ICallbackAuthorisationService
     {

@@ -64,7 +64,7 @@ public class ApplicationsController : ControllerBase
         var applications = sourceDefinitionRepository.SourceDefinitions.OfType<IApplicationSourceDefinition>().FirstOrDefault(s => s.SourceDefinitionId == sourceDefinitionId);
         if (applications == null)
         {
-            throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionApplicationIdDoesNotExist, HttpStatusCode.NotFound, $"An application source definition with ID {sourceDefinitionId} does not exist");
+            throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionDoesNotExist, HttpStatusCode.NotFound, $"An application source definition with ID {sourceDefinitionId} does not exist");
         }
 
         return applications;

@@ -15,6 +15,7 @@ using Server.WebAPI.Interface.Models.Asset;
 using Server.WebAPI.Interface.Models.Enums;
 using Server.WebAPI.Translators;
 using Shared.Sources.Interfaces;
+using SourceDefinitionLifetime = Server.Domain.Enums.SourceDefinitionLifetime;
 
 namespace Server.WebAPI.Controllers
 {
@@ -364,7 +365,7 @@ namespace Server.WebAPI.Controllers
             if (bannerDef.Lifetime == SourceDefinitionLifetime.Permanent)
             {
                 throw new InvalidRequestException(
-                    InvalidRequestReason.BannerDefinitionLifetimePermanent,
+                    InvalidRequestReason.CannotImportPermanentLifetimeBannerDefinition,
                     HttpStatusCode.BadRequest);
             }
 
@@ -383,9 +384,9 @@ namespace Server.WebAPI.Controllers
                 case BannerNotFoundException bannerNotFoundException:
                     return InvalidRequestReason.BannerNotFound;
                 case BannerRssUrlException bannerRssUrlException:
-                    return InvalidRequestReason.BannerRssUrlNotFound;
+                    return InvalidRequestReason.BannerRssUrlError;
                 default:
-                    return InvalidRequestReason.BannerActionFailure;
+                    return InvalidRequestReason.BannerAddError;
             }
         }
 

@@ -334,18 +334,18 @@ namespace Server.WebAPI.Controllers
                 case BannerNotFoundException bannerNotFoundException:
                     return InvalidRequestReason.BannerNotFound;
                 case BannerRssUrlException bannerRssUrlException:
-                    return InvalidRequestReason.BannerRssUrlNotFound;
+                    return InvalidRequestReason.BannerRssUrlError;
                 case BannerFontOutOfRangeException bannerFontOutOfRangeException:
-                    return InvalidRequestReason.BannerHeightTooSmall;
+                    return InvalidRequestReason.BannerFontSizeOutOfRange;
                 case SwitchBannerException switchBannerException:
-                    return InvalidRequestReason.SwitchFailure;
+                    return InvalidRequestReason.BannerSwitchError;
                 default:
                     if (exception.Message == "100058")
                     {
-                        return InvalidRequestReason.SwitchMatchFailure;
+                        return InvalidRequestReason.BannerOverrideHeightToSmall;
                     }
 
-                    return InvalidRequestReason.BannerActionFailure;
+                    return InvalidRequestReason.BannerAddError;
             }
         }
 

@@ -34,31 +34,31 @@ namespace Server.WebAPI.Controllers
                 return;
             }
 
-            throw new InvalidRequestException(InvalidRequestReason.OperationNotSupportedByDriverType,
+            throw new InvalidRequestException(InvalidRequestReason.DriverNotSupported,
                                               HttpStatusCode.BadRequest,
                                               operationType + " operation not supported by driver type.");
         }
 
         public void ThrowIfBasic(string command)
         {
-            if (this.licensing.GetDongleType() != DongleType.Basic)
+            if (this.licensing.GetDongleType() != DongleType.WallControlTenBasicDongle)
             {
                 return;
             }
 
-            throw new InvalidRequestException(InvalidRequestReason.OperationNotSupportedByLicense,
+            throw new InvalidRequestException(InvalidRequestReason.CommandUnsupported,
                                               HttpStatusCode.BadRequest,
                                               command + " is not supported by the license.");
         }
 
         public void ThrowIfNotPro(string command)
         {
-            if (this.licensing.GetDongleType() != DongleType.Pro &&
+            if (this.licensing.GetDongleType() != DongleType.WallControlTenEnterpriseDongle &&
                 this.licensing.GetDongleType() != DongleType.ProUpToFourteen &&
                 this.licensing.GetDongleType() != DongleType.ProUpToTen &&
                 this.licensing.GetDongleType() != DongleType.ProUpToTwentyFour)
             {
-                throw new InvalidRequestException(InvalidRequestReason.OperationNotSupportedByLicense,
+                throw new InvalidRequestException(InvalidRequestReason.CommandUnsupported,
                                                   HttpStatusCode.BadRequest,
                                                   command + " is not supported by the license.");
             }
@@ -76,7 +76,7 @@ namespace Server.WebAPI.Controllers
                 throw new InvalidSourceOperationException("100051");
             }
 
-            throw new InvalidRequestException(InvalidRequestReason.OpenLayoutInProgress, HttpStatusCode.BadRequest, string.Empty);
+            throw new InvalidRequestException(InvalidRequestReason.LayoutOpening, HttpStatusCode.BadRequest, string.Empty);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Server.WebAPI.Controllers
         [SwaggerResponse(HttpStatusCode.OK, typeof(DesktopCaptureDto))]
         public DesktopCaptureDto GetRegularDesktopCapture()
         {
-            return new DesktopCaptureDto { DesktopCapture = this.desktopCaptureProvider.GetDesktopCapture(CaptureResolution.FullHD, 3000000).DesktopCapture };
+            return new DesktopCaptureDto { DesktopCapture = this.desktopCaptureProvider.GetDesktopCapture(CaptureResolution.ResolutionFhd, 3000000).DesktopCapture };
         }
 
         [HttpPost("get-advanced-capture")]

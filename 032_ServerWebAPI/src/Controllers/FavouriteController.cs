@@ -173,27 +173,27 @@ namespace Server.WebAPI.Controllers
         {
             if (exception.Message == "100062")
             {
-                return Interface.Models.Enums.InvalidRequestReason.FavouriteDefinitionNotFound;
+                return Interface.Models.Enums.InvalidRequestReason.FavouriteNotFound;
             }
 
             if (exception.Message == "100063")
             {
-                return Interface.Models.Enums.InvalidRequestReason.FavouriteWindowNotFound;
+                return Interface.Models.Enums.InvalidRequestReason.WindowNotFound;
             }
 
             if (exception.Message == "100064")
             {
-                return Interface.Models.Enums.InvalidRequestReason.FavouriteWindowUsesLocalSources;
+                return Interface.Models.Enums.InvalidRequestReason.FavouriteCreateInvalidLocationOption;
             }
 
             if (exception.Message == "100065")
             {
-                return Interface.Models.Enums.InvalidRequestReason.FavouriteSavedDesktopTemplateCellNotAvailable;
+                return Interface.Models.Enums.InvalidRequestReason.FavouriteDesktopTemplateToSmallForWindowCount;
             }
 
             if (exception.Message == "100067")
             {
-                return Interface.Models.Enums.InvalidRequestReason.FavouriteAlreadyExists;
+                return Interface.Models.Enums.InvalidRequestReason.FavouriteNameAlreadyExists;
             }
 
             return Interface.Models.Enums.InvalidRequestReason.InvalidRequest;
@@ -226,7 +226,7 @@ namespace Server.WebAPI.Controllers
             }
 
             var message = sourceNames.Skip(1).Aggregate("Some of the favourite sources failed to open: " + sourceNames[0], (current, source) => current + ", " + source);
-            throw new InvalidRequestException(Interface.Models.Enums.InvalidRequestReason.FavouriteSourceFailure, HttpStatusCode.BadRequest, message);
+            throw new InvalidRequestException(Interface.Models.Enums.InvalidRequestReason.FavouriteSourceFailed, HttpStatusCode.BadRequest, message);
         }
     }
 }

@@ -95,7 +95,7 @@ namespace Server.WebAPI.Controllers
 
             if (layout is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ItemDoesNotExist, HttpStatusCode.NotFound,
+                throw new InvalidRequestException(InvalidRequestReason.LayoutDoesNotExist, HttpStatusCode.NotFound,
                     $"A layout with ID {layoutId} does not exist");
             }
 
@@ -119,7 +119,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (LayoutFileNotFoundException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ItemDoesNotExist, HttpStatusCode.NotFound,
+                throw new InvalidRequestException(InvalidRequestReason.LayoutDoesNotExist, HttpStatusCode.NotFound,
                                                   "The layout " + filepath + " does not exist");
             }
             catch (AggregateException e) when (e.InnerExceptions.All(x => x is SourceFailedToOpenException))
@@ -148,7 +148,7 @@ namespace Server.WebAPI.Controllers
                     throw new LayoutFileNotFoundException("100029", layoutId.ToString());
                 }
 
-                throw new InvalidRequestException(InvalidRequestReason.ItemDoesNotExist, HttpStatusCode.NotFound,
+                throw new InvalidRequestException(InvalidRequestReason.LayoutDoesNotExist, HttpStatusCode.NotFound,
                     $"A layout with ID {layoutId} does not exist");
             }
 
@@ -176,7 +176,7 @@ namespace Server.WebAPI.Controllers
 
             if (layout is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ItemDoesNotExist, HttpStatusCode.NotFound,
+                throw new InvalidRequestException(InvalidRequestReason.LayoutDoesNotExist, HttpStatusCode.NotFound,
                     $"A layout with ID {layoutId} does not exist");
             }
 
@@ -197,7 +197,7 @@ namespace Server.WebAPI.Controllers
 
             if (layout is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ItemDoesNotExist, HttpStatusCode.NotFound,
+                throw new InvalidRequestException(InvalidRequestReason.LayoutDoesNotExist, HttpStatusCode.NotFound,
                     $"A layout with name {layoutName} does not exist");
             }
 
@@ -314,7 +314,7 @@ namespace Server.WebAPI.Controllers
 
             if (!string.IsNullOrEmpty(currentLayoutOperations.GetLocalFilePath()))
             {
-                throw new InvalidRequestException(InvalidRequestReason.LocalLayoutsCannotBeSaved, HttpStatusCode.BadRequest,
+                throw new InvalidRequestException(InvalidRequestReason.LocalLayoutCannotBeSaved, HttpStatusCode.BadRequest,
                                                   "The opened layout is a local layout therefore it cannot be saved");
             }
 
@@ -379,7 +379,7 @@ namespace Server.WebAPI.Controllers
                                               .Aggregate("Some of the layout sources failed to open: " + sourceNames[0],
                                                          (current, source) => current + ", " + source);
 
-            throw new InvalidRequestException(InvalidRequestReason.LayoutCouldNotBeOpened, HttpStatusCode.BadRequest, exceptionMessage);
+            throw new InvalidRequestException(InvalidRequestReason.LayoutSourceFailed, HttpStatusCode.BadRequest, exceptionMessage);
         }
     }
 }

@@ -20,7 +20,6 @@ using Server.WebAPI.Interface.Models.Dto;
 using Server.WebAPI.Interface.Models.Osd;
 using Server.WebAPI.Interface.Models.Requests;
 using Server.WebAPI.Interface.Models.Requests.V2;
-using Server.WebAPI.Interface.Models.Responses;
 using Server.WebAPI.Interface.Translators;
 using Shared.Licensing.Interface;
 using Server.WebAPI.Interface.Models.Enums;
@@ -178,7 +177,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.FailedToAddOsdNotInit, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.OsdAddError, HttpStatusCode.BadRequest, "");
             }
         }
 
@@ -258,11 +257,11 @@ namespace Server.WebAPI.Controllers
                 switch (e.Message)
                 {
                     case "100046":
-                        throw new InvalidRequestException(InvalidRequestReason.ColourBorderDefaultSource, HttpStatusCode.BadRequest, "");
+                        throw new InvalidRequestException(InvalidRequestReason.BorderNotSupported, HttpStatusCode.BadRequest, "");
                     case "100047":
-                        throw new InvalidRequestException(InvalidRequestReason.ColourBorderV401RegionalOperation, HttpStatusCode.BadRequest, "");
+                        throw new InvalidRequestException(InvalidRequestReason.OperationCanNotBeAppliedToParent, HttpStatusCode.BadRequest, "");
                     default:
-                        throw new InvalidRequestException(InvalidRequestReason.ColourBorderFailedToAdd, HttpStatusCode.BadRequest, "");
+                        throw new InvalidRequestException(InvalidRequestReason.BorderAddError, HttpStatusCode.BadRequest, "");
 
                 }
             }
@@ -348,7 +347,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.ColourBorderDefaultSource, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.BorderNotSupported, HttpStatusCode.BadRequest, "");
             }
         }
     }

@@ -34,6 +34,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using SourceDefinitionLifetime = Server.Domain.Enums.SourceDefinitionLifetime;
 
 namespace Server.WebAPI.Controllers
 {
@@ -93,7 +94,7 @@ namespace Server.WebAPI.Controllers
         {
             var sources = sourceDefinitionRepository.SourceDefinitions.Where(s => activeProviders.Value.Contains(s.ProviderName)).ToList();
 
-            if (licensing.GetDongleType() == DongleType.Basic)
+            if (licensing.GetDongleType() == DongleType.WallControlTenBasicDongle)
             {
                 // We don't want the basic user to see any derived sources i.e. sources that are created as a side effect of adding a parent source.
                 sources.RemoveAll(s => s is IChildSourceDefinition);
@@ -115,7 +116,7 @@ namespace Server.WebAPI.Controllers
             if (source is null)
             {
                 throw new InvalidRequestException(
-                InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
+                InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
 
             var schedule = sourceFactory.Create(source);
@@ -137,17 +138,17 @@ namespace Server.WebAPI.Controllers
             if (source is null)
             {
                 throw new InvalidRequestException(
-                InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
+                InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
             if (source is IRgbSourceDefinition rgbDefinition)
             {
                 if (string.IsNullOrEmpty(rgbDefinition.StreamUri))
                 {
-                    throw new InvalidRequestException(InvalidRequestReason.StreamNotSpecified, System.Net.HttpStatusCode.BadRequest, "");
+                    throw new InvalidRequestException(InvalidRequestReason.EmptyStreamUriError, System.Net.HttpStatusCode.BadRequest, "");
                 }
                 return rgbDefinition.StreamUri;
             }
-            throw new InvalidRequestException(InvalidRequestReason.NotAnRgbSource, System.Net.HttpStatusCode.BadRequest, "");
+            throw new InvalidRequestException(InvalidRequestReason.NotRgbSourceError, System.Net.HttpStatusCode.BadRequest, "");
         }
 
         [HttpGet]
@@ -160,7 +161,7 @@ namespace Server.WebAPI.Controllers
             if (source is null)
             {
                 throw new InvalidRequestException(
-                InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
+                InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
             return sourceDefinitionTranslator.TranslateSourceDefinitionToSourceDefinitionDto(source);
         }
@@ -173,11 +174,11 @@ namespace Server.WebAPI.Controllers
             var definition = sourceDefinitionRepository.GetSourceDefinitionById(id);
             if (definition is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
             if (!definition.IsDeletable)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionIsNotDeletable, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.CannotDeleteReadOnlySourceDefinition, System.Net.HttpStatusCode.BadRequest, "");
             }
             sourceAuthorisationService.AuthoriseDeleteSourceDefinition(definition);
             await sourceDefinitionService.DeleteSourceDefinitionAsync(definition);
@@ -203,7 +204,7 @@ namespace Server.WebAPI.Controllers
             var parentDefinition = sourceDefinitionRepository.GetSourceDefinitionById(request.ParentSourceDefinitionId);
             if (parentDefinition is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ParentSourceDefinitionNotExist, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.ParentSourceDefinitionDoesNotExist, System.Net.HttpStatusCode.BadRequest, "");
             }
             sourceAuthorisationService.AuthoriseAddSourceDefinition(parentDefinition.ProviderName);
 
@@ -222,13 +223,13 @@ namespace Server.WebAPI.Controllers
 
             if (!request.AddNewCropSourceDefinitionRequests.Any())
             {
-                throw new InvalidRequestException(InvalidRequestReason.NoPropertiesProvided, System.Net.HttpStatusCode.BadRequest, "The list of cropping areas can't be empty");
+                throw new InvalidRequestException(InvalidRequestReason.ListOfCropsIsEmpty, System.Net.HttpStatusCode.BadRequest, "The list of cropping areas can't be empty");
             }
 
             var parentDefinition = sourceDefinitionRepository.GetSourceDefinitionById(request.AddNewCropSourceDefinitionRequests.FirstOrDefault().ParentSourceDefinitionId);
             if (parentDefinition is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ParentSourceDefinitionNotExist, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.ParentSourceDefinitionDoesNotExist, System.Net.HttpStatusCode.BadRequest, "");
             }
             sourceAuthorisationService.AuthoriseAddSourceDefinition(parentDefinition.ProviderName);
 
@@ -244,13 +245,13 @@ namespace Server.WebAPI.Controllers
         {
             void ThrowSourceDetailsMissingException()
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceDetailsMissing, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.SourceSpecificDetailsMissing, System.Net.HttpStatusCode.BadRequest, "");
             }
 
             switch (request.NewSourceType)
             {
                 case NewSourceType.Application when request.NewApplicationSourceDetails is null:
-                case NewSourceType.DesktopCapture when request.NewRemoteConnectionSourceDetails is null:
+                case NewSourceType.RemoteConnection when request.NewRemoteConnectionSourceDetails is null:
                 case NewSourceType.Stream when request.NewStreamSourceDetails is null:
                 case NewSourceType.Web when request.NewWebSourceDetails is null:
                     ThrowSourceDetailsMissingException();
@@ -265,7 +266,7 @@ namespace Server.WebAPI.Controllers
             }
 
             var sourceInitialiser = sourceInitialiserTranslator.FromDto(request);
-            var sourceDefinition = sourceInitialiser.ToSourceDefinition(sourceInitialiser.SourceMediaLocation == MediaLocation.Wall ? wallIdProvider.WallId : Guid.Empty);
+            var sourceDefinition = sourceInitialiser.ToSourceDefinition(sourceInitialiser.SourceMediaLocation == MediaLocation.LocalToServer ? wallIdProvider.WallId : Guid.Empty);
             if (request.Location != null)
             {
                 sourceDefinition.LocationTag = new Tag(request.Location);
@@ -289,7 +290,7 @@ namespace Server.WebAPI.Controllers
                     throw;
                 }
                 
-                throw new InvalidRequestException(InvalidRequestReason.FailedToAddSource, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.SourceAlreadyExists, System.Net.HttpStatusCode.BadRequest, "");
             }
         }
 
@@ -328,7 +329,7 @@ namespace Server.WebAPI.Controllers
             var definition = sourceDefinitionRepository.GetSourceDefinitionById(id);
             if (definition is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
             if (request.IsPinned)
             {
@@ -392,7 +393,7 @@ namespace Server.WebAPI.Controllers
                     throw;
                 }
 
-                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
             if (!sourceAuthorisationService.UserCanEditSourcePropertiesForProvider(propertyModel.ProviderName))
             {
@@ -419,7 +420,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceNotExist, System.Net.HttpStatusCode.NotFound, $"A display region with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A display region with ID {id} does not exist");
             }
 
             if (propertyModel is null)
@@ -429,7 +430,7 @@ namespace Server.WebAPI.Controllers
                     throw new InvalidSourceOperationException("100034");
                 }
 
-                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceNotExist, System.Net.HttpStatusCode.NotFound, $"A display region with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A display region with ID {id} does not exist");
             }
 
             if (!sourceAuthorisationService.UserCanEditSourcePropertiesForProvider(propertyModel.ProviderName))
@@ -455,11 +456,11 @@ namespace Server.WebAPI.Controllers
             var sourceDefinition = sourceDefinitionRepository.GetSourceDefinitionById(id);
             if (sourceDefinition is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, "");
+                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, "");
             }
             if (sourceDefinition.Lifetime == SourceDefinitionLifetime.Permanent)
             {
-                throw new InvalidRequestException(InvalidRequestReason.IsNotTransientSource, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.CannotImportPermanentLifetimeSourceDefinition, System.Net.HttpStatusCode.BadRequest, "");
             }
             sourceAuthorisationService.AuthoriseAddSourceDefinition(sourceDefinition.ProviderName);
             sourceDefinition.Lifetime = SourceDefinitionLifetime.Permanent;
@@ -476,7 +477,7 @@ namespace Server.WebAPI.Controllers
             var sourceInstance = sourceInstanceRepository.GetSourceInstanceById(id);
             if (sourceInstance is null)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceNotExist, System.Net.HttpStatusCode.NotFound, $"A source instance with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source instance with ID {id} does not exist");
             }
 
             try
@@ -485,7 +486,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (Exception e) when (e is ProviderNotFoundException || e is NotImplementedException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceNotExist, System.Net.HttpStatusCode.NotFound, $"A source instance with ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceInstanceDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source instance with ID {id} does not exist");
             }
             catch (InvalidSourceOperationException)
             {
@@ -493,7 +494,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.SourceDoesNotSupportSeek, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.SeekNotSupported, System.Net.HttpStatusCode.BadRequest, "");
             }
         }
 
@@ -518,8 +519,8 @@ namespace Server.WebAPI.Controllers
                 }
 
                 var reason = ex.Message == "100035"
-                    ? InvalidRequestReason.SourceDefinitionNotExist
-                    : InvalidRequestReason.SourceInstanceNotExist;
+                    ? InvalidRequestReason.SourceDefinitionDoesNotExist
+                    : InvalidRequestReason.SourceInstanceDoesNotExist;
 
                 throw new InvalidRequestException(reason, System.Net.HttpStatusCode.NotFound, "");
             }
@@ -527,18 +528,18 @@ namespace Server.WebAPI.Controllers
             {
                 if (ufe.Message == "100018")
                 {
-                    throw new InvalidRequestException(InvalidRequestReason.FailedToAddSourceAlreadyExists, System.Net.HttpStatusCode.BadRequest, $"A source with the host address {ufe.SourceUpdateFailureInfo} already exists.");
+                    throw new InvalidRequestException(InvalidRequestReason.SourceAddressAlreadyExists, System.Net.HttpStatusCode.BadRequest, $"A source with the host address {ufe.SourceUpdateFailureInfo} already exists.");
                 }
                 else if (ufe.Message == "100061")
                 {
-                    throw new InvalidRequestException(InvalidRequestReason.OnlyAvailableForApplicationSource, System.Net.HttpStatusCode.BadRequest, $"{ufe.SourceUpdateFailureInfo} is not supported on the Rgb source");
+                    throw new InvalidRequestException(InvalidRequestReason.InvalidSourceProperty, System.Net.HttpStatusCode.BadRequest, $"{ufe.SourceUpdateFailureInfo} is not supported on the Rgb source");
                 }
 
                 throw;
             }
             catch (SourcePropertyInvalidRangeException re)
             {
-                throw new InvalidRequestException(InvalidRequestReason.InvalidPropertyValue, System.Net.HttpStatusCode.BadRequest,
+                throw new InvalidRequestException(InvalidRequestReason.InvalidSourcePropertyRange, System.Net.HttpStatusCode.BadRequest,
                     $"{re.SourceProperty} must be between {re.Minimum} and {re.Maximum}");
             }
         }
@@ -559,7 +560,7 @@ namespace Server.WebAPI.Controllers
                     throw;
                 }
 
-                var reason = InvalidRequestReason.SourceDefinitionNotExist;
+                var reason = InvalidRequestReason.SourceDefinitionDoesNotExist;
                 throw new InvalidRequestException(reason, System.Net.HttpStatusCode.NotFound, "");
             }
         }
@@ -579,7 +580,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (InvalidSourceOperationException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionNotExist, System.Net.HttpStatusCode.NotFound, $"A cropped source definition with the ID {id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A cropped source definition with the ID {id} does not exist");
             }
         }
     }

@@ -54,7 +54,7 @@ namespace Server.WebAPI.Controllers
 
             if (templateReadWriteOperation.DoesTemplateFileExist(request.Template.Name))
             {
-                throw new InvalidRequestException(InvalidRequestReason.TEMPLATE_ALREADY_EXIST, HttpStatusCode.NotFound, "A template with the name " + request.Template.Name + " already exist");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateAlreadyExist, HttpStatusCode.NotFound, "A template with the name " + request.Template.Name + " already exist");
             }
 
             try
@@ -64,7 +64,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (TemplateNotFoundException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.TEMPLATE_ALREADY_EXIST, HttpStatusCode.NotFound, "A template with the name " + request.Template.Name + " already exist");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateAlreadyExist, HttpStatusCode.NotFound, "A template with the name " + request.Template.Name + " already exist");
             }
            
         }
@@ -102,7 +102,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (TemplateNotFoundException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.TEMPLATE_DOES_NOT_EXIST, HttpStatusCode.NotFound, "A template with the name " + request.TemplateName + " does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateDoesNotExist, HttpStatusCode.NotFound, "A template with the name " + request.TemplateName + " does not exist");
             }
         }
 
@@ -139,7 +139,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (TemplateNotFoundException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.TEMPLATE_DOES_NOT_EXIST, HttpStatusCode.NotFound, $"A template with ID {request.Template.Id} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateDoesNotExist, HttpStatusCode.NotFound, $"A template with ID {request.Template.Id} does not exist");
             }
         }
     }

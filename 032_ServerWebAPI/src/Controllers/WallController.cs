@@ -156,7 +156,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.SET_TEMPLATE_FAILED_LARGER_THAN_WALL_ROWS, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateCellWidthLessThanMinimum, HttpStatusCode.BadRequest, "");
             }
             catch (TemplateSizeException e) when (e.Message == "100025")
             {
@@ -164,11 +164,11 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.SET_TEMPLATE_FAILED_LARGER_THAN_WALL_COLUMNS, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateCellHeightLessThanMinimum, HttpStatusCode.BadRequest, "");
             }
             catch (TemplateNotFoundException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.TEMPLATE_DOES_NOT_EXIST, HttpStatusCode.NotFound, "");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateDoesNotExist, HttpStatusCode.NotFound, "");
             }
         }
 
@@ -253,7 +253,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.WALL_FRAME_INVALID_SIZE, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.FrameThicknessError, HttpStatusCode.BadRequest, "");
             }
         }
 
@@ -281,7 +281,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (InvalidRequestException)
             {
-                throw new InvalidRequestException(InvalidRequestReason.WALL_FAILED_UPDATE_DEFAULT_LAYOUT, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.DefaultLayoutError, HttpStatusCode.BadRequest, "");
             }
         }
     }

@@ -125,7 +125,7 @@ namespace Server.WebAPI.Controllers
             }
             catch (TemplateNotFoundException ex)
             {
-                throw new InvalidRequestException(InvalidRequestReason.TemplateNotFound, HttpStatusCode.NotFound, $"A template with ID {ex.Message} does not exist");
+                throw new InvalidRequestException(InvalidRequestReason.TemplateDoesNotExist, HttpStatusCode.NotFound, $"A template with ID {ex.Message} does not exist");
             }
         }
 
@@ -147,7 +147,7 @@ namespace Server.WebAPI.Controllers
                 if (httpContextAccessorWrapper.UseExceptionNotifications)
                     throw;
                 else
-                    throw new InvalidRequestException(InvalidRequestReason.AuioUpdateFailed, HttpStatusCode.BadRequest, "Failed to apply audio setting update.");
+                    throw new InvalidRequestException(InvalidRequestReason.AudioRequestError, HttpStatusCode.BadRequest, "Failed to apply audio setting update.");
             }
         }
 
@@ -244,7 +244,7 @@ namespace Server.WebAPI.Controllers
                 if (httpContextAccessorWrapper.UseExceptionNotifications)
                     throw;
                 else
-                    throw new InvalidRequestException(InvalidRequestReason.WindowTooSmall, HttpStatusCode.BadRequest, "Resize failed due to window dimensions being too small.");
+                    throw new InvalidRequestException(InvalidRequestReason.ResizedMinSize, HttpStatusCode.BadRequest, "Resize failed due to window dimensions being too small.");
 
             }
         }
@@ -320,7 +320,7 @@ namespace Server.WebAPI.Controllers
                 if (httpContextAccessorWrapper.UseExceptionNotifications)
                     throw;
                 else
-                    throw new InvalidRequestException(InvalidRequestReason.SourceOpenFailed, HttpStatusCode.BadRequest, $"The source failed to open - {ex.ApplicationOpenFailureInfo}");
+                    throw new InvalidRequestException(InvalidRequestReason.SourceFailedToOpen, HttpStatusCode.BadRequest, $"The source failed to open - {ex.ApplicationOpenFailureInfo}");
             }
         }
 

@@ -7,13 +7,10 @@ namespace Server.WebAPI.Services
 
     using Microsoft.AspNetCore.SignalR;
 
-    using Core.Utility;
+    using global::Core.Utility;
 
-    using Server.Domain.Interface.Models.Sources.Definitions;
     using Server.Domain.Models;
     using Server.Domain.Models.Asset;
-    using Server.Domain.Models.Asset.Interface;
-    using Server.Domain.Models.DockingHost;
     using Server.Domain.Models.Frame;
     using Server.Domain.Models.Layouts;
     using Server.Domain.Models.Sources.Definitions;
@@ -597,7 +594,7 @@ namespace Server.WebAPI.Services
                                                    {
                                                        BannerDefinitionId = bannerDefinition.BannerDefinitionId,
                                                        Name = bannerDefinition.BannerName,
-                                                       Lifetime = bannerDefinition.Lifetime,    
+                                                       Lifetime = (SourceDefinitionLifetime)bannerDefinition.Lifetime,    
                                                    }      
                                            };
 
@@ -616,7 +613,7 @@ namespace Server.WebAPI.Services
                 {
                     BannerDefinitionId = bannerDefinition.BannerDefinitionId,
                     Name = bannerDefinition.BannerName,
-                    Lifetime = bannerDefinition.Lifetime,
+                    Lifetime = (SourceDefinitionLifetime)bannerDefinition.Lifetime,
                 };
             await ClientsSafe(
                 async clients =>

@@ -5,12 +5,15 @@ using System.Linq;
 
 using Domain.Enums;
 using Domain.Models.Sources.Definitions;
+using Domain.Models.Sources.Definitions.Interfaces;
 
 using Interface.Models;
 using Interface.Models.Enums;
 using Interface.Models.Primitives;
 
 using Shared.Licensing.Interface;
+
+using SourceDefinitionLifetime = Domain.Enums.SourceDefinitionLifetime;
 
 /// <inheritdoc cref="ISourceDefinitionTranslator" />
 public class SourceDefinitionTranslator : ISourceDefinitionTranslator
@@ -45,8 +48,8 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
             SupportsColouredBorders = sourceDefinition.SupportsColouredBorders &&
                                       isWddm.Value, // Same for coloured borders.
             CanBuffer = sourceDefinition.CanBuffer,
-            IsGlobal = sourceDefinition.MediaLocation == MediaLocation.Global,
-            SourceDefinitionLifetime = sourceDefinition.Lifetime,
+            IsGlobal = sourceDefinition.MediaLocation == MediaLocation.GlobalShared,
+            SourceDefinitionLifetime = (Interface.Models.Enums.SourceDefinitionLifetime)sourceDefinition.Lifetime,
             LocationTag = sourceDefinition.LocationTag != null
                 ? tagTranslator.TranslateTagToTagDto(sourceDefinition.LocationTag)
                 : null,
@@ -62,10 +65,10 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
         switch (sourceDefinition)
         {
             case IAccSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Acc;
+                dto.SourceDefinitionType = SourceDefinitionType.VideoSourceDefinition;
                 break;
             case IApplicationSourceDefinition applicationSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Application;
+                dto.SourceDefinitionType = SourceDefinitionType.ApplicationSourceDefinition;
                 dto.ApplicationSourceDefinition = new ApplicationSourceDefinitionDto
                 {
                     ApplicationIconBase64 = applicationSourceDefinition.ApplicationIconBase64,
@@ -76,7 +79,7 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
                 switch (croppedSourceDefinition)
                 {
                     case RgbChildSourceDefinition rgbChildSourceDefinition:
-                        dto.SourceDefinitionType = SourceDefinitionType.RgbSignal;
+                        dto.SourceDefinitionType = SourceDefinitionType.RgbSourceDefinition;
                         dto.RgbSourceDefinition = new RgbSourceDefinitionDto
                         {
                             IsActive = rgbChildSourceDefinition.IsActive,
@@ -93,7 +96,7 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
 
                         break;
                     case SqxChildSourceDefinition sqxChildSourceDefinition:
-                        dto.SourceDefinitionType = SourceDefinitionType.SqxStream;
+                        dto.SourceDefinitionType = SourceDefinitionType.StreamSourceDefinition;
                         dto.SqxSourceDefinition = new SqxSourceDefinitionDto()
                         {
                             OnDemandUri = sqxChildSourceDefinition.OnDemandUri?.AbsoluteUri ?? string.Empty
@@ -108,13 +111,13 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
                 };
                 break;
             case IImageSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Image;
+                dto.SourceDefinitionType = SourceDefinitionType.ImageSourceDefinition;
                 break;
             case IMsWordSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.MsWord;
+                dto.SourceDefinitionType = SourceDefinitionType.MsWordSourceDefinition;
                 break;
             case IQuantSourceDefinition quantSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Quant;
+                dto.SourceDefinitionType = SourceDefinitionType.QuantSourceDefinition;
                 dto.QuantSourceDefinition = new QuantSourceDefinitionDto
                 {
                     IsPinned = quantSourceDefinition.Lifetime == SourceDefinitionLifetime.Pinned,
@@ -124,10 +127,10 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
                 };
                 break;
             case IPdfSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Pdf;
+                dto.SourceDefinitionType = SourceDefinitionType.PdfSourceDefinition;
                 break;
             case IRgbSourceDefinition rgbSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.RgbSignal;
+                dto.SourceDefinitionType = SourceDefinitionType.RgbSourceDefinition;
                 dto.RgbSourceDefinition = new RgbSourceDefinitionDto
                 {
                     IsActive = rgbSourceDefinition.IsActive,
@@ -145,14 +148,14 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
                 }
                 break;
             case ISqxSourceDefinition sqxSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.SqxStream;
+                dto.SourceDefinitionType = SourceDefinitionType.StreamSourceDefinition;
                 dto.SqxSourceDefinition = new SqxSourceDefinitionDto()
                 {
                     OnDemandUri = sqxSourceDefinition.OnDemandUri?.AbsoluteUri ?? string.Empty
                 };
                 break;
             case IVncSourceDefinition vncSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Vnc;
+                dto.SourceDefinitionType = SourceDefinitionType.RemoteConnectionSourceDefinition;
                 dto.RemoteConnectionInfo = new RemoteConnectionInfoDto()
                 {
                     RemoteConnectionAddress = vncSourceDefinition.HostAddress,
@@ -160,10 +163,10 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
                 };
                 break;
             case IWebSourceDefinition:
-                dto.SourceDefinitionType = SourceDefinitionType.Web;
+                dto.SourceDefinitionType = SourceDefinitionType.WebSourceDefinition;
                 break;
             default:
-                dto.SourceDefinitionType = SourceDefinitionType.Generic;
+                dto.SourceDefinitionType = SourceDefinitionType.NotSet;
                 break;
         }
 

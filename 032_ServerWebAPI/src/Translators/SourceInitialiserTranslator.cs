@@ -51,14 +51,14 @@ public class SourceInitialiserTranslator : ISourceInitialiserTranslator
                 };
                 break;
 
-            case NewSourceType.SqxStream:
+            case NewSourceType.Stream:
                 sourceInstanceInitialiser = new SqxSourceInitialiser
                 {
                     Password = request.NewStreamSourceDetails.Password,
                     SiteAddress = request.NewStreamSourceDetails.StreamAddress,
                     OnDemandAddress = request.NewStreamSourceDetails.OnDemandAddress,
                     Username = request.NewStreamSourceDetails.Username,
-                    TransportProtocol = Domain.Enums.NetworkTransportProtocol.TCP,
+                    TransportProtocol = Domain.Enums.NetworkTransportProtocol.TcpUnicast,
                     IsReadOnly = request.NewStreamSourceDetails.IsReadOnly
                 };
 
@@ -77,7 +77,7 @@ public class SourceInitialiserTranslator : ISourceInitialiserTranslator
 
         sourceInstanceInitialiser.Name = request.SourceDefinitionName;
         sourceInstanceInitialiser.SourceMediaLocation =
-            request.IsGlobal ? Domain.Enums.MediaLocation.Global : Domain.Enums.MediaLocation.Local;
+            request.IsGlobal ? Domain.Enums.MediaLocation.GlobalShared : Domain.Enums.MediaLocation.LocalToServer;
         sourceInstanceInitialiser.DeleteOnLastWindowClose = request.DeleteOnLastWindowClose;
 
         return sourceInstanceInitialiser;

@@ -1,0 +1,9 @@
+using Server.Domain.Models;
+
+namespace Server.Core.Factories
+{
+    public interface IWallTopologyFactory
+    {
+        IWallTopology CreateWallTopologyFromWallConfig(IWallConfig wallConfig);
+    }
+}

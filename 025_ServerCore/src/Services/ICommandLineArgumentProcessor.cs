@@ -1,0 +1,11 @@
+using System;
+
+namespace Server.Core.Services
+{
+    public interface ICommandLineArgumentProcessor
+    {
+        Guid WallId { get; }
+
+        void ProcessCommandLineArguments(string[] args);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Server.Core.Services
+{
+    public interface IServerBootstrapper
+    {
+        Task GoAsync(string[] args);
+
+        void PerformShutdown();
+    }
+}

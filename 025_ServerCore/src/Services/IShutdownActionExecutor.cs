@@ -1,0 +1,7 @@
+namespace Server.Core.Services
+{
+    public interface IShutdownActionExecutor
+    {
+        void ExecuteShutdownActions();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.Core.Services
+{
+    public interface ISingleInstanceMutexService
+    {
+        void VerifySingleInstance();
+
+        void ReleaseMutex();
+    }
+}
