@@ -167,7 +167,7 @@ namespace Client.Cropping.Models
         {
             this.wall = wall;
             this.operationType = operationType;
-            wall.Sources.CollectionChanged += OnCollectionChanged;
+            ((INotifyCollectionChanged)wall.Sources).CollectionChanged += OnCollectionChanged;
             SelectedSource = source;
             finallyCloseCommand = closeCommand;
             CloseCommand = new RelayCommand(CloseControlCommand);
@@ -272,7 +272,7 @@ namespace Client.Cropping.Models
         private void CloseControlCommand()
         {
             refreshSnapshotCancellationTokenSource?.Cancel();
-            wall.Sources.CollectionChanged -= OnCollectionChanged;
+            ((INotifyCollectionChanged)wall.Sources).CollectionChanged -= OnCollectionChanged;
             finallyCloseCommand.Execute(null);
         }
 
@@ -293,7 +293,7 @@ namespace Client.Cropping.Models
                         BodyId = "0123",
                         HeaderDefaultText = "Cropping window has been closed.",
                         BodyDefaultText = "The cropping window have been closed due to the original source '{0}' being delete.",
-                        Type = SystemNotificationType.ApplicationError,
+                        Type = SystemNotificationType.Error,
                         ExtraBody = new System.Collections.Generic.List<string>{ SelectedSource.Name },
                     };
                     localNotificationService.Show("SystemNotifications", systemNotificationInfo);

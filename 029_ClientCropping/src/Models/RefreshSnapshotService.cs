@@ -47,7 +47,7 @@ namespace Client.Cropping.Models
 
         public async Task UpdateSnapshotAsync(ISourceDefinition sourceDefinition, CancellationToken cancellationToken)
         {
-            if (sourceDefinition.SourceDefinitionType == SourceDefinitionType.SoftwareVideo)
+            if (sourceDefinition.SourceDefinitionType == SourceDefinitionType.VideoSourceDefinition)
             {
                 CroppingSplashViewModel.Initialise(closeCommand);
                 croppingContext.DisplaySplashScreen = true;
@@ -76,12 +76,12 @@ namespace Client.Cropping.Models
                 activeSnapshotRequestGuid = Guid.Empty;
 
                 var croppingSnapshot = e.CroppingSnapshotModel;
-                if (croppingSnapshot.SourceSnapshotError != SourceSnapshotError.NoError)
+                if (croppingSnapshot.SourceSnapshotError != SourceSnapshotError.None)
                 {
                     CroppingSplashViewModel.CurrentSourceSnapshotError = croppingSnapshot.SourceSnapshotError;
 
                     // This should never happen, but to ensure any error events at this level skip this step, we make a safety check.
-                    if (CroppingSplashViewModel.CurrentSourceSnapshotError == SourceSnapshotError.NoCapturedImages)
+                    if (CroppingSplashViewModel.CurrentSourceSnapshotError == SourceSnapshotError.VisionMaxCapture)
                     {
                         croppingContext.SetValidationError(translate.Element("CroppingControl", "0047", @"Refresh unavailable, source is at max captures."));
                         croppingContext.DisplaySplashScreen = false;

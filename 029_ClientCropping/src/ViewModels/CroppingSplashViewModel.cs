@@ -79,13 +79,13 @@ namespace Client.Cropping.ViewModels
 	        SpinnerRunning = false;
             switch (sourceSnapshotError)
             {
-                case SourceSnapshotError.NoCaptureResourcesLeftError:
+                case SourceSnapshotError.VisionMaxCapture:
 			        SplashText = translate.Element("CroppingSplashScreen", "0001", "Cannot perform cropping whilst at max captures.  Please free up some resources before trying again.");
                     break;
-                case SourceSnapshotError.SourceNoSignalError:
+                case SourceSnapshotError.VisionNoSignal:
                     SplashText = translate.Element("CroppingSplashScreen", "0002", "Cannot perform cropping on a source that has no signal.  Please check the signal state before trying again.");
                     break;
-                case SourceSnapshotError.UnknownSourceSnapshotError:
+                case SourceSnapshotError.UnknownError:
 			        SplashText = translate.Element("CroppingSplashScreen", "0003", "An unknown error occurred whilst getting the size and image of the source.");
                     break;
             }

@@ -12,7 +12,6 @@ namespace Client.Cropping.ViewModels
     using Models;
     using Mvvm;
     using Mvvm.Commands;
-    using Utility;
     using WallController;
 
     /// <summary>

@@ -7,7 +7,6 @@ namespace Client.Cropping.ViewModels
     using Mvvm;
     using Mvvm.Commands;
     using WallController;
-    using Utility;
     using Models;
 
     /// <summary>

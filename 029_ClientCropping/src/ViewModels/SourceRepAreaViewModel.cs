@@ -3,7 +3,6 @@ using System.Windows.Media.Imaging;
 using Client.Common.Interfaces;
 using Client.Common.ViewModels;
 using Client.Cropping.Models;
-using Client.Cropping.Utility;
 using Client.Mvvm;
 
 namespace Client.Cropping.ViewModels

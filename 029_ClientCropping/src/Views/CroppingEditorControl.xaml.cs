@@ -130,14 +130,14 @@ namespace Client.Cropping.Views
                     new Rectangle(0, 0, EditorContext.WorkAreaWidth, EditorContext.WorkAreaHeight),
                     currentRect, (ResizeHandleType) ((Thumb) sender).Tag, designModeCropping.CurrentRatioModel.RatioFactor,
                     GetMousePosition(),
-                    ref x, ref y, ref right, ref bottom))
+                    out x, out y, out right, out bottom))
                     return;
             }
             else
             {
                 resizerHelper.GenerateResizeRectWithoutAspectRatio(e.HorizontalChange, e.VerticalChange,
                     new Rectangle(0, 0, EditorContext.WorkAreaWidth, EditorContext.WorkAreaHeight),
-                    currentRect, (ResizeHandleType) ((Thumb) sender).Tag, ref x, ref y, ref right, ref bottom);
+                    currentRect, (ResizeHandleType) ((Thumb) sender).Tag, out x, out y, out right, out bottom);
             }
 
             x = EditorContext.ScaleStepHorizontally(x);

@@ -6,6 +6,7 @@ namespace Client.Domain.Enums
         Warning = 2,
         Error = 3,
         Success = 4,
-        DiagnosticSuiteAlarm = 5
+        DiagnosticSuiteAlarm = 5,
+        Collaboration = 6
     }
 }

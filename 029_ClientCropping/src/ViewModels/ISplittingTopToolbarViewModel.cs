@@ -1,0 +1,10 @@
+using Client.Cropping.Models;
+using Client.WallController;
+
+namespace Client.Cropping.ViewModels
+{
+    public interface ISplittingTopToolbarViewModel
+    {
+        void Initialise(ICroppingContext context, IWall wall);
+    }
+}
