@@ -7,6 +7,8 @@ namespace DesktopServer
 
   using global::Core.Utility;
 
+  using Server.Core.Services;
+
   using Server.Service.LegacyHaspWrapper;
 
   using ServerOverview.ViewModels;

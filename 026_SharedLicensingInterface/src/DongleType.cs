@@ -129,6 +129,9 @@ namespace Shared.Licensing.Interface
         /// <summary>
         /// F18 Dongle.
         /// </summary>
-        F18
+        F18,
+        W10,
+        HaspEntHe,
+        HaspEntHeMax
     }
 }

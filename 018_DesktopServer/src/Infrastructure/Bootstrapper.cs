@@ -175,7 +175,7 @@ namespace DesktopServer.Infrastructure
             {
                 oemApplicationName = brandingBootstrapper.OEMStrings["OEM_APPLICATION_TAG"];
 
-                loggingConfigurationService.ConfigureLogging(LoggedApplication.Server, oemApplicationName, "");
+                loggingConfigurationService.ConfigureLogging(LoggedApplication.DesktopServer, oemApplicationName, "");
                 Logger.Info("=== Desktop Server bootstrap started ===");
 
                 NativeDiagnostics.LogEnvironmentalData();

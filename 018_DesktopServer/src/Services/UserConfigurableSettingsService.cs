@@ -2,6 +2,7 @@ using DesktopServer.Core.Interface.Enums;
 using DesktopServer.Core.Interface.Models;
 using DesktopServer.Core.Interface.Services;
 using DesktopServer.Core.Services;
+using DesktopServer.Core.Services.Interfaces;
 using DesktopServer.WebAPI.Interface.Services;
 using Server.Domain.Models.Defaults.Interface;
 using Shared.Sources.Enums;

@@ -7,6 +7,8 @@ namespace Client.Domain.Enums
         Error = 3,
         Success = 4,
         DiagnosticSuiteAlarm = 5,
-        Collaboration = 6
+        Collaboration = 6,
+        TerminalWallDisconnect = 7,
+        DuplicateClientId = 8
     }
 }

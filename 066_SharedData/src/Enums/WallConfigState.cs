@@ -5,5 +5,8 @@ namespace Shared.Data.Enums
         Valid,
         Warning,
         Error,
+        Unknown,
+        BlueprintWall,
+        NoConfiguration,
     }
 }

@@ -5,6 +5,10 @@ namespace Shared.Data.Enums
         Stopped,
         Stopping,
         Starting,
-        Running
+        Running,
+        Unknown,
+        Optimum,
+        Partial,
+        Error
     }
 }

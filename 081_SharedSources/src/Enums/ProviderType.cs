@@ -11,6 +11,7 @@ namespace Shared.Sources.Enums
         RgbProvider,
         SqxProvider,
         VncProvider,
-        WebProvider
+        WebProvider,
+        Layout
     }
 }

@@ -11,8 +11,9 @@ namespace Client.WallManagement.Models
     using Client.WallManagement.Enums;
     using Client.WallManagement.Exceptions;
     using Client.WallManagement.Services;
-    using Core.Language.Interface.Language;
+    using global::Core.Language.Interface.Language;
     using Shared.Data.Enums;
+    using DisplayControlState = Shared.Data.Enums.DisplayControlState;
     using Shared.WallIcons.Models;
 
     public sealed class DesignModeWall : IDesignModeWall, INotifyPropertyChanged
@@ -395,7 +396,7 @@ namespace Client.WallManagement.Models
             foreach (Screen screen in serverTopology.Screens)
             {
                 if (screen.RelativeDesktopLocation.IntersectsWith(rectangle)
-                    && screen.DisplayControlState == DisplayControlState.Supported)
+                    && screen.DisplayControlState != DisplayControlState.NotSupported)
                 {
                     return true;
                 }

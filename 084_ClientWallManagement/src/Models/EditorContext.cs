@@ -28,6 +28,7 @@ using Shared.Branding.Infrastructure;
 using Shared.Data.Enums;
 using Shared.WallIcons.Models;
 using Color = System.Windows.Media.Color;
+using DisplayControlState = Shared.Data.Enums.DisplayControlState;
 
 namespace Client.WallManagement.Models
 {
@@ -247,7 +248,7 @@ namespace Client.WallManagement.Models
         public int WorkAreaHeight => ServerTopology.DesktopSize.Height;
 
         public bool DisplayScreenControlsForEditableWall =>
-            ServerTopology?.Screens?.Any(x => x.DisplayControlState != DisplayControlState.Unsupported) == true;
+            ServerTopology?.Screens?.Any(x => x.DisplayControlState != DisplayControlState.NotSupported) == true;
 
         public async Task<bool> Initialise(IServerConnectionInformation serverConnectionInformation)
         {
@@ -438,12 +439,12 @@ namespace Client.WallManagement.Models
         private string CalculateDisplaySettingWarningAllScreens(List<DisplayControlState> listOfScreenStates)
         {
             string warning = string.Empty;
-            if (listOfScreenStates.All(x => x == DisplayControlState.NotConfigured))
+            if (listOfScreenStates.All(x => x == DisplayControlState.SupportedAndNotConfigured))
             {
                 warning += translate.Element("DisplayControls", "0005", "None of the displays used by this wall are not configured.") + " ";
             }
 
-            if (listOfScreenStates.All(x => x == DisplayControlState.NotConnected))
+            if (listOfScreenStates.All(x => x == DisplayControlState.SupportedConfiguredAndNotConnected))
             {
                 warning += translate.Element("DisplayControls", "0006", "None of the displays used by this wall are not connected.") + " ";
             }
@@ -455,12 +456,12 @@ namespace Client.WallManagement.Models
         {
             string warning = string.Empty;
 
-            if (listOfScreenStates.Any(x => x == DisplayControlState.Unsupported))
+            if (listOfScreenStates.Any(x => x == DisplayControlState.NotSupported))
             {
                 warning += translate.Element("DisplayControls", "0008", "Some of the displays used by this wall cannot be configured to support these settings.");
             }
 
-            if (listOfScreenStates.Any(x => x == DisplayControlState.NotConfigured))
+            if (listOfScreenStates.Any(x => x == DisplayControlState.SupportedAndNotConfigured))
             {
                 if (warning != string.Empty)
                 {
@@ -470,7 +471,7 @@ namespace Client.WallManagement.Models
                 warning += translate.Element("DisplayControls", "0009", "Some of the displays used by this wall are not configured to support these settings.");
             }
 
-            if (listOfScreenStates.Any(x => x == DisplayControlState.NotConnected))
+            if (listOfScreenStates.Any(x => x == DisplayControlState.SupportedConfiguredAndNotConnected))
             {
                 if (warning != string.Empty)
                 {
@@ -646,7 +647,7 @@ namespace Client.WallManagement.Models
                 }
                 else
                 {
-                    InitialiseDesignModeWall(originalWall, originalWall.IsBlueprintWall ? WallEditMode.EditRecordings : WallEditMode.Update);
+                    InitialiseDesignModeWall(originalWall, originalWall.IsBlueprintWall ? WallEditMode.PartialEdit : WallEditMode.FullEdit);
                 }
             }
         }

@@ -4,6 +4,7 @@ using Client.WallManagement.Enums;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using Shared.Data.Enums;
 using Shared.WallIcons.Models;
 
 namespace Client.WallManagement.Models

@@ -21,15 +21,15 @@ namespace Client.WallManagement.Models
         private readonly Dictionary<SnapGravityType, SnapGravityInstance> gravityLookup = new Dictionary<SnapGravityType, SnapGravityInstance>
         {
             {
-                SnapGravityType.Screens,
+                SnapGravityType.Screen,
                 new SnapGravityInstance { Enabled = true, GravityStrength = WeakGravityStrength }
             },
             {
-                SnapGravityType.Walls,
+                SnapGravityType.Wall,
                 new SnapGravityInstance { Enabled = true, GravityStrength = NormalGravityStrength }
             },
             {
-                SnapGravityType.DisplayGroups,
+                SnapGravityType.DisplayGroup,
                 new SnapGravityInstance { Enabled = true, GravityStrength = StrongGravityStrength }
             }
         };
@@ -72,7 +72,7 @@ namespace Client.WallManagement.Models
             xSnaps.Clear();
             ySnaps.Clear();
 
-            var displayGroupGravity = gravityLookup[SnapGravityType.DisplayGroups];
+            var displayGroupGravity = gravityLookup[SnapGravityType.DisplayGroup];
             if (displayGroupGravity.Enabled)
             {
                 foreach (var addToDisplayGroupSnapPoint in editorContext.ServerTopology.DisplayGroups)
@@ -81,7 +81,7 @@ namespace Client.WallManagement.Models
                 }
             }
 
-            var screenGravity = gravityLookup[SnapGravityType.Screens];
+            var screenGravity = gravityLookup[SnapGravityType.Screen];
             if (screenGravity.Enabled)
             {
                 foreach (var snapScreen in editorContext.ServerTopology.Screens)
@@ -90,7 +90,7 @@ namespace Client.WallManagement.Models
                 }
             }
 
-            var wallGravity = gravityLookup[SnapGravityType.Walls];
+            var wallGravity = gravityLookup[SnapGravityType.Wall];
             if (wallGravity.Enabled)
             {
                 foreach (var snapWall in editorContext.Walls.Where(w => !Equals(w, currentWall)))

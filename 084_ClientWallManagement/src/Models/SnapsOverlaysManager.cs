@@ -85,7 +85,7 @@ namespace Client.WallManagement.Models
             {
                 if (snapToScreensEnabled == value) return;
                 snapToScreensEnabled = value;
-                snapField.SetSnapGravityTypeState(SnapGravityType.Screens, snapToScreensEnabled);
+                snapField.SetSnapGravityTypeState(SnapGravityType.Screen, snapToScreensEnabled);
                 SetSnapToGrid(false, false);
                 OnPropertyChanged();
             }
@@ -124,7 +124,7 @@ namespace Client.WallManagement.Models
                 SetSnapToGrid(false, false);
             }
 
-            snapField.SetSnapGravityTypeState(SnapGravityType.DisplayGroups, enabled);
+            snapField.SetSnapGravityTypeState(SnapGravityType.DisplayGroup, enabled);
             SnapToDisplayGroupsEnabled = enabled;
         }
 
@@ -148,7 +148,7 @@ namespace Client.WallManagement.Models
                 SetSnapToGrid(false, false);
             }
 
-            snapField.SetSnapGravityTypeState(SnapGravityType.Walls, enabled);
+            snapField.SetSnapGravityTypeState(SnapGravityType.Wall, enabled);
             SnapToWallsEnabled = enabled;
         }
 

@@ -153,7 +153,7 @@ namespace Client.WallManagement.UserControls
 
             switch (dragHandleType)
             {
-                case ResizeHandleType.TopCenter:
+                case ResizeHandleType.Top:
                 case ResizeHandleType.TopLeft:
                 case ResizeHandleType.TopRight:
                     var newYTop = wallTop + e.VerticalChange;
@@ -161,7 +161,7 @@ namespace Client.WallManagement.UserControls
                     newTop = Math.Min(wallBottom - MinimumWallHeight, nearestSnapPointY);
                     break;
 
-                case ResizeHandleType.BottomCenter:
+                case ResizeHandleType.Bottom:
                 case ResizeHandleType.BottomLeft:
                 case ResizeHandleType.BottomRight:
                     var newYBottom = wallBottom + e.VerticalChange;
@@ -174,7 +174,7 @@ namespace Client.WallManagement.UserControls
             {
                 case ResizeHandleType.TopLeft:
                 case ResizeHandleType.BottomLeft:
-                case ResizeHandleType.CenterLeft:
+                case ResizeHandleType.Left:
                     var newXLeft = wallLeft + e.HorizontalChange;
                     var nearestSnapPointX = EditorContext.SnapField.GetNearestSnapPoint(SnapAxis.X, newXLeft);
                     newLeft = Math.Min(wallRight - MinimumWallWidth, nearestSnapPointX);
@@ -182,7 +182,7 @@ namespace Client.WallManagement.UserControls
 
                 case ResizeHandleType.TopRight:
                 case ResizeHandleType.BottomRight:
-                case ResizeHandleType.CenterRight:
+                case ResizeHandleType.Right:
                     var newXRight = wallRight + e.HorizontalChange;
                     var nearestSnapPointXRight = EditorContext.SnapField.GetNearestSnapPoint(SnapAxis.X, newXRight);
                     newRight = Math.Max(wallLeft + MinimumWallWidth, nearestSnapPointXRight);

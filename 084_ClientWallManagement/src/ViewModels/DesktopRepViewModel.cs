@@ -87,7 +87,7 @@ namespace Client.WallManagement.ViewModels
             EditorContext.DesignModeWallChanged += EditorContextOnDesignModeWallChanged;
             EditorContext.ServerTopologyChanged += EditorContextOnServerTopologyChanged;
             EditorContext.SnapField.PropertyChanged += SnapFieldOnPropertyChanged;
-            EditorContext.Walls.CollectionChanged += OnCollectionChanged;
+            ((INotifyCollectionChanged)EditorContext.Walls).CollectionChanged += OnCollectionChanged;
 
             OnPropertyChanged(nameof(IsEditMode));
 

@@ -5,8 +5,8 @@ namespace Client.WallManagement.ViewModels
     using System.IO;
     using System.Threading.Tasks;
 
-    using Core.Utility.Registry;
-    using Core.Utility.Services;
+    using global::Core.Utility.Registry;
+    using global::Core.Utility.Services;
 
     using Diagnostics.Logging;
 

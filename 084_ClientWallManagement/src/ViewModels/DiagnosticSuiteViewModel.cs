@@ -5,7 +5,7 @@ namespace Client.WallManagement.ViewModels
     using Client.Mvvm;
     using Client.Mvvm.Commands;
 
-    using Core.Language.Interface.Language;
+    using global::Core.Language.Interface.Language;
 
     /// <summary>
     /// ViewModel for handling the advanced server settings for diagnostic suite

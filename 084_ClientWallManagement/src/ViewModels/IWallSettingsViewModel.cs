@@ -6,6 +6,7 @@ using Client.Mvvm.Commands;
 using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallManagement.Models;
 
+using Shared.Data.Enums;
 using Shared.WallIcons.Models;
 
 namespace Client.WallManagement.ViewModels

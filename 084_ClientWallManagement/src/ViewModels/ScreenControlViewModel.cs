@@ -11,13 +11,13 @@ using System.Runtime.CompilerServices;
 using Client.Domain.Models;
 using Client.ServiceReference.EventArgsModels;
 using Client.ServiceReference.WebAPI.DesktopServer;
-using Client.WallManagement.Interfaces;
 using Client.Mvvm;
 using Core.Infrastructure.Internals;
 using Core.Language.Interface.Language;
 using Core.Utility.Interfaces;
 using Diagnostics.Logging;
 using Shared.Data.Enums;
+using DisplayControlState = Shared.Data.Enums.DisplayControlState;
 
 
 namespace Client.WallManagement.ViewModels
@@ -115,7 +115,7 @@ namespace Client.WallManagement.ViewModels
          }
       }     
 
-      public bool DisplayScreenControls => Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.None);
+      public bool DisplayScreenControls => Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.NotSupported);
 
       public string DisplaySettingWarning
       {
@@ -483,7 +483,7 @@ namespace Client.WallManagement.ViewModels
          if (propertyChangedEventArgs.PropertyName == nameof(Wall.WallScreens))
          {
             OnPropertyChanged(nameof(DisplayScreenControls));
-            if (Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.None))
+            if (Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.NotSupported))
             {
                Task.Run(async () => await RefreshDisplayControlsAsync());               
             }
@@ -537,7 +537,7 @@ namespace Client.WallManagement.ViewModels
 
       internal async Task SetPowerLevelAsync(DisplayPowerLevel value)
       {
-         if (value.Level == DisplayPowerLevel.UnknownDisplayPowerLevel)
+         if (value.Level == ClientPowerLevel.Mixed)
          {
             return;
          }
@@ -564,7 +564,7 @@ namespace Client.WallManagement.ViewModels
          try
          {
             BeginTransitioning();
-            await desktopServerClient.SetPowerLevelAsync(Wall.WallId, value.Level);
+            await desktopServerClient.SetPowerLevelAsync(Wall.WallId, (PowerLevel)value.Level);
          }
          catch (Exception e)
          {            
@@ -574,12 +574,12 @@ namespace Client.WallManagement.ViewModels
 
       private async Task PowerDisplaysOnAsync()
       {
-         await SetPowerStateAsync(PowerState.Run);
+         await SetPowerStateAsync(PowerState.On);
       }
 
       private async Task PowerDisplaysOffAsync()
       {
-         await SetPowerStateAsync(PowerState.Standby);
+         await SetPowerStateAsync(PowerState.Off);
       }
 
       private async Task SetPowerStateAsync(PowerState state)
@@ -791,19 +791,19 @@ namespace Client.WallManagement.ViewModels
 
          if (powerLevel.CurrentAndSupportedPowerLevels.All(x => x.CurrentPowerLevel == powerLevel.CurrentPowerLevel))
          {
-            selectedDisplayPowerLevel = PowerLevels.FirstOrDefault(x => x.Level == powerLevel.CurrentPowerLevel);
+            selectedDisplayPowerLevel = PowerLevels.FirstOrDefault(x => x.Level == (ClientPowerLevel)powerLevel.CurrentPowerLevel);
             OnPropertyChanged(nameof(SelectedDisplayPowerLevel));
             EndTransitioning();
          }
          else
          {
-            PowerLevels.Add(new DisplayPowerLevel(DisplayPowerLevel.UnknownDisplayPowerLevel,
+            PowerLevels.Add(new DisplayPowerLevel(ClientPowerLevel.Mixed,
                translate.Element(
                   DisplayControlsKey,
                   "MixedLevel",
                   "Mixed"),
             true));
-            selectedDisplayPowerLevel = PowerLevels.FirstOrDefault(x => x.Level == DisplayPowerLevel.UnknownDisplayPowerLevel);
+            selectedDisplayPowerLevel = PowerLevels.FirstOrDefault(x => x.Level == ClientPowerLevel.Mixed);
             OnPropertyChanged(nameof(SelectedDisplayPowerLevel));
             EndTransitioning();
          }
@@ -811,7 +811,7 @@ namespace Client.WallManagement.ViewModels
 
       internal void SetUpPowerState(DisplayControlPowerState powerState)
       {
-         IsDisplayPowerSupported = powerState.SupportedPowerState != PowerState.Unknown;
+         IsDisplayPowerSupported = powerState.SupportedPowerState != PowerStateSupported.NotSupported;
          if (!IsDisplayPowerSupported) 
          {
             return; 
@@ -823,12 +823,12 @@ namespace Client.WallManagement.ViewModels
          }
 
 
-         if (powerState.CurrentPowerState == PowerState.Unknown)
+         if (powerState.CurrentPowerState == PowerState.Mixed)
          {
             IsDisplayPowerOnEnable = true;
             IsDisplayPowerOffEnable = true;
          }
-         else if (powerState.CurrentPowerState == PowerState.Run)
+         else if (powerState.CurrentPowerState == PowerState.On)
          {
             IsDisplayPowerOnEnable = false;
             IsDisplayPowerOffEnable = true;

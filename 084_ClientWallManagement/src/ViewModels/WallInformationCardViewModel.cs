@@ -135,8 +135,8 @@ namespace Client.WallManagement.ViewModels
                 var operationalState = string.Empty;
                 switch (ConfigState)
                 {
-                    case WallConfigState.Invalid:
-                        configState = translate.Element("WallManagement", "0011", WallConfigState.Invalid.ToString());
+                    case WallConfigState.Error:
+                        configState = translate.Element("WallManagement", "0011", WallConfigState.Error.ToString());
                         break;
                     case WallConfigState.BlueprintWall:
                         configState = translate.Element("WallManagement", "0012", WallConfigState.BlueprintWall.ToString());
@@ -145,11 +145,11 @@ namespace Client.WallManagement.ViewModels
 
                 switch (OperationalState)
                 {
-                    case WallOperationalState.Active:
-                        operationalState = translate.Element("WallManagement", "0014", WallOperationalState.Active.ToString());
+                    case WallOperationalState.Running:
+                        operationalState = translate.Element("WallManagement", "0014", WallOperationalState.Running.ToString());
                         break;
-                    case WallOperationalState.Inactive:
-                        operationalState = translate.Element("WallManagement", "0016", WallOperationalState.Inactive.ToString());
+                    case WallOperationalState.Stopped:
+                        operationalState = translate.Element("WallManagement", "0016", WallOperationalState.Stopped.ToString());
                         break;
                     case WallOperationalState.Partial:
                         operationalState = translate.Element("WallManagement", "0015", WallOperationalState.Partial.ToString());
@@ -173,9 +173,9 @@ namespace Client.WallManagement.ViewModels
                 {
                     case LayoutOnStartup.None:
                         return translate.Element("LayoutOnStartup", "None", "No layout");
-                    case LayoutOnStartup.LastOpenLayout:
+                    case LayoutOnStartup.Last:
                         return translate.Element("LayoutOnStartup", "Last", "Last open layout");
-                    case LayoutOnStartup.SpecifiedLayout:
+                    case LayoutOnStartup.Specified:
                         return translate.Element("LayoutOnStartup", "Specified", "Specified layout");
                     default:
                         return string.Empty;
@@ -245,11 +245,11 @@ namespace Client.WallManagement.ViewModels
         {
             try
             {
-                if (OperationalState == WallOperationalState.Inactive)// start wall
+                if (OperationalState == WallOperationalState.Stopped)// start wall
                 {
                     await editorContext.DesktopServerClient.StartWallAsync(wall.WallId);
                 }
-                else if (OperationalState == WallOperationalState.Active)// stop wall
+                else if (OperationalState == WallOperationalState.Running)// stop wall
                 {
                     if (messageBoxWrapper.Show(translate.Element("WallManagement", "0020", "Are you sure you wish to stop  {0}?\n\nThis will result in all windows being closed and unsaved arrangements lost.", WallName),
                                                translate.Element("WallManagement", "0021", "Stop Wall"), MessageBoxButton.YesNo, MessageBoxImage.Question) ==
@@ -357,8 +357,8 @@ namespace Client.WallManagement.ViewModels
 
         private void ValidateStartStopButtonEnableState()
         {
-            StartStopWallCommandEnable = (OperationalState == WallOperationalState.Inactive || OperationalState == WallOperationalState.Active)
-                                         && ConfigState != WallConfigState.Invalid;
+            StartStopWallCommandEnable = (OperationalState == WallOperationalState.Stopped || OperationalState == WallOperationalState.Running)
+                                         && ConfigState != WallConfigState.Error;
         }
     }
 }

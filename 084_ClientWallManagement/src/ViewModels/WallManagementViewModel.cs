@@ -55,7 +55,7 @@ namespace Client.WallManagement.ViewModels
             ServersCollectionView = CollectionViewSource.GetDefaultView(serverConnectionManagementService.Servers);
             ServersCollectionView.SortDescriptions.Add(
                 new SortDescription(nameof(IServerConnectionInformation.ServerName), ListSortDirection.Ascending));
-            serverConnectionManagementService.Servers.CollectionChanged += OnServerConnectionManagementServiceServersChanged;
+            ((INotifyCollectionChanged)serverConnectionManagementService.Servers).CollectionChanged += OnServerConnectionManagementServiceServersChanged;
 
             WallListVisible = true;
         }
@@ -186,7 +186,7 @@ namespace Client.WallManagement.ViewModels
                         BodyId = "0040",
                         HeaderDefaultText = "Failed To Switch Server",
                         BodyDefaultText = "Failed to switch to server {0} due to server version mismatch. \n{1}",
-                        Type = SystemNotificationType.ErrorMessage,
+                        Type = SystemNotificationType.Error,
                         ExtraBody = new List<string>
                         {
                             newServer.ServerName,
@@ -222,7 +222,7 @@ namespace Client.WallManagement.ViewModels
                         BodyId = "111",
                         HeaderDefaultText = "Server Connection Error",
                         HeaderId = "110",
-                        Type = SystemNotificationType.ErrorMessage
+                        Type = SystemNotificationType.Error
                     });
 
                 return;
@@ -316,7 +316,7 @@ namespace Client.WallManagement.ViewModels
             MainEditorViewModel?.Cleanup();
             activeEditorContext = null;
             
-            serverConnectionManagementService.Servers.CollectionChanged -= OnServerConnectionManagementServiceServersChanged;
+            ((INotifyCollectionChanged)serverConnectionManagementService.Servers).CollectionChanged -= OnServerConnectionManagementServiceServersChanged;
 
             WallManagementClosed?.Invoke(this, EventArgs.Empty);
         }

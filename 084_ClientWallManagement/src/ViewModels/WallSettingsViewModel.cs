@@ -14,6 +14,7 @@ using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallManagement.Enums;
 using Client.WallManagement.Models;
 using Core.Language.Interface.Language;
+using Shared.Data.Enums;
 using Shared.WallIcons.Models;
 
 namespace Client.WallManagement.ViewModels

@@ -88,8 +88,8 @@ namespace Client.WallManagement.ViewModels
                             editorContext.SetSelectedWallToView(value.Wall);
                         }
                         else if (editorContext.SetSelectedWall(value.Wall, value.Wall.IsBlueprintWall
-                                     ? WallEditMode.Blueprint
-                                     : WallEditMode.Edit))
+                                     ? WallEditMode.PartialEdit
+                                     : WallEditMode.FullEdit))
                         {
                             selectedWallInformationCardViewModel = value;
                             value.EditButtonPressed = false;
@@ -109,7 +109,7 @@ namespace Client.WallManagement.ViewModels
             this.editorContext = editorContext;
             editorContext.DesignModeWallChanged += EditorContextOnDesignModeWallChanged;
             InitialiseWallCardsCollectionView();
-            editorContext.Walls.CollectionChanged += OnWallsCollectionChanged;
+            ((INotifyCollectionChanged)editorContext.Walls).CollectionChanged += OnWallsCollectionChanged;
         }
 
         private void EditorContextOnDesignModeWallChanged(object sender, EventArgs e)

@@ -67,6 +67,12 @@ namespace Server.WebAPI.Interface.Models.Enums
         AudioMute,
         StaleDataColour,
         GridSizedColour,
-        Linearise
+        Linearise,
+        MediaLocationHint,
+        ApplicationName,
+        RemoteResourceName,
+        CourtShotType,
+        PlayerWelcomeScreenBackground,
+        PlayerWifiQrBackground
     }
 }

@@ -30,7 +30,8 @@ namespace Server.WebAPI.Interface.Models.SourceProperties
             Source,
             Presets,
             Advanced,
-            Placement
+            Placement,
+            UserSetting
         }
     }
 }

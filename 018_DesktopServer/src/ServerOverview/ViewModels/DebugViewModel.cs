@@ -28,7 +28,7 @@ namespace DesktopServer.ServerOverview.ViewModels {
     public RelayCommand ForceFatalExceptionCommand { get; }
 
     private async Task OnReloadAllWallConfigsCommandAsync() {
-      foreach (var wall in this.wallRepository.Walls.Where(w => w.OperationalState == WallOperationalState.Healthy))
+      foreach (var wall in this.wallRepository.Walls.Where(w => w.OperationalState == WallOperationalState.Running))
         await this.internalCallbackHubService.ConfigReloadRequiredAsync(wall, true);
     }
 

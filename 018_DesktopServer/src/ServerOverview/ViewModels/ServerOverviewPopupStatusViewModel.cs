@@ -4,7 +4,7 @@ namespace DesktopServer.ServerOverview.ViewModels
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using DesktopServer.Core.Services.Interfaces;
-    using DesktopServer.ServerOverview.Annotations;
+    using DesktopServer.Domain.Annotations;
     using Shared.Licensing.Interface;
 
     internal class ServerOverviewPopupStatusViewModel : IServerOverviewPopupStatusViewModel, INotifyPropertyChanged

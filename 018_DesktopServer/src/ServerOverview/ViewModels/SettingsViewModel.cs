@@ -10,8 +10,8 @@ namespace DesktopServer.ServerOverview.ViewModels
     using System.Threading.Tasks;
     using System.Windows.Input;
     using System.Windows.Media;
-    using Core.Language.Interface.Language;
-    using Core.Utility;
+    using global::Core.Language.Interface.Language;
+    using global::Core.Utility;
     using DesktopServer.Core.Interface.Enums;
     using DesktopServer.Core.Interface.Models;
     using DesktopServer.Core.Interface.Services;
@@ -67,9 +67,9 @@ namespace DesktopServer.ServerOverview.ViewModels
         public List<BrowserControlType> AvailableBrowserControlTypes =>
             new List<BrowserControlType>
             {
-                BrowserControlType.ChromiumDefault,
-                BrowserControlType.InternetExplorer,
-                BrowserControlType.ChromiumLatest
+                BrowserControlType.Chromium,
+                BrowserControlType.Legacy,
+                BrowserControlType.Edge
             };
 
         public string VisionNoSignalText
@@ -185,7 +185,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         public BrowserControlType BrowserControlType
         {
-            get => settings?.BrowserConfiguration.BrowserControlType ?? BrowserControlType.ChromiumDefault;
+            get => settings?.BrowserConfiguration.BrowserControlType ?? BrowserControlType.Chromium;
             set
             {
                 if (value == settings.BrowserConfiguration.BrowserControlType)
@@ -239,7 +239,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         private void UserConfigurableSettingsServiceOnProviderConfigSaved(object sender, SaveProviderConfigEventArgs e)
         {
-            if (e.TabType == SettingTabType.Common)
+            if (e.TabType == SettingTabType.Setting)
                 return;
 
             settings = userConfigurableSettingsService.GetUserConfigurableSettings();
@@ -332,7 +332,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         private void SaveSettings()
         {
-            Task.Run(async () => await userConfigurableSettingsService.SaveUserConfigurableSettingsAsync(settings, SettingTabType.Common));
+            Task.Run(async () => await userConfigurableSettingsService.SaveUserConfigurableSettingsAsync(settings, SettingTabType.Setting));
         }
     }
 }

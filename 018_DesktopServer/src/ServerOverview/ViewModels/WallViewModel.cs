@@ -8,7 +8,6 @@ using Core.Utility.Interfaces;
 using DesktopServer.Core.Interface.Services;
 using DesktopServer.Domain.Models;
 using DesktopServer.Domain.Validation.ValidationCodes;
-using DesktopServer.ServerOverview.Interfaces;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using NLog;
@@ -43,10 +42,10 @@ namespace DesktopServer.ServerOverview.ViewModels
             
         public bool WallStateToggleIsEnabled
         {
-            get => (WallOperationalState == WallOperationalState.Running || WallOperationalState == WallOperationalState.NotRunning) && WallConfigState != WallConfigState.Error;
+            get => (WallOperationalState == WallOperationalState.Running || WallOperationalState == WallOperationalState.Stopped) && WallConfigState != WallConfigState.Error;
         }
 
-        public bool DisplayErrorIcons => WallConfigState != WallConfigState.Ok && WallOperationalState != WallOperationalState.Starting;
+        public bool DisplayErrorIcons => WallConfigState != WallConfigState.Valid && WallOperationalState != WallOperationalState.Starting;
 
         public bool ConfigIsErrored => WallConfigState == WallConfigState.Error;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 using Client.Mvvm.Commands;
+using Shared.Data.Enums;
 using Shared.WallIcons.Models;
 using Client.ServiceReference.WebAPI.WallServer;
 using Client.WallManagement.Models;

@@ -15,7 +15,7 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
 
         public bool EnableSwaggerUI { get => true; set { } }
 
-        public BrowserControlType BrowserControlType { get => BrowserControlType.WebView1; set { } }
+        public BrowserControlType BrowserControlType { get => BrowserControlType.Chromium; set { } }
 
         public ObservableCollection<IProviderCommonSettingsViewModel> ProviderCommonSettingsViewModels => new ObservableCollection<IProviderCommonSettingsViewModel>
         {
@@ -29,19 +29,19 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
             {
                 DefaultCarouselBuffer = null,
                 DefaultCarouselDuration = 0,
-                ProviderType = Shared.Sources.Enums.ProviderType.RemoteDesktop
+                ProviderType = Shared.Sources.Enums.ProviderType.VncProvider
             },
             new ProviderCommonSettingsViewModel
             {
                 DefaultCarouselBuffer = 12,
                 DefaultCarouselDuration = 12,
-                ProviderType = Shared.Sources.Enums.ProviderType.VisionStreaming
+                ProviderType = Shared.Sources.Enums.ProviderType.RgbProvider
             },
             new ProviderCommonSettingsViewModel
             {
                 DefaultCarouselBuffer = 8,
                 DefaultCarouselDuration = 7,
-                ProviderType = Shared.Sources.Enums.ProviderType.Html
+                ProviderType = Shared.Sources.Enums.ProviderType.WebProvider
             },
         };
 
@@ -59,9 +59,9 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
 
         public List<BrowserControlType> AvailableBrowserControlTypes => new List<BrowserControlType>
         {
-            BrowserControlType.WebView1,
-            BrowserControlType.WebView2,
-            BrowserControlType.InternetExplorer
+            BrowserControlType.Chromium,
+            BrowserControlType.Edge,
+            BrowserControlType.Legacy
         };
 
         public bool IsVisionStreamingSupported => true;

@@ -23,13 +23,13 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
                 AutoStart = true,
                 WallStorageDirectory = @"C:\ProgramData\WallControl 10\Blueprint",
                 ProcessId = "32432",
-                WallConfigState = WallConfigState.Ok
+                WallConfigState = WallConfigState.Valid
             },
             new DesignTimeWallViewModel
             {
                 WallName = @"Test Wall 1",
                 WallId = Guid.NewGuid(),
-                WallOperationalState = WallOperationalState.NotRunning,
+                WallOperationalState = WallOperationalState.Stopped,
                 IsPartition = true,
                 CLIPort = 8199,
                 WallPort = 8077,

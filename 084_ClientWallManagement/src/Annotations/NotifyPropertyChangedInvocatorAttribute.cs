@@ -1,0 +1,9 @@
+using System;
+
+namespace Client.WallManagement.Annotations
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace DesktopServer.Core.ProviderConfiguration.Services
+{
+    public interface IAggregateProviderConfigInitialisationService
+    {
+        Task InitialiseAsync();
+    }
+}

@@ -1,0 +1,9 @@
+namespace DesktopServer.Core.Services.Interfaces
+{
+    public interface IToolbarFlashSuppressionService
+    {
+        void InstallHook();
+
+        void UninstallHook();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopServer.Security.Interface.Services
+{
+    public interface IInitialiseSecurityAdminService
+    {
+        void Initialise();
+    }
+}

@@ -1,0 +1,9 @@
+namespace DesktopServer.Collaboration.Service.Interfaces
+{
+    public interface IWallCollaborationServiceController
+    {
+        void StartCollaborationService();
+
+        void StopCollaborationService();
+    }
+}

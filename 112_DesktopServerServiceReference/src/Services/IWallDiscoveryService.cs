@@ -1,0 +1,6 @@
+namespace DesktopServer.ServiceReference.Services
+{
+    public interface IWallDiscoveryService
+    {
+    }
+}

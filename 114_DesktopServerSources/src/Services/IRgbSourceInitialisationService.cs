@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace DesktopServer.Sources.Services
+{
+    public interface IRgbSourceInitialisationService
+    {
+        Task InitialiseAsync();
+    }
+}
