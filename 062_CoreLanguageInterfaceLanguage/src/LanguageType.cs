@@ -2,6 +2,8 @@ namespace Core.Language.Interface.Language {
     public enum LanguageType {
         Element,
         Application,
-        Error
+        Error,
+        NotSet,
+        Best
     }
 }

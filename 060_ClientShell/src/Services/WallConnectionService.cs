@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Client.Common.ServiceProvider.Exceptions;
 using Client.Core.Interface.Enums;
 using Client.Core.Interface.Models;
 using Client.Core.Interface.Services;

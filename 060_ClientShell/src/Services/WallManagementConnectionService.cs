@@ -6,7 +6,6 @@ using Client.Core.Interface.Services;
 using Client.Domain.Enums;
 using Client.Domain.Models;
 using Client.ServiceReference.Exceptions;
-using Client.WallController.Interfaces.Services;
 using Client.WallManagement.ViewModels;
 using Core.Utility.Interfaces;
 
@@ -89,7 +88,7 @@ namespace Client.Shell.Services
                 BodyId = "0100",
                 HeaderDefaultText = "Wall Management",
                 BodyDefaultText = "Failed to connect to Wall Management. Server is currently unreachable.",
-                Type = SystemNotificationType.Default
+                Type = SystemNotificationType.Information
             });
         }
     }

@@ -8,11 +8,11 @@ using Client.Core.Interface.Services;
 using Client.Core.Services;
 using Client.Shell.Services;
 using Client.Shell.ViewModels;
-using Client.Themes.ViewModels;
 using Client.WallController.Layouts.Services;
 using Core.Utility;
 using Diagnostics.Logging;
 using Diagnostics.Logging.Services;
+using Client.Themes.ViewModels;
 
 namespace Client.Shell.Startup
 {

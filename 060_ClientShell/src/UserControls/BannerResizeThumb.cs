@@ -99,7 +99,7 @@ namespace Client.Shell.UserControls
             {
                 height = (int)Math.Round(BannerMaxFontPt * bannerViewModel.ScalarPtToPx) + (2 * bannerViewModel.Margin);
 
-                if (resizeType == ResizeHandleType.LeftTop || resizeType == ResizeHandleType.RightTop || resizeType == ResizeHandleType.TopCenter)
+                if (resizeType == ResizeHandleType.TopLeft || resizeType == ResizeHandleType.TopRight || resizeType == ResizeHandleType.Top)
                 {
                     top = Math.Max(bottom - height, top);
                 }
@@ -159,16 +159,16 @@ namespace Client.Shell.UserControls
 
         private ResizeHandleType ConvertFromAlignment()
         {
-            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.VerticalCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.LeftTop; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.TopCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.RightTop; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.RightCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.RightBottom; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.BottomCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.LeftBottom; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.Left; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.TopLeft; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.Top; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.TopRight; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.Right; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.BottomRight; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.Bottom; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.BottomLeft; }
 
-            return ResizeHandleType.VerticalCenter;
+            return ResizeHandleType.Left;
         }
     }
 }

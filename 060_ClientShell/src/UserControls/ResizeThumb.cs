@@ -127,10 +127,10 @@ namespace Client.Shell.UserControls
                     resizeType,
                     1.0 / window.DimensionsLinkedToAspectRatio,
                     screenPos,
-                    ref left,
-                    ref top,
-                    ref right,
-                    ref bottom))
+                    out left,
+                    out top,
+                    out right,
+                    out bottom))
                 {
                     return;
                 }
@@ -203,16 +203,16 @@ namespace Client.Shell.UserControls
 
         private ResizeHandleType ConvertFromAlignment()
         {
-            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.VerticalCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.LeftTop; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.TopCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.RightTop; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.RightCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.RightBottom; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.BottomCenter; }
-            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.LeftBottom; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.Left; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.TopLeft; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.Top; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Top) { return ResizeHandleType.TopRight; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Stretch) { return ResizeHandleType.Right; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Right && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.BottomRight; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Stretch && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.Bottom; }
+            if (this.HorizontalAlignment == HorizontalAlignment.Left && this.VerticalAlignment == VerticalAlignment.Bottom) { return ResizeHandleType.BottomLeft; }
 
-            return ResizeHandleType.VerticalCenter;
+            return ResizeHandleType.Left;
         }
     }
 }

@@ -143,7 +143,7 @@ namespace Client.Shell.UserControls
                         {
                             HeaderText = templateInfo.DesktopTemplateHandling.TemplateSizeErrorHeader,
                             BodyText = templateInfo.DesktopTemplateHandling.TemplateSizeErrorBody,
-                            Type = SystemNotificationType.ErrorMessage,
+                            Type = SystemNotificationType.Error,
                             RawBody = string.Empty,
                             RawHeader = string.Empty,
                         };

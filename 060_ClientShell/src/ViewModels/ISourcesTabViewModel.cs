@@ -1,11 +1,6 @@
 using Client.Mvvm.Commands;
-using Client.Mvvm.Platform.Events.Prism;
-using Client.Mvvm.ViewModels;
-using Client.Shell.Infrastructure.Events;
-using Client.Shell.Infrastructure.Models;
 using Client.Shell.SourceProperties.ViewModels;
 using Client.WallController;
-using Client.WallController.Api;
 using Client.WallController.Layouts;
 using Client.WallController.Windows;
 using System.Windows;

@@ -1,6 +1,5 @@
 using Client.Controls.Templates;
 using Client.WallController;
-using Client.WallController.Templates;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 

@@ -1,8 +1,6 @@
 using Client.Domain.Models;
 using Client.WallController;
-using Client.WallController.Extensions;
 using Client.WallController.Helpers;
-using DesktopServer.WebAPI.Interface.Data.Models;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

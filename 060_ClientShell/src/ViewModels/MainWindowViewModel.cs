@@ -2,17 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using Client.Shell.ConnectionTab.ViewModels;
-using Client.Shell.Common.Models.Providers;
 using Client.Shell.Services;
 using Client.ServiceReference.Models;
-using Client.Shell.Common.Logs.ViewModels;
 using Castle.Core.Internal;
-using Client.Mvvm.Factories;
 using Client.WallController.Asset.Flyout;
 using Client.WallController.Carousel;
 using Client.WallController.ColouredBorders;
 using Client.WallController.OSD;
-using Client.Themes.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
 using Shared.Branding.Infrastructure;
 using Client.WallController;
@@ -20,6 +16,8 @@ using Client.WallController;
 namespace Client.Shell.ViewModels
 {
     using System.Runtime.CompilerServices;
+    using Client.Mvvm.Factories;
+    using Client.Themes.ViewModels;
 
     /// <summary>
     /// The view model for MainWindow

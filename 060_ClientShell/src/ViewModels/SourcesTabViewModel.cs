@@ -1,9 +1,6 @@
 using System.Threading.Tasks;
-using Client.Core.Interface.Controllers;
 using Client.Core.Interface.Services;
-using Client.Mvvm.ViewModels;
 using Client.ServiceReference.WebAPI.WallServer;
-using Client.Shell.CommonFlyoutPanelHelpers;
 using Client.Shell.SourceProperties.ViewModels;
 using Client.WallController;
 using Client.WallController.Helpers;
@@ -34,7 +31,7 @@ namespace Client.Shell.ViewModels
 
         public ISourcePropertiesViewModel SourcePropertiesViewModel { get; }
         public IWall Wall { get; private set; }
-        public bool HasBasicLicense => Wall.LicenseType == DongleType.Basic;
+        public bool HasBasicLicense => Wall.LicenseType == DongleType.BasicDongle;
 
         /// <inheritdoc />
         public async Task InitialiseAsync(IWall wall)

@@ -10,7 +10,6 @@ using Core.Infrastructure.Internals;
 using Core.Language.Interface.Language;
 using Core.Utility.Interfaces;
 using GalaSoft.MvvmLight.Messaging;
-using Client.Shell.Properties;
 
 namespace Client.Shell.ViewModels
 {

@@ -7,7 +7,6 @@ using Client.Domain.Enums;
 using Client.Domain.Models;
 using Client.Mvvm;
 using Client.Mvvm.Commands;
-using Client.Shell.Properties;
 using Client.WallManagement.ViewModels;
 using Core.Language.Interface.Language;
 using Core.Utility.Interfaces;
@@ -205,7 +204,7 @@ namespace Client.Shell.ViewModels
         {
             switch (Type)
             {
-                case SystemNotificationType.Info:
+                case SystemNotificationType.Information:
                     notificationDisplayTimer.Interval = TimeSpan.FromSeconds(5).TotalMilliseconds;
                     break;
                 case SystemNotificationType.Warning:
@@ -252,7 +251,7 @@ namespace Client.Shell.ViewModels
 
             switch (Type)
             {
-                case SystemNotificationType.Info:
+                case SystemNotificationType.Information:
                     icon = System.Windows.Forms.MessageBoxIcon.Asterisk;
                     break;
                 case SystemNotificationType.Warning:

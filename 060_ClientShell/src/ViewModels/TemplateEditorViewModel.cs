@@ -222,7 +222,7 @@ namespace Client.Shell.ViewModels
         {
             InitialiseForWall(wall);
 
-            Template = templateListViewModel.CreateDefaultTemplate(initialRows, initialColumns, teamplateIsEditable: false);
+            Template = templateListViewModel.CreateDefaultTemplate(initialRows, initialColumns, readOnly: true);
 
             if (string.IsNullOrEmpty(TemplateName))
                 TemplateName = translate.Element(GenericKey, TemplateNameId, TemplateDefaultValueText);
@@ -331,7 +331,7 @@ namespace Client.Shell.ViewModels
                 HeaderDefaultText = "Template Editor closed due to wall disconnection",
                 BodyId = "0117",
                 BodyDefaultText = "The template editor was closed automatically due to the associated wall being disconnected",
-                Type = SystemNotificationType.Info,
+                Type = SystemNotificationType.Information,
             };
             localNotificationService.Show("SystemNotifications", notification);
         }

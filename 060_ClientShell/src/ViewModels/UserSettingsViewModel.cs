@@ -17,10 +17,10 @@ using Core.Language.Interface.Language;
 using Core.Utility;
 using Core.Utility.Interfaces;
 using Core.Utility.Models;
-using Client.Themes.Helper;
-using Client.Themes.ViewModels.SubControls;
 using Client.WallController.Helpers;
 using NLog;
+using Client.Themes.Helper;
+using Client.Themes.ViewModels.SubControls;
 
 namespace Client.Shell.ViewModels
 {

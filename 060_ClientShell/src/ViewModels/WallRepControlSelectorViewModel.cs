@@ -20,7 +20,7 @@ namespace Client.Shell.ViewModels
         private readonly IWpfUiThreadService wpfUiThreadService;
 
         private ActiveWallViewControlType wallViewControlType;
-        private ICroppingContext croppingContext;
+        private CroppingContext croppingContext;
 
         private IWall wall;
         private ICroppingSplashViewModel croppingSplashViewModel;
@@ -92,7 +92,7 @@ namespace Client.Shell.ViewModels
             CroppingSplashViewModel = splashFunc();
             CroppingSplashViewModel.Initialise(new RelayCommand(CloseCropping));
 
-            if (croppingMessage.Source.SourceDefinitionType == Client.Domain.Enums.SourceDefinitionType.Component)
+            if (croppingMessage.Source.SourceDefinitionType == Client.Domain.Enums.SourceDefinitionType.RgbSourceDefinition)
             {
                 SetActiveWallViewControlType(ActiveWallViewControlType.CroppingSplashScreen);
             }
@@ -135,7 +135,7 @@ namespace Client.Shell.ViewModels
 
                 SetActiveWallViewControlType(ActiveWallViewControlType.CroppingEditControl);
 
-                croppingContext = croppingContextFunc();
+                croppingContext = (CroppingContext)croppingContextFunc();
                 croppingContext.Initialise(croppingSnapshotModel, currentOpenCroppingUiMessage.Source, currentOpenCroppingUiMessage.OperationType, wall, new RelayCommand(CloseCropping));
 
                 OnPropertyChanged(nameof(MainCropViewModel));

@@ -8,10 +8,7 @@ using Client.Domain.Sources;
 using Client.Domain.Sources.Interfaces;
 using Client.Mvvm.Commands;
 using Client.ServiceReference;
-using Client.Themes.Models;
 using Client.WallController;
-using Client.WallController.Asset.Enums;
-using Client.WallController.Asset.Interfaces;
 using Client.WallController.Asset.StatusBar;
 using Client.WallController.Messages;
 using Client.WallController.Models;
@@ -36,8 +33,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media;
 using Client.Domain.Asset;
-using Client.WallController.Observers;
 using Core.Language.Interface;
+using Client.Themes.Models;
 using Size = System.Windows.Size;
 using Point = System.Drawing.Point;
 using Brush = System.Windows.Media.Brush;
@@ -794,7 +791,7 @@ namespace Client.Shell.ViewModels
 
         private async Task PowerDisplaysOnAsync() => await SetPowerStateAsync(PowerState.On);
 
-        private async Task PowerDisplaysOffAsync() => await SetPowerStateAsync(PowerState.Standby);
+        private async Task PowerDisplaysOffAsync() => await SetPowerStateAsync(PowerState.Off);
 
         private async Task SetPowerStateAsync(PowerState state)
         {

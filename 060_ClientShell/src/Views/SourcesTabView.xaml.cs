@@ -7,31 +7,21 @@ using Infragistics.DragDrop;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Client.Shell.ViewModels.Contracts;
 using Client.Shell.ViewModels;
 using Client.Domain.Sources;
-using Client.Controls.Wall;
-using Client.Shell.Views.Contracts;
 using Client.WallController.Models;
 using Client.WallController.Windows;
 using Client.WallController.Messages;
 using Core.Utility.Exceptions;
-using Client.Views.Helpers;
 using Core.Utility;
 using Client.Controls.Canvas;
 using Client.Domain.Models;
 using Client.Domain;
 using Client.Domain.Enums;
 using Client.Domain.Sources.Interfaces;
-using Client.Domain.Sources.Applications;
-using Client.Core.Enums;
 using TreeViewItem = System.Windows.Controls.TreeViewItem;
-using Client.Core.Domain.Models;
 using GalaSoft.MvvmLight.Threading;
-using MessageBox = Xceed.Wpf.Toolkit.MessageBox;
-using Client.WallRepresentation;
 using Core.Language.Interface;
-using Client.Shell.Web.Properties;
 using Control = System.Windows.Controls.Control;
 
 namespace Client.Shell.Views
@@ -43,12 +33,12 @@ namespace Client.Shell.Views
     {
         private bool carouselFlyoutOpen = false;
         private Guid displayRegionId;
-        private global::Core.Utility.WpfUiThreadService service;
+        private global::Core.Infrastructure.Internals.WpfUiThreadService service;
 
         public SourcesTabView()
         {
             this.InitializeComponent();
-            this.service = new global::Core.Utility.WpfUiThreadService(null);
+            this.service = new global::Core.Infrastructure.Internals.WpfUiThreadService();
 
             Messenger.Default.Register<EditCarouselEventArgs>(this, CarouselOpened);
             Messenger.Default.Register<CloseCarouselFlyoutMessage>(this, CarouselClosed);

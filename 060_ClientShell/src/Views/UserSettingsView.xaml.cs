@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Client.Shell.Views.Contracts;
 using Client.Shell.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
 

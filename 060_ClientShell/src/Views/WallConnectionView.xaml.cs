@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Client.Shell.Views.Contracts;
 using Client.Shell.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
 using Client.WallController.Models;

@@ -11,7 +11,7 @@ namespace Client.Shell.ConnectionTab.ViewModels
     using Client.Core.Interface.Services;
     using Client.Mvvm;
     using Client.Mvvm.Commands;
-    using Core.Utility;
+    using global::Core.Utility;
 
     public class ServerListViewModel : ViewModelBase, IServerListViewModel
     {

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows;
 using Core.Utility;
+using Core.Infrastructure.Internals;
 
 namespace Client.Shell.ConnectionTab.Views
 {
@@ -11,7 +12,7 @@ namespace Client.Shell.ConnectionTab.Views
         public AddNewServerView()
         {
             this.InitializeComponent();
-            this.service = new WpfUiThreadService(null);
+            this.service = new WpfUiThreadService();
         }
 
         void UIElement_OnIsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)

@@ -65,7 +65,7 @@ namespace Client.Shell.SourceProperties.Validation
             return string.IsNullOrWhiteSpace(newValue);
         }
 
-        private bool CheckForDuplicateAlias(SourceDefinitionType sourceDefinitionType, string newValue)
+        private bool CheckForDuplicateAlias(Client.Domain.Enums.SourceDefinitionType sourceDefinitionType, string newValue)
         {
 
             SourceDefinitionExistsWithNameRequest request = new SourceDefinitionExistsWithNameRequest

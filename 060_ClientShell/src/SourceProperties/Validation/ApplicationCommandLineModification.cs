@@ -44,7 +44,7 @@ namespace Client.Shell.SourceProperties.Validation
         {
             SourcePropertyValidationModel sourcePropertyInfo = new SourcePropertyValidationModel();
 
-            if (sourceProperty.SourceDefinition.SourceDefinitionType == SourceDefinitionType.Application)
+            if (sourceProperty.SourceDefinition.SourceDefinitionType == Client.Domain.Enums.SourceDefinitionType.ApplicationSourceDefinition)
             {
                 ApplicationSourceDefinition sourceDef =
                     wall.Sources.OfType<ApplicationSourceDefinition>().FirstOrDefault(x =>

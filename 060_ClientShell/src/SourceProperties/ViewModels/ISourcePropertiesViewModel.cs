@@ -3,7 +3,7 @@ namespace Client.Shell.SourceProperties.ViewModels
     using System.Threading.Tasks;
     using Client.Domain.Sources.Interfaces;
     using Client.WallController;
-    using Core.Utility;
+    using Client.Mvvm;
 
     public interface ISourcePropertiesViewModel
     {

@@ -76,7 +76,7 @@ namespace Client.Shell.SourceProperties.ViewModels
             serviceProxy = wall.Connection.ServiceInstance;
             wall.WallClosing += WallOnWallClosing;
             sourceTagsViewModel.Initialise(wall);
-            wall.Sources.CollectionChanged += OnSourcesCollectionChanged;
+            ((INotifyCollectionChanged)wall.Sources).CollectionChanged += OnSourcesCollectionChanged;
 
             Messenger.Default.Register<ClearSourcePropertiesMessage>(this, wall, (a) =>
             {

@@ -84,10 +84,10 @@ namespace Client.Shell.SourceProperties.ViewModels
             {
                 if (this.SourcePropertyInfo.Password == value)
                     return;
-                if (!Core.Utility.ValueGuard.IsNullOrEmpty(value) && this.PropertyValue != 0)
+                if (!global::Core.Utility.ValueGuard.IsNullOrEmpty(value) && this.PropertyValue != 0)
                 {
                     string error = this.ValidateEncryptionKey(value, (Shared.Data.Enums.AesEncryptionMode)this.PropertyValue);
-                    if (!Core.Utility.ValueGuard.IsNullOrEmpty(error))
+                    if (!global::Core.Utility.ValueGuard.IsNullOrEmpty(error))
                     {
                         this.validation.Reset();
                         this.validation.ShortenError.Add(error);
@@ -100,7 +100,7 @@ namespace Client.Shell.SourceProperties.ViewModels
 
                 this.ValidationReset();
                 this.SourcePropertyInfo.Password = value;
-                this.PasswordConfigured = !Core.Utility.ValueGuard.IsNullOrEmpty(value);
+                this.PasswordConfigured = !global::Core.Utility.ValueGuard.IsNullOrEmpty(value);
                 this.OnPropertyChanged(nameof(Password));
                 this.OnPropertyChanged(nameof(PropertyValue));
             }
@@ -147,8 +147,8 @@ namespace Client.Shell.SourceProperties.ViewModels
 
         public void SetEncryptionMessageBoxText(string messageboxBodyString, string messageboxHeaderString)
         {
-            Core.Utility.ValueGuard.ThrowIfNullEmptyOrWhitespace(messageboxBodyString, nameof(messageboxBody));
-            Core.Utility.ValueGuard.ThrowIfNullEmptyOrWhitespace(messageboxHeaderString, nameof(messageboxHeader));
+            global::Core.Utility.ValueGuard.ThrowIfNullEmptyOrWhitespace(messageboxBodyString, nameof(messageboxBody));
+            global::Core.Utility.ValueGuard.ThrowIfNullEmptyOrWhitespace(messageboxHeaderString, nameof(messageboxHeader));
             this.messageboxBody = messageboxBodyString;
             this.messageboxHeader = messageboxHeaderString;
         }
@@ -221,7 +221,7 @@ namespace Client.Shell.SourceProperties.ViewModels
 
         private void ValidateKeyRequired()
         {
-            if (this.PropertyValue != 0 && Core.Utility.ValueGuard.IsNullOrEmpty(this.SourcePropertyInfo.Password))
+            if (this.PropertyValue != 0 && global::Core.Utility.ValueGuard.IsNullOrEmpty(this.SourcePropertyInfo.Password))
             {
                 string encryptionLabel = this.PropertyValue == 16 ? "AES 128" : (this.PropertyValue == 32 ? "AES 256" : "encryption");
                 this.validation.Reset();
@@ -234,7 +234,7 @@ namespace Client.Shell.SourceProperties.ViewModels
 
         private bool IsValidHexString(string value)
         {
-            if (Core.Utility.ValueGuard.IsNullOrEmpty(value))
+            if (global::Core.Utility.ValueGuard.IsNullOrEmpty(value))
                 return false;
 
             return value.All(c => (c >= '0' && c <= '9') ||
@@ -245,7 +245,7 @@ namespace Client.Shell.SourceProperties.ViewModels
 
         private string ValidateEncryptionKey(string key, Shared.Data.Enums.AesEncryptionMode encryptionMode)
         {
-            if (Core.Utility.ValueGuard.IsNullOrEmpty(key))
+            if (global::Core.Utility.ValueGuard.IsNullOrEmpty(key))
                 return null;
 
             if (!this.IsValidHexString(key))
@@ -265,10 +265,10 @@ namespace Client.Shell.SourceProperties.ViewModels
             int expectedByteCount;
             switch (encryptionMode)
             {
-                case Shared.Data.Enums.AesEncryptionMode.Aes128:
+                case Shared.Data.Enums.AesEncryptionMode.AES128:
                     expectedByteCount = 16;
                     break;
-                case Shared.Data.Enums.AesEncryptionMode.Aes256:
+                case Shared.Data.Enums.AesEncryptionMode.AES256:
                     expectedByteCount = 32;
                     break;
                 default:

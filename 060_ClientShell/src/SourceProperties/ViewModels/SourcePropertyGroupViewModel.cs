@@ -152,7 +152,7 @@ namespace Client.Shell.SourceProperties.ViewModels
                 }
             }
 
-            if (sourceGroupInfo.Group == SourceGroupInfo.GroupTypes.InputSetting)
+            if (sourceGroupInfo.Group == SourceGroupInfo.GroupTypes.Input)
             {
                 ResetButtonToolTip = translate.Element("SourceProperties", "0055", "Reset to Parent Presets");
                 isDefaultTab = true;
@@ -232,10 +232,10 @@ namespace Client.Shell.SourceProperties.ViewModels
         {
             switch (vm.SourcePropertyType)
             {
-                case SourcePropertyType.Url:
+                case SourcePropertyType.URL:
                     this.sourcePropertiesModificationClasses.ModifySourceInput.SetupURLInputUpdate(vm);
                     break;
-                case SourcePropertyType.ApplicationExternalCommandLine:
+                case SourcePropertyType.ApplicationCommandLine:
                     this.sourcePropertiesModificationClasses.ApplicationCommandLineModification.SetUpCommandLineInputUpdate(vm);
                     break;
                 case SourcePropertyType.Name:

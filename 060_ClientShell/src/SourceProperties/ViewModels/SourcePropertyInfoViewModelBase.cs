@@ -81,6 +81,17 @@ namespace Client.Shell.SourceProperties.ViewModels
         {
         }
 
+        public void Initialise(ISourceDefinition sourceDefinition, SourcePropertyInfo sourcePropertyInfo)
+        {
+            SourceDefinition = sourceDefinition;
+            if (sourceDefinition is IRgbSourceDefinition && sourceDefinition is System.ComponentModel.INotifyPropertyChanged notifyingSourceDefinition)
+            {
+                notifyingSourceDefinition.PropertyChanged += RgbSourceDefinition_PropertyChanged;
+            }
+
+            Initialise((T)sourcePropertyInfo);
+        }
+
         protected virtual void Initialise(T sourcePropertyInfo)
         {
             SourcePropertyInfo = sourcePropertyInfo;

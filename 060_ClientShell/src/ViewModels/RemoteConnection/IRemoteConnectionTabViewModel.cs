@@ -1,6 +1,5 @@
 using Client.Controls;
 using Client.Domain.Sources.Interfaces;
-using Client.Shell.Infrastructure.Models;
 using Client.Shell.Models;
 using Client.WallController;
 using System;

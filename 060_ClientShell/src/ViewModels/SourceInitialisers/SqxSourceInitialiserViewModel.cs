@@ -93,7 +93,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
             set
             {
                 this.url = value;
-                this.urlValidation.Validate(value, "Url", SourceDefinitionType.SQ_D_Source, true);
+                this.urlValidation.Validate(value, "Url", SourceDefinitionType.StreamSourceDefinition, true);
 
                 AuthenticationInURL = value.Contains("@");
 
@@ -215,7 +215,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
             AuthenticationInURL = false;
             Password = string.Empty;
             Username = string.Empty;
-            AesMode = AesEncryptionMode.NoEncryption;
+            AesMode = AesEncryptionMode.None;
             AesKey = string.Empty;
             return Task.FromResult(true);
         }
@@ -282,11 +282,11 @@ namespace Client.Shell.ViewModels.SourceInitialisers
 
         private bool EncryptionKeyValid()
         {
-            if (this.AesMode == AesEncryptionMode.Standard_128_Bit && this.AesKey.Length != 47)
+            if (this.AesMode == AesEncryptionMode.AES128 && this.AesKey.Length != 47)
             {
                 return false;
             }
-            if (this.AesMode == AesEncryptionMode.Standard_256_Bit && this.AesKey.Length != 95)
+            if (this.AesMode == AesEncryptionMode.AES256 && this.AesKey.Length != 95)
             {
                 return false;
             }

@@ -82,7 +82,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
             {
                 hostAddress = value;
 
-                urlValidation.Validate(value, "HostAddress", SourceDefinitionType.VNC, true);
+                urlValidation.Validate(value, "HostAddress", SourceDefinitionType.RemoteConnectionSourceDefinition, true);
                 
                 OnPropertyChanged(nameof(HostAddress));
             }

@@ -82,7 +82,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
             {
                 url = value;
 
-                urlValidation.Validate(value, "Url", SourceDefinitionType.WebPage, true);
+                urlValidation.Validate(value, "Url", SourceDefinitionType.WebSourceDefinition, true);
 
                 OnPropertyChanged(nameof(Url));
             }

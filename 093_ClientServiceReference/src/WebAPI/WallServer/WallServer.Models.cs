@@ -227,6 +227,9 @@ namespace Client.ServiceReference.WebAPI.WallServer
     {
         [Newtonsoft.Json.JsonProperty("templateId", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Guid TemplateId { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("templateName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string TemplateName { get; set; }
     
         public string ToJson() 
         {
@@ -1111,6 +1114,9 @@ namespace Client.ServiceReference.WebAPI.WallServer
     {
         [Newtonsoft.Json.JsonProperty("templateId", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Guid TemplateId { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("template", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public TemplateDto Template { get; set; }
     
         public string ToJson() 
         {

@@ -18,7 +18,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
-using Client.Common.Comparer;
 using Client.Controls.Properties;
 using Client.Domain;
 using Core.Utility;
@@ -28,15 +27,11 @@ using Client.ServiceReference;
 using Client.ServiceReference.EventArgsModels;
 using Client.ServiceReference.WebAPI.WallServer;
 using Client.Shell.ViewModels;
-using Client.Shell.WallFrame.ViewModels;
 using Client.WallController;
-using Client.WallController.Constants;
 using Client.WallController.ViewModels.Frames;
-using Core.Utility.Extentions;
 using Diagnostics.Logging;
 using Infragistics.DragDrop;
 using Client.WallController.Models;
-using Core.Utility.Diagnostics;
 using Core.Utility.Services;
 
 #endregion Using Directives

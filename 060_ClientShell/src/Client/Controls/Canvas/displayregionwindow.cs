@@ -1,4 +1,5 @@
 using Client.Domain.Models;
+using Client.Domain.Annotations;
 using Client.Controls.Canvas;
 using Client.Controls.Properties;
 using Client.WallController.Windows;

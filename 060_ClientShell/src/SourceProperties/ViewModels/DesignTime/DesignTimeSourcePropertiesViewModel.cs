@@ -12,11 +12,11 @@ namespace Client.Shell.SourceProperties.ViewModels.DesignTime
 {
     public  class DesignTimeSourcePropertiesViewModel : ISourcePropertiesViewModel
     {
-        public  SmartCollection<ISourcePropertyTabContent> Tabs
+        public  Client.Mvvm.SmartCollection<ISourcePropertyTabContent> Tabs
         {
             get
             {
-				SmartCollection<ISourcePropertyTabContent> tabs = new SmartCollection<ISourcePropertyTabContent>();
+				Client.Mvvm.SmartCollection<ISourcePropertyTabContent> tabs = new Client.Mvvm.SmartCollection<ISourcePropertyTabContent>();
                 tabs.Add(new DesignTimeSourcePropertyGroupViewModel { Title = "Source" });
                 tabs.Add(new DesignTimeSourcePropertyGroupViewModel { Title = "Instance" });
                 tabs.Add(new DesignTimeSourcePropertyGroupViewModel { Title = "Input" });

@@ -1,0 +1,12 @@
+using System.Windows;
+using Core.Utility;
+
+namespace Client.Shell
+{
+    /// <summary>
+    /// The main window of the client.
+    /// </summary>
+    public class MainWindowAlt : Window, IMainWindow
+    {
+    }
+}
