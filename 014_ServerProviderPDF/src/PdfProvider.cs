@@ -95,7 +95,7 @@ namespace Server.Provider.PDF
 
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
-                this.browserControlService.PreallocateBrowserControlForSourceInstance(pdfSourceInstance, BrowserControlType.Chromium);
+                this.browserControlService.PreallocateBrowserControlForSourceInstance(pdfSourceInstance, BrowserControlType.PDF);
             });
 
             this.AddOpenSource(pdfSourceInstance);
@@ -149,10 +149,10 @@ namespace Server.Provider.PDF
 
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
-                if (sourceInstance.ProviderSourceWrapper?.Content is ChromiumWebBrowserControl browserControl)
+                this.browserControlService.HandleBrowserControlDisposalForSourceInstance(sourceInstance);
+                if (sourceInstance.ProviderSourceWrapper != null)
                 {
                     sourceInstance.ProviderSourceWrapper.Content = null;
-                    browserControl.Dispose();
                 }
             });
 

@@ -102,7 +102,7 @@ namespace Server.Provider.PDF
         }
 
         /// <summary>
-        /// Builds the Presets group of stored defaults. The sourceDefinition must not be null,
+        /// Builds the Layout group of stored defaults. The sourceDefinition must not be null,
         /// because its Defaults are read for every item.
         /// </summary>
         public SourceGroupInfo GetSourceDefaultProperties(IPdfSourceDefinition sourceDefinition)
@@ -110,7 +110,7 @@ namespace Server.Provider.PDF
             // The configuration is fetched on every call, so a changed provider configuration is
             // picked up the next time the list is built.
             var configuration = providerConfigurationService.GetConfiguration<PdfProviderConfig>();
-            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Presets };
+            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Layout };
             var propFactory = propertiesFactoryWrapper.CreateFactory("PdfProvider", sourceDefinition);
 
             // Each default item is given both the provider-wide defaults and the definition's own
@@ -119,7 +119,7 @@ namespace Server.Provider.PDF
             var viewModeDef = propFactory.CreateEnumDefaultInfo<PdfViewMode>(configuration.ProviderDefaults, null, sourceDefinition.Defaults, DefaultTypes.ViewMode, SourcePropertyType.ViewMode, SourcePropertyIcon.ViewMode);
             // Page numbers are bounded from 1 up to int.MaxValue, while the two offsets below
             // start at 0 and are in percent units.
-            var pageNumberDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.PageNumber, SourcePropertyType.PageNumber, SourcePropertyIcon.PageNumber, UnitsType.None, 1, int.MaxValue);
+            var pageNumberDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.PageNumber, SourcePropertyType.PageNumber, SourcePropertyIcon.PageNumber, UnitsType.Number, 1, int.MaxValue);
             var horizontalOffsetDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.HorizontalOffset, SourcePropertyType.PdfHorizontalOffset, SourcePropertyIcon.HorizontalPixelOffset, UnitsType.Percentage, 0, int.MaxValue);
             var verticalOffsetDef = propFactory.CreateIntDefaultInfo(configuration.ProviderDefaults, sourceDefinition.Defaults, DefaultTypes.VerticalOffset, SourcePropertyType.PdfVerticalOffset, SourcePropertyIcon.VerticalPixelOffset, UnitsType.Percentage, 0, int.MaxValue);
             // Zoom is described as a range with minimum 25, maximum 500 and default 100. These are
@@ -155,7 +155,7 @@ namespace Server.Provider.PDF
             return viewGroup;
         }
         /// <summary>
-        /// Rejects a null instance, then builds one Instance group from the instance's current values.
+        /// Rejects a null instance, then builds one View group from the instance's current values.
         /// Unlike the defaults list, the frame colour item is always included here.
         /// </summary>
         public SourcePropertyModel GetSourceInstanceProperties(IPdfSourceInstance sourceInstance)
@@ -164,14 +164,14 @@ namespace Server.Provider.PDF
 
             var propFactory = propertiesFactoryWrapper.CreateFactory("PdfProvider", sourceInstance);
             var sourceModel = new SourcePropertyModel();
-            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Instance };
+            var viewGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.View };
             // The view mode is taken straight from the instance; the enum type for the editor
             // comes from the value passed in.
             var viewModeInfo = propFactory.CreateEnumInfo(sourceInstance.ViewMode, SourcePropertyType.ViewMode, SourcePropertyIcon.ViewMode);
 
             // Uses the same bounds as the default items: page from 1, offsets from 0, both up to
             // int.MaxValue.
-            var pageNumberInfo = propFactory.CreateIntInfo(sourceInstance.PageNumber, UnitsType.None, SourcePropertyType.PageNumber, SourcePropertyIcon.PageNumber, 1, int.MaxValue);
+            var pageNumberInfo = propFactory.CreateIntInfo(sourceInstance.PageNumber, UnitsType.Number, SourcePropertyType.PageNumber, SourcePropertyIcon.PageNumber, 1, int.MaxValue);
             var verticalOffsetInfo = propFactory.CreateIntInfo(sourceInstance.VerticalOffset, UnitsType.Percentage, SourcePropertyType.PdfVerticalOffset, SourcePropertyIcon.VerticalPixelOffset, 0, int.MaxValue);
             var horizontalOffsetInfo = propFactory.CreateIntInfo(sourceInstance.HorizontalOffset, UnitsType.Percentage, SourcePropertyType.PdfHorizontalOffset, SourcePropertyIcon.HorizontalPixelOffset, 0, int.MaxValue);
             // The same 25 to 500 range with default 100 as the zoom default, applied to the
@@ -196,7 +196,7 @@ namespace Server.Provider.PDF
 
         /// <summary>
         /// The layout view of an instance is the same model as its instance properties, so both
-        /// share one Instance group.
+        /// share one View group.
         /// </summary>
         public SourcePropertyModel GetSourceLayoutProperties(IPdfSourceInstance sourceInstance)
         {

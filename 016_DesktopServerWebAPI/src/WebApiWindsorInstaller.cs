@@ -19,7 +19,8 @@ namespace DesktopServer.WebAPI
             Container.Register(
                 Component
                     .For<IHttpContextAccessorWrapper>()
-                    .ImplementedBy<HttpContextAccessorWrapper>());
+                    .ImplementedBy<HttpContextAccessorWrapper>()
+                    .IsDefault());
 
             
             Container.Register(

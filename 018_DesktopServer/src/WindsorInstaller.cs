@@ -6,8 +6,13 @@ namespace DesktopServer
   using Castle.MicroKernel.Registration;
 
   using global::Core.Utility;
+  using global::Core.Utility.Interfaces;
 
   using Server.Core.Services;
+
+  using NativeAPIs.SQXEasy;
+
+  using SecurityInfrastructure.Operations;
 
   using Server.Service.LegacyHaspWrapper;
 
@@ -24,6 +29,10 @@ namespace DesktopServer
       container.Register(Component.For<ILicensingFacade>().ImplementedBy<LegacyHaspLicensing>());
 
       container.Register(Component.For<ISqxStreamServerRegistration>().ImplementedBy<SqxStreamServerRegistration>());
+
+      container.Register(Component.For<IWallIdProvider>().ImplementedBy<ServerIdentityService>());
+      container.Register(Component.For<IUrmRegistryStatusQuery>().ImplementedBy<UrmRegistryStatus>());
+      container.Register(Component.For<ISqxCodecLimits>().ImplementedBy<SqxCodecLimits>());
     }
 
     protected override List<RegistrationPair> Transients { get; set; } = new List<RegistrationPair>

@@ -4,6 +4,7 @@ using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Core.Utility;
 using Core.Utility.Interfaces;
+using NativeAPIs.SQXEasy;
 using Server.Core.Factories;
 using Server.Core.Interface.Repositories;
 using Server.Core.Interface.Services;
@@ -16,6 +17,7 @@ using Server.Provider.SQX.Audio.Services;
 using Server.Service.LegacyHaspWrapper;
 using Server.Service.WallController.Operations.Carousel;
 using Shared.Licensing.Facade;
+using Shared.Native.Services.Interfaces;
 using WallControlMessaging;
 
 namespace Server.Core
@@ -50,6 +52,8 @@ namespace Server.Core
                 Component.For<IDesktopServerClientFactory>().AsFactory());
             container.Register(
                 Component.For<IInternalSignalRTimeoutHelperService>().ImplementedBy<InternalSignalRTimeoutHelperService>());
+            container.Register(
+                Component.For<ISqxCapabilitiesService>().ImplementedBy<SqxCapabilitiesService>());
         }
 
         protected override List<RegistrationPair> Transients { get; set; } =

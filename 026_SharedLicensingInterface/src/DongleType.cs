@@ -132,6 +132,36 @@ namespace Shared.Licensing.Interface
         F18,
         W10,
         HaspEntHe,
-        HaspEntHeMax
+        HaspEntHeMax,
+
+        /// <summary>
+        /// Pro Dongle.
+        /// </summary>
+        [Description("Pro")]
+        Pro,
+
+        /// <summary>
+        /// Connect8 Lite Dongle.
+        /// </summary>
+        [Description("Connect8 Lite")]
+        Connect8Lite,
+
+        /// <summary>
+        /// x17 Dongle.
+        /// </summary>
+        [Description("x17")]
+        x17,
+
+        /// <summary>
+        /// No Dongle.
+        /// </summary>
+        [Description("None")]
+        None,
+
+        /// <summary>
+        /// Demo Dongle.
+        /// </summary>
+        [Description("Demo")]
+        Demo
     }
 }

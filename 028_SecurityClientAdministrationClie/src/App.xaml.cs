@@ -72,7 +72,7 @@ namespace Security.Client.AdministrationClient
 				string applicationTag = branding.OEMStrings[OemStringResources.ApplicationTag];
 
 				// Configure NLog
-				container.Resolve<ILoggingConfigurationService>().ConfigureLogging(LoggedApplication.SecurityClient, applicationTag);
+				container.Resolve<ILoggingConfigurationService>().ConfigureLogging(LoggedApplication.RiskManagementApplications, applicationTag);
 				
 				// Get user language settings
 				IUserSettings userSettings = container.Resolve<IUserSettings>();

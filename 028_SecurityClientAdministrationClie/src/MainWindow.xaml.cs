@@ -45,9 +45,9 @@ namespace Security.Client.AdministrationClient
 
 		private void MainWindow_OnClosing(object sender, CancelEventArgs e)
 		{
-			// ConfirmAction with Closing decides the result: false cancels the close, and true lets
+			// ConfirmAction with Quit decides the result: false cancels the close, and true lets
 			// it go on and shuts the whole application down, which also raises App.OnExit.
-			e.Cancel = !roleChange.ConfirmAction(SecurityActionType.Closing);
+			e.Cancel = !roleChange.ConfirmAction(SecurityActionType.Quit);
 			if (!e.Cancel)
 			{
 				Application.Current.Shutdown();

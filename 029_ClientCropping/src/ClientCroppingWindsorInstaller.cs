@@ -20,6 +20,8 @@ namespace Client.Cropping
             new RegistrationPair(typeof(ICroppingContext), typeof(CroppingContext)),
             new RegistrationPair(typeof(IRefreshSnapshotService), typeof(RefreshSnapshotService)),
             new RegistrationPair(typeof(ISnapFieldHelper), typeof(SnapFieldHelper)),
+            new RegistrationPair(typeof(DesignModeCropping), typeof(DesignModeCropping)),
+            new RegistrationPair(typeof(DesignModeSplitting), typeof(DesignModeSplitting)),
         };
         protected override bool IncludeSubNamespaces { get; set; } = true;
 

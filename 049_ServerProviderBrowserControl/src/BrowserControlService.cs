@@ -30,6 +30,7 @@ namespace Server.Provider.BrowserControl
         private readonly IThreadAbstraction thread;
         private bool initialised;
         private readonly Dictionary<ISourceInstance, INordeviaBrowserControl> preAllocatedBrowserControls = new Dictionary<ISourceInstance, INordeviaBrowserControl>();
+        private readonly Dictionary<ISourceInstance, INordeviaBrowserControl> allocatedBrowserControls = new Dictionary<ISourceInstance, INordeviaBrowserControl>();
 
         public BrowserControlService(IBrowserControlFactory browserControlFactory,
             ICefWrapper cefWrapper,
@@ -120,8 +121,28 @@ namespace Server.Provider.BrowserControl
         {
             var browserControl = FindBrowserControlBySourceInstance(sourceInstance);
             preAllocatedBrowserControls.Remove(sourceInstance);
+            allocatedBrowserControls[sourceInstance] = browserControl;
 
             return browserControl;
+        }
+
+        public void HandleBrowserControlDisposalForSourceInstance(ISourceInstance sourceInstance)
+        {
+            // The control is either still pre-allocated (the instance was never shown) or was handed out to the instance
+            if (preAllocatedBrowserControls.TryGetValue(sourceInstance, out var browserControl))
+            {
+                preAllocatedBrowserControls.Remove(sourceInstance);
+            }
+            else if (allocatedBrowserControls.TryGetValue(sourceInstance, out browserControl))
+            {
+                allocatedBrowserControls.Remove(sourceInstance);
+            }
+            else
+            {
+                return;
+            }
+
+            browserControl.Dispose();
         }
 
         private INordeviaBrowserControl FindBrowserControlBySourceInstance(ISourceInstance sourceInstance)

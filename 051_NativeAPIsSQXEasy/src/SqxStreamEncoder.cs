@@ -159,14 +159,14 @@ namespace NativeAPIs.SQXEasy
       if (visionStreamingPort > 0UL)
         sqxInterfaceSpec.Port = visionStreamingPort;
       SqxStreamInfo sqxStreamInfo = this.sqxStreamFactory.StreamInfoFactory.CreateSqxStreamInfo();
-      sqxStreamInfo.InterfaceType = SqxInterfaceType.SqxCpu;
+      sqxStreamInfo.InterfaceType = SqxInterfaceType.NETWORK_STREAMING;
       sqxStreamInfo.InterfaceSpec = sqxInterfaceSpec;
-      sqxStreamInfo.Type = SqxStreamTypes.SqxVisionInput;
+      sqxStreamInfo.Type = SqxStreamTypes.LIVE;
       sqxStreamInfo.Protocol = SqxStreamProtocol.SqxStreamRtsp;
       sqxStreamInfo.Params = this.SetupStreamParams();
       sqxStreamInfo.VisionSource = this.SetupVisionSource(rgbInput);
       sqxStreamInfo.UrlSpec = this.sqxStreamFactory.UrlSpecFactory.CreateSqxUrlSpec();
-      sqxStreamInfo.UrlSpec.PathType = useFriendlyName ? SqxUrlPathType.SqxUrlPathFriendly : SqxUrlPathType.SqxUrlPathDefault;
+      sqxStreamInfo.UrlSpec.PathType = useFriendlyName ? SqxUrlPathType.SqxUrlPathFriendly : SqxUrlPathType.IP_ADDRESS;
       return sqxStreamInfo;
     }
 

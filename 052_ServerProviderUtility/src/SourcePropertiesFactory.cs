@@ -46,14 +46,14 @@ namespace Server.Provider.Utility
 		{
 			var fileBasedSourceGroup = new SourceGroupInfo()
 			{
-				Group = SourceGroupInfo.GroupTypes.Source
+				Group = SourceGroupInfo.GroupTypes.FileBased
 			};
 
-			var nameProperty = CreateStringInfo(sourceDefinition.Name, SourcePropertyType.Name, SourcePropertyIcon.Name);
+			var nameProperty = CreateStringInfo(sourceDefinition.Name, SourcePropertyType.Name, SourcePropertyIcon.rename2);
 			fileBasedSourceGroup.AddSourceProperty(nameProperty);
 
-			var locationProperty = CreateStringInfo(sourceDefinition.Filepath.FullName, SourcePropertyType.FileLocation,
-				SourcePropertyIcon.FileLocation);
+			var locationProperty = CreateStringInfo(sourceDefinition.Filepath.FullName, SourcePropertyType.Read_OnlyField,
+				SourcePropertyIcon.file2);
 			locationProperty.IsReadOnly = true;
 			fileBasedSourceGroup.AddSourceProperty(locationProperty);
 
@@ -67,7 +67,7 @@ namespace Server.Provider.Utility
 		{
 			var locationStr = sourceDefinition.MediaLocation.ToString();
 			var mediaLocationProperty = CreateStringInfo(locationStr, SourcePropertyType.MediaLocation,
-				sourceDefinition.MediaLocation == MediaLocation.LocalToServer?SourcePropertyIcon.LocalSourceLibrary:SourcePropertyIcon.GlobalSourceLibrary);
+				sourceDefinition.MediaLocation == MediaLocation.Internal?SourcePropertyIcon.exclamation:SourcePropertyIcon.info);
 			mediaLocationProperty.IsReadOnly = true;
 			return mediaLocationProperty;
 

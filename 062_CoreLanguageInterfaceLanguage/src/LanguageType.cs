@@ -4,6 +4,9 @@ namespace Core.Language.Interface.Language {
         Application,
         Error,
         NotSet,
-        Best
+        Best,
+        Static,
+        OSL,
+        English
     }
 }

@@ -22,7 +22,7 @@ namespace Shared.Licensing
                 case DongleType.GreenDongle:
                     return language.Application("0044", "GREEN");
 
-                case DongleType.RedDongle:
+                case DongleType.Demo:
                     return language.Application("0045", "RED");
 
                 case DongleType.HealthSuiteEvaluation:

@@ -91,8 +91,8 @@ namespace Server.Provider.Web
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
                 sourceInstance.NordeviaBrowserControl = this.browserControlService.GetBrowserControlForSourceInstance(sourceInstance);
-                sourceInstance.ProviderSourceWrapper = new ProviderSourceWrapper { SourceInstance = sourceInstance, Content = sourceInstance.NordeviaBrowserControl };
-                presenter.Content = sourceInstance.ProviderSourceWrapper;
+                sourceInstance.BrowserControlHost.Content = sourceInstance.NordeviaBrowserControl;
+                presenter.Content = sourceInstance.BrowserControlHost;
             });
         }
 
@@ -127,8 +127,8 @@ namespace Server.Provider.Web
 
             await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() =>
             {
-                (sourceInstance.NordeviaBrowserControl ?? this.browserControlService.GetBrowserControlForSourceInstance(sourceInstance)).Dispose();
-                if (sourceInstance.ProviderSourceWrapper != null) sourceInstance.ProviderSourceWrapper.Content = null;
+                this.browserControlService.HandleBrowserControlDisposalForSourceInstance(sourceInstance);
+                sourceInstance.BrowserControlHost.Content = null;
             });
             
             await base.DisposeOpenSourceAsync(sourceInstance);

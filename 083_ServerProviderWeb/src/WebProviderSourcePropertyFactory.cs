@@ -6,7 +6,7 @@
  * unmatched. Definition edits become entries in the definition's Defaults dictionary. Instance
  * edits go straight to the browser control or the frame colour, and a frame colour change also
  * redraws the display region. Offsets and zoom are offered only when the browser type in effect is
- * not Legacy.
+ * not Web2D.
  */
 using Core.Utility;
 using NativeAPIs.Shared;
@@ -118,7 +118,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 	}
 
 	/// <summary>
-	/// Always starts with the refresh interval. For an effective Legacy browser it adds only the
+	/// Always starts with the refresh interval. For an effective Web2D browser it adds only the
 	/// optional frame colour and returns early. Otherwise it appends vertical offset, horizontal
 	/// offset, zoom and then the optional frame colour.
 	/// </summary>
@@ -142,9 +142,9 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 			0, MaximumRefreshTime);
 		groupDefaults.AddSourceProperty(refreshIntervalProperty);
 
-		// Uses the effective type, not the stored one. A definition whose type is not Legacy, Edge
-		// or Chromium takes the global wall setting, so it still gets the short Legacy list when
-		// the wall's browser is Legacy.
+		// Uses the effective type, not the stored one. A definition whose type is not Web2D, Web3D
+		// or CefSharpWPF takes the global wall setting, so it still gets the short Web2D list when
+		// the wall's browser is Web2D.
 		if (GetBrowserControlType(sourceDefinition) == DomainBrowserControlType.Legacy)
 		{
 			if (wallConfigService?.WallConfig?.FrameModel?.WallFrameColour != null)
@@ -434,7 +434,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 	}
 
 	/// <summary>
-	/// Maps Legacy to Legacy, Edge to Edge and Chromium to Chromium. Any other definition value
+	/// Maps Web2D to Web2D, Web3D to Web3D and CefSharpWPF to Cef. Any other definition value
 	/// returns the global wall BrowserControlType unchanged.
 	/// </summary>
 	private DomainBrowserControlType GetBrowserControlType(IWebSourceDefinition sourceDefinition)

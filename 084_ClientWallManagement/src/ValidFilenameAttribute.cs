@@ -11,7 +11,7 @@ namespace Client.WallManagement
         public ValidFilenameAttribute()
         {
             LanguageExtension Language = new LanguageExtension();
-            ErrorMessage = Language.Text(LanguageType.Element, "0065", "WallManagement", "Wall name contains invalid characters");
+            ErrorMessage = Language.Text(LanguageType.OSL, "0065", "WallManagement", "Wall name contains invalid characters");
         }
         public override bool IsValid(object value)
         {

@@ -9,9 +9,11 @@ namespace Client.WallController
     using Castle.Windsor;
     using Client.Core.Repositories;
     using Client.WallController.Asset;
+    using Client.WallController.Asset.Flyout;
     using Client.WallController.Asset.Menu;
     using Client.WallController.Asset.StatusBar;
     using Client.WallController.Carousel;
+    using Client.WallController.ColouredBorders;
     using Client.WallController.DesktopCapture;
     using Client.WallController.DesktopCapture.Interfaces;
     using Client.WallController.Factory;
@@ -88,6 +90,14 @@ namespace Client.WallController
             container.Register(Component
                 .For<OsdFlyoutViewModel>()
                 .ImplementedBy<OsdFlyoutViewModel>());//LifeStyle - shared
+
+            container.Register(Component
+                .For<EditBannerViewModel>()
+                .ImplementedBy<EditBannerViewModel>());//LifeStyle - shared
+
+            container.Register(Component
+                .For<ColouredBorderFlyoutViewModel>()
+                .ImplementedBy<ColouredBorderFlyoutViewModel>());//LifeStyle - shared
 
             container.Register(
                 Component.For<IWallFactory>()

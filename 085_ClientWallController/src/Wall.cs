@@ -250,13 +250,13 @@ namespace Client.WallController
         public DongleType LicenseType { get; set; }
 
         /// <inheritdoc />
-        public bool LicenseTypeIsPro => LicenseType == DongleType.ProDongle;
+        public bool LicenseTypeIsPro => LicenseType == DongleType.GaliaPlus || LicenseType == DongleType.GaliaPlusHdr || LicenseType == DongleType.GaliaPro || LicenseType == DongleType.GaliaProHdr;
 
         /// <inheritdoc />
-        public bool LicenseTypeIsBasic => LicenseType == DongleType.BasicDongle;
+        public bool LicenseTypeIsBasic => LicenseType == DongleType.GaliaBasic;
 
         /// <inheritdoc />
-        public bool LicenseTypeIsStandard => LicenseType == DongleType.StandardDongle;
+        public bool LicenseTypeIsStandard => LicenseType == DongleType.GaliaStandard;
 
         /// <inheritdoc />
         public bool AssetsSupported { get; set; }

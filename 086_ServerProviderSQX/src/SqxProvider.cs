@@ -148,7 +148,7 @@ namespace Server.Provider.SQX
                 if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(30))) != task)
                 {
                     await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
-                        new SnapshotException("Failed to get SQX Snapshot", SourceSnapshotError.UnknownError));
+                        new SnapshotException("Failed to get SQX Snapshot", SourceSnapshotError.SourceNotAvailable));
                     return;
                 }
             }
@@ -156,7 +156,7 @@ namespace Server.Provider.SQX
             {
                 NativeDiagnostics.Exception(e);
                 await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
-                    new SnapshotException("Failed to get SQX Snapshot", e, SourceSnapshotError.UnknownError));
+                    new SnapshotException("Failed to get SQX Snapshot", e, SourceSnapshotError.SourceNotAvailable));
                 return;
             }
 
@@ -164,7 +164,7 @@ namespace Server.Provider.SQX
             {
                 await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
                     new SnapshotException("Failed to get SQX Snapshot - bitmap not found",
-                        SourceSnapshotError.UnknownError));
+                        SourceSnapshotError.SourceNotAvailable));
                 return;
             }
 
@@ -472,6 +472,8 @@ namespace Server.Provider.SQX
                     return SqxNetworkTransport.UdpMulticast;
                 case Server.Domain.Enums.NetworkTransportProtocol.TcpUnicast:
                     return SqxNetworkTransport.TcpUnicast;
+                case Server.Domain.Enums.NetworkTransportProtocol.HttpTcp:
+                    return SqxNetworkTransport.HttpTcp;
                 case Server.Domain.Enums.NetworkTransportProtocol.Automatic:
                     return SqxNetworkTransport.Auto;
                 default:

@@ -65,7 +65,7 @@ namespace Server.Provider.SQX
         {
             var providerConfig = providerConfigurationService.GetConfiguration<SqxProviderConfig>();
 
-            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Presets };
+            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.ProviderDefaults };
 
             ISourcePropertiesFactory propertiesFactory = propertiesFactoryWrapper.CreateFactory("SqxProvider", sourceDefinition);
             var child = sourceDefinition as SqxChildSourceDefinition;
@@ -76,8 +76,8 @@ namespace Server.Provider.SQX
                 child?.ParentSourceDefinition.Defaults,
                 sourceDefinition.Defaults,
                 Domain.Models.Defaults.Enum.DefaultTypes.AudioDefaultEnabled,
-                SourcePropertyType.AspectRatio,
-                SourcePropertyIcon.AspectRatio);
+                SourcePropertyType.PreserveAspectRatio,
+                SourcePropertyIcon.PreserveAspectRatio);
             providerPropertyGroup.AddSourceProperty(audioProperty);
 
             // Jitter (for RTSP sources)
@@ -166,8 +166,8 @@ namespace Server.Provider.SQX
                 child?.ParentSourceDefinition.Defaults,
                 sourceDefinition.Defaults,
                 Domain.Models.Defaults.Enum.DefaultTypes.SyncMode,
-                SourcePropertyType.AudioSynchronisation,
-                SourcePropertyIcon.AudioSynchronisation);
+                SourcePropertyType.SqxSyncMode,
+                SourcePropertyIcon.SyncMode);
 
             providerPropertyGroup.AddSourceProperty(syncModeProperty);
 
@@ -178,7 +178,7 @@ namespace Server.Provider.SQX
         {
             var model = new SourcePropertyModel();
 
-            var defaultsGroup = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.Presets };
+            var defaultsGroup = new SourceGroupInfo { Group = SourceGroupInfo.GroupTypes.General };
 
             AddSourceDefinitionDefaultProperties(sourceDefinition, defaultsGroup);
 
@@ -196,7 +196,7 @@ namespace Server.Provider.SQX
             var protocolProperty = propertiesFactory.CreateEnumInfo(
                 sourceDefinition.TransportProtocol,
                 SourcePropertyType.TransportProtocol,
-                SourcePropertyIcon.TransportProtocol);
+                SourcePropertyIcon.network);
 
             protocolProperty.IsReadOnly = sourceDefinition.IsReadOnly || child != null;
 
@@ -210,15 +210,15 @@ namespace Server.Provider.SQX
 
             var model = new SourcePropertyModel();
 
-            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Source };
+            var providerPropertyGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.General };
 
             var child = sourceDefinition as SqxChildSourceDefinition;
 
             // Name
             var nameProperty = propertiesFactory.CreateStringInfo(
                 sourceDefinition.Name,
-                SourcePropertyType.Name,
-                SourcePropertyIcon.Name);
+                SourcePropertyType.String,
+                SourcePropertyIcon.Source);
 
             nameProperty.IsReadOnly = sourceDefinition.Filepath == null && sourceDefinition.IsReadOnly;
             providerPropertyGroup.AddSourceProperty(nameProperty);
@@ -238,7 +238,7 @@ namespace Server.Provider.SQX
             {
                 var cropProperty = propertiesFactory.CreateRectangleInfo(
                     child.Crop,
-                    SourcePropertyType.CropDimensions,
+                    SourcePropertyType.Rectangle,
                     SourcePropertyIcon.CropDimensions);
 
                 providerPropertyGroup.AddSourceProperty(cropProperty);
@@ -297,7 +297,7 @@ namespace Server.Provider.SQX
 
                         if (!sourceDefinition.IsRtsp)
                         {
-                            sourceDefinition.TransportProtocol = Server.Domain.Enums.NetworkTransportProtocol.Automatic;
+                            sourceDefinition.TransportProtocol = Server.Domain.Enums.NetworkTransportProtocol.Unknown;
                         }
 
                         break;
@@ -397,7 +397,7 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyBoolInfo boolInfo &&
-                boolInfo.SourcePropertyType == SourcePropertyType.AspectRatio)
+                boolInfo.SourcePropertyType == SourcePropertyType.PreserveAspectRatio)
             {
                 if (sourceDefinition.Defaults.Defaults.ContainsKey(Domain.Models.Defaults.Enum.DefaultTypes.AudioDefaultEnabled))
                 {
@@ -456,11 +456,11 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyEnumInfo enumSync &&
-                enumSync.SourcePropertyType == SourcePropertyType.AudioSynchronisation)
+                enumSync.SourcePropertyType == SourcePropertyType.SqxSyncMode)
             {
                 if (!Enum.TryParse(enumSync.PropertyValue.ToString(), out SqxSyncMode mode))
                 {
-                    mode = SqxSyncMode.Auto;
+                    mode = SqxSyncMode.Invalid;
                 }
                 if (sourceDefinition.Defaults.Defaults.ContainsKey(Domain.Models.Defaults.Enum.DefaultTypes.SyncMode))
                 {
@@ -499,18 +499,18 @@ namespace Server.Provider.SQX
                 CroppingState cropState;
                 if (cropDef != new Size(correctedCroppingExpected.Width, correctedCroppingExpected.Height))
                 {
-                    cropState = nativeResolution == child.OriginalSourceSize ? CroppingState.OverCropped : CroppingState.OriginalResolutionChanged;
+                    cropState = nativeResolution == child.OriginalSourceSize ? CroppingState.ParentCropped : CroppingState.ChildCropped;
                 }
                 else
                 {
-                    cropState = CroppingState.Correct;
+                    cropState = CroppingState.Uncropped;
                 }
 
                 var croppingInfo = propertiesFactory.CreateCroppingInfo(
                     child.ParentSourceDefinition.Name,
                     cropState,
                     SourcePropertyType.Cropping,
-                    SourcePropertyIcon.Cropping);
+                    SourcePropertyIcon.BrokenCrop);
 
                 croppingInfo.IsReadOnly = true;
 
@@ -525,8 +525,8 @@ namespace Server.Provider.SQX
             // Resize alignment
             var aspectRatioProperty = propertiesFactory.CreateBoolInfo(
                     ((IWindowContentStream)sourceInstance.SqxStream).IsAspectRatioLocked,
-                    SourcePropertyType.AspectRatio,
-                    SourcePropertyIcon.AspectRatio);
+                    SourcePropertyType.PreserveAspectRatio,
+                    SourcePropertyIcon.PreserveAspectRatio);
 
             providerPropertyGroup.AddSourceProperty(aspectRatioProperty);
 
@@ -554,7 +554,7 @@ namespace Server.Provider.SQX
             // On Demand Uri
             if (sourceDefinition.OnDemandUri != null && !string.IsNullOrEmpty(sourceDefinition.OnDemandUri.AbsoluteUri))
             {
-                Domain.Enums.StreamUrlType onDemandEnumValue = Domain.Enums.StreamUrlType.Unknown;
+                Domain.Enums.StreamUrlType onDemandEnumValue = Domain.Enums.StreamUrlType.Other;
 
                 if (sourceInstance.SqxStream.Address.ToString() == StripRougeSlashOutOfUri(sourceDefinition.FullUri).ToString())
                 {
@@ -567,8 +567,8 @@ namespace Server.Provider.SQX
 
                 var onDemandInfo = propertiesFactory.CreateEnumInfo(
                     onDemandEnumValue,
-                    SourcePropertyType.StreamUrlType,
-                    SourcePropertyIcon.StreamUrlType);
+                    SourcePropertyType.OnDemandStatus,
+                    SourcePropertyIcon.OnDemandStatus);
 
                 onDemandInfo.DisplayInWcClient = false;
                 onDemandInfo.IsReadOnly = true;
@@ -583,8 +583,8 @@ namespace Server.Provider.SQX
 
                 var sqxmodeProperty = propertiesFactory.CreateEnumInfo(
                     audsyncmode.Value,
-                    SourcePropertyType.AudioSynchronisation,
-                    SourcePropertyIcon.AudioSynchronisation);
+                    SourcePropertyType.SqxSyncMode,
+                    SourcePropertyIcon.SyncMode);
 
                 providerPropertyGroup.AddSourceProperty(sqxmodeProperty);
             }
@@ -645,7 +645,7 @@ namespace Server.Provider.SQX
             {
                 if (!string.IsNullOrWhiteSpace(source.OnDemandUri?.ToString()))
                 {
-                    var hasOnDemandUriGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.Source };
+                    var hasOnDemandUriGroup = new SourceGroupInfo() { Group = SourceGroupInfo.GroupTypes.General };
 
                     var onDemandUriInfo = propertiesFactory.CreateStringInfo(
                         source.OnDemandUri.AbsoluteUri,
@@ -662,8 +662,8 @@ namespace Server.Provider.SQX
 
             var aspectRatioProperty = propertiesFactory.CreateBoolInfo(
                  ((IWindowContentStream)sourceInstance.SqxStream).IsAspectRatioLocked,
-                 SourcePropertyType.AspectRatio,
-                 SourcePropertyIcon.AspectRatio);
+                 SourcePropertyType.PreserveAspectRatio,
+                 SourcePropertyIcon.PreserveAspectRatio);
 
             instanceGroup.AddSourceProperty(aspectRatioProperty);
 
@@ -716,7 +716,7 @@ namespace Server.Provider.SQX
         {
             if (sourcePropertyInfo is SourcePropertyBoolInfo sourcePropertyBoolInfo)
             {
-                if(sourcePropertyBoolInfo.SourcePropertyType == SourcePropertyType.AspectRatio)
+                if(sourcePropertyBoolInfo.SourcePropertyType == SourcePropertyType.PreserveAspectRatio)
                 {
                     ((IWindowContentStream) sourceInstance.SqxStream).IsAspectRatioLocked = sourcePropertyBoolInfo.PropertyValue;
                     return;
@@ -780,7 +780,7 @@ namespace Server.Provider.SQX
             }
 
             if (sourcePropertyInfo is SourcePropertyEnumInfo enumSync &&
-                enumSync.SourcePropertyType == SourcePropertyType.AudioSynchronisation)
+                enumSync.SourcePropertyType == SourcePropertyType.SqxSyncMode)
             {
                 try
                 {
@@ -863,9 +863,9 @@ namespace Server.Provider.SQX
             var refreshRateProperty =
                 sourcePropertiesFactory.CreateIntInfo(
                     refreshRate,
-                    UnitsType.None,
+                    UnitsType.FramesPerSecond,
                     SourcePropertyType.SourceRefreshRate,
-                    SourcePropertyIcon.RefreshRateHz,
+                    SourcePropertyIcon.Timing,
                     0,
                     int.MaxValue);
 

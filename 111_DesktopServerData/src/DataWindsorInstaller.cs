@@ -1,4 +1,6 @@
+using Castle.Windsor;
 using Core.Utility;
+using Server.Data;
 
 namespace DesktopServer.Data
 {
@@ -6,5 +8,13 @@ namespace DesktopServer.Data
     {
         protected override bool IncludePrivate { get; set; } = true;
         protected override bool IncludeSubNamespaces { get; set; } = true;
+
+        /// <summary>
+        /// The document store, and the data services on it, as the wall server installs them
+        /// </summary>
+        protected override void RegisterComponents(IWindsorContainer container)
+        {
+            container.Install(new ServerDataWindsorInstaller());
+        }
     }
 }

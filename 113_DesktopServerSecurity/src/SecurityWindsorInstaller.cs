@@ -1,4 +1,7 @@
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
 using Core.Utility;
+using DesktopServer.Security.Infrastructure;
 
 namespace DesktopServer.Security
 {
@@ -6,5 +9,10 @@ namespace DesktopServer.Security
     {
         protected override bool IncludePrivate { get; set; } = true;
         protected override bool IncludeSubNamespaces { get; set; } = true;
+
+        protected override void RegisterComponents(IWindsorContainer container)
+        {
+            container.Register(Component.For<SecurityAdminServiceConnection>());
+        }
     }
 }

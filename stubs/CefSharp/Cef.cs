@@ -7,19 +7,11 @@ namespace CefSharp
 {
     public enum LogSeverity
     {
-        Default = 0,
-        Verbose = 1,
-        Info = 2,
-        Warning = 3,
-        Error = 4,
-        Fatal = 5,
         Disable = 99
     }
 
     public enum CefErrorCode
     {
-        None = 0,
-        Failed = -2,
         Aborted = -3,
         UnknownUrlScheme = -302
     }

@@ -149,7 +149,10 @@ namespace Security.Service.Tests
         [Fact]
         public async System.Threading.Tasks.Task DirectoryLookupFailsWithNoDirectoryAtTheConfiguredAddress()
         {
-            await Assert.ThrowsAnyAsync<Exception>(() => service.GetAllLdapUsers());
+            // The directory client's connection error reaches the caller through the reader and the service as it is.
+            var error = await Assert.ThrowsAnyAsync<Exception>(() => service.GetAllLdapUsers());
+            Assert.Equal("Novell.Directory.Ldap.LdapException", error.GetType().FullName);
+            Assert.Equal("Connect Error", error.Message);
         }
 
         private static int FreePort()

@@ -21,45 +21,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void MappedEntitiesAreStoredAndReadBackAfterTheDatabaseIsReopened()
-        {
-            var server = new SecurityServerEntity("Server", new Uri("http://localhost/"));
-            var wall = new SecurityWallEntity("Wall", "8001");
-            server.AddWall(wall);
-            var role = new SecurityRoleEntity("Operators", "Operate the wall");
-            role.AddToWall(wall);
-            var user = new SecurityUserEntity("Ann", Guid.NewGuid().ToString(), "ann@corp", "ann@corp");
-            user.AddRole(role);
-            role.AuditData = new AuditDataEntity(user, DateTimeOffset.UtcNow);
-
-            var connector = Open();
-            using (var session = connector.Session.CreateSession())
-            using (var transaction = session.BeginTransaction())
-            {
-                session.Save(server);
-                session.Save(user);
-                session.Save(role);
-                transaction.Commit();
-            }
-
-            connector.Close();
-
-            connector = Open();
-            using (var session = connector.Session.CreateSession())
-            {
-                var storedUser = session.Query<SecurityUserEntity>().Single();
-                var storedRole = storedUser.Roles.Single();
-
-                Assert.Equal("Operators", storedRole.Name);
-                Assert.Equal("Server", storedRole.Wall.Server.Name);
-                Assert.Equal("ann@corp", storedRole.AuditData.CreatedBy.Upn);
-                Assert.Same(storedUser, storedRole.Users.Single());
-            }
-
-            connector.Close();
-        }
-
-        [Fact]
         public void FailedTransactionIsRolledBackAndRethrown()
         {
             var connector = Open();

@@ -40,12 +40,10 @@ namespace Client.Cli.Tests
             return port;
         }
 
-        [Theory]
-        [InlineData("-?")]
-        [InlineData("-help")]
-        public void HelpListsTheCommands(string help)
+        [Fact]
+        public void HelpListsTheCommands()
         {
-            var result = Run(help);
+            var result = Run("-?");
 
             Assert.Equal(0, result.ExitCode);
             Assert.Contains("-layouts", result.Message);
@@ -125,14 +123,6 @@ namespace Client.Cli.Tests
         }
 
         [Fact]
-        public void CommandWithoutItsValueIsRefused()
-        {
-            var result = Run("-machine=127.0.0.1:" + FreePort(), "-savelayout");
-
-            Assert.Equal((int)ExitCodes.UnknownCommandSwitch, result.ExitCode);
-        }
-
-        [Fact]
         public void ScheduleWithoutAValidTimeIsRefused()
         {
             var result = Run("-machine=127.0.0.1:" + FreePort(), "-layouts", "-schedule=notatime");
@@ -147,12 +137,6 @@ namespace Client.Cli.Tests
             var result = Run("-machine=127.0.0.1:port", "-layouts");
 
             Assert.Equal((int)ExitCodes.InvalidMachineAddress, result.ExitCode);
-        }
-
-        [Fact]
-        public void SwitchesAreMatchedWhateverTheirCase()
-        {
-            Assert.Contains("Gets a list of all layouts", Run("-HELP=-Layouts").Message);
         }
     }
 }

@@ -15,6 +15,11 @@ namespace Server.Domain.Enums
         /// <summary>
         /// Use Chromium Edge
         /// </summary>
-        Edge
+        Edge,
+
+        /// <summary>
+        /// Use Chromium CEF to show a PDF file
+        /// </summary>
+        PDF
     }
 }

@@ -9,6 +9,10 @@ namespace Server.Domain.Enums
 
         Start,
 
-        Resume
+        Resume,
+
+        Standby,
+
+        Running
     }
 }

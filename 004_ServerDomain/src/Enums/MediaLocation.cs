@@ -6,6 +6,22 @@ namespace Server.Domain.Enums
 
         GlobalShared,
 
-        LocalToServer
+        LocalToServer,
+
+        ServerLocal,
+
+        ClientLocal,
+
+        URMShare,
+
+        Daltaza,
+
+        Server,
+
+        Network,
+
+        Wall,
+
+        Internal
     }
 }

@@ -8,6 +8,10 @@ namespace Server.Domain.Enums
 
         UdpMulticast,
 
-        TcpUnicast
+        TcpUnicast,
+
+        HttpTcp,
+
+        Unknown
     }
 }

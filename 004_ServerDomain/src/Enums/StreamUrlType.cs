@@ -15,6 +15,12 @@ namespace Server.Domain.Enums
         /// </summary>
         [Description("VOD stream")]
         VideoOnDemandStream = 1,
-        Unknown = 2
+        Unknown = 2,
+
+        /// <summary>
+        /// Url is neither the live stream nor the VOD stream of the source.
+        /// </summary>
+        [Description("Other")]
+        Other = 3
     }
 }

@@ -202,7 +202,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddCropHeaderId,
                 HeaderDefaultText = CannotAddCropHeaderText,
                 BodyId = CannotAddCropParentErrorBodyId,
@@ -215,7 +215,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddCropHeaderId,
                 HeaderDefaultText = CannotAddCropHeaderText,
                 BodyId = CannotAddCropErrorBodyId,
@@ -228,7 +228,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = ImageFileMissingHeaderId,
                 HeaderDefaultText = ImageFileMissingHeaderText,
                 BodyId = ImageFileMissingBodyId,
@@ -241,7 +241,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = ImageFileMissingHeaderId,
                 HeaderDefaultText = ImageFileMissingHeaderText,
                 BodyId = ImageFileFailedToOpenBodyId,
@@ -254,7 +254,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = AccFileMissingHeaderId,
                 HeaderDefaultText = AccFileMissingHeaderText,
                 BodyId = AccFileMissingBodyId,
@@ -267,7 +267,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = WordFileMissingHeaderId,
                 HeaderDefaultText = WordFileMissingHeaderText,
                 BodyId = WordFileMissingBodyId,
@@ -280,7 +280,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = WordFileErrorHeaderId,
                 HeaderDefaultText = WordFileErrorHeaderText,
                 BodyId = WordFileErrorBodyId,
@@ -293,7 +293,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = PdfFileMissingHeaderId,
                 HeaderDefaultText = PdfFileMissingHeaderText,
                 BodyId = PdfFileMissingBodyId,
@@ -306,7 +306,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = WebLocationMissingHeaderId,
                 HeaderDefaultText = WebLocationMissingHeaderText,
                 BodyId = WebLocationMissingBodyId,
@@ -319,7 +319,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = RgbSourceFailedToOpenHeaderId,
                 HeaderDefaultText = RgbSourceFailedToOpenHeaderText,
                 BodyId = RgbInvalidInputOnOpenBodyId,
@@ -332,7 +332,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = SqxLocationMissingHeaderId,
                 HeaderDefaultText = SqxLocationMissingHeaderText,
                 BodyId = SqxLocationMissingBodyId,
@@ -345,7 +345,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = SqxLocationMissingHeaderId,
                 HeaderDefaultText = SqxLocationMissingHeaderText,
                 BodyId = SqxErrorInsufficientMemoryId,
@@ -358,7 +358,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = SqxLocationMissingHeaderId,
                 HeaderDefaultText = SqxLocationMissingHeaderText,
                 BodyId = SqxFailedToOpenId,
@@ -371,7 +371,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddDuplicateApplicationSourceHeaderId,
                 HeaderDefaultText = CannotAddDuplicateApplicationSourceHeaderText,
                 BodyId = CannotAddDuplicateApplicationSourceBodyId,
@@ -384,7 +384,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddDuplicateWebSourceHeaderId,
                 HeaderDefaultText = CannotAddDuplicateWebSourceHeaderText,
                 BodyId = CannotAddDuplicateWebSourceBodyId,
@@ -397,7 +397,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddMediaSourceIoErrorHeaderId,
                 HeaderDefaultText = CannotAddMediaSourceIoErrorHeaderText,
                 BodyId = CannotAddMediaSourceIoErrorBodyId,
@@ -410,7 +410,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddDuplicateSQXSourceHeaderId,
                 HeaderDefaultText = CannotAddDuplicateSQXSourceHeaderText,
                 BodyId = CannotAddDuplicateSQXSourceBodyId,
@@ -423,7 +423,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = CannotAddDuplicateVNCSourceHeaderId,
                 HeaderDefaultText = CannotAddDuplicateVNCSourceHeaderText,
                 BodyId = CannotAddDuplicateVNCSourceBodyId,
@@ -436,7 +436,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = "0185",
                 HeaderDefaultText = "Streaming Operation Error",
                 BodyId = "0186",
@@ -449,7 +449,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = VncErrorHeaderId,
                 HeaderDefaultText = VncErrorHeaderText,
                 BodyId = VncErrorBodyId,
@@ -462,7 +462,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = VncErrorHeaderId,
                 HeaderDefaultText = VncErrorHeaderText,
                 BodyId = VncPasswordErrorBodyId,
@@ -476,7 +476,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = MsWordErrorHeaderId,
                 HeaderDefaultText = MsWordErrorHeaderText,
                 BodyId = MsWordErrorBodyId,
@@ -489,7 +489,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = ApplicationAlreadyOpenHeaderId,
                 HeaderDefaultText = ApplicationAlreadyOpenHeaderText,
                 BodyId = ApplicationAlreadyOpenBodyId,
@@ -502,7 +502,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = ApplicationFailedToStartHeaderId,
                 HeaderDefaultText = ApplicationFailedToStartHeaderText,
                 BodyId = ApplicationFailedToStartBodyId,
@@ -515,7 +515,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = AccSourceFailedToOpenHeaderId,
                 HeaderDefaultText = AccSourceFailedToOpenHeaderText,
                 BodyId = AccSourceFailedToOpenBodyId,
@@ -528,7 +528,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = AccSourceFailedToOpenHeaderId,
                 HeaderDefaultText = AccSourceFailedToOpenHeaderText,
                 BodyId = AccSourceFailedToOpenCouldNotSetVideoStreamBodyId,
@@ -541,7 +541,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = RgbSourceFailedToOpenHeaderId,
                 HeaderDefaultText = RgbSourceFailedToOpenHeaderText,
                 BodyId = RgbSourceFailedToOpenBodyId,
@@ -556,7 +556,7 @@ namespace Server.Service.WallController.Notification
 
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = FavouriteFailedToOpenHeaderId,
                 HeaderDefaultText = FavouriteFailedToOpenHeaderText,
                 BodyId = sourcesRemaining > 0 ? MultipleFavouriteSourcesFailedToOpenBodyId : FavouriteSourcesFailedToOpenBodyId,
@@ -572,7 +572,7 @@ namespace Server.Service.WallController.Notification
 
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = LayoutFailedToOpenHeaderId,
                 HeaderDefaultText = LayoutFailedToOpenHeaderText,
                 BodyId = sourcesRemaining > 0 ? MultipleLayoutSourcesFailedToOpenBodyId : LayoutSourcesFailedToOpenBodyId,
@@ -585,7 +585,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = SourceFailedToOpenHeaderId,
                 HeaderDefaultText = SourceFailedToOpenHeaderText,
                 BodyId = SourceFailedToOpenBodyId,
@@ -598,7 +598,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = AddChildWallFailedHeaderId,
                 HeaderDefaultText = AddChildWallFailedHeaderText,
                 BodyId = ChildWallDuplicateNameBodyId,
@@ -611,7 +611,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = AddChildWallFailedHeaderId,
                 HeaderDefaultText = AddChildWallFailedHeaderText,
                 BodyId = ChildWallCopyFailedBodyId,
@@ -624,7 +624,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = AddChildWallFailedHeaderId,
                 HeaderDefaultText = AddChildWallFailedHeaderText,
                 BodyId = ChildWallUnknownFailureBodyId,
@@ -637,7 +637,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.TemporaryPopup,
                 HeaderId = AdminServiceConnectionFailureHeaderId,
                 HeaderDefaultText = AdminServiceConnectionFailureHeaderText,
                 BodyId = AdminServiceConnectionFailureBodyId,
@@ -649,7 +649,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = SourceInstanceNotFoundHeaderId,
                 HeaderDefaultText = SourceInstanceNotFoundHeaderText,
                 BodyId = SourceInstanceNotFoundBodyId,
@@ -661,7 +661,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = FrameThicknessErrorHeaderId,
                 HeaderDefaultText = FrameThicknessErrorHeaderText,
                 BodyId = FrameCourseResizeToSmallBodyId,
@@ -673,7 +673,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = LayoutIsOpeningHeaderId,
                 HeaderDefaultText = LayoutIsOpeningHeaderText,
                 BodyId = LayoutIsOpeningBodyId,
@@ -685,7 +685,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = InvalidWindowIdHeaderId,
                 HeaderDefaultText = InvalidWindowIdHeaderText,
                 BodyId = InvalidWindowIdBodyId,
@@ -697,7 +697,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = ResizeFailedHeaderId,
                 HeaderDefaultText = ResizeFailedHeaderText,
                 BodyId = ResizeFailedBodyId,
@@ -709,7 +709,7 @@ namespace Server.Service.WallController.Notification
         {
             return new SystemNotificationInfoDto
             {
-                Type = SystemNotificationType.Error,
+                Type = SystemNotificationType.Request,
                 HeaderId = FrameThicknessErrorHeaderId,
                 HeaderDefaultText = FrameThicknessErrorHeaderText,
                 BodyId = FrameLargerThanWallBodyId,

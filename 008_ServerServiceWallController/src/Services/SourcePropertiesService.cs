@@ -122,7 +122,7 @@ namespace Server.Service.WallController.Services
 
                 var model = new WindowFrameModel()
                 {
-                    ColourFrameStyle = ColourFrameStyle.Source
+                    ColourFrameStyle = ColourFrameStyle.IncludeMatchingColour
                 };
 
                 await frameOperation.UpdateWindowFrameModel(displayWindow.WindowHandle, model);

@@ -230,19 +230,19 @@ namespace DesktopServer.Domain.Models
             {
                 if (DisplayGroup == null && !IsPartition)
                 {
-                    return WallConfigType.DesktopNoPartition;
+                    return WallConfigType.Design;
                 }
                 if (DisplayGroup == null && IsPartition)
                 {
-                    return WallConfigType.DesktopPartition;
+                    return WallConfigType.Collaboation;
                 }
                 if (DisplayGroup != null && !IsPartition)
                 {
-                    return WallConfigType.DisplayGroupNoPartition;
+                    return WallConfigType.Wall;
                 }
                 if (DisplayGroup != null && IsPartition)
                 {
-                    return WallConfigType.DisplayGroupPartition;
+                    return WallConfigType.VideoWall;
                 }
                 throw new InvalidOperationException("Unable to determine WallConfigType");
             }

@@ -48,7 +48,17 @@ namespace Server.Provider.PDF.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string: the start of the page that embeds a PDF file: an object element whose data address follows.
+        ///   Looks up a localized string similar to &lt;object id=&quot;OfflineObject&quot;
+        ///   width=&quot;100%&quot;
+        ///   height=&quot;100%&quot;
+        ///   type=&quot;application/pdf&quot;
+        ///   data=&quot;{0}{1}&quot;&gt;
+        ///
+        ///   &lt;param name=&quot;toolbar&quot; value=&quot;0&quot; /&gt;
+        ///   &lt;param name=&quot;view%23FitH&quot; value=&quot;{2}&quot; /&gt;
+        ///   &lt;param name=&quot;pageNumber&quot; value=&quot;{3}&quot; /&gt;
+        ///   &lt;param name=&quot;zoom&quot; value=&quot;{4}&quot; /&gt;
+        ///  &lt;/object&gt;.
         /// </summary>
         internal static string CustomHtml1 {
             get {
@@ -57,7 +67,17 @@ namespace Server.Provider.PDF.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string: the end of the page that embeds a PDF file, closing the object element.
+        ///   Looks up a localized string similar to &lt;object id=&quot;OfflineObject&quot;
+        ///   width=&quot;100%&quot;
+        ///   height=&quot;100%&quot;
+        ///   type=&quot;application/pdf&quot;
+        ///   data=&quot;{0}{1}&quot;&gt;
+        ///
+        ///   &lt;param name=&quot;toolbar&quot; value=&quot;1&quot; /&gt;
+        ///   &lt;param name=&quot;view%23FitH&quot; value=&quot;{2}&quot; /&gt;
+        ///   &lt;param name=&quot;pageNumber&quot; value=&quot;{3}&quot; /&gt;
+        ///   &lt;param name=&quot;zoom&quot; value=&quot;{4}&quot; /&gt;
+        ///  &lt;/object&gt;.
         /// </summary>
         internal static string CustomHtml2 {
             get {

@@ -11,6 +11,12 @@ namespace NativeAPIs.ManagedSqx.Enums
         [Description("Enabled")]
         Enabled = 1,
         [Description("Low Latency")]
-        LowLatency = 3
+        LowLatency = 3,
+        [Description("Invalid")]
+        Invalid,
+        [Description("Chain")]
+        Chain,
+        [Description("Sample Orig Size")]
+        SampleOrigSize
     }
 }

@@ -5,6 +5,7 @@ namespace NativeAPIs.ManagedSqx.Streaming
         SqxVisionInput = 0,
         SqxDesktopInput = 1,
         SqxUserInput = 2,
-        SqxNetwork = 3
+        SqxNetwork = 3,
+        LIVE = 4
     }
 }

@@ -5,6 +5,7 @@ namespace NativeAPIs.ManagedSqx.Streaming
         SqxUrlPathDefault = 0,
         SqxUrlPathAbstracted = 0,
         SqxUrlPathFriendly = 1,
-        SqxUrlPathCustom = 2
+        SqxUrlPathCustom = 2,
+        IP_ADDRESS = 3
     }
 }

@@ -24,7 +24,7 @@ namespace DesktopServer.Converters
                 return string.Empty;
             }
 
-            LanguageExtension languageExtension = new LanguageExtension(LanguageType.Element, translationKey.ToString(), "Providers", "Unknown");
+            LanguageExtension languageExtension = new LanguageExtension(LanguageType.Static, translationKey.ToString(), "Providers", "Unknown");
             return languageExtension.GetLanguageString();
         }
 

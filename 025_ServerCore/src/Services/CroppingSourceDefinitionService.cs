@@ -33,7 +33,7 @@ namespace Server.Core.Services
                 if (parentDefinition == null)
                     throw new SourceFailedToAddException("100032", definition.Name);
 
-                var wallId = parentDefinition.MediaLocation == Domain.Enums.MediaLocation.GlobalShared ? serverIdentityService.ServerIdentity.WallId : Guid.Empty;
+                var wallId = parentDefinition.MediaLocation == Domain.Enums.MediaLocation.Network ? serverIdentityService.ServerIdentity.WallId : Guid.Empty;
 
                 var sourceDefinition = definition.ToSourceDefinition(wallId, parentDefinition);
                 if (sourceDefinition == null)

@@ -6,7 +6,7 @@ using Server.Domain.Models;
 
 namespace Server.Core.Services
 {
-	internal sealed class ServerIdentityService : IServerIdentityService, IWallIdProvider
+	public sealed class ServerIdentityService : IServerIdentityService, IWallIdProvider
 	{
 		private readonly IAssemblyWrapper assemblyWrapper;
 		private ServerIdentity serverIdentity;

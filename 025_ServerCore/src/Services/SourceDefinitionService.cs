@@ -56,7 +56,7 @@ namespace Server.Core.Services
                 // Add to the Repository to mirror db
                 await this.sourceDefinitionRepository.AddSourceDefinitionAsync(sourceDefinition, false);
 
-                if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
+                if (sourceDefinition.MediaLocation == MediaLocation.Server)
                 {
                     await this.desktopServerClient.ProcessAddedGlobalSourceDefinitionAsync(sourceDefinition.Id);
                 }
@@ -89,7 +89,7 @@ namespace Server.Core.Services
             // Remove from the Repository to mirror db
             await this.sourceDefinitionRepository.DeleteSourceDefinitionAsync(sourceDefinition, false);
 
-            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
+            if (sourceDefinition.MediaLocation == MediaLocation.Server)
             {
                 await this.desktopServerClient.ProcessDeletedGlobalSourceDefinitionAsync(sourceDefinition.SourceDefinitionId);
             }
@@ -122,7 +122,7 @@ namespace Server.Core.Services
             // Open windows of a definition whose change needs it (a new address, say) reload their sources
             await this.sourceReloadService.ReloadSourceIfRequired(sourceDefinition);
 
-            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
+            if (sourceDefinition.MediaLocation == MediaLocation.Server)
             {
                 await this.desktopServerClient.ProcessUpdatedGlobalSourceDefinitionAsync(sourceDefinition.Id, true);
             }
@@ -144,7 +144,7 @@ namespace Server.Core.Services
                 await this.sourceDataService.SaveSourceDefinitionAsync(sourceDefinition);
             }
 
-            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
+            if (sourceDefinition.MediaLocation == MediaLocation.Server)
             {
                 try
                 {

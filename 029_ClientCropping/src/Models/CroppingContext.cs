@@ -293,7 +293,7 @@ namespace Client.Cropping.Models
                         BodyId = "0123",
                         HeaderDefaultText = "Cropping window has been closed.",
                         BodyDefaultText = "The cropping window have been closed due to the original source '{0}' being delete.",
-                        Type = SystemNotificationType.Error,
+                        Type = SystemNotificationType.ApplicationError,
                         ExtraBody = new System.Collections.Generic.List<string>{ SelectedSource.Name },
                     };
                     localNotificationService.Show("SystemNotifications", systemNotificationInfo);

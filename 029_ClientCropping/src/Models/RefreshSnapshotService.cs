@@ -47,7 +47,7 @@ namespace Client.Cropping.Models
 
         public async Task UpdateSnapshotAsync(ISourceDefinition sourceDefinition, CancellationToken cancellationToken)
         {
-            if (sourceDefinition.SourceDefinitionType == SourceDefinitionType.VideoSourceDefinition)
+            if (sourceDefinition.SourceDefinitionType == SourceDefinitionType.SoftwareVideo)
             {
                 CroppingSplashViewModel.Initialise(closeCommand);
                 croppingContext.DisplaySplashScreen = true;
@@ -81,7 +81,7 @@ namespace Client.Cropping.Models
                     CroppingSplashViewModel.CurrentSourceSnapshotError = croppingSnapshot.SourceSnapshotError;
 
                     // This should never happen, but to ensure any error events at this level skip this step, we make a safety check.
-                    if (CroppingSplashViewModel.CurrentSourceSnapshotError == SourceSnapshotError.VisionMaxCapture)
+                    if (CroppingSplashViewModel.CurrentSourceSnapshotError == SourceSnapshotError.NoCapturedImages)
                     {
                         croppingContext.SetValidationError(translate.Element("CroppingControl", "0047", @"Refresh unavailable, source is at max captures."));
                         croppingContext.DisplaySplashScreen = false;

@@ -386,7 +386,7 @@ namespace Server.WebAPI.Controllers
                 case BannerRssUrlException bannerRssUrlException:
                     return InvalidRequestReason.BannerRssUrlError;
                 default:
-                    return InvalidRequestReason.BannerAddError;
+                    return InvalidRequestReason.BannerActionFailure;
             }
         }
 

@@ -336,16 +336,16 @@ namespace Server.WebAPI.Controllers
                 case BannerRssUrlException bannerRssUrlException:
                     return InvalidRequestReason.BannerRssUrlError;
                 case BannerFontOutOfRangeException bannerFontOutOfRangeException:
-                    return InvalidRequestReason.BannerFontSizeOutOfRange;
+                    return InvalidRequestReason.BannerOverrideHeightToSmall;
                 case SwitchBannerException switchBannerException:
                     return InvalidRequestReason.BannerSwitchError;
                 default:
                     if (exception.Message == "100058")
                     {
-                        return InvalidRequestReason.BannerOverrideHeightToSmall;
+                        return InvalidRequestReason.SwitchMatchFailure;
                     }
 
-                    return InvalidRequestReason.BannerAddError;
+                    return InvalidRequestReason.BannerActionFailure;
             }
         }
 

@@ -46,19 +46,19 @@ namespace Server.WebAPI.Controllers
                 return;
             }
 
-            throw new InvalidRequestException(InvalidRequestReason.CommandUnsupported,
+            throw new InvalidRequestException(InvalidRequestReason.OperationNotSupportedByLicense,
                                               HttpStatusCode.BadRequest,
                                               command + " is not supported by the license.");
         }
 
         public void ThrowIfNotPro(string command)
         {
-            if (this.licensing.GetDongleType() != DongleType.WallControlTenEnterpriseDongle &&
+            if (this.licensing.GetDongleType() != DongleType.Pro &&
                 this.licensing.GetDongleType() != DongleType.ProUpToFourteen &&
                 this.licensing.GetDongleType() != DongleType.ProUpToTen &&
                 this.licensing.GetDongleType() != DongleType.ProUpToTwentyFour)
             {
-                throw new InvalidRequestException(InvalidRequestReason.CommandUnsupported,
+                throw new InvalidRequestException(InvalidRequestReason.OperationNotSupportedByLicense,
                                                   HttpStatusCode.BadRequest,
                                                   command + " is not supported by the license.");
             }

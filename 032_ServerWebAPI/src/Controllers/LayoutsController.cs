@@ -379,7 +379,7 @@ namespace Server.WebAPI.Controllers
                                               .Aggregate("Some of the layout sources failed to open: " + sourceNames[0],
                                                          (current, source) => current + ", " + source);
 
-            throw new InvalidRequestException(InvalidRequestReason.LayoutSourceFailed, HttpStatusCode.BadRequest, exceptionMessage);
+            throw new InvalidRequestException(InvalidRequestReason.LayoutCouldNotBeOpened, HttpStatusCode.BadRequest, exceptionMessage);
         }
     }
 }

@@ -257,9 +257,9 @@ namespace Server.WebAPI.Controllers
                 switch (e.Message)
                 {
                     case "100046":
-                        throw new InvalidRequestException(InvalidRequestReason.BorderNotSupported, HttpStatusCode.BadRequest, "");
+                        throw new InvalidRequestException(InvalidRequestReason.ColourBorderDefaultSource, HttpStatusCode.BadRequest, "");
                     case "100047":
-                        throw new InvalidRequestException(InvalidRequestReason.OperationCanNotBeAppliedToParent, HttpStatusCode.BadRequest, "");
+                        throw new InvalidRequestException(InvalidRequestReason.ColourBorderV401RegionalOperation, HttpStatusCode.BadRequest, "");
                     default:
                         throw new InvalidRequestException(InvalidRequestReason.BorderAddError, HttpStatusCode.BadRequest, "");
 
@@ -347,7 +347,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.BorderNotSupported, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.ColourBorderDefaultSource, HttpStatusCode.BadRequest, "");
             }
         }
     }

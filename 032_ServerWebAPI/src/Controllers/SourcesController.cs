@@ -223,7 +223,7 @@ namespace Server.WebAPI.Controllers
 
             if (!request.AddNewCropSourceDefinitionRequests.Any())
             {
-                throw new InvalidRequestException(InvalidRequestReason.ListOfCropsIsEmpty, System.Net.HttpStatusCode.BadRequest, "The list of cropping areas can't be empty");
+                throw new InvalidRequestException(InvalidRequestReason.NoPropertiesProvided, System.Net.HttpStatusCode.BadRequest, "The list of cropping areas can't be empty");
             }
 
             var parentDefinition = sourceDefinitionRepository.GetSourceDefinitionById(request.AddNewCropSourceDefinitionRequests.FirstOrDefault().ParentSourceDefinitionId);
@@ -266,7 +266,7 @@ namespace Server.WebAPI.Controllers
             }
 
             var sourceInitialiser = sourceInitialiserTranslator.FromDto(request);
-            var sourceDefinition = sourceInitialiser.ToSourceDefinition(sourceInitialiser.SourceMediaLocation == MediaLocation.LocalToServer ? wallIdProvider.WallId : Guid.Empty);
+            var sourceDefinition = sourceInitialiser.ToSourceDefinition(sourceInitialiser.SourceMediaLocation == MediaLocation.Wall ? wallIdProvider.WallId : Guid.Empty);
             if (request.Location != null)
             {
                 sourceDefinition.LocationTag = new Tag(request.Location);
@@ -290,7 +290,7 @@ namespace Server.WebAPI.Controllers
                     throw;
                 }
                 
-                throw new InvalidRequestException(InvalidRequestReason.SourceAlreadyExists, System.Net.HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.FailedToAddSource, System.Net.HttpStatusCode.BadRequest, "");
             }
         }
 
@@ -532,7 +532,7 @@ namespace Server.WebAPI.Controllers
                 }
                 else if (ufe.Message == "100061")
                 {
-                    throw new InvalidRequestException(InvalidRequestReason.InvalidSourceProperty, System.Net.HttpStatusCode.BadRequest, $"{ufe.SourceUpdateFailureInfo} is not supported on the Rgb source");
+                    throw new InvalidRequestException(InvalidRequestReason.OnlyAvailableForApplicationSource, System.Net.HttpStatusCode.BadRequest, $"{ufe.SourceUpdateFailureInfo} is not supported on the Rgb source");
                 }
 
                 throw;

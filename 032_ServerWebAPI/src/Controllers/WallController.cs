@@ -156,7 +156,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.TemplateCellWidthLessThanMinimum, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.SET_TEMPLATE_FAILED_LARGER_THAN_WALL_ROWS, HttpStatusCode.BadRequest, "");
             }
             catch (TemplateSizeException e) when (e.Message == "100025")
             {
@@ -164,7 +164,7 @@ namespace Server.WebAPI.Controllers
                 {
                     throw;
                 }
-                throw new InvalidRequestException(InvalidRequestReason.TemplateCellHeightLessThanMinimum, HttpStatusCode.BadRequest, "");
+                throw new InvalidRequestException(InvalidRequestReason.SET_TEMPLATE_FAILED_LARGER_THAN_WALL_COLUMNS, HttpStatusCode.BadRequest, "");
             }
             catch (TemplateNotFoundException)
             {

@@ -26,7 +26,7 @@ namespace Server.WebAPI.Translators
                 BannerName = request.EditModel.Name,
                 BannerDefinitionId = request.EditModel.BannerDefinitionId,
                 Lifetime = SourceDefinitionLifetime.Persistent,
-                WallId = (request.EditModel.MediaLocation == MediaLocation.LocalToServer) ? wallIdProvider.WallId : Guid.Empty,
+                WallId = (request.EditModel.MediaLocation == MediaLocation.URMShare) ? wallIdProvider.WallId : Guid.Empty,
                 IsRssStream = request.EditModel.IsRssStream,
                 RssUrl = request.EditModel.RssUrl,
                 RssDelimiter = request.EditModel.RssDelimiter,
@@ -60,7 +60,7 @@ namespace Server.WebAPI.Translators
                 BannerName = request.Name,
                 BannerDefinitionId = request.BannerDefinitionId,               
                 Lifetime = SourceDefinitionLifetime.Persistent,
-                WallId = (request.MediaLocation == MediaLocation.LocalToServer) ? wallIdProvider.WallId : Guid.Empty,
+                WallId = (request.MediaLocation == MediaLocation.URMShare) ? wallIdProvider.WallId : Guid.Empty,
 
                 IsRssStream = request.IsRssStream,
                 RssUrl = request.RssUrl,

@@ -7,6 +7,7 @@ namespace Client.Domain.Enums
     {
         Wall = 0,
         Source = 1,
-        UserDefined = 2
+        UserDefined = 2,
+        None = 3
     }
 }

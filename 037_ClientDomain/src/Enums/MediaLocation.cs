@@ -6,6 +6,7 @@ namespace Client.Domain.Enums
     public enum MediaLocation
     {
         GlobalShared = 1,
-        LocalToServer = 2
+        LocalToServer = 2,
+        Network = 3
     }
 }

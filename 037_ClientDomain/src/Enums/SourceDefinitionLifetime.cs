@@ -16,5 +16,10 @@ namespace Client.Domain.Enums
         DeleteOnLastWindowClose = 1,
 
         Transient = 2,
+
+        /// <summary>
+        /// The lifetime is not known.
+        /// </summary>
+        Unknown = 3,
     }
 }

@@ -17,6 +17,11 @@ namespace Client.Domain.Enums
         RgbSourceDefinition = 7,
         StreamSourceDefinition = 8,
         VideoSourceDefinition = 9,
-        WebSourceDefinition = 10
+        WebSourceDefinition = 10,
+        SoftwareVideo = 11,
+        SQ_D_Source = 12,
+        Rss = 13,
+        Component = 14,
+        Imported = 15
     }
 }

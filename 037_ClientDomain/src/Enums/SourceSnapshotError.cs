@@ -24,6 +24,11 @@ namespace Client.Domain.Enums
         /// <summary>
         /// If a source throws an exception we don't catch we return a generic reason
         /// </summary>
-        UnknownError = 3
+        UnknownError = 3,
+
+        /// <summary>
+        /// The source gave no captured images.
+        /// </summary>
+        NoCapturedImages = 4
     }
 }

@@ -9,6 +9,11 @@ namespace Client.Domain.Enums
         DiagnosticSuiteAlarm = 5,
         Collaboration = 6,
         TerminalWallDisconnect = 7,
-        DuplicateClientId = 8
+        DuplicateClientId = 8,
+        ApplicationError = 9,
+        Alarm = 10,
+        Default = 11,
+        WallConnectionClosed = 12,
+        ApiCallError = 13
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Holds a saved layout's ids, name and grid template. A layout counts as local exactly when it has
- * a local file.
+ * a local file, which the ILayout interface does not expose.
  */
 using System;
 using SystemInterface.IO;

@@ -39,7 +39,7 @@ namespace Shared.Branding.Infrastructure.Services
 
         private void AddDefaultOEMAssembly(string path)
         {
-            DefaultOEMAssembly = new OEMAssembly(Assembly.LoadFrom(Path.Combine(path, "Shared.Branding.dll")));
+            DefaultOEMAssembly = new OEMAssembly(Assembly.LoadFrom(path + @"\Shared.Branding.dll"));
 
             AvailableOEMAssemblies.Add(DefaultOEMAssembly);
         }

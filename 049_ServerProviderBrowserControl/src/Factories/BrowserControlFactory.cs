@@ -25,7 +25,8 @@ namespace Server.Provider.BrowserControl.Factories
 
         public INordeviaBrowserControl Create(BrowserControlType browserControlType)
         {
-            if (browserControlType == BrowserControlType.Chromium)
+            // A PDF file is shown by the Chromium control's own PDF viewer
+            if (browserControlType == BrowserControlType.Chromium || browserControlType == BrowserControlType.PDF)
             {
                 return new ChromiumWebBrowserControl
                 {

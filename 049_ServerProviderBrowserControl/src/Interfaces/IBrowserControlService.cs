@@ -8,6 +8,7 @@ namespace Server.Provider.BrowserControl.Interfaces
         void Initialise();
         void PreallocateBrowserControlForSourceInstance(ISourceInstance sourceInstance, BrowserControlType browserControlType, string webAddress = null);
         INordeviaBrowserControl GetBrowserControlForSourceInstance(ISourceInstance sourceInstance);
+        void HandleBrowserControlDisposalForSourceInstance(ISourceInstance sourceInstance);
 
     }
 }

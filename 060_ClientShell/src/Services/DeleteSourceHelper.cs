@@ -27,7 +27,7 @@ namespace Client.Shell.Services
             string caption = translate.Element("SourceProperties", "0009",
                 "Delete Source");
 
-            if (sourceDefinition.SourceMediaLocation == MediaLocation.GlobalShared)
+            if (sourceDefinition.SourceMediaLocation == MediaLocation.Network)
             {
                 message = translate.Element("SourceProperties", "0006",
                     "Deleting this source will close all windows containing the source on ALL walls. Do you wish to continue?");

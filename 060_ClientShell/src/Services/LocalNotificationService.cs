@@ -47,7 +47,7 @@ namespace Client.Shell.Services
         {
             var systemNotificationInfo = new SystemNotificationInfo
             {
-                Type = SystemNotificationType.DiagnosticSuiteAlarm,
+                Type = SystemNotificationType.Alarm,
                 HeaderId = "0126",
                 HeaderDefaultText = "Alarms have been raised by {0}",
                 BodyId = "0127",

@@ -88,7 +88,7 @@ namespace Client.Shell.Services
                 BodyId = "0100",
                 HeaderDefaultText = "Wall Management",
                 BodyDefaultText = "Failed to connect to Wall Management. Server is currently unreachable.",
-                Type = SystemNotificationType.Information
+                Type = SystemNotificationType.Default
             });
         }
     }

@@ -92,7 +92,7 @@ namespace Client.Shell.ViewModels
             CroppingSplashViewModel = splashFunc();
             CroppingSplashViewModel.Initialise(new RelayCommand(CloseCropping));
 
-            if (croppingMessage.Source.SourceDefinitionType == Client.Domain.Enums.SourceDefinitionType.RgbSourceDefinition)
+            if (croppingMessage.Source.SourceDefinitionType == Client.Domain.Enums.SourceDefinitionType.Component)
             {
                 SetActiveWallViewControlType(ActiveWallViewControlType.CroppingSplashScreen);
             }

@@ -791,7 +791,7 @@ namespace Client.Shell.ViewModels
 
         private async Task PowerDisplaysOnAsync() => await SetPowerStateAsync(PowerState.On);
 
-        private async Task PowerDisplaysOffAsync() => await SetPowerStateAsync(PowerState.Off);
+        private async Task PowerDisplaysOffAsync() => await SetPowerStateAsync(PowerState.Standby);
 
         private async Task SetPowerStateAsync(PowerState state)
         {

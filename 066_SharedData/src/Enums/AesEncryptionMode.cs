@@ -10,5 +10,9 @@ namespace Shared.Data.Enums
         AES128 = 16,
         [Description("AES 256")]
         AES256 = 32,
+        [Description("Auto")]
+        Auto,
+        [Description("Iso 2047")]
+        Iso2047,
     }
 }

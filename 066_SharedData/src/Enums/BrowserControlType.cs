@@ -2,6 +2,11 @@ namespace Shared.Data.Enums {
     public enum BrowserControlType {
         Chromium,
         Legacy,
-        Edge
+        Edge,
+        ChromiumDefault,
+        InternetExplorer,
+        ChromiumLatest,
+        WebView1,
+        WebView2
     }
 }

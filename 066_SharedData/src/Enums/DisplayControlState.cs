@@ -5,6 +5,8 @@ namespace Shared.Data.Enums
         NotSupported,
         SupportedAndNotConfigured,
         SupportedConfiguredAndConnected,
-        SupportedConfiguredAndNotConnected
+        SupportedConfiguredAndNotConnected,
+        None,
+        Supported
     }
 }

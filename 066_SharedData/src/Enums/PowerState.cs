@@ -4,6 +4,8 @@ namespace Shared.Data.Enums
     {
         Mixed = 0,
         Off = 1,
-        On = 2
+        On = 2,
+        Standby = 3,
+        Unknown = 4
     }
 }

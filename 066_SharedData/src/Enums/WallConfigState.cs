@@ -8,5 +8,6 @@ namespace Shared.Data.Enums
         Unknown,
         BlueprintWall,
         NoConfiguration,
+        DifferentFromServerL5X,
     }
 }

@@ -12,6 +12,18 @@ namespace Shared.Data.Enums
         DisplayGroupNoPartition,
 
         // Displays are grouped into one or more display groups and wall is subdivided
-        DisplayGroupPartition
+        DisplayGroupPartition,
+
+        // Displays are not grouped and wall is not subdivided
+        Design,
+
+        // Displays are not grouped and wall is subdivided
+        Collaboation,
+
+        // Displays are grouped into one or more display groups and wall is not subdivided
+        Wall,
+
+        // Displays are grouped into one or more display groups and wall is subdivided
+        VideoWall
     }
 }

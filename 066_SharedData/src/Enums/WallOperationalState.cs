@@ -9,6 +9,7 @@ namespace Shared.Data.Enums
         Unknown,
         Optimum,
         Partial,
-        Error
+        Error,
+        Healthy
     }
 }

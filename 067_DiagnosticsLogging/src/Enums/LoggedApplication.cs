@@ -8,6 +8,7 @@ namespace Diagnostics.Logging.Enums
         SecurityClient,
         SecurityServer,
         WallServer,
-        TelnetServer
+        TelnetServer,
+        RiskManagementApplications
     }
 }

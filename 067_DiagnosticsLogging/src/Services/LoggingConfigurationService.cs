@@ -76,6 +76,7 @@ namespace Diagnostics.Logging.Services
                     applicationFriendlyName = "Server";
                     break;
                 case LoggedApplication.SecurityClient:
+                case LoggedApplication.RiskManagementApplications:
                     applicationSpecificRule = "securityClientRule";
                     logFilenamePrefix = "SecurityClient";
                     applicationFriendlyName = "Security Client";

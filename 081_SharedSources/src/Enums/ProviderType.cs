@@ -12,6 +12,9 @@ namespace Shared.Sources.Enums
         SqxProvider,
         VncProvider,
         WebProvider,
-        Layout
+        Layout,
+        RemoteDesktop,
+        VisionStreaming,
+        Html
     }
 }

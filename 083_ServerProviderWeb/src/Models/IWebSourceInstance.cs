@@ -1,3 +1,4 @@
+using System.Windows.Controls;
 using Server.Domain.Models.Sources;
 using Server.Provider.Utility;
 using Server.Provider.BrowserControl.Interfaces;
@@ -8,5 +9,6 @@ namespace Server.Provider.Web.Models
     {
         INordeviaBrowserControl NordeviaBrowserControl { get; set; }
         ProviderSourceWrapper ProviderSourceWrapper { get; set; }
+        ContentControl BrowserControlHost { get; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Controls;
 using Server.Domain.Models.Sources;
 using Server.Domain.Models.Sources.Definitions;
 using Server.Core.Interface.Services;
@@ -16,6 +17,11 @@ namespace Server.Provider.Web.Models
 
         public INordeviaBrowserControl NordeviaBrowserControl { get; set; }
         public ProviderSourceWrapper ProviderSourceWrapper { get; set; }
+
+        /// <summary>
+        /// The control that hosts the browser control on the wall: the instance's <see cref="ProviderSourceWrapper"/>, made on first use (on the UI thread).
+        /// </summary>
+        public ContentControl BrowserControlHost => this.ProviderSourceWrapper ??= new ProviderSourceWrapper { SourceInstance = this };
 
         public virtual bool IsAccelerationSupported
         {

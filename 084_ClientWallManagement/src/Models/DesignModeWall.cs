@@ -396,7 +396,7 @@ namespace Client.WallManagement.Models
             foreach (Screen screen in serverTopology.Screens)
             {
                 if (screen.RelativeDesktopLocation.IntersectsWith(rectangle)
-                    && screen.DisplayControlState != DisplayControlState.NotSupported)
+                    && screen.DisplayControlState == DisplayControlState.Supported)
                 {
                     return true;
                 }

@@ -115,7 +115,7 @@ namespace Client.WallManagement.ViewModels
          }
       }     
 
-      public bool DisplayScreenControls => Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.NotSupported);
+      public bool DisplayScreenControls => Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.None);
 
       public string DisplaySettingWarning
       {
@@ -483,7 +483,7 @@ namespace Client.WallManagement.ViewModels
          if (propertyChangedEventArgs.PropertyName == nameof(Wall.WallScreens))
          {
             OnPropertyChanged(nameof(DisplayScreenControls));
-            if (Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.NotSupported))
+            if (Wall.WallScreens.Any(x => x.DisplayControlState != DisplayControlState.None))
             {
                Task.Run(async () => await RefreshDisplayControlsAsync());               
             }
@@ -579,7 +579,7 @@ namespace Client.WallManagement.ViewModels
 
       private async Task PowerDisplaysOffAsync()
       {
-         await SetPowerStateAsync(PowerState.Off);
+         await SetPowerStateAsync(PowerState.Standby);
       }
 
       private async Task SetPowerStateAsync(PowerState state)
@@ -823,7 +823,7 @@ namespace Client.WallManagement.ViewModels
          }
 
 
-         if (powerState.CurrentPowerState == PowerState.Mixed)
+         if (powerState.CurrentPowerState == PowerState.Unknown)
          {
             IsDisplayPowerOnEnable = true;
             IsDisplayPowerOffEnable = true;

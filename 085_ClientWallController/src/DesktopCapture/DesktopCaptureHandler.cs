@@ -208,7 +208,7 @@ namespace Client.WallController.DesktopCapture
 
             if (!System.Enum.TryParse(userSettings.Get<string>(UserSettingKeys.TargetResolution), out targetResolution))
             {
-                targetResolution = CaptureResolution.Automatic;
+                targetResolution = CaptureResolution.High;
             }
 
             captureSpeed = userSettings.Get<int>(UserSettingKeys.CaptureSpeed);

@@ -166,7 +166,7 @@ namespace Client.WallController.Windows
                 contextMenuItems.Add(remoteConnection);
             }
             
-            if (clientRegion.SupportsOsd && clientRegion.Wall.LicenseType != DongleType.UnknownDongle)
+            if (clientRegion.SupportsOsd && clientRegion.Wall.LicenseType != DongleType.Viewer)
             {
                 var header = clientRegionTemplate.HasOsdConfigured ? translate.Element(WindowContextMenu, EditOsdItem, EditOsdDefault) :
                     translate.Element(WindowContextMenu, OpenOsdItem, OpenOsdDefault);
@@ -192,7 +192,7 @@ namespace Client.WallController.Windows
                 }
             }
 
-            if (clientRegion.SupportsColouredBorders && clientRegion.Wall.LicenseType != DongleType.UnknownDongle)
+            if (clientRegion.SupportsColouredBorders && clientRegion.Wall.LicenseType != DongleType.Viewer)
             {
                 var header = clientRegionTemplate.HasColouredBorderConfigured ? translate.Element(WindowContextMenu, EditColouredBorderItem, EditColouredBorderDefault) :
                     translate.Element(WindowContextMenu, OpenColouredBorderItem, OpenColouredBorderDefault);

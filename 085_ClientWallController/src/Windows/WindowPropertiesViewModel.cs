@@ -227,7 +227,7 @@ namespace Client.WallController.Windows
         {
             get
             {
-                return this.windowPropertiesModel?.FrameStyle ?? ColourFrameStyle.Wall;
+                return this.windowPropertiesModel?.FrameStyle ?? ColourFrameStyle.None;
             }
             set
             {

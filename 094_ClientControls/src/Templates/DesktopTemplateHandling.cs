@@ -17,7 +17,7 @@ namespace Client.Controls.Templates
             {
                 Id = "0066",
                 Name = "SystemNotifications",
-                Type = LanguageType.Element,
+                Type = LanguageType.English,
                 DefaultText = "Desktop-Template mismatch"
             };
 
@@ -25,7 +25,7 @@ namespace Client.Controls.Templates
             {
                 Id = "0067",
                 Name = "SystemNotifications",
-                Type = LanguageType.Element,
+                Type = LanguageType.English,
                 DefaultText = "Template added is smaller than number of active windows, so will not be applied." +
                     "\nPlease close {0} windows and try again or try applying a bigger template."
             };

@@ -4,6 +4,9 @@ namespace Server.WebAPI.Interface.Models.Enums
     {
         Correct,
         OriginalResolutionChanged,
-        OverCropped
+        OverCropped,
+        Uncropped,
+        ParentCropped,
+        ChildCropped
     }
 }

@@ -161,6 +161,39 @@ namespace Server.WebAPI.Interface.Models.Enums
         CannotImportPermanentLifetimeBannerDefinition,
 
         [Description("Invalid request.")]
-        InvalidRequest
+        InvalidRequest,
+
+        [Description("Operation not supported by the license.")]
+        OperationNotSupportedByLicense,
+
+        [Description("Failed to add the source.")]
+        FailedToAddSource,
+
+        [Description("Only available for an application source.")]
+        OnlyAvailableForApplicationSource,
+
+        [Description("No properties provided.")]
+        NoPropertiesProvided,
+
+        [Description("Set template failed, the template has more rows than the wall.")]
+        SET_TEMPLATE_FAILED_LARGER_THAN_WALL_ROWS,
+
+        [Description("Set template failed, the template has more columns than the wall.")]
+        SET_TEMPLATE_FAILED_LARGER_THAN_WALL_COLUMNS,
+
+        [Description("No banner matched the switch.")]
+        SwitchMatchFailure,
+
+        [Description("The banner action failed.")]
+        BannerActionFailure,
+
+        [Description("Coloured border not supported for the default source.")]
+        ColourBorderDefaultSource,
+
+        [Description("Coloured border operation not supported on a region.")]
+        ColourBorderV401RegionalOperation,
+
+        [Description("The layout could not be opened.")]
+        LayoutCouldNotBeOpened
     }
 }

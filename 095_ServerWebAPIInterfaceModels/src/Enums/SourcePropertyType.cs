@@ -73,6 +73,14 @@ namespace Server.WebAPI.Interface.Models.Enums
         RemoteResourceName,
         CourtShotType,
         PlayerWelcomeScreenBackground,
-        PlayerWifiQrBackground
+        PlayerWifiQrBackground,
+        PreserveAspectRatio,
+        SqxSyncMode,
+        String,
+        Rectangle,
+        OnDemandStatus,
+        Read_OnlyField,
+        AddressForRemoteConnection,
+        ApplicationExternalCommandLine
     }
 }

@@ -5,6 +5,7 @@ namespace Server.WebAPI.Interface.Models.Enums
         None = 0,
         VisionMaxCapture = 1,
         VisionNoSignal = 2,
-        UnknownError = 3
+        UnknownError = 3,
+        SourceNotAvailable = 4
     }
 }

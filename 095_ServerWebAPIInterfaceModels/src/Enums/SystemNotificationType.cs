@@ -6,6 +6,8 @@ namespace Server.WebAPI.Interface.Models.Enums
         Warning = 2,
         Error = 3,
         Success = 4,
-        DiagnosticSuiteAlarm = 5
+        DiagnosticSuiteAlarm = 5,
+        Request = 6,
+        TemporaryPopup = 7
     }
 }

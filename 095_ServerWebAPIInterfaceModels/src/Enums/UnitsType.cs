@@ -5,6 +5,8 @@ namespace Server.WebAPI.Interface.Models.Enums
         None,
         Seconds,
         Pixels,
-        Percentage
+        Percentage,
+        Number,
+        FramesPerSecond
     }
 }

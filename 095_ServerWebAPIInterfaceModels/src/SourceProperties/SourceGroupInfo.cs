@@ -31,7 +31,12 @@ namespace Server.WebAPI.Interface.Models.SourceProperties
             Presets,
             Advanced,
             Placement,
-            UserSetting
+            UserSetting,
+            ProviderDefaults,
+            General,
+            Layout,
+            View,
+            FileBased
         }
     }
 }

@@ -1,7 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.NetworkInformation;
+using System.Net;
+using System.Net.Sockets;
 using DesktopServer.Core.Enums;
 using DesktopServer.Core.Interface.Services;
 using DesktopServer.Core.Models;
@@ -9,13 +9,11 @@ using DesktopServer.Core.Models;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Finds ports that no wall uses and nothing on this machine listens on
+    /// Finds ports that no wall uses and nothing on this machine listens on: the system hands out a free port, and one
+    /// that a wall already has is asked for again
     /// </summary>
     public class PortAllocationService : IPortAllocationService
     {
-        private const ushort FirstWallPort = 19822;
-        private const ushort FirstCollaborationPort = 19922;
-
         private readonly IWallRepository wallRepository;
 
         public PortAllocationService(IWallRepository wallRepository)
@@ -25,7 +23,7 @@ namespace DesktopServer.Core.Services
 
         public PortAllocationSet RequestPorts(PortAllocationSet portAllocationSet)
         {
-            var usedPorts = new HashSet<int>(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Select(e => e.Port));
+            var usedPorts = new HashSet<int>();
             foreach (var wallConfig in wallRepository.Walls.Select(w => w.WallConfig))
             {
                 usedPorts.Add(wallConfig.WallPort);
@@ -33,23 +31,25 @@ namespace DesktopServer.Core.Services
                 usedPorts.Add(wallConfig.CollaborationPort);
             }
 
-            portAllocationSet.Ports[PortType.Wall] = NextFreePort(FirstWallPort, usedPorts);
-            portAllocationSet.Ports[PortType.Collaboration] = NextFreePort(FirstCollaborationPort, usedPorts);
+            portAllocationSet.Ports[PortType.Wall] = NextFreePort(usedPorts);
+            portAllocationSet.Ports[PortType.Collaboration] = NextFreePort(usedPorts);
 
             return portAllocationSet;
         }
 
-        private static ushort NextFreePort(ushort firstPort, HashSet<int> usedPorts)
+        private static ushort NextFreePort(HashSet<int> usedPorts)
         {
-            for (int port = firstPort; port <= ushort.MaxValue; port++)
+            int port;
+            do
             {
-                if (usedPorts.Add(port))
-                {
-                    return (ushort)port;
-                }
+                var listener = new TcpListener(IPAddress.Any, 0);
+                listener.Start();
+                port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
             }
+            while (!usedPorts.Add(port));
 
-            throw new InvalidOperationException("No free port is left");
+            return (ushort)port;
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
+using Microsoft.Win32.TaskScheduler;
 using NLog;
 
 namespace DesktopServer.Core.Services
@@ -18,14 +18,9 @@ namespace DesktopServer.Core.Services
         {
             string cliPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CliExecutable);
             string taskName = $"WCmd {scheduleTime:yyyyMMddHHmmss}";
-            string arguments = $"/Create /F /SC ONCE /TN \"{taskName}\" /TR \"\\\"{cliPath}\\\" {command.Replace("\"", "\\\"")}\" " +
-                               $"/SD {scheduleTime:dd/MM/yyyy} /ST {scheduleTime:HH:mm}";
 
             Logger.Info($"Scheduling CLI task {taskName}: {command}");
-            using (var process = Process.Start(new ProcessStartInfo("schtasks.exe", arguments) { UseShellExecute = false, CreateNoWindow = true }))
-            {
-                process?.WaitForExit();
-            }
+            TaskService.Instance.AddTask(taskName, new TimeTrigger(scheduleTime), new ExecAction(cliPath, command));
         }
     }
 }

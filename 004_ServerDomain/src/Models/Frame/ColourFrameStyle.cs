@@ -4,6 +4,9 @@ namespace Server.Domain.Models.Frame
     {
         Wall,
         Source,
-        UserDefined
+        UserDefined,
+        Solid,
+        SCC,
+        IncludeMatchingColour
     }
 }

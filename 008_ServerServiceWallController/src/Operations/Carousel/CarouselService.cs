@@ -80,7 +80,7 @@ namespace Server.Service.WallController.Operations.Carousel
                         }
 
                         break;
-                    case CarouselState.Resume:
+                    case CarouselState.Standby:
                         if (region.Sources.Any() && region.IsCarousel)
                         {
                             await ResumeCarouselAsync(region);
@@ -146,7 +146,7 @@ namespace Server.Service.WallController.Operations.Carousel
             setUpCarousel.Create(region);
 
             region.IsCarouselActive = true;
-            if (region.WindowFrame.ColourFrameStyle == ColourFrameStyle.Source)
+            if (region.WindowFrame.ColourFrameStyle == ColourFrameStyle.SCC)
             {
                 displayWindowRepository.ReapplyFrame(region);
             }

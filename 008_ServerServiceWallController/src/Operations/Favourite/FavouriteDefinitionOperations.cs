@@ -38,7 +38,7 @@ namespace Server.Service.WallController.Operations.Favourite
             await assetDataService.SaveFavouriteDefinitionAsync(favouriteDefinition);
             await favouriteDefinitionRepository.AddFavouriteDefinitionAsync(favouriteDefinition);
 
-            if (favouriteDefinition.MediaLocation == MediaLocation.GlobalShared)
+            if (favouriteDefinition.MediaLocation == MediaLocation.ServerLocal)
             {
                 await desktopServerClient.ProcessAddedGlobalFavouriteDefinitionAsync(favouriteDefinition.Id);
             }
@@ -51,7 +51,7 @@ namespace Server.Service.WallController.Operations.Favourite
             await assetDataService.DeleteFavouriteDefinitionAsync(definition);
             await favouriteDefinitionRepository.DeleteFavouriteDefinitionAsync(definitionId);
 
-            if (definition.MediaLocation == MediaLocation.GlobalShared)
+            if (definition.MediaLocation == MediaLocation.ServerLocal)
             {
                 await desktopServerClient.ProcessDeletedGlobalFavouriteDefinitionAsync(definition.DefinitionId);
             }

@@ -83,10 +83,10 @@ namespace Server.Service.WallController.Operations.Favourite
             }
 
             var hasWallAsset = displayRegion.Regions.Any()
-                ? displayRegion.Regions.Any(x => x.Sources.Any(y => y.Definition.MediaLocation == MediaLocation.LocalToServer))
-                : displayRegion.Sources.Any(y => y.Definition.MediaLocation == MediaLocation.LocalToServer);
+                ? displayRegion.Regions.Any(x => x.Sources.Any(y => y.Definition.MediaLocation == MediaLocation.ClientLocal))
+                : displayRegion.Sources.Any(y => y.Definition.MediaLocation == MediaLocation.ClientLocal);
 
-            if (hasWallAsset && request.MediaLocation == MediaLocation.GlobalShared)
+            if (hasWallAsset && request.MediaLocation == MediaLocation.ServerLocal)
             {
                 throw new FavouritesException("100065");
             }
@@ -95,7 +95,7 @@ namespace Server.Service.WallController.Operations.Favourite
             {
                 Name = request.Name,
                 DefinitionId = Guid.NewGuid(),
-                WallId = request.MediaLocation == MediaLocation.LocalToServer ? wallIdProvider.WallId : Guid.Empty,
+                WallId = request.MediaLocation == MediaLocation.ClientLocal ? wallIdProvider.WallId : Guid.Empty,
             };
 
             wpfUiThreadService.RunOnUiThreadBlocking(() =>

@@ -42,7 +42,7 @@ namespace Server.Service.WallController.Operations.Layouts
 
         public ColouredBorderModel FromLayoutColouredBorderModel(LayoutColouredBorderModel layoutModel)
         {
-            if (layoutModel == null || licensing.GetDongleType() == DongleType.WallControlTenBasicDongle)
+            if (layoutModel == null || licensing.GetDongleType() == DongleType.x17)
             {
                 return null;
             }

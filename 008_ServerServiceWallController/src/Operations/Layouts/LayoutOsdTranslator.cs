@@ -46,7 +46,7 @@ namespace Server.Service.WallController.Operations.Layouts
 
         public OsdModel RebuildOsdModel(LayoutOsdModel osdModel)
         {
-            if (osdModel == null || this.licensing.GetDongleType() == DongleType.UnknownDongle)
+            if (osdModel == null || this.licensing.GetDongleType() == DongleType.None)
             {
                 return null;
             }

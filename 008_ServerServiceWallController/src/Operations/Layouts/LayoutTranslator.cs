@@ -431,7 +431,7 @@ namespace Server.Service.WallController.Operations.Layouts
         /// </summary>
         private bool CheckForBasicRestrictions(LayoutSource layoutSource, ISourceDefinition source)
         {
-            if (licensing.GetDongleType() != DongleType.WallControlTenBasicDongle)
+            if (licensing.GetDongleType() != DongleType.Connect8Lite)
             {
                 return true;
             }
@@ -571,7 +571,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     break;
 
                 case ProviderNameType.Quant:
-                    if (licensing.GetDongleType() == DongleType.WallControlTenBasicDongle) return null;
+                    if (licensing.GetDongleType() == DongleType.Connect8Lite) return null;
                     
                     var areaUnscaled_rDuVmm = (layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(QuantSourceWindow.AreaUnscaled_rDuVmm))?.Value ?? string.Empty).Split(',');
                     Rect areaUnscaled_rDuVmmRect = new Rect
@@ -601,7 +601,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     break;
 
                 case ProviderNameType.Vnc:
-                    if (licensing.GetDongleType() == DongleType.WallControlTenBasicDongle) return null;
+                    if (licensing.GetDongleType() == DongleType.Connect8Lite) return null;
                     
                     if ( ushort.TryParse(layoutSource.DefinitionProperties.FirstOrDefault(x => x.Name == nameof(VncSourceDefinition.Port))?.Value, out ushort port))
                     {
@@ -625,7 +625,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     break;
                         
                 case ProviderNameType.Sqx:
-                    if (new Uri(layoutSource.Identity).IsFile || licensing.GetDongleType() == DongleType.WallControlTenBasicDongle) return null;
+                    if (new Uri(layoutSource.Identity).IsFile || licensing.GetDongleType() == DongleType.Connect8Lite) return null;
                                        
                     Uri uri = null;
                     LayoutProperty lp = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.OnDemandURL));

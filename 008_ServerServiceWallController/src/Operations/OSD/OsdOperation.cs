@@ -111,7 +111,7 @@ public class OsdOperation : IOsdOperation
         }
 
         if (isCarouselActive)
-            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Resume);
+            await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Running);
 
         await currentLayoutService.LayoutChangedAsync();
     }
@@ -200,7 +200,7 @@ public class OsdOperation : IOsdOperation
 
             // Resume carousel if it was running
             if (isCarouselActive && !skipCarouselOperations)
-                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Resume);
+                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Running);
 
             await currentLayoutService.LayoutChangedAsync();
 
@@ -243,7 +243,7 @@ public class OsdOperation : IOsdOperation
 
             // Resume carousel if it was running
             if (isCarouselActive && !skipCarouselOperations)
-                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Resume);
+                await CarouselService.ChangeCarouselStateAsync(displayRegion, CarouselState.Running);
 
             exception?.Throw();
         }

@@ -128,7 +128,7 @@ namespace Server.Service.WallController.Operations.Sources
 
             await CompleteUpdateRegionAsync(window);
 
-            if (region.WindowFrame.ColourFrameStyle == Domain.Models.Frame.ColourFrameStyle.Source)
+            if (region.WindowFrame.ColourFrameStyle == Domain.Models.Frame.ColourFrameStyle.Solid)
             {
                 displayWindowRepository.ReapplyFrame(region);
             }

@@ -11,6 +11,8 @@ namespace NativeAPIs.ManagedSqx.Native.Enums
         [Description("UDP Multicast")]
         UdpMulticast = 2,
         [Description("TCP")]
-        TcpUnicast = 3
+        TcpUnicast = 3,
+        [Description("HTTP TCP")]
+        HttpTcp
     }
 }

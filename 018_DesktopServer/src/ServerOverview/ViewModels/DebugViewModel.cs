@@ -28,7 +28,7 @@ namespace DesktopServer.ServerOverview.ViewModels {
     public RelayCommand ForceFatalExceptionCommand { get; }
 
     private async Task OnReloadAllWallConfigsCommandAsync() {
-      foreach (var wall in this.wallRepository.Walls.Where(w => w.OperationalState == WallOperationalState.Running))
+      foreach (var wall in this.wallRepository.Walls.Where(w => w.OperationalState == WallOperationalState.Healthy))
         await this.internalCallbackHubService.ConfigReloadRequiredAsync(wall, true);
     }
 

@@ -436,7 +436,7 @@ namespace DesktopServer.ServerOverview.ViewModels
         private void UserConfigurableSettingsServiceOnProviderConfigSaved(object sender, SaveProviderConfigEventArgs e)
         {
             // they wont have updated the defaults, so dont do anything
-            if(e.TabType == SettingTabType.Default) return;
+            if(e.TabType == SettingTabType.ConfigureApplicationView) return;
 
             settings = userConfigurableSettingsService.GetUserConfigurableSettings();
             RefreshUi();
@@ -489,7 +489,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         private void SaveSettings()
         {
-            Task.Run(async () => { await userConfigurableSettingsService.SaveUserConfigurableSettingsAsync(settings, SettingTabType.Default); });
+            Task.Run(async () => { await userConfigurableSettingsService.SaveUserConfigurableSettingsAsync(settings, SettingTabType.ConfigureApplicationView); });
         }
         
         #region Helpers

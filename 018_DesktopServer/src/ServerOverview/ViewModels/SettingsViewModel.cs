@@ -67,9 +67,9 @@ namespace DesktopServer.ServerOverview.ViewModels
         public List<BrowserControlType> AvailableBrowserControlTypes =>
             new List<BrowserControlType>
             {
-                BrowserControlType.Chromium,
-                BrowserControlType.Legacy,
-                BrowserControlType.Edge
+                BrowserControlType.ChromiumDefault,
+                BrowserControlType.InternetExplorer,
+                BrowserControlType.ChromiumLatest
             };
 
         public string VisionNoSignalText
@@ -185,7 +185,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         public BrowserControlType BrowserControlType
         {
-            get => settings?.BrowserConfiguration.BrowserControlType ?? BrowserControlType.Chromium;
+            get => settings?.BrowserConfiguration.BrowserControlType ?? BrowserControlType.ChromiumDefault;
             set
             {
                 if (value == settings.BrowserConfiguration.BrowserControlType)
@@ -239,7 +239,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         private void UserConfigurableSettingsServiceOnProviderConfigSaved(object sender, SaveProviderConfigEventArgs e)
         {
-            if (e.TabType == SettingTabType.Setting)
+            if (e.TabType == SettingTabType.Common)
                 return;
 
             settings = userConfigurableSettingsService.GetUserConfigurableSettings();
@@ -332,7 +332,7 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         private void SaveSettings()
         {
-            Task.Run(async () => await userConfigurableSettingsService.SaveUserConfigurableSettingsAsync(settings, SettingTabType.Setting));
+            Task.Run(async () => await userConfigurableSettingsService.SaveUserConfigurableSettingsAsync(settings, SettingTabType.Common));
         }
     }
 }

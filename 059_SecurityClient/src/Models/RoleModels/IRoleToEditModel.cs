@@ -59,6 +59,7 @@ namespace Security.Client.Models.RoleModels
         Reset,
         RoleChange,
         Closing,
-        BasedOnRoleChanged
+        BasedOnRoleChanged,
+        Quit
     }
 }

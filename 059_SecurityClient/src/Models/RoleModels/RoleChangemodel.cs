@@ -54,6 +54,7 @@ namespace Security.Client.Models.RoleModels
                 {SecurityActionType.RoleChange, translate.Element(RoleAdministrationSection, LeavingKey,LeavingTextMessage) },
                 {SecurityActionType.Reset, translate.Element(RoleAdministrationSection, ClearKey, ClearTextMessage) },
                 {SecurityActionType.Closing, translate.Element(RoleAdministrationSection, ClosingKey, ClosingMessage) },
+                {SecurityActionType.Quit, translate.Element(RoleAdministrationSection, ClosingKey, ClosingMessage) },
                     {SecurityActionType.BasedOnRoleChanged, translate.Element(RoleAdministrationSection, BasedOnRoleChangedKey, BasedOnRoleChangedMessage)}
             };
         }

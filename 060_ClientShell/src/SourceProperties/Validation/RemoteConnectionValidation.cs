@@ -34,7 +34,7 @@ namespace Client.Shell.SourceProperties.Validation
         {
             SourcePropertyValidationModel sourcePropertyInfo = new SourcePropertyValidationModel();
             //Note: If VNC
-            if (sourceProperty.SourcePropertyType == SourcePropertyType.VncHostAddress)
+            if (sourceProperty.SourcePropertyType == SourcePropertyType.AddressForRemoteConnection)
             {
                 if (string.IsNullOrWhiteSpace(newValue))
                 {

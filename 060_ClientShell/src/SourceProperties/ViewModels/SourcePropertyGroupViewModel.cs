@@ -235,7 +235,7 @@ namespace Client.Shell.SourceProperties.ViewModels
                 case SourcePropertyType.URL:
                     this.sourcePropertiesModificationClasses.ModifySourceInput.SetupURLInputUpdate(vm);
                     break;
-                case SourcePropertyType.ApplicationCommandLine:
+                case SourcePropertyType.ApplicationExternalCommandLine:
                     this.sourcePropertiesModificationClasses.ApplicationCommandLineModification.SetUpCommandLineInputUpdate(vm);
                     break;
                 case SourcePropertyType.Name:

@@ -149,7 +149,7 @@ namespace Client.Shell.ViewModels.RemoteConnection
                                              BodyDefaultText =
                                                  "The Remote Connection was closed automatically due to the associated wall being disconnected",
                                              ExtraBody = new List<string> { Title },
-                                             Type = SystemNotificationType.Warning
+                                             Type = SystemNotificationType.WallConnectionClosed
                                          };
 
             this.localNotificationService.Show("SystemNotifications", systemNotificationInfo);
@@ -208,7 +208,7 @@ namespace Client.Shell.ViewModels.RemoteConnection
                                              HeaderDefaultText = "Connection Error",
                                              BodyId = "0131",
                                              BodyDefaultText = "Unable to connect to server.\n{0}",
-                                             Type = SystemNotificationType.Error,
+                                             Type = SystemNotificationType.ApiCallError,
                                              ExtraBody = new List<string> { $"{this.Host}:{this.Port}" }
                                          };
 
@@ -224,7 +224,7 @@ namespace Client.Shell.ViewModels.RemoteConnection
                                              BodyId = "0133",
                                              BodyDefaultText =
                                                  "Password Incorrect, Please try again or contact your administrator.",
-                                             Type = SystemNotificationType.Error
+                                             Type = SystemNotificationType.ApiCallError
                                          };
 
             this.localNotificationService.Show("SystemNotifications", systemNotificationInfo);

@@ -93,7 +93,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
             set
             {
                 this.url = value;
-                this.urlValidation.Validate(value, "Url", SourceDefinitionType.StreamSourceDefinition, true);
+                this.urlValidation.Validate(value, "Url", SourceDefinitionType.SQ_D_Source, true);
 
                 AuthenticationInURL = value.Contains("@");
 

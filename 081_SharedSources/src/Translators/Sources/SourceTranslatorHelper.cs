@@ -10,7 +10,7 @@ namespace Shared.Sources.Translators.Sources
     {
         public static MediaLocation GetMediaLocation(Guid? wallId)
         {
-            return wallId == null ? MediaLocation.LocalToServer : MediaLocation.GlobalShared;
+            return wallId == null ? MediaLocation.LocalToServer : MediaLocation.Daltaza;
         } 
 
         public static T CopyDefinitionToSource<T>(SourceDefinitionBase sourceDefinition,
@@ -27,7 +27,7 @@ namespace Shared.Sources.Translators.Sources
                 Name = t.Name
             })
                               .ToList();
-            sourceBase.WallId = sourceDefinition.MediaLocation != MediaLocation.GlobalShared ? (Guid?)null : currentWallId;
+            sourceBase.WallId = sourceDefinition.MediaLocation != MediaLocation.Daltaza ? (Guid?)null : currentWallId;
             return sourceBase;
         }
 

@@ -48,7 +48,7 @@ namespace Client.WallManagement.ViewModels.DesignTime
 
         public WallOperationalState OperationalState { get => WallOperationalState.Running; set { } }
 
-        public WallConfigState ConfigState { get => WallConfigState.Warning; set { } }
+        public WallConfigState ConfigState { get => WallConfigState.DifferentFromServerL5X; set { } }
 
         public string WallStatus => "Running, Warning";
 

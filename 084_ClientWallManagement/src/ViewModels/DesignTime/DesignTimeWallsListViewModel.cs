@@ -41,7 +41,7 @@ namespace Client.WallManagement.ViewModels.DesignTime
                 WallName = "Test Wall 2",
                 WallIcon = WallIcons.Icons.First(i => i.Name == "Car"),
                 WallColor = WallColors.Colors.First(i => i.Name == "Light Red").Color,
-                ConfigState = WallConfigState.Warning,
+                ConfigState = WallConfigState.DifferentFromServerL5X,
                 OperationalState = WallOperationalState.Error,
                 IsNoneBlueprintWall = true
                 },
@@ -51,7 +51,7 @@ namespace Client.WallManagement.ViewModels.DesignTime
                 WallName = "Test Wall 2",
                 WallIcon = WallIcons.Icons.First(i => i.Name == "Car"),
                 WallColor = WallColors.Colors.First(i => i.Name == "Light Red").Color,
-                ConfigState = WallConfigState.Warning,
+                ConfigState = WallConfigState.DifferentFromServerL5X,
                 OperationalState = WallOperationalState.Error,
                 IsNoneBlueprintWall = true
                 },
@@ -61,7 +61,7 @@ namespace Client.WallManagement.ViewModels.DesignTime
                 WallName = "Test Wall 2",
                 WallIcon = WallIcons.Icons.First(i => i.Name == "Car"),
                 WallColor = WallColors.Colors.First(i => i.Name == "Light Red").Color,
-                ConfigState = WallConfigState.Warning,
+                ConfigState = WallConfigState.DifferentFromServerL5X,
                 OperationalState = WallOperationalState.Error,
                 IsNoneBlueprintWall = true
                 }

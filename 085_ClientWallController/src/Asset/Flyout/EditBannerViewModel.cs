@@ -194,7 +194,7 @@ namespace Client.WallController.Asset.Flyout
                 this.IsDirty = true;
 
                 // Check if the url is valid.
-                this.validation.Validate(value, "RssUrl", SourceDefinitionType.WebSourceDefinition);
+                this.validation.Validate(value, "RssUrl", SourceDefinitionType.Rss);
 
                 this.rssValidationError = this.validation.HasErrors;
 

@@ -11,6 +11,6 @@ namespace Client.WallController.Asset.TreeNodes
 
         public virtual bool IsBanner => false;
 
-        public virtual SourceDefinitionLifetime Lifetime => SourceDefinitionLifetime.Permanent; // default lifetime type, only used on specified nodes
+        public virtual SourceDefinitionLifetime Lifetime => SourceDefinitionLifetime.Unknown; // default lifetime type, only used on specified nodes
     }
 }

@@ -15,6 +15,6 @@ namespace Client.WallController.Asset.TreeNodes
 
         public override bool IsBanner => false;
 
-        public override SourceDefinitionLifetime Lifetime => SourceDefinitionLifetime.Permanent;
+        public override SourceDefinitionLifetime Lifetime => SourceDefinitionLifetime.Unknown;
     }
 }

@@ -37,7 +37,7 @@ namespace Client.WallController.Sources.Tags
 		{
 			List<ITreeNode> tagNodesList = new List<ITreeNode>();
 
-			foreach (IGrouping<string, ISourceDefinition> providerSources in sources.GroupBy(s => s.SourceDefinitionType.ToString()).OrderBy(s => s.Key != "Imported" ? 1 : 0).ThenBy(s => GetTranslatedProviderName(s.Key)).Where(i => !string.IsNullOrEmpty(i.Key)))
+			foreach (IGrouping<string, ISourceDefinition> providerSources in sources.GroupBy(s => s.SourceDefinitionType.ToString()).OrderBy(s => s.Key != SourceDefinitionType.Imported.ToString() ? 1 : 0).ThenBy(s => GetTranslatedProviderName(s.Key)).Where(i => !string.IsNullOrEmpty(i.Key)))
 			{
 				ProviderTreeNode providerNode = new ProviderTreeNode(providerSources.Key, providerNodes?.FirstOrDefault(x => x.NodeName == providerSources.Key));
 

@@ -1632,6 +1632,8 @@ namespace Client.ServiceReference.WebAPI.WallServer
         ResolutionFhd = 3,
 
         ResolutionHd = 4,
+
+        High = 5,
     }
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.1.23.0 (Newtonsoft.Json v11.0.0.0)")]
@@ -1784,5 +1786,26 @@ namespace Client.ServiceReference.WebAPI.WallServer
 
         [System.Runtime.Serialization.EnumMemberAttribute(Value = @"BasicDongle")]
         BasicDongle = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"GaliaBasic")]
+        GaliaBasic = 31,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"GaliaStandard")]
+        GaliaStandard = 32,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"GaliaPlus")]
+        GaliaPlus = 33,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"GaliaPlusHdr")]
+        GaliaPlusHdr = 34,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"GaliaPro")]
+        GaliaPro = 35,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"GaliaProHdr")]
+        GaliaProHdr = 36,
+
+        [System.Runtime.Serialization.EnumMemberAttribute(Value = @"Viewer")]
+        Viewer = 37,
     }
 }

@@ -18,8 +18,8 @@ namespace Server.Domain.Models.Defaults.DefaultModel
             this.Defaults.Add(DefaultTypes.Caching, isProviderDefault ? new IntPropertyDefault(1000) : null);
             this.Defaults.Add(DefaultTypes.BorderColour, isProviderDefault ? new ColourPropertyDefault(System.Windows.Media.Color.FromArgb(128, 255, 79, 79)) : null);
             this.Defaults.Add(DefaultTypes.BorderAltColour, isProviderDefault ? new ColourPropertyDefault(System.Windows.Media.Colors.Transparent) : null);
-            this.Defaults.Add(DefaultTypes.AudioSynchronisation, isProviderDefault ? new EnumPropertyDefault(SqxSyncMode.Auto) : null);
-            this.Defaults.Add(DefaultTypes.EncryptionMode, isProviderDefault ? new EnumPropertyDefault(AesEncryptionMode.None) : null);
+            this.Defaults.Add(DefaultTypes.AudioSynchronisation, isProviderDefault ? new EnumPropertyDefault(SqxSyncMode.Chain) : null);
+            this.Defaults.Add(DefaultTypes.EncryptionMode, isProviderDefault ? new EnumPropertyDefault(AesEncryptionMode.Auto) : null);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
 
         public bool EnableSwaggerUI { get => true; set { } }
 
-        public BrowserControlType BrowserControlType { get => BrowserControlType.Chromium; set { } }
+        public BrowserControlType BrowserControlType { get => BrowserControlType.WebView1; set { } }
 
         public ObservableCollection<IProviderCommonSettingsViewModel> ProviderCommonSettingsViewModels => new ObservableCollection<IProviderCommonSettingsViewModel>
         {
@@ -29,19 +29,19 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
             {
                 DefaultCarouselBuffer = null,
                 DefaultCarouselDuration = 0,
-                ProviderType = Shared.Sources.Enums.ProviderType.VncProvider
+                ProviderType = Shared.Sources.Enums.ProviderType.RemoteDesktop
             },
             new ProviderCommonSettingsViewModel
             {
                 DefaultCarouselBuffer = 12,
                 DefaultCarouselDuration = 12,
-                ProviderType = Shared.Sources.Enums.ProviderType.RgbProvider
+                ProviderType = Shared.Sources.Enums.ProviderType.VisionStreaming
             },
             new ProviderCommonSettingsViewModel
             {
                 DefaultCarouselBuffer = 8,
                 DefaultCarouselDuration = 7,
-                ProviderType = Shared.Sources.Enums.ProviderType.WebProvider
+                ProviderType = Shared.Sources.Enums.ProviderType.Html
             },
         };
 
@@ -59,9 +59,9 @@ namespace DesktopServer.ServerOverview.ViewModels.DesignTime
 
         public List<BrowserControlType> AvailableBrowserControlTypes => new List<BrowserControlType>
         {
-            BrowserControlType.Chromium,
-            BrowserControlType.Edge,
-            BrowserControlType.Legacy
+            BrowserControlType.WebView1,
+            BrowserControlType.WebView2,
+            BrowserControlType.InternetExplorer
         };
 
         public bool IsVisionStreamingSupported => true;

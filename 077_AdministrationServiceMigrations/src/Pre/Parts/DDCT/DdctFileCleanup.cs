@@ -112,13 +112,13 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             using (IRegistryKey mainKey = registryService.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry64))
             {
                 logger.Trace("Renaming folders and files with correct 64bit folder");
-                string oldPath = fileSystem.Path.Combine(ddctFileMigrationHelper.ProgramData64, "Data");
-                string newPath = fileSystem.Path.Combine(ddctFileMigrationHelper.ProgramData64, "Data Virtual Bundle");
+                string oldPath = ddctFileMigrationHelper.ProgramData64 + "\\Data";
+                string newPath = ddctFileMigrationHelper.ProgramData64 + "\\Data Virtual Bundle";
 
                 RenameProgramDataFolders(oldPath, newPath);
                 logger.Trace("Directory migrations complete.");
 
-                oldPath = fileSystem.Path.Combine(ddctFileMigrationHelper.ProgramData32, "Data");
+                oldPath = ddctFileMigrationHelper.ProgramData32 + "\\Data";
 
                 // Migrate Major Data files that are Wall specific
                 logger.Trace("Renaming/merging wall specific folders and files with correct 32bit folder");

@@ -137,8 +137,8 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             MigrateBlueprint($"{migrationHelper.InstallKey}\\{blueprintWall32}\\CONFIG", $"{migrationHelper.InstallKey}\\{nonBlueprintWall64}\\CONFIG", RegistryView.Registry32, RegistryView.Registry64);
 
             // Then move the actual wall folder for Blueprint. Forcibly deletes the original blueprint.
-            string blueprintFolder32 = fileSystem.Path.Combine(migrationHelper.ProgramData32, "Data", migrationHelper.Blueprint);
-            string blueprintFolder64 = fileSystem.Path.Combine(migrationHelper.ProgramData64, "Data", migrationHelper.Blueprint);
+            string blueprintFolder32 = string.Format($"{migrationHelper.ProgramData32}\\Data\\{migrationHelper.Blueprint}");
+            string blueprintFolder64 = string.Format($"{migrationHelper.ProgramData64}\\Data\\{migrationHelper.Blueprint}");
 
             if (fileSystem.Directory.Exists(blueprintFolder32) && !fileSystem.Directory.Exists(blueprintFolder64))
             {

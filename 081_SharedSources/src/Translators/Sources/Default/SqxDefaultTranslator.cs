@@ -52,16 +52,16 @@ namespace Shared.Sources.Translators.Sources.Default
             if (!source.Defaults.Defaults.ContainsKey(DefaultTypesDb.SqxSyncMode))
             {
                 source.Defaults.Defaults.Add(DefaultTypesDb.SqxSyncMode, new EnumPropertyDefaultDb(
-                    SqxSyncMode.Auto));
+                    SqxSyncMode.SampleOrigSize));
             }
 
             var sqxSyncMode = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.SqxSyncMode];
             if (sqxSyncMode != null)
             {
-                var newValue = SqxSyncMode.Auto;
+                var newValue = SqxSyncMode.SampleOrigSize;
                 if (!Enum.TryParse(sqxSyncMode.DefaultValue.ToString(), out newValue))
                 {
-                    newValue = SqxSyncMode.Auto;
+                    newValue = SqxSyncMode.SampleOrigSize;
                 }
 
                 sourceDefaults.Defaults[DefaultTypes.SqxSyncMode] =
@@ -71,16 +71,16 @@ namespace Shared.Sources.Translators.Sources.Default
             if (!source.Defaults.Defaults.ContainsKey(DefaultTypesDb.AesType))
             {
                 source.Defaults.Defaults.Add(DefaultTypesDb.AesType, new EnumPropertyDefaultDb(
-                    AesEncryptionMode.None));
+                    AesEncryptionMode.Iso2047));
             }
 
             var aesType = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.AesType];
             if (aesType != null)
             {
-                var newValue = AesEncryptionMode.None;
+                var newValue = AesEncryptionMode.Iso2047;
                 if (!Enum.TryParse(aesType.DefaultValue.ToString(), out newValue))
                 {
-                    newValue = AesEncryptionMode.None;
+                    newValue = AesEncryptionMode.Iso2047;
                 }
 
                 sourceDefaults.Defaults[DefaultTypes.AesType] =
@@ -111,12 +111,12 @@ namespace Shared.Sources.Translators.Sources.Default
                 : null);
 
             var sqxSyncMode = source.Defaults.Defaults[DefaultTypes.SqxSyncMode] as EnumPropertyDefault;
-            var sqxSyncModeValue = SqxSyncMode.Auto;
+            var sqxSyncModeValue = SqxSyncMode.SampleOrigSize;
             if (!ValueGuard.IsNull(sqxSyncMode))
             {
                 if (!Enum.TryParse(sqxSyncMode?.DefaultValue.ToString() ?? string.Empty, out sqxSyncModeValue))
                 {
-                    sqxSyncModeValue = SqxSyncMode.Auto;
+                    sqxSyncModeValue = SqxSyncMode.SampleOrigSize;
                 }
             }
 
@@ -125,12 +125,12 @@ namespace Shared.Sources.Translators.Sources.Default
                 : null);
 
             var aesType = source.Defaults.Defaults[DefaultTypes.AesType] as EnumPropertyDefault;
-            var aesTypeValue = AesEncryptionMode.None;
+            var aesTypeValue = AesEncryptionMode.Iso2047;
             if (!ValueGuard.IsNull(aesType))
             {
                 if (!Enum.TryParse(aesType?.DefaultValue.ToString() ?? string.Empty, out aesTypeValue))
                 {
-                    aesTypeValue = AesEncryptionMode.None;
+                    aesTypeValue = AesEncryptionMode.Iso2047;
                 }
             }
 

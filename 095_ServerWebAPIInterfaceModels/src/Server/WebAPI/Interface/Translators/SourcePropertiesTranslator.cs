@@ -386,12 +386,17 @@ namespace Server.WebAPI.Interface.Translators
             switch (groupTypes)
             {
                 case SourceGroupInfo.GroupTypes.Instance:
+                case SourceGroupInfo.GroupTypes.View:
                     return Enums.SourcePropertyGroupType.Instance;
                 case SourceGroupInfo.GroupTypes.Input:
                     return Enums.SourcePropertyGroupType.Input;
                 case SourceGroupInfo.GroupTypes.Source:
+                case SourceGroupInfo.GroupTypes.General:
+                case SourceGroupInfo.GroupTypes.FileBased:
                     return Enums.SourcePropertyGroupType.Source;
                 case SourceGroupInfo.GroupTypes.Presets:
+                case SourceGroupInfo.GroupTypes.ProviderDefaults:
+                case SourceGroupInfo.GroupTypes.Layout:
                     return Enums.SourcePropertyGroupType.Presets;
                 default:
                     throw new ArgumentException(nameof(groupTypes));

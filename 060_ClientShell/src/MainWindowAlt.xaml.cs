@@ -6,7 +6,11 @@ namespace Client.Shell
     /// <summary>
     /// The main window of the client.
     /// </summary>
-    public class MainWindowAlt : Window, IMainWindow
+    public partial class MainWindowAlt : Window, IMainWindow
     {
+        public MainWindowAlt()
+        {
+            InitializeComponent();
+        }
     }
 }

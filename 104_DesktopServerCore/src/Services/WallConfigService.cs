@@ -1,0 +1,40 @@
+using System.Threading.Tasks;
+using Core.Utility;
+using DesktopServer.Core.Interface.Models;
+using DesktopServer.Core.Interface.Services;
+using NLog;
+
+namespace DesktopServer.Core.Services
+{
+    /// <summary>
+    /// Reads the walls' configs at start-up, and makes the blueprint wall when there is none
+    /// </summary>
+    public class WallConfigService : IWallConfigService
+    {
+        private const string BlueprintWallName = "Blueprint";
+
+        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
+
+        private readonly IWallManagementService wallManagementService;
+        private readonly IWallRepository wallRepository;
+
+        public WallConfigService(IWallManagementService wallManagementService, IWallRepository wallRepository)
+        {
+            this.wallManagementService = wallManagementService;
+            this.wallRepository = wallRepository;
+        }
+
+        public async Task InitialiseAsync()
+        {
+            await wallRepository.InitialiseAsync();
+
+            if (wallRepository.GetBlueprintWall() == null)
+            {
+                Logger.Info("No blueprint wall found, creating it");
+                var blueprintWall = new NewWall(BlueprintWallName);
+                blueprintWall.SetWallId(GuidGenerator.DefaultBlueprintWallId);
+                await wallManagementService.AddWallAsync(blueprintWall, true);
+            }
+        }
+    }
+}
