@@ -166,7 +166,7 @@ public class SourceDefinitionTranslator : ISourceDefinitionTranslator
                 dto.SourceDefinitionType = SourceDefinitionType.WebSourceDefinition;
                 break;
             default:
-                dto.SourceDefinitionType = SourceDefinitionType.NotSet;
+                dto.SourceDefinitionType = SourceDefinitionType.Generic;
                 break;
         }
 

@@ -14,5 +14,8 @@ namespace Client.WallManagement.Models
         public ClientPowerLevel Level { get; }
         public string LevelLabel { get; }
         public bool IsFullSupported { get; }
+
+        /// <summary>The level shown when the displays report no one level (they differ, or none is known).</summary>
+        public const ClientPowerLevel UnknownDisplayPowerLevel = ClientPowerLevel.Mixed;
     }
 }

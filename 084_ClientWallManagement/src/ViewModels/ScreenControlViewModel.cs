@@ -537,7 +537,7 @@ namespace Client.WallManagement.ViewModels
 
       internal async Task SetPowerLevelAsync(DisplayPowerLevel value)
       {
-         if (value.Level == ClientPowerLevel.Mixed)
+         if (value.Level == DisplayPowerLevel.UnknownDisplayPowerLevel)
          {
             return;
          }
@@ -797,13 +797,13 @@ namespace Client.WallManagement.ViewModels
          }
          else
          {
-            PowerLevels.Add(new DisplayPowerLevel(ClientPowerLevel.Mixed,
+            PowerLevels.Add(new DisplayPowerLevel(DisplayPowerLevel.UnknownDisplayPowerLevel,
                translate.Element(
                   DisplayControlsKey,
                   "MixedLevel",
                   "Mixed"),
             true));
-            selectedDisplayPowerLevel = PowerLevels.FirstOrDefault(x => x.Level == ClientPowerLevel.Mixed);
+            selectedDisplayPowerLevel = PowerLevels.FirstOrDefault(x => x.Level == DisplayPowerLevel.UnknownDisplayPowerLevel);
             OnPropertyChanged(nameof(SelectedDisplayPowerLevel));
             EndTransitioning();
          }

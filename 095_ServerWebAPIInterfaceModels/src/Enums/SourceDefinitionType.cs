@@ -25,5 +25,6 @@ namespace Server.WebAPI.Interface.Models.Enums
         VideoSourceDefinition,
         [ProviderName("WebProvider")]
         WebSourceDefinition,
+        Generic
     }
 }

@@ -81,6 +81,7 @@ namespace Server.WebAPI.Interface.Models.Enums
         OnDemandStatus,
         Read_OnlyField,
         AddressForRemoteConnection,
-        ApplicationExternalCommandLine
+        ApplicationExternalCommandLine,
+        SiteGuardHostname
     }
 }

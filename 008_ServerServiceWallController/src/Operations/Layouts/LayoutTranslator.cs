@@ -628,7 +628,7 @@ namespace Server.Service.WallController.Operations.Layouts
                     if (new Uri(layoutSource.Identity).IsFile || licensing.GetDongleType() == DongleType.Connect8Lite) return null;
                                        
                     Uri uri = null;
-                    LayoutProperty lp = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.OnDemandURL));
+                    LayoutProperty lp = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.SiteGuardHostname));
                     if (!string.IsNullOrWhiteSpace(lp?.Value))
                         uri = new Uri(lp.Value);
 
