@@ -75,15 +75,12 @@ namespace DesktopServer.Core.Services
             }
         }
 
-        public async Task<List<IWall>> GetDeletedWallsAsync()
+        public Task<List<IWall>> GetDeletedWallsAsync()
         {
-            List<Data.WallConfig> deletedConfigs;
-            using (var session = documentStoreHolder.Store.OpenAsyncSession())
+            lock (synchronisationObject)
             {
-                deletedConfigs = await session.Query<Data.WallConfig>().Where(w => w.Deleted).ToListAsync();
+                return Task.FromResult(allWalls.Where(w => w.WallConfig.Deleted).ToList());
             }
-
-            return deletedConfigs.Select(c => GetWallByWallId(c.WallId)).Where(w => w != null).ToList();
         }
 
         public async Task RemoveWallAsync(IWall wall)
