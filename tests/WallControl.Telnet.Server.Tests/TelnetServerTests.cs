@@ -27,19 +27,29 @@ namespace WallControl.Telnet.Server.Tests
                 {
                     var stream = client.GetStream();
                     stream.ReadTimeout = 60000;
-                    var line = Encoding.ASCII.GetBytes("wcmd -?\r\n");
-                    stream.Write(line, 0, line.Length);
-
-                    var answer = new StringBuilder();
-                    var buffer = new byte[4096];
-                    while (!answer.ToString().Contains("-machine=<MACHINE:PORT>"))
+                    string Type(string typed, string last)
                     {
-                        var read = stream.Read(buffer, 0, buffer.Length);
-                        Assert.NotEqual(0, read);
-                        answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                        var line = Encoding.ASCII.GetBytes(typed + "\r\n");
+                        stream.Write(line, 0, line.Length);
+
+                        var answer = new StringBuilder();
+                        var buffer = new byte[4096];
+                        while (!answer.ToString().Contains(last))
+                        {
+                            var read = stream.Read(buffer, 0, buffer.Length);
+                            Assert.NotEqual(0, read);
+                            answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                        }
+
+                        return answer.ToString();
                     }
 
-                    Assert.Contains(" =wcmd -?", answer.ToString());
+                    Assert.Contains(" =wcmd -?", Type("wcmd -?", "-machine=<MACHINE:PORT>"));
+
+                    // Each verb's help line names its own program.
+                    var help = Type("help", "Commands found");
+                    Assert.Matches(@"(?m)^wcmd +- .*\[WCmd\.exe ", help);
+                    Assert.Matches(@"(?m)^webcmd +- .*\[webcmd\.exe ", help);
                 }
             }
             finally

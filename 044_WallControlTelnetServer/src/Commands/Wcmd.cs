@@ -2,7 +2,7 @@ namespace WallControl.Telnet.Server.Commands
 {
     public class Wcmd : TelnetBase, ITelnetCommand
     {
-        private static string descriptionText;
+        private string descriptionText;
         private readonly string cmdAlias;
 
         public Wcmd(string cmdAlias = "WCmd.exe")
