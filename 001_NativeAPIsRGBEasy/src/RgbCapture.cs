@@ -353,7 +353,7 @@ namespace NativeAPIs.RGBEasy
 		{
 			get
 			{
-				return this.SignalType != SignalType.NoSignal && this.SignalType != SignalType.OutOfRange;
+				return this.SignalType != SignalType.NoSignal && this.SignalType != SignalType.NoSyncSignal;
 			}
 		}
 
@@ -654,7 +654,7 @@ namespace NativeAPIs.RGBEasy
 					};
 				}
 
-				if (this.AssociatedInput.Signal.Type == SignalType.Vga
+				if (this.AssociatedInput.Signal.Type == SignalType.Analogue
 				    || this.AssociatedInput.Signal.Type is SignalType.Component or SignalType.Composite or SignalType.Svideo)
 				{
 					propertiesMetaData.Hue = new PropertyMetaDataInt

@@ -304,19 +304,19 @@ namespace NativeAPIs.RGBEasy
             int ignoreNextSources = 0;
             switch (input.GangType)
             {
-                case RgbGangType.Type1X2:
-                case RgbGangType.Type2X1:
+                case RgbGangType.Gang2Vertically:
+                case RgbGangType.Gang2Horizontally:
                     ignoreNextSources = 1;
                     break;
 
-                case RgbGangType.Type1X3:
-                case RgbGangType.Type3X1:
+                case RgbGangType.Gang4VerticallyThenHorizontally:
+                case RgbGangType.Gang4HorizontallyThenVertically:
                     ignoreNextSources = 2;
                     break;
 
-                case RgbGangType.Type1X4:
-                case RgbGangType.Type4X1:
-                case RgbGangType.Type2X2:
+                case RgbGangType.Gang16VerticallyThenHorizontally:
+                case RgbGangType.Gang16HorizontallyThenVertically:
+                case RgbGangType.Gang16Horizontally:
                     ignoreNextSources = 3;
                     break;
             }

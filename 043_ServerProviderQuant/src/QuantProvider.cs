@@ -159,7 +159,7 @@ namespace Server.Provider.Quant
                 }
                 catch (Exception ex)
                 {
-                    NativeDiagnostics.Exception(ex, nameof(IWpfUiThreadService.RunOnUiThreadBlockingAsync));
+                    NativeDiagnostics.Exception(ex, nameof(UiRunOnUiThreadWithResultAsync));
                 }
             });
         }
@@ -240,6 +240,13 @@ namespace Server.Provider.Quant
         }
 
         #endregion
+
+        private async Task<T> UiRunOnUiThreadWithResultAsync<T>(Func<T> function)
+        {
+            var result = default(T);
+            await this.WpfUiThreadService.RunOnUiThreadBlockingAsync(() => result = function());
+            return result;
+        }
 
         #endregion
     }

@@ -145,7 +145,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 		// Uses the effective type, not the stored one. A definition whose type is not Web2D, Web3D
 		// or CefSharpWPF takes the global wall setting, so it still gets the short Web2D list when
 		// the wall's browser is Web2D.
-		if (GetBrowserControlType(sourceDefinition) == DomainBrowserControlType.Legacy)
+		if (GetBrowserControlType(sourceDefinition) == DomainBrowserControlType.Web2D)
 		{
 			if (wallConfigService?.WallConfig?.FrameModel?.WallFrameColour != null)
 			{
@@ -323,7 +323,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 				UnitsType.Seconds, SourcePropertyType.BrowserRefreshInterval, SourcePropertyIcon.Refresh, 0, MaximumRefreshTime);
 		group.AddSourceProperty(refreshIntervalProperty);
 
-		if (sourceInstance.NordeviaBrowserControl.Type is not DomainBrowserControlType.Legacy)
+		if (sourceInstance.NordeviaBrowserControl.Type is not DomainBrowserControlType.Web2D)
 		{
 			var verticalOffsetProperty = factory.CreateIntInfo(sourceInstance.NordeviaBrowserControl.VerticalPixelOffset,
 				UnitsType.Percentage, SourcePropertyType.BrowserVerticalPixelOffset, SourcePropertyIcon.VerticalPixelOffset, 0, int.MaxValue);

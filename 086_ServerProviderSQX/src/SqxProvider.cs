@@ -220,7 +220,7 @@ namespace Server.Provider.SQX
                 }
 
                 sqxStream = this.sqxRenderer.Open(uri,
-                    this.disableLocalDecoding ? SqxDeviceType.SQXDEVICETYPE_EMBEDDED_ANY : SqxDeviceType.SQXDEVICETYPE_ANY,
+                    this.disableLocalDecoding ? SqxDeviceType.SQXCLIENTTYPE_NetworkManagerOnly : SqxDeviceType.SQXCLIENTTYPE_DEFAULT,
                     false,
                     isEncrypted);
 

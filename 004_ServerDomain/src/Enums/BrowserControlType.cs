@@ -20,6 +20,16 @@ namespace Server.Domain.Enums
         /// <summary>
         /// Use Chromium CEF to show a PDF file
         /// </summary>
-        PDF
+        PDF,
+
+        /// <summary>
+        /// The browser drawn through the window's accelerated rendering (Chromium CEF)
+        /// </summary>
+        Accelerated2D = Chromium,
+
+        /// <summary>
+        /// The browser without offsets or zoom (HTMLViewer)
+        /// </summary>
+        Web2D = Legacy
     }
 }

@@ -27,7 +27,7 @@ namespace Server.Provider.Web.Models
         {
             get
             {
-                return this.NordeviaBrowserControl?.Type == Domain.Enums.BrowserControlType.Chromium;
+                return this.NordeviaBrowserControl?.Type == Domain.Enums.BrowserControlType.Accelerated2D;
             }
         }
     }

@@ -82,6 +82,7 @@ namespace Server.WebAPI.Interface.Models.Enums
         Read_OnlyField,
         AddressForRemoteConnection,
         ApplicationExternalCommandLine,
-        SiteGuardHostname
+        SiteGuardHostname,
+        BackendBrightness
     }
 }

@@ -36,7 +36,9 @@ namespace Server.WebAPI.Interface.Models.SourceProperties
             General,
             Layout,
             View,
-            FileBased
+            FileBased,
+            Definition = Source,
+            Defaults = Presets
         }
     }
 }

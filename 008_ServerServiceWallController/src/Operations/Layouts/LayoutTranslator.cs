@@ -40,6 +40,7 @@ namespace Server.Service.WallController.Operations.Layouts
 {
     using Template = Server.Domain.Models.Templates.Template;
     using SourceDefinitionLifetime = Server.Domain.Enums.SourceDefinitionLifetime;
+    using WindowStyleValue = System.Windows.WindowStyle;
 
     public class LayoutTranslator : ILayoutTranslator
     {
@@ -325,7 +326,7 @@ namespace Server.Service.WallController.Operations.Layouts
             var displayRect = displayWindow.Region.IsMaximised ? moveWindowsOperations.GetRestoredWindowPosition(displayWindow) : displayWindow.Region.WindowRect;
             var layoutWindow = new LayoutWindow
                                {
-                                   HasBorders   = displayWindow.WindowStyle != System.Windows.WindowStyle.None, 
+                                   HasBorders   = displayWindow.WindowStyle != WindowStyleValue.None, 
                                    Height       = Convert.ToInt32(displayRect.Height),
                                    Width        = Convert.ToInt32(displayRect.Width),
                                    X            = Convert.ToInt32(displayRect.X),
@@ -645,7 +646,7 @@ namespace Server.Service.WallController.Operations.Layouts
                         {
                             source.Defaults.Defaults[DefaultTypes.VideoMute] = new BoolPropertyDefault(bool.Parse(layoutProperty.Value));
                         }
-                        else if (layoutProperty.Name == SourcePropertyType.Brightness.ToString())
+                        else if (layoutProperty.Name == SourcePropertyType.BackendBrightness.ToString())
                         {
                             source.Defaults.Defaults[DefaultTypes.BrightnessLocal] = new IntPropertyDefault(int.Parse(layoutProperty.Value));
                         }
@@ -800,7 +801,7 @@ namespace Server.Service.WallController.Operations.Layouts
                 }
                 else
                 {
-                    var definitionProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Source);
+                    var definitionProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Definition);
                     if (definitionProperties != null)
                     {
                         layoutSource.DefinitionProperties.AddRange(
@@ -808,7 +809,7 @@ namespace Server.Service.WallController.Operations.Layouts
                                                                        .Properties.Select(SourcePropertyToLayoutProperty));
                     }
 
-                    var defaultProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Presets);
+                    var defaultProperties = sourceProperty.Groups.FirstOrDefault(x => x.Group == SourceGroupInfo.GroupTypes.Defaults);
                     if (defaultProperties != null)
                     {
                         layoutSource.DefaultProperties.AddRange(

@@ -19,6 +19,13 @@ namespace NativeAPIs.Shared.Rgb.Enums
     [Description("1x4")]
     Type1X4 = 0x0003,
     [Description("2x2")]
-    Type2X2 = 0x0001
+    Type2X2 = 0x0001,
+    Gang2Vertically = Type1X2,
+    Gang2Horizontally = Type2X1,
+    Gang4VerticallyThenHorizontally = Type1X3,
+    Gang4HorizontallyThenVertically = Type3X1,
+    Gang16VerticallyThenHorizontally = Type1X4,
+    Gang16HorizontallyThenVertically = Type4X1,
+    Gang16Horizontally = Type2X2
   }
 }

@@ -19,6 +19,8 @@ namespace NativeAPIs.Shared.Rgb.Enums
     DisplayPort = Displayport,
     DviSingleLink = Dvi,
     DviDualLink = DlDvi,
-    InvalidSignal = OutOfRange
+    InvalidSignal = OutOfRange,
+    NoSyncSignal = OutOfRange,
+    Analogue = Vga
   }
 }

@@ -106,5 +106,18 @@ namespace Server.Domain.Models.Layouts.Legacy.Dependencies
 
             return new NordeviaRectLegacy { X = topLeft.X, Y = topLeft.Y, Height = bottomRight.Y - topLeft.Y, Width = bottomRight.X - topLeft.X };
         }
+
+        List<ScreenTopologyLegacy> IScreenTopologyLegacy.ChildLanderixDisplay
+        {
+            get
+            {
+                return this.ChildDatapthDisplay;
+            }
+
+            set
+            {
+                this.ChildDatapthDisplay = value;
+            }
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace Server.Domain.Models.Layouts.Legacy.Dependencies.Interfaces
 	{
 		string WallName { get; set; }
 		Guid WallId { get; set; }
-		List<ScreenTopologyLegacy> ChildDatapthDisplay { get; set; }
+		List<ScreenTopologyLegacy> ChildLanderixDisplay { get; set; }
 		List<NordeviaRectLegacy> NordeviaDisplays { get; set; }
 		string PortNumbers { get; set; }
 		List<NordeviaRectLegacy> ControlScreens { get; set; }
