@@ -46,6 +46,8 @@ using Server.Provider.SQX.Audio.Model.Interface;
 
 namespace Server.Provider.SQX
 {
+    using NetworkTransportProtocol = Server.Domain.Enums.NetworkTransportProtocol;
+
     public class SqxProvider : SeamlessTransitionProviderBase<SqxProviderConfig, ISqxSourceDefinition, ISqxSourceInstance, ISqxOpenSourceParams>
     {
         private static readonly NLog.ILogger Logger = LogManager.GetCurrentClassLogger();
@@ -462,19 +464,19 @@ namespace Server.Provider.SQX
             }
         }
 
-        private SqxNetworkTransport ConvertTransportProtocol(Server.Domain.Enums.NetworkTransportProtocol transportProtocol)
+        private SqxNetworkTransport ConvertTransportProtocol(NetworkTransportProtocol transportProtocol)
         {
             switch (transportProtocol)
             {
-                case Server.Domain.Enums.NetworkTransportProtocol.UdpUnicast:
-                    return SqxNetworkTransport.UdpUnicast;
-                case Server.Domain.Enums.NetworkTransportProtocol.UdpMulticast:
+                case NetworkTransportProtocol.UdpUnicast:
+                    return SqxNetworkTransport.Udp;
+                case NetworkTransportProtocol.UdpMulticast:
                     return SqxNetworkTransport.UdpMulticast;
-                case Server.Domain.Enums.NetworkTransportProtocol.TcpUnicast:
-                    return SqxNetworkTransport.TcpUnicast;
-                case Server.Domain.Enums.NetworkTransportProtocol.HttpTcp:
+                case NetworkTransportProtocol.TcpUnicast:
+                    return SqxNetworkTransport.Tcp;
+                case NetworkTransportProtocol.HttpTcp:
                     return SqxNetworkTransport.HttpTcp;
-                case Server.Domain.Enums.NetworkTransportProtocol.Automatic:
+                case NetworkTransportProtocol.Automatic:
                     return SqxNetworkTransport.Auto;
                 default:
                     throw new InvalidCastException(nameof(transportProtocol));

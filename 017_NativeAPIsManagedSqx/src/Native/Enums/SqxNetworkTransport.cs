@@ -13,6 +13,8 @@ namespace NativeAPIs.ManagedSqx.Native.Enums
         [Description("TCP")]
         TcpUnicast = 3,
         [Description("HTTP TCP")]
-        HttpTcp
+        HttpTcp,
+        Udp = UdpUnicast,
+        Tcp = TcpUnicast
     }
 }
