@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using DesktopServer.WebAPI.Interface.Services;
 using Server.Domain.Enums;
 using Server.Domain.Models.Sources.Definitions;
 using Shared.Sources.DataServices;
@@ -9,21 +8,18 @@ using Shared.Sources.Interfaces;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// The desktop server's changes to source definitions (its RGB capture inputs): saved to the store, kept in the
-    /// source definition repository, and, for a definition that all walls share, relayed to the walls through the
-    /// internal callback hub
+    /// The desktop server's changes to source definitions (its RGB capture inputs): saved to the store and kept in the
+    /// source definition repository, which relays a definition that all walls share to the walls
     /// </summary>
     public class SourceDefinitionService : ISourceDefinitionService
     {
         private readonly ISourceDataService sourceDataService;
         private readonly ISourceDefinitionRepository sourceDefinitionRepository;
-        private readonly IInternalCallbackHubService internalCallbackHubService;
 
-        public SourceDefinitionService(ISourceDataService sourceDataService, ISourceDefinitionRepository sourceDefinitionRepository, IInternalCallbackHubService internalCallbackHubService)
+        public SourceDefinitionService(ISourceDataService sourceDataService, ISourceDefinitionRepository sourceDefinitionRepository)
         {
             this.sourceDataService = sourceDataService;
             this.sourceDefinitionRepository = sourceDefinitionRepository;
-            this.internalCallbackHubService = internalCallbackHubService;
         }
 
         public async Task AddSourceDefinitionAsync(ISourceDefinition sourceDefinition)
@@ -34,11 +30,6 @@ namespace DesktopServer.Core.Services
             }
 
             await sourceDefinitionRepository.AddSourceDefinitionAsync(sourceDefinition);
-
-            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
-            {
-                await internalCallbackHubService.GlobalSourceDefinitionAddedAsync(sourceDefinition.Id);
-            }
         }
 
         public async Task DeleteSourceDefinitionAsync(ISourceDefinition sourceDefinition)
@@ -54,11 +45,6 @@ namespace DesktopServer.Core.Services
             }
 
             await sourceDefinitionRepository.DeleteSourceDefinitionAsync(sourceDefinition);
-
-            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
-            {
-                await internalCallbackHubService.GlobalSourceDefinitionDeletedAsync(sourceDefinition.SourceDefinitionId);
-            }
         }
 
         public async Task UpdateSourceDefinitionAsync(ISourceDefinition sourceDefinition)
@@ -78,11 +64,6 @@ namespace DesktopServer.Core.Services
             }
 
             await sourceDefinitionRepository.UpdateSourceDefinitionAsync(sourceDefinition);
-
-            if (sourceDefinition.MediaLocation == MediaLocation.GlobalShared)
-            {
-                await internalCallbackHubService.GlobalSourceDefinitionUpdatedAsync(sourceDefinition.Id);
-            }
         }
 
         public async Task UpdateRgbStreamingSourceDefinitionAsync(ISourceDefinition sourceDefinition)

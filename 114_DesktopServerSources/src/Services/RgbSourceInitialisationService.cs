@@ -1,20 +1,27 @@
 using System.Threading.Tasks;
 using NLog;
+using Shared.Sources.Interfaces;
 
 namespace DesktopServer.Sources.Services
 {
     /// <summary>
-    /// Prepares the RGB capture sources at start-up; the inputs themselves are opened by the RGB stream
-    /// controller, so nothing further is held here
+    /// Loads the source definitions at start-up, before the RGB stream controller starts the enabled inputs among them
     /// </summary>
     internal sealed class RgbSourceInitialisationService : IRgbSourceInitialisationService
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
-        public Task InitialiseAsync()
+        private readonly ISourceDefinitionRepository sourceDefinitionRepository;
+
+        public RgbSourceInitialisationService(ISourceDefinitionRepository sourceDefinitionRepository)
         {
+            this.sourceDefinitionRepository = sourceDefinitionRepository;
+        }
+
+        public async Task InitialiseAsync()
+        {
+            await sourceDefinitionRepository.InitialiseAsync();
             Logger.Info("RGB sources initialised");
-            return Task.CompletedTask;
         }
     }
 }

@@ -7,7 +7,7 @@ using Server.Service.WallController.Operations.Carousel.Interfaces;
 namespace Server.Service.WallController.Operations.Carousel
 {
     /// <summary>
-    /// Carries the source instances and the carousel schedule of a window's old cells over to the cells of its new template.
+    /// Carries the carousel setting that the template change does not copy over from a window's old cells to the cells of its new template.
     /// </summary>
     public class UpdateSchedulerCarouselCells : IUpdateSchedulerCarouselCells
     {
@@ -16,13 +16,12 @@ namespace Server.Service.WallController.Operations.Carousel
             ValueGuard.ThrowIfNull(newDisplayRegion, nameof(newDisplayRegion));
             ValueGuard.ThrowIfNull(windowRegion, nameof(windowRegion));
 
-            // The old window had no cells: its schedule goes to the cell that took its sources, else to the first cell
+            // The old window had no cells: the cell that took its sources takes its setting
             var oldScheduleIds = windowRegion.Sources.Select(s => s.SourceScheduleId).ToList();
-            var cell = newDisplayRegion.Regions.FirstOrDefault(r => r.Sources.Any(s => oldScheduleIds.Contains(s.SourceScheduleId)))
-                       ?? newDisplayRegion.Regions.FirstOrDefault();
+            var cell = newDisplayRegion.Regions.FirstOrDefault(r => r.Sources.Any(s => oldScheduleIds.Contains(s.SourceScheduleId)));
             if (cell != null)
             {
-                CarryOver(windowRegion, cell);
+                cell.SkipVisionNoSignalCarousel = windowRegion.SkipVisionNoSignalCarousel;
             }
 
             return Task.FromResult(newDisplayRegion);
@@ -39,34 +38,11 @@ namespace Server.Service.WallController.Operations.Carousel
                 var cell = newDisplayRegion.Regions.FirstOrDefault(r => r.DisplayRegionId == oldCell.DisplayRegionId);
                 if (cell != null)
                 {
-                    CarryOver(oldCell, cell);
+                    cell.SkipVisionNoSignalCarousel = oldCell.SkipVisionNoSignalCarousel;
                 }
             }
 
             return Task.FromResult(newDisplayRegion);
-        }
-
-        private static void CarryOver(IDisplayRegion oldRegion, IDisplayRegion newRegion)
-        {
-            foreach (var oldSource in oldRegion.Sources)
-            {
-                var newSource = newRegion.Sources.FirstOrDefault(s => s.SourceScheduleId == oldSource.SourceScheduleId);
-                if (newSource != null)
-                {
-                    newSource.Instance = oldSource.Instance;
-                }
-            }
-
-            if (oldRegion == newRegion)
-            {
-                return;
-            }
-
-            newRegion.SchedulerClient = oldRegion.SchedulerClient;
-            newRegion.IsCarousel = oldRegion.IsCarousel;
-            newRegion.IsCarouselActive = oldRegion.IsCarouselActive;
-            newRegion.SkipVisionNoSignalCarousel = oldRegion.SkipVisionNoSignalCarousel;
-            newRegion.CarouselCursor = oldRegion.CarouselCursor;
         }
     }
 }

@@ -4,33 +4,24 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Castle.MicroKernel;
 using Core.Utility;
 using Server.Domain.Models.Sources.Definitions;
-using Server.WebAPI.InternalInterface.Services;
-using Shared.Sources.DataServices;
 using Shared.Sources.Interfaces;
 
 namespace Shared.Sources.Services
 {
     /// <summary>
-    /// Holds the source definitions of the current wall in memory, loaded from the document store through
-    /// <see cref="ISourceDataService"/>; the callers save to and delete from the store themselves, this collection mirrors it.
+    /// Holds source definitions in memory, loaded from the document store; the callers save to and delete from the store
+    /// themselves, this collection mirrors it. Each server tells of a change in its own way.
     /// </summary>
-    public class SourceDefinitionRepository : ISourceDefinitionRepository
+    public abstract class SourceDefinitionRepositoryBase : ISourceDefinitionRepository
     {
         private readonly SemaphoreSlim synchronisationSemaphore = new SemaphoreSlim(1, 1);
 
-        private readonly ISourceDataService sourceDataService;
-
-        private readonly IKernel kernel;
-
         private readonly ObservableCollection<ISourceDefinition> sourceDefinitions = new ObservableCollection<ISourceDefinition>();
 
-        public SourceDefinitionRepository(ISourceDataService sourceDataService, IKernel kernel)
+        protected SourceDefinitionRepositoryBase()
         {
-            this.sourceDataService = sourceDataService;
-            this.kernel = kernel;
             SourceDefinitions = new ReadOnlyObservableCollection<ISourceDefinition>(sourceDefinitions);
         }
 
@@ -42,7 +33,7 @@ namespace Shared.Sources.Services
 
             try
             {
-                var storedDefinitions = await sourceDataService.GetSourceDefinitionsAsync();
+                var storedDefinitions = await GetStoredSourceDefinitionsAsync();
                 foreach (var sourceDefinition in storedDefinitions)
                 {
                     sourceDefinitions.Add(sourceDefinition);
@@ -62,19 +53,9 @@ namespace Shared.Sources.Services
 
             try
             {
-                // A child made before its parent was retrieved is attached to it here
-                if (sourceDefinition is IChildSourceDefinition child && child.ParentSourceDefinition == null)
-                {
-                    var parent = GetSourceDefinitionById(child.ParentSourceDefinitionId);
-                    if (parent != null)
-                    {
-                        child.SetParent(parent);
-                    }
-                }
+                Add(sourceDefinition);
 
-                sourceDefinitions.Add(sourceDefinition);
-
-                await NotifyClientsAsync(callbackHubService => callbackHubService.SourceDefinitionAddedAsync(sourceDefinition), excludeCurrentWallFromCallbacks);
+                await SourceDefinitionAddedAsync(sourceDefinition, excludeCurrentWallFromCallbacks);
             }
             finally
             {
@@ -98,7 +79,7 @@ namespace Shared.Sources.Services
 
                 sourceDefinitions.Remove(existingDefinition);
 
-                await NotifyClientsAsync(callbackHubService => callbackHubService.SourceDefinitionDeletedAsync(existingDefinition.SourceDefinitionId), excludeCurrentWallFromCallbacks);
+                await SourceDefinitionDeletedAsync(existingDefinition, excludeCurrentWallFromCallbacks);
             }
             finally
             {
@@ -117,8 +98,8 @@ namespace Shared.Sources.Services
                 var existingDefinition = sourceDefinitions.FirstOrDefault(x => x.SourceDefinitionId == sourceDefinition.SourceDefinitionId);
                 if (existingDefinition == null)
                 {
-                    sourceDefinitions.Add(sourceDefinition);
-                    await NotifyClientsAsync(callbackHubService => callbackHubService.SourceDefinitionAddedAsync(sourceDefinition), excludeCurrentClientFromCallbacks);
+                    Add(sourceDefinition);
+                    await SourceDefinitionAddedAsync(sourceDefinition, excludeCurrentClientFromCallbacks);
                     return;
                 }
 
@@ -127,7 +108,7 @@ namespace Shared.Sources.Services
                     existingDefinition.UpdateFromExisting(sourceDefinition);
                 }
 
-                await NotifyClientsAsync(callbackHubService => callbackHubService.SourceDefinitionUpdatedAsync(existingDefinition), excludeCurrentClientFromCallbacks);
+                await SourceDefinitionUpdatedAsync(existingDefinition, excludeCurrentClientFromCallbacks);
             }
             finally
             {
@@ -165,16 +146,27 @@ namespace Shared.Sources.Services
             return SourceDefinitions.FirstOrDefault(x => x.SourceDefinitionId != sourceDefinition.SourceDefinitionId && x.EqualsIdentity(sourceDefinition));
         }
 
-        /// <summary>
-        /// Tells the wall's clients of a change where the server registers the callback hub (the wall server does); it is
-        /// taken when used, as it reaches this repository itself through its translators.
-        /// </summary>
-        private async Task NotifyClientsAsync(Func<ICallbackHubService, Task> callback, bool excludeCurrentWall)
+        protected abstract Task<List<ISourceDefinition>> GetStoredSourceDefinitionsAsync();
+
+        protected abstract Task SourceDefinitionAddedAsync(ISourceDefinition sourceDefinition, bool excludeCurrentWall);
+
+        protected abstract Task SourceDefinitionUpdatedAsync(ISourceDefinition sourceDefinition, bool excludeCurrentWall);
+
+        protected abstract Task SourceDefinitionDeletedAsync(ISourceDefinition sourceDefinition, bool excludeCurrentWall);
+
+        private void Add(ISourceDefinition sourceDefinition)
         {
-            if (!excludeCurrentWall && kernel.HasComponent(typeof(ICallbackHubService)))
+            // A child made before its parent was retrieved is attached to it here
+            if (sourceDefinition is IChildSourceDefinition child && child.ParentSourceDefinition == null)
             {
-                await callback(kernel.Resolve<ICallbackHubService>());
+                var parent = GetSourceDefinitionById(child.ParentSourceDefinitionId);
+                if (parent != null)
+                {
+                    child.SetParent(parent);
+                }
             }
+
+            sourceDefinitions.Add(sourceDefinition);
         }
     }
 }
