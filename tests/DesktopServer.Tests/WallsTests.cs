@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
+using Core.Utility;
+using DesktopServer.Core.Interface.Dto;
+using DesktopServer.Core.Interface.Models;
 using DesktopServer.Core.Interface.Services;
+using DesktopServer.Domain.Models;
 using DesktopServer.WebAPI.Controllers;
 using DesktopServer.WebAPI.Enums;
 using DesktopServer.WebAPI.Exceptions;
@@ -18,7 +24,8 @@ using Xunit;
 
 namespace DesktopServer.Tests
 {
-    // The licence dongle stand-in finds no dongle: the start's licence check would refuse, so each test begins behind it.
+    // The licence dongle stand-in finds no dongle: the start's licence check would refuse, so each test begins behind it, and a wall
+    // other than the blueprint wall is refused; the tests that need one build it and add it as AddWallAsync does after its check.
     // One desktop server at a time: they share the store's folder, and the Web API installer keeps its container in a static field.
     [Collection(nameof(DesktopServerContainer))]
     public class WallsTests
@@ -32,6 +39,14 @@ namespace DesktopServer.Tests
             WallIconName = "Grid"
         };
 
+        private static async Task<IWall> AddWallAsync(DesktopServerContainer server, IWall wall)
+        {
+            await server.Resolve<IWallRepository>().AddWallAsync(wall);
+            return wall;
+        }
+
+        private static IWall BuildWall(DesktopServerContainer server, string name) => server.Resolve<IWallCreationService>().CreateWall(new NewWall(name));
+
         [Fact]
         public async Task TheWallsListHoldsTheBlueprintWallMadeAtStart()
         {
@@ -41,29 +56,46 @@ namespace DesktopServer.Tests
 
                 Assert.True(wall.IsBlueprintWall);
                 Assert.Equal("Blueprint", wall.WallName);
+                Assert.Equal(Path.Combine(server.Resolve<IComponentPathHelper>().ProgramDataDirectory.FullName, "Blueprint"), wall.WallStorageDirectory);
             }
         }
 
         [Fact]
-        public async Task AnAddedWallIsReadBackByIdWithFreePortsAndASecondNeedsAMultiWallLicence()
+        public async Task CreatingAWallIsRefusedWithoutAMultiWallLicence()
         {
             using (var server = await DesktopServerContainer.StartNewAsync())
             {
                 var controller = server.Resolve<WallsController>();
-                var ports = server.Resolve<ServerController>().GetFreePorts();
-                var request = Request("Wall 1");
-                request.WallPort = ports.WallPort;
-                request.CollaborationPort = ports.CollaborationPort;
 
-                await controller.CreateWallAsync(request);
-                var added = controller.GetWalls().Value.Single(w => !w.IsBlueprintWall);
-                var wall = controller.GetWallById(added.WallId).Value;
-                var refusal = await Assert.ThrowsAsync<InvalidRequestException>(() => controller.CreateWallAsync(Request("Wall 2")));
+                var refusal = await Assert.ThrowsAsync<InvalidRequestException>(() => controller.CreateWallAsync(Request("Wall 1")));
 
-                Assert.Equal(("Wall 1", "Green", WallConfigState.Valid), (wall.WallName, wall.WallColourName, wall.ConfigState));
-                Assert.Equal((ports.WallPort, ports.CollaborationPort), (wall.WallPort, wall.CollaborationPort));
-                Assert.NotEqual(ports.WallPort, ports.CollaborationPort);
                 Assert.Equal((InvalidRequestReason.WallOperationNotAllowed, HttpStatusCode.BadRequest), (refusal.InvalidRequestReason, refusal.HttpStatusCode));
+                Assert.Equal("The license does not allow walls to be created", refusal.Message);
+                Assert.Single(controller.GetWalls().Value);
+            }
+        }
+
+        // Two walls built before either is added, as auto-create builds a batch
+        [Fact]
+        public async Task AnAddedWallIsReadBackByIdWithItsOwnFreePortsInTheProgramDataFolder()
+        {
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                var controller = server.Resolve<WallsController>();
+                var first = BuildWall(server, "Wall 1");
+                var second = BuildWall(server, "Wall 2");
+                await AddWallAsync(server, first);
+                await AddWallAsync(server, second);
+
+                var wall = controller.GetWallById(first.Id).Value;
+                var ports = new[] { first, second }.SelectMany(w => new[] { w.WallConfig.WallPort, w.WallConfig.CollaborationPort }).ToList();
+
+                Assert.Equal(("Wall 1", "Light Blue", WallConfigState.Valid), (wall.WallName, wall.WallColourName, wall.ConfigState));
+                Assert.Equal(wall.WallPort, wall.CliPort);
+                Assert.Equal(ports.Count, ports.Distinct().Count());
+                Assert.Equal(Path.Combine(server.Resolve<IComponentPathHelper>().ProgramDataDirectory.FullName, "Wall 1"), wall.WallStorageDirectory);
+                Assert.Null(wall.DisplayGroup);
+                Assert.Empty(wall.ScreenRectangles);
             }
         }
 
@@ -74,12 +106,11 @@ namespace DesktopServer.Tests
             using (var server = await DesktopServerContainer.StartNewAsync())
             {
                 var controller = server.Resolve<WallsController>();
-                await controller.CreateWallAsync(Request("Wall 1"));
-                var wall = controller.GetWalls().Value.Single(w => !w.IsBlueprintWall);
-                wallId = wall.WallId;
+                var added = await AddWallAsync(server, BuildWall(server, "Wall 1"));
+                wallId = added.Id;
 
                 var update = Request("Wall 1");
-                update.WallPort = wall.WallPort;
+                update.WallPort = added.WallConfig.WallPort;
                 update.AutoStart = true;
                 update.LayoutSettings = new LayoutSettingsDto { OpenLayoutOnStartup = LayoutOnStartup.Last };
                 await controller.UpdateWallAsync(wallId, update);
@@ -98,21 +129,62 @@ namespace DesktopServer.Tests
         [Fact]
         public async Task ADeletedWallIsListedAsDeletedUntilPurged()
         {
+            Guid wallId;
             using (var server = await DesktopServerContainer.StartNewAsync())
             {
+                wallId = (await AddWallAsync(server, BuildWall(server, "Wall 1"))).Id;
+                await server.Resolve<WallsController>().DeleteWallAsync(wallId);
+            }
+
+            using (var server = await DesktopServerContainer.StartAsync())
+            {
                 var controller = server.Resolve<WallsController>();
-                await controller.CreateWallAsync(Request("Wall 1"));
-                var wallId = controller.GetWalls().Value.Single(w => !w.IsBlueprintWall).WallId;
 
-                await controller.DeleteWallAsync(wallId);
-                var remaining = controller.GetWalls().Value.Select(w => w.WallId);
-                var deleted = (await controller.GetDeletedWalls()).Select(w => w.WallId);
+                Assert.DoesNotContain(wallId, controller.GetWalls().Value.Select(w => w.WallId));
+                Assert.Equal(new[] { wallId }, (await controller.GetDeletedWalls()).Select(w => w.WallId));
                 await controller.PurgeWallAsync(wallId);
+            }
 
-                Assert.DoesNotContain(wallId, remaining);
-                Assert.Equal(new[] { wallId }, deleted);
-                Assert.Empty(await controller.GetDeletedWalls());
-                Assert.Empty(await server.Resolve<IWallRepository>().GetDeletedWallsAsync());
+            using (var server = await DesktopServerContainer.StartAsync())
+            {
+                Assert.Empty(await server.Resolve<WallsController>().GetDeletedWalls());
+                Assert.Null(server.Resolve<IWallRepository>().GetWallByWallId(wallId));
+            }
+        }
+
+        // The migration file as the administration service writes it: its walls need a multi-wall licence, so under the dongle stand-in
+        // none is imported and the file stays for a start that the licence allows; a file with no walls is moved aside once read
+        [Fact]
+        public async Task TheMigrationFileIsImportedAtStartWhenTheLicenceAllowsItsWalls()
+        {
+            string migrationFile;
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                migrationFile = Path.Combine(server.Resolve<IComponentPathHelper>().ProgramDataDirectory.FullName, "migration.xml");
+            }
+
+            var child = new MigrationWallDto { Name = "Child", Id = Guid.NewGuid().ToString(), Port = "8077" };
+            Directory.CreateDirectory(Path.GetDirectoryName(migrationFile));
+            try
+            {
+                File.WriteAllText(migrationFile, new XmlSerialization().Serialize(new MigrationDto { Walls = new List<MigrationWallDto> { child } }));
+                using (var server = await DesktopServerContainer.StartAsync())
+                {
+                    Assert.Single(server.Resolve<WallsController>().GetWalls().Value);
+                    Assert.True(File.Exists(migrationFile));
+                }
+
+                File.WriteAllText(migrationFile, new XmlSerialization().Serialize(new MigrationDto { Walls = new List<MigrationWallDto>() }));
+                using (await DesktopServerContainer.StartAsync())
+                {
+                    Assert.False(File.Exists(migrationFile));
+                    Assert.True(File.Exists(migrationFile + ".imported"));
+                }
+            }
+            finally
+            {
+                File.Delete(migrationFile);
+                File.Delete(migrationFile + ".imported");
             }
         }
 
@@ -167,6 +239,23 @@ namespace DesktopServer.Tests
             {
                 File.Delete(worker);
                 File.Delete(arguments);
+            }
+        }
+
+        [Fact]
+        public async Task AWallWhoseWorkerCannotBeStartedStaysStopped()
+        {
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                var controller = server.Resolve<WallsController>();
+                var wall = server.Resolve<IWallRepository>().GetBlueprintWall();
+
+                Assert.Throws<Win32Exception>(() => controller.StartWall(wall.Id));
+                var failedState = wall.OperationalState;
+                await controller.StopWallAsync(wall.Id);
+
+                Assert.Equal(WallOperationalState.Stopped, failedState);
+                Assert.Equal(WallOperationalState.Stopped, wall.OperationalState);
             }
         }
 

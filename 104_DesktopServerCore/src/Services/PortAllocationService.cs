@@ -9,11 +9,12 @@ using DesktopServer.Core.Models;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Finds ports that no wall uses and nothing on this machine listens on: the system hands out a free port, and one
-    /// that a wall already has is asked for again
+    /// Finds ports that no wall uses, that were not handed out before, and nothing on this machine listens on: the system
+    /// hands out a free port, and one that a wall already has or that is reserved is asked for again
     /// </summary>
     public class PortAllocationService : IPortAllocationService
     {
+        private readonly HashSet<int> reservedPorts = new HashSet<int>();
         private readonly IWallRepository wallRepository;
 
         public PortAllocationService(IWallRepository wallRepository)
@@ -23,7 +24,7 @@ namespace DesktopServer.Core.Services
 
         public PortAllocationSet RequestPorts(PortAllocationSet portAllocationSet)
         {
-            var usedPorts = new HashSet<int>();
+            var usedPorts = new HashSet<int>(reservedPorts);
             foreach (var wallConfig in wallRepository.Walls.Select(w => w.WallConfig))
             {
                 usedPorts.Add(wallConfig.WallPort);
@@ -33,6 +34,7 @@ namespace DesktopServer.Core.Services
 
             portAllocationSet.Ports[PortType.Wall] = NextFreePort(usedPorts);
             portAllocationSet.Ports[PortType.Collaboration] = NextFreePort(usedPorts);
+            reservedPorts.UnionWith(portAllocationSet.Ports.Values.Select(p => (int)p));
 
             return portAllocationSet;
         }

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Core.Utility;
+using DesktopServer.Core.Exceptions;
 using DesktopServer.Core.Interface.Models;
 using DesktopServer.Core.Interface.Services;
 using NLog;
@@ -7,7 +8,8 @@ using NLog;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Reads the walls' configs at start-up, and makes the blueprint wall when there is none
+    /// Reads the walls' configs at start-up, makes the blueprint wall when there is none, and imports the walls of an
+    /// earlier version when the licence allows them
     /// </summary>
     public class WallConfigService : IWallConfigService
     {
@@ -34,6 +36,15 @@ namespace DesktopServer.Core.Services
                 var blueprintWall = new NewWall(BlueprintWallName);
                 blueprintWall.SetWallId(GuidGenerator.DefaultBlueprintWallId);
                 await wallManagementService.AddWallAsync(blueprintWall, true);
+            }
+
+            try
+            {
+                await wallManagementService.MigrateWalls();
+            }
+            catch (WallLicenseOperationException e)
+            {
+                Logger.Warn($"Walls not migrated: {e.Message}");
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using Core.Utility.Interfaces;
@@ -16,12 +17,11 @@ using SystemWrapper.IO;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Builds new walls: their ids, free ports and storage folders, and the walls of the display groups that no wall shows yet
+    /// Builds new walls: their ids, free ports, storage folders in the program data folder, the display group of the driver
+    /// that they are made for and its screens, and the walls of the display groups that no wall shows yet
     /// </summary>
     public class WallCreationService : IWallCreationService
     {
-        private const string WallDataFolder = "Data";
-
         private readonly IComponentPathHelper componentPathHelper;
         private readonly IGuidGenerator guidGenerator;
         private readonly IPortAllocationService portAllocationService;
@@ -48,20 +48,6 @@ namespace DesktopServer.Core.Services
             {
                 var newWall = new NewWall(group.Name, "Light Blue", group.Guid);
                 newWall.SetDesktopRelativeBounds(group.DesktopRectangle);
-                newWall.SetDisplayGroup(new DisplayGroup
-                {
-                    Id = group.Guid,
-                    Name = group.Name,
-                    RelativeDesktopLocation = group.DesktopRectangle,
-                    Screens = group.Screens.Select(s => new Domain.Models.Screen
-                    {
-                        BitsPerPixel = s.BitsPerPixel,
-                        Order = s.ScreenOrder,
-                        RefreshRate = s.RefreshRate,
-                        RelativeDesktopLocation = s.RelativeDesktopLocation,
-                        RelativeGroupLocation = s.RelativeGroupLocation
-                    }).ToList()
-                });
                 return CreateWall(newWall);
             }).ToList();
         }
@@ -92,7 +78,12 @@ namespace DesktopServer.Core.Services
 
             if (newWall.WallStorageDirectory == null)
             {
-                newWall.SetWallStorageDirectory(Path.Combine(componentPathHelper.ProgramDataDirectory.FullName, WallDataFolder, newWall.WallName));
+                newWall.SetWallStorageDirectory(Path.Combine(componentPathHelper.ProgramDataDirectory.FullName, newWall.WallName));
+            }
+
+            if (newWall.DisplayGroup == null)
+            {
+                newWall.SetDisplayGroup(FindDisplayGroup(solletroDesktop, newWall.DisplayGroupId));
             }
 
             var wallConfig = new WallConfig
@@ -105,6 +96,7 @@ namespace DesktopServer.Core.Services
                 AutoStart = newWall.AutoStart,
                 ShowInWebUi = newWall.ShowInWebUi,
                 DisplayGroup = newWall.DisplayGroup,
+                ScreenRectangles = ScreenRectanglesOf(newWall.DisplayGroup),
                 DesktopRelativeBounds = newWall.DesktopRelativeBounds,
                 WallStorageDirectory = new DirectoryInfoWrap(newWall.WallStorageDirectory),
                 WallColourName = newWall.WallColorName,
@@ -116,6 +108,31 @@ namespace DesktopServer.Core.Services
             wallConfig.DisplayControlSettings.PowerOffAtShutdown = newWall.DisplayControlSettings.PowerOffAtShutdown;
 
             return wallFactory.GetWallForConfig(wallConfig);
+        }
+
+        /// <summary>The display group of the driver with the id, or null when the driver has none</summary>
+        internal static DisplayGroup FindDisplayGroup(ISolletroDesktop solletroDesktop, Guid displayGroupId)
+        {
+            return solletroDesktop.DisplayGroups.Where(g => g.Guid == displayGroupId).Select(group => new DisplayGroup
+            {
+                Id = group.Guid,
+                Name = group.Name,
+                RelativeDesktopLocation = group.DesktopRectangle,
+                Screens = group.Screens.Select(s => new Domain.Models.Screen
+                {
+                    BitsPerPixel = s.BitsPerPixel,
+                    Order = s.ScreenOrder,
+                    RefreshRate = s.RefreshRate,
+                    RelativeDesktopLocation = s.RelativeDesktopLocation,
+                    RelativeGroupLocation = s.RelativeGroupLocation
+                }).ToList()
+            }).FirstOrDefault();
+        }
+
+        /// <summary>The desktop rectangles of the display group's screens, none without a group</summary>
+        internal static List<Rectangle> ScreenRectanglesOf(DisplayGroup displayGroup)
+        {
+            return displayGroup?.Screens.Select(s => s.RelativeDesktopLocation).ToList() ?? new List<Rectangle>();
         }
     }
 }

@@ -1,9 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Core.Utility;
 using Core.Utility.Registry;
 using DesktopServer.Core.Exceptions;
+using DesktopServer.Core.Interface.Dto;
 using DesktopServer.Core.Interface.Models;
 using DesktopServer.Core.Interface.Services;
 using DesktopServer.Domain.Models;
@@ -17,14 +19,21 @@ using Shared.Licensing.Interface;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Adds, changes, removes, starts and stops the desktop server's walls. One wall needs only the product licence, which
-    /// the start checks; a second wall, or a second running wall, needs a licence that supports more than one wall
+    /// Adds, changes, removes, starts and stops the desktop server's walls, and tells the clients of each wall added, changed
+    /// or removed. The blueprint wall needs only the product licence, which the start checks; every other wall, and a second
+    /// running wall, needs a licence that supports more than one wall. Walls of an earlier version are imported from the
+    /// migration file that the administration service writes to the program data folder
     /// </summary>
     public class WallManagementService : IWallManagementService
     {
+        private const string MigrationFileName = "migration.xml";
+        private const string ImportedFileExtension = ".imported";
+
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
         private readonly IBrandingBootstrapper brandingBootstrapper;
+        private readonly ICallbackHubService callbackHubService;
+        private readonly IComponentPathHelper componentPathHelper;
         private readonly IInternalCallbackHubService internalCallbackHubService;
         private readonly ILicensing licensing;
         private readonly IRegistryService registryService;
@@ -32,12 +41,15 @@ namespace DesktopServer.Core.Services
         private readonly Func<IWallProcess> wallProcessFunc;
         private readonly IWallProcessBuilder wallProcessBuilder;
         private readonly IWallRepository wallRepository;
+        private readonly IXmlSerialization xmlSerialization;
 
-        public WallManagementService(IBrandingBootstrapper brandingBootstrapper, IInternalCallbackHubService internalCallbackHubService, ILicensing licensing,
-            IRegistryService registryService, IWallCreationService wallCreationService, Func<IWallProcess> wallProcessFunc, IWallProcessBuilder wallProcessBuilder,
-            IWallRepository wallRepository)
+        public WallManagementService(IBrandingBootstrapper brandingBootstrapper, ICallbackHubService callbackHubService, IComponentPathHelper componentPathHelper,
+            IInternalCallbackHubService internalCallbackHubService, ILicensing licensing, IRegistryService registryService, IWallCreationService wallCreationService,
+            Func<IWallProcess> wallProcessFunc, IWallProcessBuilder wallProcessBuilder, IWallRepository wallRepository, IXmlSerialization xmlSerialization)
         {
             this.brandingBootstrapper = brandingBootstrapper;
+            this.callbackHubService = callbackHubService;
+            this.componentPathHelper = componentPathHelper;
             this.internalCallbackHubService = internalCallbackHubService;
             this.licensing = licensing;
             this.registryService = registryService;
@@ -45,18 +57,37 @@ namespace DesktopServer.Core.Services
             this.wallProcessFunc = wallProcessFunc;
             this.wallProcessBuilder = wallProcessBuilder;
             this.wallRepository = wallRepository;
+            this.xmlSerialization = xmlSerialization;
         }
 
-        public Task<bool> MigrateWalls()
+        public async Task<bool> MigrateWalls()
         {
-            // This build keeps no list of walls from an earlier version to build migrated walls from
-            Logger.Info("No walls to migrate");
-            return Task.FromResult(false);
+            var migrationFile = Path.Combine(componentPathHelper.ProgramDataDirectory.FullName, MigrationFileName);
+            if (!File.Exists(migrationFile))
+            {
+                return false;
+            }
+
+            var migration = xmlSerialization.Deserialize<MigrationDto>(File.ReadAllText(migrationFile));
+            if (migration.Walls.Count > 0)
+            {
+                ThrowIfMultipleWallsNotLicensed();
+            }
+
+            foreach (var migratingWall in migration.Walls)
+            {
+                await AddAsync(wallCreationService.BuildMigratedWall(migratingWall));
+            }
+
+            File.Delete(migrationFile + ImportedFileExtension);
+            File.Move(migrationFile, migrationFile + ImportedFileExtension);
+            Logger.Info($"{migration.Walls.Count} walls migrated");
+            return true;
         }
 
         public async Task<IWall> AddWallAsync(INewWall wall, bool isBlueprint = false)
         {
-            if (!isBlueprint && wallRepository.Walls.Any(w => w.Id != GuidGenerator.DefaultBlueprintWallId))
+            if (!isBlueprint)
             {
                 ThrowIfMultipleWallsNotLicensed();
             }
@@ -67,8 +98,7 @@ namespace DesktopServer.Core.Services
                 newWall.WallConfig.State = WallConfigState.BlueprintWall;
             }
 
-            await wallRepository.AddWallAsync(newWall);
-            Logger.Info($"Wall {newWall.WallConfig.WallName} ({newWall.Id}) added");
+            await AddAsync(newWall);
             return newWall;
         }
 
@@ -80,14 +110,11 @@ namespace DesktopServer.Core.Services
                 return;
             }
 
-            if (walls.Count > 1 || wallRepository.Walls.Any(w => w.Id != GuidGenerator.DefaultBlueprintWallId))
-            {
-                ThrowIfMultipleWallsNotLicensed();
-            }
+            ThrowIfMultipleWallsNotLicensed();
 
             foreach (var wall in walls)
             {
-                await wallRepository.AddWallAsync(wall);
+                await AddAsync(wall);
                 if (shouldStartWallAfterCreation)
                 {
                     StartWall(wall);
@@ -114,6 +141,7 @@ namespace DesktopServer.Core.Services
         {
             await StopWallAsync(wall);
             await wallRepository.RemoveWallAsync(wall);
+            await callbackHubService.WallDeletedAsync(wall);
             Logger.Info($"Wall {wall.WallConfig.WallName} ({wall.Id}) deleted");
         }
 
@@ -180,6 +208,15 @@ namespace DesktopServer.Core.Services
             {
                 await internalCallbackHubService.ConfigReloadRequiredAsync(wall, false);
             }
+
+            await callbackHubService.WallUpdatedAsync(wall);
+        }
+
+        private async Task AddAsync(IWall wall)
+        {
+            await wallRepository.AddWallAsync(wall);
+            await callbackHubService.WallAddedAsync(wall);
+            Logger.Info($"Wall {wall.WallConfig.WallName} ({wall.Id}) added");
         }
 
         private void ThrowIfMultipleWallsNotLicensed()

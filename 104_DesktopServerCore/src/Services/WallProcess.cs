@@ -10,7 +10,8 @@ namespace DesktopServer.Core.Services
 {
     /// <summary>
     /// One run of a wall server process; its start-up is complete when the wall connects to the internal callback hub
-    /// with its id, and it is shut down through the hub, or ended when it never connected
+    /// with its id, and it is shut down through the hub, or ended when it never connected; one that cannot be started has
+    /// exited at once
     /// </summary>
     public class WallProcess : IWallProcess
     {
@@ -41,7 +42,15 @@ namespace DesktopServer.Core.Services
             Logger.Info($"Starting wall {wall.WallConfig.WallName}: {processStartInfo.FileName} {processStartInfo.Arguments}");
             process = new Process { StartInfo = processStartInfo, EnableRaisingEvents = true };
             process.Exited += OnProcessExited;
-            process.Start();
+            try
+            {
+                process.Start();
+            }
+            catch
+            {
+                OnProcessExited(this, EventArgs.Empty);
+                throw;
+            }
 
             ProcessId = process.Id;
             StartupInitiated?.Invoke(this, EventArgs.Empty);

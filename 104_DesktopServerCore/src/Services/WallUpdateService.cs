@@ -1,19 +1,32 @@
+using System;
 using System.Drawing;
 using DesktopServer.Core.Interface.Services;
 using DesktopServer.Domain.Models;
 using DesktopServer.WebAPI.Interface.Models.Requests;
+using NativeAPIs.SolletroDesktopEasy;
 
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Copies the fields of the Web API's wall update requests onto a wall's config
+    /// Copies the fields of the Web API's wall update requests onto a wall's config, with the driver's display group that
+    /// the request names and its screens
     /// </summary>
     public class WallUpdateService : IWallUpdateService
     {
+        private readonly ISolletroDesktop solletroDesktop;
+
+        public WallUpdateService(ISolletroDesktop solletroDesktop)
+        {
+            this.solletroDesktop = solletroDesktop;
+        }
+
         public void UpdateWallConfigFromRequest(WallConfig wallConfig, UpdateWallRequest updateWallRequest)
         {
             wallConfig.WallName = updateWallRequest.WallName;
             wallConfig.WallPort = updateWallRequest.WallPort;
+            wallConfig.CLIPort = updateWallRequest.WallPort;
+            wallConfig.DisplayGroup = WallCreationService.FindDisplayGroup(solletroDesktop, updateWallRequest.DisplayGroupId ?? Guid.Empty);
+            wallConfig.ScreenRectangles = WallCreationService.ScreenRectanglesOf(wallConfig.DisplayGroup);
             wallConfig.CollaborationPort = updateWallRequest.CollaborationPort;
             wallConfig.AutoStart = updateWallRequest.AutoStart;
             wallConfig.ShowInWebUi = updateWallRequest.ShowInWebUi;
