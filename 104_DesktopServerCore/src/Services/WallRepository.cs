@@ -58,6 +58,7 @@ namespace DesktopServer.Core.Services
 
         public async Task UpdateWallAsync(IWall wall)
         {
+            wall.SetWallScreens(wall.WallConfig.DisplayGroup?.Screens ?? new List<Screen>());
             wall.WallConfig.LastUpdated = DateTime.Now;
             await SaveAsync(wall.WallConfig);
         }
