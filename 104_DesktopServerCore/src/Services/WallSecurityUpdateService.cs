@@ -1,27 +1,32 @@
+using System;
+using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
+using Core.Utility.Network;
 using DesktopServer.Core.Services.Interfaces;
 using DesktopServer.Domain.Models;
+using DesktopServer.Security.Infrastructure;
 using NLog;
-using Security.Service;
-using SecurityInfrastructure.Service;
 
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Keeps a wall's entry in the security server in step with the wall's name and port, through the security
-    /// administration service's client endpoint in the program's configuration
+    /// Keeps the entry of a wall of this server in the security server in step with the wall's name and port, through
+    /// the desktop server's connection to the security administration service
     /// </summary>
-    [CallbackBehavior(UseSynchronizationContext = false)]
-    public class WallSecurityUpdateService : IWallSecurityUpdateService, ISecurityServiceCallbacks
+    public class WallSecurityUpdateService : IWallSecurityUpdateService
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
         private readonly ISecurityServerService securityServerService;
+        private readonly IDnsHostNameWrapper dnsHostNameWrapper;
+        private readonly SecurityAdminServiceConnection securityAdminServiceConnection;
 
-        public WallSecurityUpdateService(ISecurityServerService securityServerService)
+        public WallSecurityUpdateService(ISecurityServerService securityServerService, IDnsHostNameWrapper dnsHostNameWrapper, SecurityAdminServiceConnection securityAdminServiceConnection)
         {
             this.securityServerService = securityServerService;
+            this.dnsHostNameWrapper = dnsHostNameWrapper;
+            this.securityAdminServiceConnection = securityAdminServiceConnection;
         }
 
         public async Task UpdateSecurityOnWallNameChange(IWall wall, string originalName, string originalPort)
@@ -35,10 +40,12 @@ namespace DesktopServer.Core.Services
 
             await Task.Run(() =>
             {
-                var channel = new DuplexChannelFactory<ISecurityAdminService>(new InstanceContext(this), "*").CreateChannel();
                 try
                 {
-                    var securityWall = channel.GetWall(originalName, originalPort);
+                    var securityAdminService = securityAdminServiceConnection.SecurityAdminService;
+                    var serverName = dnsHostNameWrapper.HostName;
+                    var securityWall = securityAdminService.GetAllWalls().FirstOrDefault(
+                        x => x.Server.Name.ToLower().Equals(serverName.ToLower()) && x.Name == originalName && x.Port == originalPort);
                     if (securityWall == null)
                     {
                         Logger.Warn($"Wall {originalName} on port {originalPort} is not known to the security server");
@@ -47,17 +54,13 @@ namespace DesktopServer.Core.Services
 
                     securityWall.Name = wallName;
                     securityWall.Port = wallPort;
-                    channel.UpdateWall(securityWall);
+                    securityAdminService.UpdateWall(securityWall);
                 }
-                finally
+                catch (Exception e) when (e is CommunicationException || e is TimeoutException)
                 {
-                    ((ICommunicationObject)channel).Abort();
+                    Logger.Error(e, "Security administration service could not be reached");
                 }
             });
-        }
-
-        public void DatabaseUpdateCallback()
-        {
         }
     }
 }

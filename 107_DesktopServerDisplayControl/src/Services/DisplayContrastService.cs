@@ -1,4 +1,3 @@
-// Stand-in for the display connections: the displays are devices that are not here.
 using System;
 using System.Threading.Tasks;
 using DesktopServer.WebAPI.Interface.Models;
@@ -7,8 +6,8 @@ using Shared.Data.Enums;
 namespace DesktopServer.DisplayControl.Services
 {
     /// <summary>
-    /// Reads and sets the contrast of a wall's displays: no
-    /// display answers, so contrast is not supported and setting it is supported by no display
+    /// Reads and sets the contrast of a wall's displays. Stand-in for the display connections: no display
+    /// answers, so contrast is not supported and setting it is supported by no display
     /// </summary>
     internal sealed class DisplayContrastService : IDisplayContrastService
     {

@@ -1,4 +1,3 @@
-// Stand-in for the display connections: the displays are devices that are not here.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -7,7 +6,7 @@ using DesktopServer.WebAPI.Interface.Models;
 namespace DesktopServer.DisplayControl.Services
 {
     /// <summary>
-    /// Reads and selects the memory slots of a wall's displays: no
+    /// Reads and selects the memory slots of a wall's displays. Stand-in for the display connections: no
     /// display answers, so a wall has no memory slots and selecting one reaches no display
     /// </summary>
     internal sealed class DisplayControlScreenMemoryService : IDisplayControlScreenMemoryService

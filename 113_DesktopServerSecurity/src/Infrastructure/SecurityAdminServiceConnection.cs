@@ -10,7 +10,7 @@ namespace DesktopServer.Security.Infrastructure
     /// client endpoint of the program's configuration; opened anew when it has closed or failed
     /// </summary>
     [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    internal sealed class SecurityAdminServiceConnection : ISecurityServiceCallbacks
+    public sealed class SecurityAdminServiceConnection : ISecurityServiceCallbacks
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 

@@ -1,19 +1,26 @@
-using System.Linq;
-using Core.Utility;
+using System;
+using System.ServiceModel;
 using Core.Utility.Network;
 using DesktopServer.Core.Interface.Services;
+using DesktopServer.Domain.Models;
 using DesktopServer.Security.Infrastructure;
 using DesktopServer.Security.Interface.Services;
+using NLog;
 using SecurityInfrastructure.Entities;
 
 namespace DesktopServer.Security.Services
 {
     /// <summary>
-    /// A user may create walls, and so use the desktop server, when the security server holds the user in the
-    /// administrator role of this server's blueprint wall
+    /// A user may use the desktop server when the security server grants the user the Create Wall permission of the
+    /// Creation group on this server's blueprint wall; without that wall or a reachable security server it is refused
     /// </summary>
     internal sealed class UrmBlueprintWallCreationCheck : IUrmBlueprintWallCreationCheck
     {
+        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
+
+        private static readonly string CreationWallsPermissionName = "Wall";
+        private static readonly string CreationActivityName = "Create";
+
         private readonly IWallRepository wallRepository;
         private readonly IDnsHostNameWrapper dnsHostNameWrapper;
         private readonly SecurityAdminServiceConnection securityAdminServiceConnection;
@@ -27,16 +34,30 @@ namespace DesktopServer.Security.Services
 
         public bool DoesUserHaveCreateWallAccess(string domainUserName)
         {
-            string serverName = dnsHostNameWrapper.HostName;
-            string blueprintWallName = wallRepository.GetBlueprintWall().WallConfig.WallName;
+            IWall blueprintWall = wallRepository.GetBlueprintWall();
+            if (string.IsNullOrEmpty(domainUserName) || blueprintWall == null)
+            {
+                return false;
+            }
 
-            SecurityWall blueprintWall = securityAdminServiceConnection.SecurityAdminService.GetAllWalls().FirstOrDefault(
-                wall => wall.Server.Name.ToLower().Equals(serverName.ToLower())
-                        && wall.Name.Equals(blueprintWallName));
+            var userPermission = new AuthorisationQueryDto(domainUserName)
+            {
+                ActivityName = CreationActivityName,
+                GroupName = SecurityEntityTypes.Creation,
+                MachineName = dnsHostNameWrapper.HostName,
+                PermissionName = CreationWallsPermissionName,
+                WallName = blueprintWall.WallConfig.WallName
+            };
 
-            ValueGuard.ThrowIfNull(blueprintWall, "blueprintWall");
-
-            return blueprintWall.Roles.FirstOrDefault(role => role.IsAdministrator)?.Users.Any(user => user.Upn == domainUserName) == true;
+            try
+            {
+                return securityAdminServiceConnection.SecurityAdminService.GetAuthorisationForActivity(userPermission);
+            }
+            catch (Exception e) when (e is CommunicationException || e is TimeoutException)
+            {
+                Logger.Error(e, "Security administration service could not be reached");
+                return false;
+            }
         }
     }
 }
