@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using DesktopServer.Core.Interface.Services;
+using DisplayRegion = DesktopServer.Domain.Models.Legacy.DisplayRegion;
+using TemplateBlueprint = DesktopServer.Domain.Models.Legacy.TemplateBlueprint;
+using DesktopServer.Domain.Services;
 using DesktopServer.WebAPI.Controllers.Internal;
 using DesktopServer.WebAPI.Hubs;
 using DesktopServer.WebAPI.Interface.Models.Requests;
@@ -45,6 +50,50 @@ namespace DesktopServer.Tests
             {
                 setHubContext.Invoke(null, new object[] { null });
             }
+        }
+
+        // The legacy template file is the TemplateXMLFile of App.config; the start step runs after the templates are read from the store.
+        // Its template has no cells: reading a saved template's cells back loads WPF types, which Mono cannot.
+        [Fact]
+        public async Task LegacyTemplatesAreImportedOnceAndAnUnreadableFileIsSkipped()
+        {
+            const string templateFile = "LegacyTemplates.xml";
+            var migratedFile = Path.Combine("_MigratedTemplateFiles", templateFile);
+            if (File.Exists(migratedFile))
+            {
+                File.Delete(migratedFile);
+            }
+
+            using (var stream = File.Create(templateFile))
+            {
+                new DataContractSerializer(typeof(List<TemplateBlueprint>), new[] { typeof(DisplayRegion) })
+                    .WriteObject(stream, new List<TemplateBlueprint> { new TemplateBlueprint { InternalName = "Legacy two by one", TotalColumns = 2, TotalRows = 1 } });
+            }
+
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                await server.Resolve<IGlobalTemplateService>().InitialiseAsync();
+                await server.Resolve<ILegacyTemplateService>().MigrateTemplatesAsync();
+
+                var template = Assert.Single(server.Resolve<ITemplateRepository>().Templates, t => t.Name == "Legacy two by one");
+                Assert.Equal((2, 1), (template.TotalColumns, template.TotalRows));
+                Assert.False(File.Exists(templateFile));
+                Assert.True(File.Exists(migratedFile));
+                await server.Resolve<ITemplateDataService>().DeleteTemplateAsync(template);
+            }
+
+            using (var server = await DesktopServerContainer.StartAsync())
+            {
+                await server.Resolve<IGlobalTemplateService>().InitialiseAsync();
+                await server.Resolve<ILegacyTemplateService>().MigrateTemplatesAsync();
+                File.WriteAllText(templateFile, "<ArrayOfTemplateBlueprint");
+                await server.Resolve<ILegacyTemplateService>().MigrateTemplatesAsync();
+
+                Assert.DoesNotContain(server.Resolve<ITemplateRepository>().Templates, t => t.Name == "Legacy two by one");
+                Assert.True(File.Exists(templateFile));
+            }
+
+            File.Delete(templateFile);
         }
 
         private static IHubContext<InternalCallbackHub> RecordingHubContext(List<string> calls)
