@@ -55,7 +55,7 @@ namespace DesktopServer.Security.Services
             }
             catch (Exception e) when (e is CommunicationException || e is TimeoutException)
             {
-                Logger.Error(e, "Security administration service could not be reached");
+                Logger.Error(e, $"Create Wall permission of {domainUserName} could not be asked of the security administration service");
                 return false;
             }
         }
