@@ -162,6 +162,12 @@ namespace Shared.Licensing.Interface
         /// Demo Dongle.
         /// </summary>
         [Description("Demo")]
-        Demo
+        Demo,
+
+        /// <summary>
+        /// Wallcontrol 10 Basic Dongle, under the name that the web API's checks use.
+        /// </summary>
+        [Description("WallControl 10 Basic")]
+        Basic = WallControlTenBasicDongle
     }
 }

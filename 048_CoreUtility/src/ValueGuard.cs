@@ -99,5 +99,18 @@ namespace Core.Utility
         {
             return EqualityComparer<T>.Default.Equals(value, default(T));
         }
+
+        /// <summary>
+        /// The check in the plain form that a class naming this one with <c>using static</c> can call.
+        /// </summary>
+        public static void ThrowIfNull(object value, string name)
+        {
+            ThrowIfNull<object>(value, name);
+        }
+
+        public static bool IsNullOrEmpty<T>(this ICollection<T> value)
+        {
+            return value == null || value.Count == 0;
+        }
     }
 }

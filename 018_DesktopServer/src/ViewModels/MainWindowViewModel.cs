@@ -35,7 +35,7 @@ namespace DesktopServer.ViewModels
       this.brandingBootstrapper = brandingBootstrapper;
       this.shutdownService = shutdownService;
 
-      this.ExitCommand = new RelayCommand(async () => await this.OnExitCommandAsync(), keepTargetAlive: false);
+      this.ExitCommand = new RelayCommand(async () => await this.OnExitCommandAsync(), canExecute: () => false);
     }
 
     public IServerOverviewPopupViewModel ServerOverviewPopupViewModel { get; }

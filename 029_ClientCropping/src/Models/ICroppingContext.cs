@@ -3,8 +3,11 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Client.Common.Commands;
+using Client.Cropping.Interface.Enums;
+using Client.Cropping.ViewModels;
 using Client.Domain.Models;
 using Client.Domain.Sources.Interfaces;
+using Client.WallController;
 using ICommand = System.Windows.Input.ICommand;
 
 namespace Client.Cropping.Models
@@ -27,6 +30,8 @@ namespace Client.Cropping.Models
 
         int HorizontalStep { get; }
 
+        void Initialise(CroppingSnapshotModel croppingSnapshotModel, ISourceDefinition source, SourceEditingOperationType operationType, IWall wall, ICommand closeCommand);
+
         bool IsAliasUnique(string name);
 
         bool IsCropping { get; }
@@ -34,6 +39,8 @@ namespace Client.Cropping.Models
         bool IsEditingCrop { get; }
 
         bool IsSplitting { get; }
+
+        IMainCropViewModel MainCropViewModel { get; }
 
         event PropertyChangedEventHandler PropertyChanged;
 
@@ -50,6 +57,8 @@ namespace Client.Cropping.Models
         void SetDisplayMessage(string error);
 
         void SetValidationError(string error);
+
+        ICroppingStatusViewModel StatusBarViewModel { get; }
 
         Func<Task> UpdateSnapshotAction { get; }
 

@@ -41,7 +41,7 @@ namespace Server.WebAPI.Controllers
 
         public void ThrowIfBasic(string command)
         {
-            if (this.licensing.GetDongleType() != DongleType.WallControlTenBasicDongle)
+            if (this.licensing.GetDongleType() != DongleType.Basic)
             {
                 return;
             }

@@ -94,7 +94,7 @@ namespace Server.WebAPI.Controllers
         {
             var sources = sourceDefinitionRepository.SourceDefinitions.Where(s => activeProviders.Value.Contains(s.ProviderName)).ToList();
 
-            if (licensing.GetDongleType() == DongleType.WallControlTenBasicDongle)
+            if (licensing.GetDongleType() == DongleType.Basic)
             {
                 // We don't want the basic user to see any derived sources i.e. sources that are created as a side effect of adding a parent source.
                 sources.RemoveAll(s => s is IChildSourceDefinition);

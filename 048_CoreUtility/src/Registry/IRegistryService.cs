@@ -23,5 +23,9 @@ namespace Core.Utility.Registry
         IRegistryKey OpenOrCreateSubKeyFromBaseKey(RegistryHive registryHive, string subKey, bool writeable, RegistryView registryView = RegistryView.Registry64);
         IRegistryKey OpenSubKey(IRegistryKey registry, string subKey, bool writable);
         IRegistryKey OpenSubKeyFromBaseKey(RegistryHive registryHive, string subKey, bool writeable, RegistryView registryView = RegistryView.Registry64);
+        string GetRegistryStringKeyValue(string subKey, string valueName);
+        void SetRegistryKeyValue(string subKey, string valueName, string value);
+        void SetRegistryKeyValue(IRegistryKey registryKey, string valueName, object value);
+        void DeleteRegistryValue(string subKey, string valueName);
     }
 }

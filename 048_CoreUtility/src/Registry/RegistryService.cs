@@ -299,5 +299,32 @@ namespace Core.Utility.Registry
                 throw new RegistryHandlingException("Unable to Access Registry Key", e);
             }
         }
+
+        public string GetRegistryStringKeyValue(string subKey, string valueName)
+        {
+            return GetRegistryStringKeyValue(OpenBaseKey(RegistryHive.LocalMachine), subKey, valueName);
+        }
+
+        public void SetRegistryKeyValue(string subKey, string valueName, string value)
+        {
+            SetRegistryKeyValue(OpenBaseKey(RegistryHive.LocalMachine), subKey, valueName, value, RegistryValueKind.String);
+        }
+
+        public void SetRegistryKeyValue(IRegistryKey registryKey, string valueName, object value)
+        {
+            // The kind follows the value's type, as a registry value set without a kind does
+            SetRegistryKeyValue(registryKey, valueName, value, RegistryValueKind.Unknown);
+        }
+
+        public void DeleteRegistryValue(string subKey, string valueName)
+        {
+            using (IRegistryKey registryKey = OpenSubKeyFromBaseKey(RegistryHive.LocalMachine, subKey, true))
+            {
+                if (registryKey != null)
+                {
+                    DeleteRegistryValue(registryKey, valueName);
+                }
+            }
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace Client.Shell.ViewModels
 
         public ISourcePropertiesViewModel SourcePropertiesViewModel { get; }
         public IWall Wall { get; private set; }
-        public bool HasBasicLicense => Wall.LicenseType == DongleType.BasicDongle;
+        public bool HasBasicLicense => Wall.LicenseType == DongleType.Basic;
 
         /// <inheritdoc />
         public async Task InitialiseAsync(IWall wall)

@@ -20,7 +20,7 @@ namespace Client.Shell.ViewModels
         private readonly IWpfUiThreadService wpfUiThreadService;
 
         private ActiveWallViewControlType wallViewControlType;
-        private CroppingContext croppingContext;
+        private ICroppingContext croppingContext;
 
         private IWall wall;
         private ICroppingSplashViewModel croppingSplashViewModel;
@@ -135,7 +135,7 @@ namespace Client.Shell.ViewModels
 
                 SetActiveWallViewControlType(ActiveWallViewControlType.CroppingEditControl);
 
-                croppingContext = (CroppingContext)croppingContextFunc();
+                croppingContext = croppingContextFunc();
                 croppingContext.Initialise(croppingSnapshotModel, currentOpenCroppingUiMessage.Source, currentOpenCroppingUiMessage.OperationType, wall, new RelayCommand(CloseCropping));
 
                 OnPropertyChanged(nameof(MainCropViewModel));

@@ -105,7 +105,7 @@ namespace Client.Cli.Definitions.Set
 
             var allSources = await SourceDefinitionService.GetAllSourcesAsync();
 
-            if (allSources?.Count > 0 && allSources.Exists(s => s.ParentSourceDefinitionId == cropDefinition.ParentSourceDefinitionId && s.Name == cropDefinition.SourceDefinitionName))
+            if (!allSources.IsNullOrEmpty() && allSources.Exists(s => s.ParentSourceDefinitionId == cropDefinition.ParentSourceDefinitionId && s.Name == cropDefinition.SourceDefinitionName))
             {
                 throw new CommandException(ExitCodes.FailedToCreateCrop, $"'{cropDefinition.SourceDefinitionName}' Already Exists");
             }

@@ -324,7 +324,7 @@ namespace Client.WallController.Layouts.ViewModels
 
         internal async Task OnOpenLayoutCommandAsync(ILayout layout)
         {
-            layout.ThrowIfNull(nameof(layout));
+            ThrowIfNull(layout, nameof(layout));
 
             try
             {
@@ -363,7 +363,7 @@ namespace Client.WallController.Layouts.ViewModels
 
         internal async Task OnDeleteLayoutCommandAsync(ILayout layout)
         {
-            layout.ThrowIfNull(nameof(layout));
+            ThrowIfNull(layout, nameof(layout));
 
             if (layout == null)
             {

@@ -1807,5 +1807,7 @@ namespace Client.ServiceReference.WebAPI.WallServer
 
         [System.Runtime.Serialization.EnumMemberAttribute(Value = @"Viewer")]
         Viewer = 37,
+
+        Basic = BasicDongle,
     }
 }

@@ -370,4 +370,9 @@ public partial class DisplayRegionWindow : UserControl, INotifyPropertyChanged
     }
 
     #endregion
+
+    /// <summary>
+    ///     The context menu that the view keeps among the resources of its adorner border
+    /// </summary>
+    private ContextMenu BorderContextMenu => (ContextMenu)AdornerOperations.Resources["BorderContextMenu"];
 }

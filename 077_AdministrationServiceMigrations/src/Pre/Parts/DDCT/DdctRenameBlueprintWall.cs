@@ -97,7 +97,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 if (nonBlueprintWall64 != null)
                 {
                     logger.Debug($"Non-Blueprint found, changing WallId {nonBlueprintWall64} to Blueprint_{nonBlueprintWall64}");
-                    registryService.SetRegistryKeyValue(key64.OpenSubKey(nonBlueprintWall64, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall64.ToString(), RegistryValueKind.String);
+                    registryService.SetRegistryKeyValue(key64.OpenSubKey(nonBlueprintWall64, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall64.ToString());
                 }
                 else
                 {
@@ -108,7 +108,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 if (nonBlueprintWall32 != null)
                 {
                     logger.Debug($"Non-Blueprint found, changing WallId {nonBlueprintWall32} to Blueprint_{nonBlueprintWall32}");
-                    registryService.SetRegistryKeyValue(key32.OpenSubKey(nonBlueprintWall32, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall32, RegistryValueKind.String);
+                    registryService.SetRegistryKeyValue(key32.OpenSubKey(nonBlueprintWall32, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall32);
                 }
                 else
                 {
@@ -153,7 +153,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             }
             else if (fileSystem.Directory.Exists(blueprintFolder64))
             {
-                logger.Trace($"64Bit {blueprintFolder64} Blueprint Folder already in place");
+                logger.Trace($"Moving 64Bit {blueprintFolder64} Blueprint Folder");
             }
             else
             {
@@ -176,7 +176,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 {
                     logger.Trace($"Migrating value {valueName}");
                     object val = oldKeyHive.GetValue(valueName);
-                    registryService.SetRegistryKeyValue(newKeyHive, valueName, val, oldKeyHive.GetValueKind(valueName));
+                    registryService.SetRegistryKeyValue(newKeyHive, valueName, val);
                 }
 
                 logger.Trace($"Copying {oldKeyHive.Name} to {newKey}");

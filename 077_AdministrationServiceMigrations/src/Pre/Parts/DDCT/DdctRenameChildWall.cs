@@ -23,8 +23,6 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
         private string childWall64;
         private string childWall32;
 
-        private IRegistryKey LocalMachine => registryService.OpenBaseKey(RegistryHive.LocalMachine);
-
         public DdctRenameChildWall(IMigrationHelper migrationHelp, IRegistryService registryService, IEnvironment environment, IFileSystem fileSystem, IWallXmlConfigHandler wallXmlConfigHandler)
         {
             this.fileSystem = fileSystem;
@@ -92,43 +90,43 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             if (childWall64 != null)
             {
                 logger.Debug($"Found 64bit Child Wall on {childWall64}, migrating to new childwall naming convention");
-                string wallName = registryService.GetRegistryStringKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall64}",
+                string wallName = registryService.GetRegistryStringKeyValue($"{migrationHelp.InstallKey}\\{childWall64}",
                     "WallName");
 
                 string parentId = UpdateWalls(RegistryView.Registry64, wallName);
 
-                registryService.SetRegistryKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall64}", migrationHelp.WallIdValueName,
-                    $"{migrationHelp.WallIdValueName}_{wallName}", RegistryValueKind.String);
+                registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{childWall64}", migrationHelp.WallIdValueName,
+                    $"{migrationHelp.WallIdValueName}_{wallName}");
 
                 string childWallRunKey = $"{migrationHelp.WallIdValueName}_{parentId}";
                 string childWallExePath = environment.ExpandEnvironmentVariables($"\"%ProgramW6432%\\{migrationHelp.OemName}\\{migrationHelp.OemApplicationName}\\Wall\\{migrationHelp.OemApplicationName} Wall.exe\" -i {parentId}");
 
-                registryService.SetRegistryKeyValue(LocalMachine, migrationHelp.RunKey, childWallRunKey, childWallExePath, RegistryValueKind.String);
+                registryService.SetRegistryKeyValue(migrationHelp.RunKey, childWallRunKey, childWallExePath);
 
-                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, migrationHelp.RunKey), wallName);
+                registryService.DeleteRegistryValue(migrationHelp.RunKey, wallName);
 
-                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, migrationHelp.RunKey), childWall64);
+                registryService.DeleteRegistryValue(migrationHelp.RunKey, childWall64);
             }
 
             if (childWall32 != null)
             {
                 logger.Debug($"Found 32bit Child Wall on {childWall32}, migrating to new childwall naming convention");
-                string wallName = registryService.GetRegistryStringKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall32}",
+                string wallName = registryService.GetRegistryStringKeyValue($"{migrationHelp.InstallKey}\\{childWall32}",
                     "WallName");
                 string parentId = UpdateWalls(RegistryView.Registry32, wallName);
 
-                registryService.SetRegistryKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{childWall32}", migrationHelp.WallIdValueName,
-                    $"{migrationHelp.WallIdValueName}_ {wallName}", RegistryValueKind.String);
+                registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{childWall32}", migrationHelp.WallIdValueName,
+                    $"{migrationHelp.WallIdValueName}_ {wallName}");
 
                 string runKey = migrationHelp.InstallKey.Replace("SOFTWARE\\", "SOFTWARE\\WOW6432Node\\");
                 string childWallRunKey = $"{migrationHelp.WallIdValueName}_{parentId}";
                 string childWallExePath = environment.ExpandEnvironmentVariables($"\"%ProgramFiles(x86)%\\{migrationHelp.OemName}\\{migrationHelp.OemApplicationName}\\Wall\\{migrationHelp.OemApplicationName} Wall.exe\" -i {parentId}");
 
-                registryService.SetRegistryKeyValue(LocalMachine, runKey, childWallRunKey, childWallExePath, RegistryValueKind.String);
+                registryService.SetRegistryKeyValue(runKey, childWallRunKey, childWallExePath);
 
-                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, runKey), wallName);
+                registryService.DeleteRegistryValue(runKey, wallName);
 
-                registryService.DeleteRegistryValue(registryService.OpenOrCreateSubKey(LocalMachine, runKey), childWall32);
+                registryService.DeleteRegistryValue(runKey, childWall32);
             }
         }
 
@@ -146,7 +144,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                         {
                             // If the wall is not the child wall
                             logger.Debug($"Found wall named {wallName} on {wallKey} and setting {wallKey} Child Wall value to {walls}");
-                            registryService.SetRegistryKeyValue(LocalMachine, $"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", walls, RegistryValueKind.String);
+                            registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", walls);
                             return walls;
                         }
                     }

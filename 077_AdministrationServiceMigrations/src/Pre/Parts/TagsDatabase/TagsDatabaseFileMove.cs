@@ -47,7 +47,8 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
 
             MigrateTagsDatabaseFile();
             logger.Trace("Migrated the Tags database from v1.12.1 format to v1.13.0");
-            return MoveTagsDatabaseFile();
+            MoveTagsDatabaseFile();
+            return true;
         }
 
         private void MigrateTagsDatabaseFile()
@@ -173,7 +174,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
                 string filepathRegistryKeyPath = tagsDatabaseMigrationHelper.TagsDatabaseFilepathRegistryKeyPath;
                 using (IRegistryKey filepathRegistryKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, filepathRegistryKeyPath, true, RegistryView.Registry64))
                 {
-                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty), RegistryValueKind.String);
+                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty));
                     registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", Backup, RegistryValueKind.String);
                 }
 
@@ -181,7 +182,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
 
                 using (IRegistryKey filepathRegistryKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, filepathRegistryKeyPath.Replace(@"Wall\", @"Server\"), true, RegistryView.Registry64))
                 {
-                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty), RegistryValueKind.String);
+                    registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty));
                     registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", Backup, RegistryValueKind.String);
                 }
 
