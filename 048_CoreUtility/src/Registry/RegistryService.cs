@@ -312,8 +312,16 @@ namespace Core.Utility.Registry
 
         public void SetRegistryKeyValue(IRegistryKey registryKey, string valueName, object value)
         {
-            // The kind follows the value's type, as a registry value set without a kind does
-            SetRegistryKeyValue(registryKey, valueName, value, RegistryValueKind.Unknown);
+            ValueGuard.ThrowIfNull(registryKey, nameof(registryKey));
+
+            try
+            {
+                registryKey.SetValue(valueName, value);
+            }
+            catch (SecurityException e)
+            {
+                throw new RegistryHandlingException("Unable to create registry value", e);
+            }
         }
 
         public void DeleteRegistryValue(string subKey, string valueName)

@@ -33,6 +33,8 @@ namespace SystemInterface.Microsoft.Win32
 
         IRegistryKey OpenSubKey(string name, bool writable);
 
+        void SetValue(string name, object value);
+
         void SetValue(string name, object value, RegistryValueKind valueKind);
     }
 }

@@ -81,6 +81,11 @@ namespace SystemWrapper.Microsoft.Win32
             return Wrap(this.registryKey.OpenSubKey(name, writable));
         }
 
+        public void SetValue(string name, object value)
+        {
+            this.registryKey.SetValue(name, value);
+        }
+
         public void SetValue(string name, object value, RegistryValueKind valueKind)
         {
             this.registryKey.SetValue(name, value, valueKind);
