@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using Castle.DynamicProxy;
 using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel.ModelBuilder.Inspectors;
 using Castle.MicroKernel.Registration;
@@ -9,6 +12,7 @@ using Castle.MicroKernel.Resolvers.SpecializedResolvers;
 using Castle.Windsor;
 using Core.Language;
 using Core.Utility;
+using Core.Utility.Interfaces;
 using DesktopServer.Collaboration.Service;
 using DesktopServer.Core;
 using DesktopServer.Core.Interface.Services;
@@ -22,12 +26,16 @@ using DesktopServer.Security;
 using DesktopServer.ServiceReference;
 using DesktopServer.Sources;
 using DesktopServer.WebAPI;
+using DesktopServer.WebAPI.Hubs;
+using DesktopServer.WebAPI.Services;
 using Diagnostics.Logging;
+using Microsoft.AspNetCore.SignalR;
 using NativeAPIs.RGBEasy;
 using NativeAPIs.SolletroDesktopEasy;
 using Shared.Branding.Infrastructure;
 using Shared.Data;
 using Shared.Data.Interfaces;
+using Server.Core.Services;
 using Server.Service.LegacyHaspWrapper;
 using Shared.Licensing;
 using Shared.Licensing.Facade;
@@ -40,7 +48,7 @@ namespace DesktopServer.Tests
     /// <summary>
     /// The desktop server's container, built as its App builds it, started as far as its walls: the document store
     /// (in TestDatabases, the RavenDataDirectory of App.config), the branding and the wall configs. The program's own
-    /// installer registers its WPF views, which Mono cannot load: its licensing and security server service are registered as it does
+    /// installer registers its WPF views, which Mono cannot load: its licensing, security server service and wall id provider are registered as it does
     /// </summary>
     internal sealed class DesktopServerContainer : IDisposable
     {
@@ -51,7 +59,8 @@ namespace DesktopServer.Tests
             Container.Kernel.Resolver.AddSubResolver(new ArrayResolver(Container.Kernel));
             Container.Kernel.ComponentModelBuilder.RemoveContributor(Container.Kernel.ComponentModelBuilder.Contributors.OfType<PropertiesDependenciesModelInspector>().Single());
             Container.Register(Component.For<ILicensingFacade>().ImplementedBy<LegacyHaspLicensing>(),
-                Component.For<ISecurityServerService>().ImplementedBy<SecurityServerService>());
+                Component.For<ISecurityServerService>().ImplementedBy<SecurityServerService>(),
+                Component.For<IWallIdProvider>().ImplementedBy<ServerIdentityService>());
             Container.Install(new CoreWindsorInstaller(), new CoreLanguageWindsorInstaller(), new CoreUtilityWindsorInstaller(),
                 new DataWindsorInstaller(), new ServiceReferenceWindsorInstaller(), new DomainWindsorInstaller(), new SecurityWindsorInstaller(),
                 new CollaborationWindsorInstaller(), new DisplayControlWindsorInstaller(), new DiagSuiteWindsorInstaller(), new SharedSourcesWindsorInstaller(),
@@ -84,8 +93,43 @@ namespace DesktopServer.Tests
             return server;
         }
 
+        /// <summary>
+        /// The internal callback hub's context is handed in at the Web API's start; here it is one that records the calls made on
+        /// it in the list given (null: none)
+        /// </summary>
+        public static void RecordInternalHubCalls(List<string> calls)
+        {
+            typeof(InternalCallbackHubService).GetMethod("SetHubContext", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { calls == null ? null : RecordingHubContext(calls) });
+        }
+
         public T Resolve<T>() => Container.Resolve<T>();
 
         public void Dispose() => Container.Dispose();
+
+        private static IHubContext<InternalCallbackHub> RecordingHubContext(List<string> calls)
+        {
+            var generator = new ProxyGenerator();
+            var client = generator.CreateInterfaceProxyWithoutTarget<IClientProxy>(new Interceptor(i =>
+            {
+                calls.Add((string)i.Arguments[0]);
+                i.ReturnValue = Task.CompletedTask;
+            }));
+            var clients = generator.CreateInterfaceProxyWithoutTarget<IHubClients>(new Interceptor(i =>
+            {
+                calls.Add(i.Method.Name);
+                i.ReturnValue = client;
+            }));
+            return generator.CreateInterfaceProxyWithoutTarget<IHubContext<InternalCallbackHub>>(new Interceptor(i => i.ReturnValue = clients));
+        }
+
+        private sealed class Interceptor : IInterceptor
+        {
+            private readonly Action<IInvocation> action;
+
+            public Interceptor(Action<IInvocation> action) => this.action = action;
+
+            public void Intercept(IInvocation invocation) => action(invocation);
+        }
     }
 }

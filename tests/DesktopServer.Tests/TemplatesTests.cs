@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
-using Castle.DynamicProxy;
 using DesktopServer.Core.Interface.Services;
 using DisplayRegion = DesktopServer.Domain.Models.Legacy.DisplayRegion;
 using TemplateBlueprint = DesktopServer.Domain.Models.Legacy.TemplateBlueprint;
 using DesktopServer.Domain.Services;
 using DesktopServer.WebAPI.Controllers.Internal;
-using DesktopServer.WebAPI.Hubs;
 using DesktopServer.WebAPI.Interface.Models.Requests;
 using DesktopServer.WebAPI.Services;
-using Microsoft.AspNetCore.SignalR;
 using Server.Domain.Models.Templates;
 using Shared.Templates.Repositories;
 using Shared.Templates.Services;
@@ -25,13 +21,11 @@ namespace DesktopServer.Tests
     [Collection(nameof(DesktopServerContainer))]
     public class TemplatesTests
     {
-        // The internal callback hub's context is handed in at the Web API's start; here it records the calls made on it.
         [Fact]
         public async Task ATemplateAddedByOneWallIsRelayedToTheOtherWalls()
         {
             var calls = new List<string>();
-            var setHubContext = typeof(InternalCallbackHubService).GetMethod("SetHubContext", BindingFlags.NonPublic | BindingFlags.Static);
-            setHubContext.Invoke(null, new object[] { RecordingHubContext(calls) });
+            DesktopServerContainer.RecordInternalHubCalls(calls);
             try
             {
                 using (var server = await DesktopServerContainer.StartNewAsync())
@@ -48,7 +42,7 @@ namespace DesktopServer.Tests
             }
             finally
             {
-                setHubContext.Invoke(null, new object[] { null });
+                DesktopServerContainer.RecordInternalHubCalls(null);
             }
         }
 
@@ -94,31 +88,6 @@ namespace DesktopServer.Tests
             }
 
             File.Delete(templateFile);
-        }
-
-        private static IHubContext<InternalCallbackHub> RecordingHubContext(List<string> calls)
-        {
-            var generator = new ProxyGenerator();
-            var client = generator.CreateInterfaceProxyWithoutTarget<IClientProxy>(new Interceptor(i =>
-            {
-                calls.Add((string)i.Arguments[0]);
-                i.ReturnValue = Task.CompletedTask;
-            }));
-            var clients = generator.CreateInterfaceProxyWithoutTarget<IHubClients>(new Interceptor(i =>
-            {
-                calls.Add(i.Method.Name);
-                i.ReturnValue = client;
-            }));
-            return generator.CreateInterfaceProxyWithoutTarget<IHubContext<InternalCallbackHub>>(new Interceptor(i => i.ReturnValue = clients));
-        }
-
-        private sealed class Interceptor : IInterceptor
-        {
-            private readonly Action<IInvocation> action;
-
-            public Interceptor(Action<IInvocation> action) => this.action = action;
-
-            public void Intercept(IInvocation invocation) => action(invocation);
         }
     }
 }
