@@ -121,7 +121,6 @@ namespace Server.ServiceReference.Services
 			NativeDiagnostics.Log($"Read ServerTimeout: {serverTimeout.TotalSeconds} seconds. KeepAliveInterval: {keepAliveInterval.TotalSeconds} seconds. HandshakeTimeout: {handshakeTimeout.TotalSeconds} seconds.");
 
 			this.connection.ServerTimeout = serverTimeout;
-			this.connection.KeepAliveInterval = keepAliveInterval;
 			this.connection.HandshakeTimeout = handshakeTimeout;
 
 			this.connection.On<string>("connected", connectionId =>
