@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel.ModelBuilder.Inspectors;
 using Castle.MicroKernel.Resolvers.SpecializedResolvers;
@@ -102,6 +105,31 @@ namespace Client.Cli.Tests
             Assert.Equal((int)ExitCodes.UnableToConnectToServer, result.ExitCode);
             Assert.Contains("Unable to connect to the server", result.Message);
             Assert.False(result.EchoResult);
+        }
+
+        [Fact]
+        public void ServerPortTakesDesktopServerCommandsToThatPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var reader = new StreamReader(client.GetStream());
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+
+                    var reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: 2\r\nConnection: close\r\n\r\n[]");
+                    client.GetStream().Write(reply, 0, reply.Length);
+                }
+            });
+
+            var result = Run("-machine=127.0.0.1:" + FreePort(), "-serverport=" + ((IPEndPoint)listener.LocalEndpoint).Port, "-wallstate");
+            listener.Stop();
+
+            Assert.Equal(0, result.ExitCode);
         }
 
         [Fact]

@@ -234,6 +234,14 @@ namespace Client.Cli.Services
 
             dictionaryOfArguments.Remove(cmd);
 
+            cmd = dictionaryOfArguments.ContainsKey("-sp") ? "-sp" : "-serverport";
+
+            if (dictionaryOfArguments.ContainsKey(cmd))
+            {
+                serviceProxyArgs.Add("-serverport", dictionaryOfArguments[cmd]);
+                dictionaryOfArguments.Remove(cmd);
+            }
+
             if (dictionaryOfArguments.ContainsKey("-un") || dictionaryOfArguments.ContainsKey("-username"))
             {
                 if (dictionaryOfArguments.ContainsKey("-pwd") || dictionaryOfArguments.ContainsKey("-password"))
