@@ -97,17 +97,22 @@ namespace DesktopServer.Tests
         /// The internal callback hub's context is handed in at the Web API's start; here it is one that records the calls made on
         /// it in the list given (null: none)
         /// </summary>
-        public static void RecordInternalHubCalls(List<string> calls)
-        {
-            typeof(InternalCallbackHubService).GetMethod("SetHubContext", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { calls == null ? null : RecordingHubContext(calls) });
-        }
+        public static void RecordInternalHubCalls(List<string> calls) => RecordHubCalls<InternalCallbackHubService, InternalCallbackHub>(calls);
+
+        /// <summary>The clients' callback hub's context, recorded as <see cref="RecordInternalHubCalls"/> records the internal hub's</summary>
+        public static void RecordCallbackHubCalls(List<string> calls) => RecordHubCalls<CallbackHubService, CallbackHub>(calls);
 
         public T Resolve<T>() => Container.Resolve<T>();
 
         public void Dispose() => Container.Dispose();
 
-        private static IHubContext<InternalCallbackHub> RecordingHubContext(List<string> calls)
+        private static void RecordHubCalls<TService, THub>(List<string> calls) where THub : Hub
+        {
+            typeof(TService).GetMethod("SetHubContext", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { calls == null ? null : RecordingHubContext<THub>(calls) });
+        }
+
+        private static IHubContext<THub> RecordingHubContext<THub>(List<string> calls) where THub : Hub
         {
             var generator = new ProxyGenerator();
             var client = generator.CreateInterfaceProxyWithoutTarget<IClientProxy>(new Interceptor(i =>
@@ -120,7 +125,7 @@ namespace DesktopServer.Tests
                 calls.Add(i.Method.Name);
                 i.ReturnValue = client;
             }));
-            return generator.CreateInterfaceProxyWithoutTarget<IHubContext<InternalCallbackHub>>(new Interceptor(i => i.ReturnValue = clients));
+            return generator.CreateInterfaceProxyWithoutTarget<IHubContext<THub>>(new Interceptor(i => i.ReturnValue = clients));
         }
 
         private sealed class Interceptor : IInterceptor

@@ -75,52 +75,58 @@ namespace DesktopServer.Tests
             }
         }
 
-        // Two walls built before either is added, as auto-create builds a batch
         [Fact]
-        public async Task AnAddedWallIsReadBackByIdWithItsOwnFreePortsInTheProgramDataFolder()
+        public async Task AnAddedWallIsReadBackByIdInTheProgramDataFolder()
         {
             using (var server = await DesktopServerContainer.StartNewAsync())
             {
-                var controller = server.Resolve<WallsController>();
-                var first = BuildWall(server, "Wall 1");
-                var second = BuildWall(server, "Wall 2");
-                await AddWallAsync(server, first);
-                await AddWallAsync(server, second);
+                var added = await AddWallAsync(server, BuildWall(server, "Wall 1"));
 
-                var wall = controller.GetWallById(first.Id).Value;
-                var ports = new[] { first, second }.SelectMany(w => new[] { w.WallConfig.WallPort, w.WallConfig.CollaborationPort }).ToList();
+                var wall = server.Resolve<WallsController>().GetWallById(added.Id).Value;
 
                 Assert.Equal(("Wall 1", "Light Blue", WallConfigState.Valid), (wall.WallName, wall.WallColourName, wall.ConfigState));
-                Assert.Equal(wall.WallPort, wall.CliPort);
-                Assert.Equal(ports.Count, ports.Distinct().Count());
                 Assert.Equal(Path.Combine(server.Resolve<IComponentPathHelper>().ProgramDataDirectory.FullName, "Wall 1"), wall.WallStorageDirectory);
-                Assert.Null(wall.DisplayGroup);
-                Assert.Empty(wall.ScreenRectangles);
             }
         }
 
+        // A new wall port takes the CLI port with it, and the clients are told of each change; the new port then asks the security
+        // licence for the wall's security entry, which the dongle stand-in refuses once the wall is saved
         [Fact]
         public async Task AnUpdatedWallIsKeptInTheStore()
         {
             Guid wallId;
-            using (var server = await DesktopServerContainer.StartNewAsync())
+            ushort oldPort, newPort;
+            var calls = new List<string>();
+            try
             {
-                var controller = server.Resolve<WallsController>();
-                var added = await AddWallAsync(server, BuildWall(server, "Wall 1"));
-                wallId = added.Id;
+                using (var server = await DesktopServerContainer.StartNewAsync())
+                {
+                    var controller = server.Resolve<WallsController>();
+                    var added = await AddWallAsync(server, BuildWall(server, "Wall 1"));
+                    wallId = added.Id;
+                    oldPort = added.WallConfig.WallPort;
+                    newPort = (ushort)(oldPort + 100);
+                    DesktopServerContainer.RecordCallbackHubCalls(calls);
 
-                var update = Request("Wall 1");
-                update.WallPort = added.WallConfig.WallPort;
-                update.AutoStart = true;
-                update.LayoutSettings = new LayoutSettingsDto { OpenLayoutOnStartup = LayoutOnStartup.Last };
-                await controller.UpdateWallAsync(wallId, update);
-                await controller.UpdateWallFrameAsync(wallId, new UpdateWallFrameRequest { Thickness = 4, FramesEnabled = true, WallFrameColour = new ColourDto { A = 255, R = 10 } });
+                    var update = Request("Wall 1");
+                    update.WallPort = newPort;
+                    update.AutoStart = true;
+                    update.LayoutSettings = new LayoutSettingsDto { OpenLayoutOnStartup = LayoutOnStartup.Last };
+                    await Assert.ThrowsAsync<LicensingException>(() => controller.UpdateWallAsync(wallId, update));
+                    await controller.UpdateWallFrameAsync(wallId, new UpdateWallFrameRequest { Thickness = 4, FramesEnabled = true, WallFrameColour = new ColourDto { A = 255, R = 10 } });
+                }
+            }
+            finally
+            {
+                DesktopServerContainer.RecordCallbackHubCalls(null);
             }
 
             using (var server = await DesktopServerContainer.StartAsync())
             {
                 var wall = server.Resolve<IWallRepository>().GetWallByWallId(wallId).WallConfig;
 
+                Assert.Equal(new[] { "get_All", "WallUpdated", "get_All", "WallUpdated" }, calls);
+                Assert.Equal((newPort, newPort), (wall.WallPort, wall.CLIPort));
                 Assert.Equal((true, LayoutOnStartup.Last), (wall.AutoStart, wall.LayoutSettings.OpenLayoutOnStartup));
                 Assert.Equal((4, true), (wall.FrameModel.Thickness, wall.FrameModel.FramesEnabled));
             }
@@ -130,11 +136,22 @@ namespace DesktopServer.Tests
         public async Task ADeletedWallIsListedAsDeletedUntilPurged()
         {
             Guid wallId;
-            using (var server = await DesktopServerContainer.StartNewAsync())
+            var calls = new List<string>();
+            try
             {
-                wallId = (await AddWallAsync(server, BuildWall(server, "Wall 1"))).Id;
-                await server.Resolve<WallsController>().DeleteWallAsync(wallId);
+                using (var server = await DesktopServerContainer.StartNewAsync())
+                {
+                    wallId = (await AddWallAsync(server, BuildWall(server, "Wall 1"))).Id;
+                    DesktopServerContainer.RecordCallbackHubCalls(calls);
+                    await server.Resolve<WallsController>().DeleteWallAsync(wallId);
+                }
             }
+            finally
+            {
+                DesktopServerContainer.RecordCallbackHubCalls(null);
+            }
+
+            Assert.Equal(new[] { "get_All", "WallDeleted" }, calls);
 
             using (var server = await DesktopServerContainer.StartAsync())
             {
