@@ -1,4 +1,4 @@
-// Run-time stand-in for WPF's window and message-box types under Mono, which has no WPF: only their names,
+// Run-time stand-in for WPF's window, window-style and message-box types under Mono, which has no WPF: only their names,
 // so that the signatures naming them load; nothing here is shown or run.
 namespace System.Windows
 {
@@ -15,6 +15,10 @@ namespace System.Windows
     }
 
     public enum MessageBoxResult
+    {
+    }
+
+    public enum WindowStyle
     {
     }
 }

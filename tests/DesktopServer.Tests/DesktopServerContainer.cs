@@ -29,6 +29,7 @@ using DesktopServer.WebAPI;
 using DesktopServer.WebAPI.Hubs;
 using DesktopServer.WebAPI.Services;
 using Diagnostics.Logging;
+using SecurityInfrastructure.Operations;
 using Microsoft.AspNetCore.SignalR;
 using NativeAPIs.RGBEasy;
 using NativeAPIs.SolletroDesktopEasy;
@@ -48,7 +49,7 @@ namespace DesktopServer.Tests
     /// <summary>
     /// The desktop server's container, built as its App builds it, started as far as its walls: the document store
     /// (in TestDatabases, the RavenDataDirectory of App.config), the branding and the wall configs. The program's own
-    /// installer registers its WPF views, which Mono cannot load: its licensing, security server service and wall id provider are registered as it does
+    /// installer registers its WPF views, which Mono cannot load: its licensing, security server service, wall id provider and URM status query are registered as it does
     /// </summary>
     internal sealed class DesktopServerContainer : IDisposable
     {
@@ -60,7 +61,8 @@ namespace DesktopServer.Tests
             Container.Kernel.ComponentModelBuilder.RemoveContributor(Container.Kernel.ComponentModelBuilder.Contributors.OfType<PropertiesDependenciesModelInspector>().Single());
             Container.Register(Component.For<ILicensingFacade>().ImplementedBy<LegacyHaspLicensing>(),
                 Component.For<ISecurityServerService>().ImplementedBy<SecurityServerService>(),
-                Component.For<IWallIdProvider>().ImplementedBy<ServerIdentityService>());
+                Component.For<IWallIdProvider>().ImplementedBy<ServerIdentityService>(),
+                Component.For<IUrmRegistryStatusQuery>().ImplementedBy<UrmRegistryStatus>());
             Container.Install(new CoreWindsorInstaller(), new CoreLanguageWindsorInstaller(), new CoreUtilityWindsorInstaller(),
                 new DataWindsorInstaller(), new ServiceReferenceWindsorInstaller(), new DomainWindsorInstaller(), new SecurityWindsorInstaller(),
                 new CollaborationWindsorInstaller(), new DisplayControlWindsorInstaller(), new DiagSuiteWindsorInstaller(), new SharedSourcesWindsorInstaller(),

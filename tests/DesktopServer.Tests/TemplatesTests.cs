@@ -47,7 +47,7 @@ namespace DesktopServer.Tests
         }
 
         // The legacy template file is the TemplateXMLFile of App.config; the start step runs after the templates are read from the store.
-        // Its template has no cells: reading a saved template's cells back loads WPF types, which Mono cannot.
+        // Its template's cell is written under the legacy data contract names, as the legacy file writes its cells.
         [Fact]
         public async Task LegacyTemplatesAreImportedOnceAndAnUnreadableFileIsSkipped()
         {
@@ -61,7 +61,10 @@ namespace DesktopServer.Tests
             using (var stream = File.Create(templateFile))
             {
                 new DataContractSerializer(typeof(List<TemplateBlueprint>), new[] { typeof(DisplayRegion) })
-                    .WriteObject(stream, new List<TemplateBlueprint> { new TemplateBlueprint { InternalName = "Legacy two by one", TotalColumns = 2, TotalRows = 1 } });
+                    .WriteObject(stream, new List<TemplateBlueprint>
+                    {
+                        new TemplateBlueprint { InternalName = "Legacy two by one", TotalColumns = 2, TotalRows = 1, Cells = { new DisplayRegion { Column = 1, RowSpan = 1, ColumnSpan = 1 } } }
+                    });
             }
 
             using (var server = await DesktopServerContainer.StartNewAsync())
@@ -70,7 +73,9 @@ namespace DesktopServer.Tests
                 await server.Resolve<ILegacyTemplateService>().MigrateTemplatesAsync();
 
                 var template = Assert.Single(server.Resolve<ITemplateRepository>().Templates, t => t.Name == "Legacy two by one");
+                var cell = Assert.Single(template.Cells);
                 Assert.Equal((2, 1), (template.TotalColumns, template.TotalRows));
+                Assert.Equal((0, 1, 1, 1), (cell.Row, cell.Column, cell.RowSpan, cell.ColumnSpan));
                 Assert.False(File.Exists(templateFile));
                 Assert.True(File.Exists(migratedFile));
                 await server.Resolve<ITemplateDataService>().DeleteTemplateAsync(template);

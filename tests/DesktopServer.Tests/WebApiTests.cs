@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
-using Castle.MicroKernel.Registration;
 using Core.Utility;
 using DesktopServer.Core.Services.Interfaces;
 using DesktopServer.WebAPI;
@@ -14,7 +13,6 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using NLog.Web;
-using SecurityInfrastructure.Operations;
 using Shared.Branding.Infrastructure;
 using Shared.Licensing.Interface.Services;
 using Xunit;
@@ -26,8 +24,8 @@ namespace DesktopServer.Tests
     public class WebApiTests
     {
         // The host as WebApiControlService builds and starts it after the global config's start, less HttpSys, which cannot run here; from
-        // the program's folder, as the App sets it, where its web folder and packages are. The URM status query as the program's installer
-        // registers it. The licence dongle stand-in finds no dongle: the test begins behind the licence check, with a licence that is not server-only.
+        // the program's folder, as the App sets it, where its web folder and packages are. The licence dongle stand-in finds no dongle:
+        // the test begins behind the licence check, with a licence that is not server-only.
         [Fact]
         public async Task TheWebApiStartsAndServesTheWallsAndTheCallbackHub()
         {
@@ -40,7 +38,6 @@ namespace DesktopServer.Tests
             {
                 using (var server = await DesktopServerContainer.StartNewAsync())
                 {
-                    server.Container.Register(Component.For<IUrmRegistryStatusQuery>().ImplementedBy<UrmRegistryStatus>());
                     var globalConfig = server.Resolve<IGlobalConfigRepository>();
                     await globalConfig.InitialiseAsync();
                     Startup.OEMApplicationTag = server.Resolve<IBrandingBootstrapper>().OEMStrings["OEM_APPLICATION_TAG"];
@@ -71,6 +68,7 @@ namespace DesktopServer.Tests
             finally
             {
                 DesktopServerContainer.RecordInternalHubCalls(null);
+                DesktopServerContainer.RecordCallbackHubCalls(null);
             }
         }
     }

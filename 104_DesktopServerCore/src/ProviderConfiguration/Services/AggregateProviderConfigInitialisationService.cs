@@ -18,13 +18,15 @@ namespace DesktopServer.Core.ProviderConfiguration.Services
         private readonly IDocumentStoreHolder documentStoreHolder;
         private readonly IProviderConfigurationService providerConfigurationService;
         private readonly IProviderConfigurationDataService providerConfigurationDataService;
+        private readonly IProviderConfigFactory providerConfigFactory;
 
-        public AggregateProviderConfigInitialisationService(IDocumentStoreHolder documentStoreHolder,
-            IProviderConfigurationService providerConfigurationService, IProviderConfigurationDataService providerConfigurationDataService)
+        public AggregateProviderConfigInitialisationService(IDocumentStoreHolder documentStoreHolder, IProviderConfigurationService providerConfigurationService,
+            IProviderConfigurationDataService providerConfigurationDataService, IProviderConfigFactory providerConfigFactory)
         {
             this.documentStoreHolder = documentStoreHolder;
             this.providerConfigurationService = providerConfigurationService;
             this.providerConfigurationDataService = providerConfigurationDataService;
+            this.providerConfigFactory = providerConfigFactory;
         }
 
         public async Task InitialiseAsync()
@@ -48,7 +50,7 @@ namespace DesktopServer.Core.ProviderConfiguration.Services
         {
             if (await providerConfigurationDataService.GetConfigurationAsync<TConfiguration>() == null)
             {
-                await providerConfigurationService.SaveConfigurationAsync(new TConfiguration());
+                await providerConfigurationService.SaveConfigurationAsync(providerConfigFactory.GetProviderConfig<TConfiguration>());
             }
         }
     }
