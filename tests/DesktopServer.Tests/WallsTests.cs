@@ -95,7 +95,7 @@ namespace DesktopServer.Tests
         public async Task AnUpdatedWallIsKeptInTheStore()
         {
             Guid wallId;
-            ushort oldPort, newPort;
+            ushort newPort;
             var calls = new List<string>();
             try
             {
@@ -104,8 +104,7 @@ namespace DesktopServer.Tests
                     var controller = server.Resolve<WallsController>();
                     var added = await AddWallAsync(server, BuildWall(server, "Wall 1"));
                     wallId = added.Id;
-                    oldPort = added.WallConfig.WallPort;
-                    newPort = (ushort)(oldPort + 100);
+                    newPort = (ushort)(added.WallConfig.WallPort + 100);
                     DesktopServerContainer.RecordCallbackHubCalls(calls);
 
                     var update = Request("Wall 1");

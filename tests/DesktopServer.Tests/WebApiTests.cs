@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Core.Utility;
+using Core.Utility.Interfaces;
 using DesktopServer.Core.Services.Interfaces;
 using DesktopServer.WebAPI;
 using DesktopServer.WebAPI.Interface.Models;
@@ -29,15 +29,12 @@ namespace DesktopServer.Tests
         [Fact]
         public async Task TheWebApiStartsAndServesTheWallsAndTheCallbackHub()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             try
             {
                 using (var server = await DesktopServerContainer.StartNewAsync())
                 {
+                    var port = server.Resolve<INetworkPortService>().GetRandomFreePortNumber();
                     var globalConfig = server.Resolve<IGlobalConfigRepository>();
                     await globalConfig.InitialiseAsync();
                     Startup.OEMApplicationTag = server.Resolve<IBrandingBootstrapper>().OEMStrings["OEM_APPLICATION_TAG"];
