@@ -8,6 +8,7 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Core.Utility;
+using Core.Utility.Interfaces;
 using DesktopServer.Core.Interface.Dto;
 using DesktopServer.Core.Interface.Models;
 using DesktopServer.Core.Interface.Services;
@@ -281,6 +282,20 @@ namespace DesktopServer.Tests
             using (var server = await DesktopServerContainer.StartNewAsync())
             {
                 Assert.Throws<LicensingException>(() => server.Resolve<ServerController>().GetServerInformation());
+            }
+        }
+
+        [Fact]
+        public async Task TheFreePortsAreNewPortsInTheNetworkPortServicesRange()
+        {
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                var wall = (await AddWallAsync(server, BuildWall(server, "Wall 1"))).WallConfig;
+
+                var ports = server.Resolve<ServerController>().GetFreePorts();
+
+                Assert.Equal(4, new HashSet<ushort> { ports.WallPort, ports.CollaborationPort, wall.WallPort, wall.CollaborationPort }.Count);
+                Assert.All(new[] { ports.WallPort, ports.CollaborationPort }, p => Assert.True(server.Resolve<INetworkPortService>().IsPortInRange(p)));
             }
         }
     }

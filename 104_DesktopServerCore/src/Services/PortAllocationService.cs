@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
+using Core.Utility.Interfaces;
 using DesktopServer.Core.Enums;
 using DesktopServer.Core.Interface.Services;
 using DesktopServer.Core.Models;
@@ -9,16 +8,18 @@ using DesktopServer.Core.Models;
 namespace DesktopServer.Core.Services
 {
     /// <summary>
-    /// Finds ports that no wall uses, that were not handed out before, and nothing on this machine listens on: the system
-    /// hands out a free port, and one that a wall already has or that is reserved is asked for again
+    /// Finds ports that no wall uses, that were not handed out before, and nothing on this machine listens on: the network port
+    /// service picks a free port in its range, and one that a wall already has or that is reserved is asked for again
     /// </summary>
     public class PortAllocationService : IPortAllocationService
     {
         private readonly HashSet<int> reservedPorts = new HashSet<int>();
+        private readonly INetworkPortService networkPortService;
         private readonly IWallRepository wallRepository;
 
-        public PortAllocationService(IWallRepository wallRepository)
+        public PortAllocationService(INetworkPortService networkPortService, IWallRepository wallRepository)
         {
+            this.networkPortService = networkPortService;
             this.wallRepository = wallRepository;
         }
 
@@ -39,19 +40,16 @@ namespace DesktopServer.Core.Services
             return portAllocationSet;
         }
 
-        private static ushort NextFreePort(HashSet<int> usedPorts)
+        private ushort NextFreePort(HashSet<int> usedPorts)
         {
-            int port;
+            ushort port;
             do
             {
-                var listener = new TcpListener(IPAddress.Any, 0);
-                listener.Start();
-                port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
+                port = networkPortService.GetRandomFreePortNumber();
             }
             while (!usedPorts.Add(port));
 
-            return (ushort)port;
+            return port;
         }
     }
 }
