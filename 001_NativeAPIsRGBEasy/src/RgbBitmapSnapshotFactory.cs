@@ -42,6 +42,7 @@ namespace NativeAPIs.RGBEasy
             var lockedbitmap = GetLockedBitmapBuffer(bitmap);
             var currentSnapshotBuffer = lockedbitmap.Scan0;
             var currentSnapshotBufferDataInformation = new BitmapCallbackInformation();
+            var snapshotSucceeded = false;
             try
             {
 	            currentSnapshotBufferDataInformation = CreateCallbackEntry(bitmapInfoHeader);
@@ -52,6 +53,7 @@ namespace NativeAPIs.RGBEasy
                 {
                     throw new RgbComponentException(currentSnapshotBufferDataInformation.Error, nameof(CreateBitmapSnapshot));
                 }
+                snapshotSucceeded = true;
             }
             catch (RgbComponentException ex)
             {
@@ -62,6 +64,10 @@ namespace NativeAPIs.RGBEasy
             {
                 callbackInformationEntries.TryRemove(currentSnapshotBufferDataInformation.Id, out currentSnapshotBufferDataInformation);
                 UnlockBitmapBufferPointer(bitmap, lockedbitmap);
+                if (!snapshotSucceeded)
+                {
+                    bitmap.Dispose();
+                }
                 currentSnapshotBufferDataInformation.SnapShotCompleted?.Dispose();
                 if (currentSnapshotBufferDataInformation.BitmapInfoHeaderPointer != IntPtr.Zero)
                 {
