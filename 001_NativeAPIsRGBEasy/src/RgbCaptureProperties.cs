@@ -214,6 +214,7 @@ namespace NativeAPIs.RGBEasy
         {
             get
             {
+                if (!IsLoaded) return false;
                 if (!RgbApi.GetModeInfo(InputHandle).IsVideoStandardAvailable) return false;
                 try
                 {
