@@ -385,7 +385,7 @@ namespace NativeAPIs.RGBEasy
 
         public Bitmap GetBitmapSnapshot()
         {
-            if (this.signal.Type == SignalType.NoSignal || this.signal.Type == SignalType.InvalidSignal)
+            if (this.signal == null || this.signal.Type == SignalType.NoSignal || this.signal.Type == SignalType.InvalidSignal)
                 {
                     return null;
                 }
