@@ -19,7 +19,7 @@ namespace NativeAPIs.RGBEasy
         public NativeAPIs.Shared.Rgb.Enums.SignalType GetSignalTypeForRgbInput(int rgbInput)
         {
             var rgbInputToReturn = this.rgbSystem.Inputs.OfType<RgbInput>().FirstOrDefault(i => i.InputNumber == rgbInput);
-            return rgbInputToReturn?.Signal.Type ?? Shared.Rgb.Enums.SignalType.NoSignal;
+            return rgbInputToReturn?.Signal?.Type ?? Shared.Rgb.Enums.SignalType.NoSignal;
         }
 
         public Size CaptureSize(int input)
