@@ -32,6 +32,8 @@ namespace NativeAPIs.RGBEasy
         private Timer signalTimer;
         private bool isFixedOrderInputsEnabled;
         private bool initialised;
+        private bool ignoreGangingChildSources;
+        private readonly object inputsLock = new object();
 
         public RgbSystem()
         {
@@ -195,6 +197,8 @@ namespace NativeAPIs.RGBEasy
                 throw new InvalidOperationException("RgbSystem::Initialise - RgbSystem already initialised");
             }
 
+            this.ignoreGangingChildSources = ignoreGangingChildSources;
+
             try
             {
                 ValueGuard.ThrowIfNull(RgbApi, nameof(RgbApi)).Load();
@@ -252,6 +256,7 @@ namespace NativeAPIs.RGBEasy
 
             this.signalTimer.Change(Timeout.Infinite, Timeout.Infinite);
 
+            lock (this.inputsLock)
             try
             {
                 NativeDiagnostics.Log($"RecalculateInputList, current number of inputs - {Inputs.Count}");
@@ -274,7 +279,7 @@ namespace NativeAPIs.RGBEasy
                     {
                         input.GangType = RgbApi.GetGangingType(input.InputNumber);
                         input.IsGangingSupported = true;
-                        ignoreNextSources = CalculateNumberOfSourcesToSkip(input);
+                        ignoreNextSources = this.ignoreGangingChildSources ? CalculateNumberOfSourcesToSkip(input) : 0;
                     }
 
                     input.Status = RgbApi.GetInputStatus(input.InputNumber);
@@ -287,6 +292,7 @@ namespace NativeAPIs.RGBEasy
             }
             catch (RgbComponentException)
             {
+                this.signalTimer.Change(SignalInfoTimerDuration, Timeout.Infinite);
                 return false;
             }
             catch (ArgumentNullException)
@@ -340,7 +346,13 @@ namespace NativeAPIs.RGBEasy
         {
             try
             {
-                foreach (RgbInput input in this.Inputs.Select((input) => input))
+                List<IRgbInput> snapshot;
+                lock (this.inputsLock)
+                {
+                    snapshot = this.Inputs.ToList();
+                }
+
+                foreach (RgbInput input in snapshot.Select((input) => input))
                 {
                     try
                     {
@@ -368,9 +380,10 @@ namespace NativeAPIs.RGBEasy
 
                 this.signalTimer.Change(SignalInfoTimerDuration, Timeout.Infinite);
             }
-            catch (RgbComponentException)
+            catch (RgbComponentException componentException)
             {
-                throw;
+                NativeDiagnostics.Log($"UpdateSignalInfo failed, error code {componentException.ErrorCode}");
+                this.signalTimer.Change(SignalInfoTimerDuration, Timeout.Infinite);
             }
             catch (ArgumentNullException)
             {
