@@ -73,7 +73,8 @@ namespace Server.Domain.Models.Frame
         {
             colourFrameStyle = frameModel.ColourFrameStyle;
             userDefinedColour = frameModel.UserDefinedColour;
-            OnPropertyChanged("colourFrameStyle");
+            OnPropertyChanged("ColourFrameStyle");
+            OnPropertyChanged("UserDefinedColour");
         }
 
         /// <summary>
