@@ -70,7 +70,7 @@ namespace Server.Domain.Models.Layouts.Legacy.Dependencies
             var topLeft = new NordeviaPoint() { X = 90000, Y = 90000 };
 
             var rects = new List<NordeviaRectLegacy>();
-            if (includeControlScreen)
+            if (includeControlScreen && this.ControlScreens != null)
             {
                 rects.AddRange(this.ControlScreens);
             }
