@@ -163,8 +163,8 @@ namespace Server.Domain.Models
                 if (IsEmpty)
                     throw new InvalidOperationException();
 
-                x = value.X;
-                y = value.Y;
+                X = value.X;
+                Y = value.Y;
             }
         }
 
@@ -180,14 +180,18 @@ namespace Server.Domain.Models
                 if (value.IsEmpty)
                 {
                     MakeEmpty();
+                    OnPropertyChanged(nameof(X));
+                    OnPropertyChanged(nameof(Y));
+                    OnPropertyChanged(nameof(Width));
+                    OnPropertyChanged(nameof(Height));
                     return;
                 }
 
                 if (IsEmpty)
                     throw new InvalidOperationException();
 
-                width = value.Width;
-                height = value.Height;
+                Width = value.Width;
+                Height = value.Height;
             }
         }
 
