@@ -134,8 +134,8 @@ namespace Server.Domain.Models.Sources.Definitions
                     return;
                 }
 
+                Uri = value != null ? new Uri("file:///" + value.FullName) : null;
                 filepath = value;
-                Uri = Filepath != null ? new Uri("file:///" + filepath.FullName) : null;
                 IsReadOnly = true;
             }
         }
