@@ -14,6 +14,7 @@ namespace Server.Domain.Models.Sources.Definitions
     {
         public SqxSourceDefinition()
         {
+            ChildSourceDefinitions = new System.Collections.Generic.List<SqxChildSourceDefinition>();
             Defaults = new SqxSourceDefaults();
         }
 
@@ -190,6 +191,9 @@ namespace Server.Domain.Models.Sources.Definitions
             Username = sqxSource.Username;
             Password = sqxSource.Password;
             TransportProtocol = sqxSource.TransportProtocol;
+            EncryptionMode = sqxSource.EncryptionMode;
+            EncryptionKey = sqxSource.EncryptionKey;
+            OnDemandUri = sqxSource.OnDemandUri;
             Defaults = sqxSource.Defaults;
 
             base.UpdateFromExisting(existingSourceDefinition);
