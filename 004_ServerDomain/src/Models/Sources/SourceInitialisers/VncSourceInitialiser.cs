@@ -18,9 +18,9 @@ namespace Server.Domain.Models.Sources.SourceInitialisers
         {
             var portString = HostAddress.Split(':').Skip(1).Take(1).FirstOrDefault();
             ushort port;
-            if (portString != null && int.TryParse(portString, out int portInt))
+            if (portString != null && ushort.TryParse(portString, out ushort portValue))
             {
-                port = Convert.ToUInt16(portInt);
+                port = portValue;
             }
             else
             {
