@@ -577,7 +577,7 @@
             await candidateNext.StartOperationAsync(this);
 
             // Now check if something has modified the schedule, and correct it
-            var timeSinceStart = this.SchedulerClient.GetTimeSinceScheduleStart(DateTime.Now).TotalSeconds;
+            var timeSinceStart = this.SchedulerClient.GetTimeSinceScheduleStart(DateTime.Now).TotalMilliseconds;
             var node = this.Sources.Find(this.CurrentSource).NextOrFirst();
 
             if (Math.Abs(node.Value.StartTime.TotalMilliseconds - timeSinceStart) < this.CurrentSource.Duration.TotalMilliseconds - 500)
