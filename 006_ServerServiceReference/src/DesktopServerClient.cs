@@ -7,6 +7,7 @@ using Server.ServiceReference.Exceptions;
 using Server.ServiceReference.Services;
 using System.Diagnostics;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using Core.Language.Interface.Language;
 using Server.ServiceReference.WebAPI.DesktopServer;
@@ -38,7 +39,7 @@ namespace Server.ServiceReference
             this.messageBoxWrapper = messageBoxWrapper;
             this.translate = translate;
 
-            httpClient = new HttpClient(new HttpClientHandler { UseDefaultCredentials = true })
+            httpClient = new HttpClient(new SignalRConnectionIdHandler(internalSignalRHubService, new HttpClientHandler { UseDefaultCredentials = true }))
             {
                 Timeout = TimeSpan.FromSeconds(11)
             };
@@ -85,8 +86,29 @@ namespace Server.ServiceReference
         private void InternalSignalRHubServiceOnReconnected(object sender, EventArgs e)
         {
             NativeDiagnostics.Log($"SignalR reconnected, changing SignalRConnectionId header to {internalSignalRHubService.ConnectionId}");
-            httpClient.DefaultRequestHeaders.Remove("SignalRConnectionId");
-            httpClient.DefaultRequestHeaders.Add("SignalRConnectionId", internalSignalRHubService.ConnectionId);
+        }
+
+        private sealed class SignalRConnectionIdHandler : DelegatingHandler
+        {
+            private readonly IInternalSignalRHubService hubService;
+
+            public SignalRConnectionIdHandler(IInternalSignalRHubService hubService, HttpMessageHandler innerHandler)
+                : base(innerHandler)
+            {
+                this.hubService = hubService;
+            }
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                var connectionId = hubService.ConnectionId;
+                if (!string.IsNullOrEmpty(connectionId))
+                {
+                    request.Headers.Remove("SignalRConnectionId");
+                    request.Headers.Add("SignalRConnectionId", connectionId);
+                }
+
+                return base.SendAsync(request, cancellationToken);
+            }
         }
 
         public async Task UpdateWallFrames(Guid wallId, UpdateWallFrameRequest updateWallRequest)
@@ -262,6 +284,8 @@ namespace Server.ServiceReference
                     {
                         throw new StreamingOperationFailedException();
                     }
+
+                    throw;
                 }
 
                 HandleException(e);
