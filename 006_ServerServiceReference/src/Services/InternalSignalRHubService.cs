@@ -153,19 +153,19 @@ namespace Server.ServiceReference.Services
 				this.ReloadGlobalConfigReceived?.Invoke(this, null);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalSourceDefinitionAddedDto>("GlobalSourceDefinitionAdded", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalSourceDefinitionAddedDto>("GlobalSourceDefinitionAdded", async (dto) =>
 			{
-				this.globalSourceDefinitionUpdateHandler.ProcessAddedGlobalSourceDefinitionAsync(dto.SourceDefinitionDatabaseId, false);
+				await this.globalSourceDefinitionUpdateHandler.ProcessAddedGlobalSourceDefinitionAsync(dto.SourceDefinitionDatabaseId, false);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalSourceDefinitionUpdatedDto>("GlobalSourceDefinitionUpdated", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalSourceDefinitionUpdatedDto>("GlobalSourceDefinitionUpdated", async (dto) =>
 			{
-				this.globalSourceDefinitionUpdateHandler.ProcessUpdatedGlobalSourceDefinitionAsync(dto.SourceDefinitionDatabaseId, false);
+				await this.globalSourceDefinitionUpdateHandler.ProcessUpdatedGlobalSourceDefinitionAsync(dto.SourceDefinitionDatabaseId, false);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalSourceDefinitionDeletedDto>("GlobalSourceDefinitionDeleted", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalSourceDefinitionDeletedDto>("GlobalSourceDefinitionDeleted", async (dto) =>
 			{
-				this.globalSourceDefinitionUpdateHandler.ProcessDeletedGlobalSourceDefinitionAsync(dto.SourceDefinitionId, false);
+				await this.globalSourceDefinitionUpdateHandler.ProcessDeletedGlobalSourceDefinitionAsync(dto.SourceDefinitionId, false);
 			});
 
 			this.connection.On("InitiateShutdown", () =>
@@ -188,29 +188,29 @@ namespace Server.ServiceReference.Services
 				await this.wallTemplateService.TemplateDeletedByAnotherWallAsync(dto.TemplateId);
 			});
 
-						this.connection.On<WebAPI.DesktopServer.GlobalBannerDefinitionAddedDto>("GlobalBannerDefinitionAdded", (dto) =>
+						this.connection.On<WebAPI.DesktopServer.GlobalBannerDefinitionAddedDto>("GlobalBannerDefinitionAdded", async (dto) =>
 			{
-				this.globalBannerDefinitionUpdateHandler.ProcessAddedGlobalBannerDefinitionAsync(dto.BannerDefinitionDatabaseId, false);
+				await this.globalBannerDefinitionUpdateHandler.ProcessAddedGlobalBannerDefinitionAsync(dto.BannerDefinitionDatabaseId, false);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalBannerDefinitionUpdatedDto>("GlobalBannerDefinitionUpdated", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalBannerDefinitionUpdatedDto>("GlobalBannerDefinitionUpdated", async (dto) =>
 			{
-				this.globalBannerDefinitionUpdateHandler.ProcessUpdatedGlobalBannerDefinitionAsync(dto.BannerDefinitionDatabaseId, false);
+				await this.globalBannerDefinitionUpdateHandler.ProcessUpdatedGlobalBannerDefinitionAsync(dto.BannerDefinitionDatabaseId, false);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalBannerDefinitionDeletedDto>("GlobalBannerDefinitionDeleted", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalBannerDefinitionDeletedDto>("GlobalBannerDefinitionDeleted", async (dto) =>
 			{
-				this.globalBannerDefinitionUpdateHandler.ProcessDeletedGlobalBannerDefinitionAsync(dto.BannerDefinitionId, false);
+				await this.globalBannerDefinitionUpdateHandler.ProcessDeletedGlobalBannerDefinitionAsync(dto.BannerDefinitionId, false);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalFavouriteDefinitionAddedDto>("GlobalFavouriteDefinitionAdded", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalFavouriteDefinitionAddedDto>("GlobalFavouriteDefinitionAdded", async (dto) =>
 			{
-				this.globalFavouriteDefinitionUpdateHandler.ProcessAddedGlobalFavouriteDefinitionAsync(dto.FavouriteDefinitionId, false);
+				await this.globalFavouriteDefinitionUpdateHandler.ProcessAddedGlobalFavouriteDefinitionAsync(dto.FavouriteDefinitionId, false);
 			});
 
-			this.connection.On<WebAPI.DesktopServer.GlobalFavouriteDefinitionDeletedDto>("GlobalFavouriteDefinitionDeleted", (dto) =>
+			this.connection.On<WebAPI.DesktopServer.GlobalFavouriteDefinitionDeletedDto>("GlobalFavouriteDefinitionDeleted", async (dto) =>
 			{
-				this.globalFavouriteDefinitionUpdateHandler.ProcessDeletedGlobalFavouriteDefinitionAsync(dto.FavouriteDefinitionId, false);
+				await this.globalFavouriteDefinitionUpdateHandler.ProcessDeletedGlobalFavouriteDefinitionAsync(dto.FavouriteDefinitionId, false);
 			});
 
 			try
