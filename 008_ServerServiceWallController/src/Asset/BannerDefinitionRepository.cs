@@ -100,7 +100,16 @@ namespace Server.Service.WallController.Asset
 
 		public IBannerDefinition GetBannerDefinition(Guid definitionId)
 		{
-			var bannerDefinition = BannerDefinitions.FirstOrDefault(x => x.BannerDefinitionId == definitionId);
+			IBannerDefinition bannerDefinition;
+			SynchronisationSemaphore.Wait();
+			try
+			{
+				bannerDefinition = BannerDefinitions.FirstOrDefault(x => x.BannerDefinitionId == definitionId);
+			}
+			finally
+			{
+				SynchronisationSemaphore.Release();
+			}
 			if (bannerDefinition == null)
 			{
 				throw new BannersException("100054");
