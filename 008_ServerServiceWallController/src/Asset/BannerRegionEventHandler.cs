@@ -39,7 +39,14 @@ namespace Server.Service.WallController.Asset
 				return;
 			}
 
-			await callbackHubService.BannerRegionUpdatedAsync(dtoTranslator.CreateBannerRegionDto(bannerRegion));
+			try
+			{
+				await callbackHubService.BannerRegionUpdatedAsync(dtoTranslator.CreateBannerRegionDto(bannerRegion));
+			}
+			catch (Exception)
+			{
+				// Callback delivery failures are not propagated out of the event handler.
+			}
 		}
 	}
 }
