@@ -48,6 +48,11 @@ namespace Server.Service.WallController.Asset
 
 			lock (synchronisationObject)
 			{
+				if (bannerDictionary.TryGetValue(bannerRegion.BannerRegionId, out var existingRegion))
+				{
+					bannerRegionEventHandler.RemoveEventHandlers(existingRegion);
+				}
+
 				bannerRegionEventHandler.AttachEventHandlers(bannerRegion);
 				bannerDictionary.AddOrUpdate(bannerRegion.BannerRegionId, bannerRegion,
 					(k, v) => bannerRegion);
