@@ -22,6 +22,8 @@ namespace Server.Service.WallController.Asset
 
 		private readonly ObservableCollection<IFavouriteDefinition> favouriteDefinitions = new ObservableCollection<IFavouriteDefinition>();
 
+		private readonly object collectionLock = new object();
+
 		public FavouriteDefinitionRepository(IAssetDataService assetDataService, ICallbackHubService callbackHubService)
 		{
 			this.assetDataService = assetDataService;
@@ -40,7 +42,10 @@ namespace Server.Service.WallController.Asset
 				var favouriteDefinitions = await assetDataService.GetAllFavouriteDefinitionsAsync();
 				foreach(var favouriteDefinition in favouriteDefinitions)
 				{
-					this.favouriteDefinitions.Add(favouriteDefinition);
+					lock (collectionLock)
+					{
+						this.favouriteDefinitions.Add(favouriteDefinition);
+					}
 				}
 			}
 			finally
@@ -57,7 +62,10 @@ namespace Server.Service.WallController.Asset
 
 			try
 			{
-				favouriteDefinitions.Add(favouriteDefinition);
+				lock (collectionLock)
+				{
+					favouriteDefinitions.Add(favouriteDefinition);
+				}
 
 				await callbackHubService.FavouriteDefinitionAddedAsync(favouriteDefinition);
 			}
@@ -69,7 +77,11 @@ namespace Server.Service.WallController.Asset
 
 		public IFavouriteDefinition GetFavouriteDefinition(Guid definitionId)
 		{
-			var favouriteDefinition = FavouriteDefinitions.FirstOrDefault(x => x.DefinitionId == definitionId);
+			IFavouriteDefinition favouriteDefinition;
+			lock (collectionLock)
+			{
+				favouriteDefinition = FavouriteDefinitions.FirstOrDefault(x => x.DefinitionId == definitionId);
+			}
 			if (favouriteDefinition == null)
 			{
 				throw new FavouritesException("100063");
@@ -85,7 +97,10 @@ namespace Server.Service.WallController.Asset
 			{
 				var favouriteDefinition = GetFavouriteDefinition(definitionId);
 
-				favouriteDefinitions.Remove(favouriteDefinition);
+				lock (collectionLock)
+				{
+					favouriteDefinitions.Remove(favouriteDefinition);
+				}
 
 				await callbackHubService.FavouriteDefinitionRemovedAsync(definitionId);
 			}
