@@ -273,6 +273,11 @@ namespace Server.Service.WallController.Authorisation.Authorisers.Sources
 
             foreach (var displayRegion in regions)
             {
+                if (displayRegion.CurrentSource == null)
+                {
+                    continue;
+                }
+
                 var isAllowed = this.HasAccessToActivity(
                     closeAllWindowsRequest.UserPrincipalName,
                     displayRegion.CurrentSource.Definition.ProviderName,
@@ -310,7 +315,7 @@ namespace Server.Service.WallController.Authorisation.Authorisers.Sources
         private bool AuthoriseActivity(ManipulateSourceRequest sourceRequest)
         {
             var currentSource = sourceRequest.DisplayRegion.CurrentSource;
-            if (currentSource == null && sourceRequest.DisplayRegion.Regions.Any())
+            if (currentSource == null)
             {
                 // possibly only set on child regions
                 foreach (var childRegion in sourceRequest.DisplayRegion.Regions)
