@@ -38,7 +38,10 @@ namespace Server.Service.WallController.Authorisation.Authorisers.Utility
 
         public void Dispose()
         {
-            cache?.Dispose();
+            if (!ReferenceEquals(cache, MemoryCache.Default))
+            {
+                cache?.Dispose();
+            }
         }
 
         private string CreateUniqueCacheKey(string key, AuthorisationRequest request)
