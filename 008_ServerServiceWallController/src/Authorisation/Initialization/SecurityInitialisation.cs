@@ -126,9 +126,17 @@ namespace Server.Service.WallController.Authorisation.Initialization
       {
         using (IMutexWrapper opened = this.mutexFactory.OpenExisting(this.securityServerIdentification.Guid))
         {
-          if (!opened.WaitOne(0))
+          try
           {
-            return;
+            if (!opened.WaitOne(0))
+            {
+              return;
+            }
+          }
+          catch (AbandonedMutexException)
+          {
+            opened.ReleaseMutex();
+            throw;
           }
 
           opened.ReleaseMutex();
