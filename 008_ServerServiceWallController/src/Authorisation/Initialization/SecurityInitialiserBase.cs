@@ -41,7 +41,7 @@ namespace Server.Service.WallController.Authorisation.Initialization
 
       AddActivitiesToGroup(group, activityNames);
       AddGroupToDatabase(group);
-      AddSecureEntities(group);
+      AddSecureEntities(group).GetAwaiter().GetResult();
     }
 
     protected void AddGroup(string groupName, string entityType, Type typeContainingActivityNames)

@@ -43,7 +43,7 @@ namespace Server.Service.WallController.Authorisation.Initialization.Layouts
         securityService.AddSecurableEntity(dto, groupName);
       }
 
-      await Task.Yield();
+      await Task.FromResult(1);
     }
   }
 }
