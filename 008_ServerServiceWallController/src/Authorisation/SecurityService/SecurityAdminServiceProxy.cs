@@ -452,7 +452,7 @@ namespace Server.Service.WallController.Authorisation.SecurityService
 
         public void InitialiseSecurityEntityTypes(List<string> entityTypeNames)
         {
-            securityService.InitialiseSecurityEntityTypesAsync(entityTypeNames);
+            securityService.InitialiseSecurityEntityTypes(entityTypeNames);
         }
 
         public Task InitialiseSecurityEntityTypesAsync(List<string> entityTypeNames)
