@@ -209,6 +209,13 @@ namespace Server.Service.WallController.DisplayWindow
             if (region != null)
             {
                 regionEventHandler.RemoveEventHandlers(region);
+
+                if (region.WindowRect != null)
+                {
+                    region.WindowRect.PropertyChanged -= WindowRect_PropertyChanged;
+                }
+
+                region.PropertyChanged -= Region_PropertyChanged;
             }
 
             region = displayRegion;
