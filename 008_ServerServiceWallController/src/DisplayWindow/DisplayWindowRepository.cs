@@ -177,7 +177,7 @@ namespace Server.Service.WallController.DisplayWindow
 				window = this.user32.GetNextWindow(window);
 			}
 
-			var diff = sortedWindows.Except(windows).ToList();
+			var diff = windows.Cast<IDisplayWindow>().Except(sortedWindows).ToList();
 			if (diff.Any())
 			{
 				sortedWindows.AddRange(diff);
