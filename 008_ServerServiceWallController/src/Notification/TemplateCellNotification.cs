@@ -15,7 +15,7 @@ namespace Server.Service.WallController.Notification
 			systemNotification.HeaderDefaultText = "Template size error.";
 			systemNotification.BodyId = "0090";
 			systemNotification.BodyDefaultText = "Failed to apply template due to cell height {0} is smaller than minimum allowed size {1}.";
-			systemNotification.ExtraBody = new string[] { ((int)height).ToString(), WindowMinimumSize.Height.ToString() };
+			systemNotification.ExtraBody = new string[] { ((int)height).ToString(), minHeight.ToString() };
 			return systemNotification;
 		}
 
