@@ -86,6 +86,7 @@ namespace Server.Service.WallController.Operations.Applications
 				icon = new Icon(GenericApplicationIcon);
 			}
 
+			using (icon)
 			using (var memoryStream = new MemoryStream())
 			{
 				try
