@@ -255,12 +255,16 @@ namespace Server.Service.WallController.Operations.Banners
 
             try
             {
-                var message = await httpClient.GetAsync(url).ConfigureAwait(false);
-
-                if (!message.IsSuccessStatusCode)
+                using (var message = await httpClient.GetAsync(url).ConfigureAwait(false))
                 {
-                    if (message.StatusCode.Equals(HttpStatusCode.NotModified))
+                    if (!message.IsSuccessStatusCode)
                     {
+                        if (message.StatusCode.Equals(HttpStatusCode.NotModified))
+                        {
+                            return false;
+                        }
+
+                        Logger.Error($"Failed to check status for RSS feed with url: {url}");
                         return false;
                     }
                 }
