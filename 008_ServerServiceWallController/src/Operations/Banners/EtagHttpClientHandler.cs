@@ -36,7 +36,7 @@ namespace Server.Service.WallController.Operations.Banners
             }
             catch (OperationCanceledException)
             {
-                return null;
+                throw;
             }
 
             try
