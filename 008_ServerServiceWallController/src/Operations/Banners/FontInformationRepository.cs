@@ -45,6 +45,7 @@ namespace Server.Service.WallController.Operations.Banners
                 var family = font.FontFamily;
                 var lineSpacing = family.GetLineSpacing(Drawing.FontStyle.Regular);
                 var emHeight = family.GetEmHeight(Drawing.FontStyle.Regular);
+                font.Dispose();
 
                 var fontScalingFactor = BannerConstants.Dpi / (double)72 * lineSpacing / emHeight;
                 
