@@ -129,7 +129,7 @@ namespace Server.Service.WallController.Operations.Border
         {
             if (colourBorderModel.ScaleWithSourceSize)
             {
-                return windowBorder.ScalingReferenceSize.IsEmpty;
+                return windowBorder.ScalingReferenceSize.IsEmpty || !windowBorder.ScalingReferenceSize.Equals(colourBorderModel.ScalingReferenceSize);
             }
 
             return !windowBorder.ScalingReferenceSize.IsEmpty;
