@@ -61,7 +61,13 @@ namespace Server.Service.WallController.Operations.Carousel
             
             lock (scheduleTickLockObj)
             {
-                Parallel.ForEach(scheduleListeners.ToList(), scheduleListener => scheduleListener.Update(scheduledEventTime));
+                List<ISchedulerClient> listeners;
+                lock (scheduleListLockObj)
+                {
+                    listeners = scheduleListeners.ToList();
+                }
+
+                Parallel.ForEach(listeners, scheduleListener => scheduleListener.Update(scheduledEventTime));
             }
         }
 
