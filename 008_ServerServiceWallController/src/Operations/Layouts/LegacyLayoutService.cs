@@ -76,6 +76,8 @@ namespace Server.Service.WallController.Operations.Layouts {
                 return;
             }
 
+            var failedFiles = new List<string>();
+
             // Process the old dpl files and save them as the new layout type, in our new database
             foreach (var dplFilePath in fileSystem.Directory.GetFiles(dplDirectoryPath, "*.dpl")) {
                 try {
@@ -86,8 +88,10 @@ namespace Server.Service.WallController.Operations.Layouts {
                         await layoutRepository.AddLayoutAsync(layout, false);
                     }
                 }
-                catch (Exception) {
-                    // skip
+                catch (Exception e) {
+                    // skip, and keep the file in place so it is retried on the next run
+                    NativeDiagnostics.Exception(e, nameof(MigrateServerLayouts));
+                    failedFiles.Add(dplFilePath);
                     continue;
                 }
             }
@@ -98,7 +102,7 @@ namespace Server.Service.WallController.Operations.Layouts {
                 "_MigratedLayoutFiles");
 
             // If the new directory doesn't exist, rename the old directory and you're done
-            if (!fileSystem.Directory.Exists(newLayoutsDirectoryPath)) {
+            if (!failedFiles.Any() && !fileSystem.Directory.Exists(newLayoutsDirectoryPath)) {
                 try {
                     fileSystem.Directory.Move(dplDirectoryPath, newLayoutsDirectoryPath);
                 }
@@ -109,12 +113,20 @@ namespace Server.Service.WallController.Operations.Layouts {
                 return;
             }
 
-            // Otherwise the new directory already exists so we want to move each file
+            // Otherwise we want to move each migrated file
             // individually and move the contents over with a new name
             foreach (var dplFilePath in fileSystem.Directory.GetFiles(dplDirectoryPath, "*.dpl")) {
+                if (failedFiles.Contains(dplFilePath)) {
+                    continue;
+                }
                 try {
+                    fileSystem.Directory.CreateDirectory(newLayoutsDirectoryPath);
                     var dplFile = fileSystem.Path.GetFileName(dplFilePath);
-                    var newDplFilePath = fileSystem.Path.Combine(newLayoutsDirectoryPath, dplFile); 
+                    var newDplFilePath = fileSystem.Path.Combine(newLayoutsDirectoryPath, dplFile);
+                    if (fileSystem.File.Exists(newDplFilePath)) {
+                        newDplFilePath = fileSystem.Path.Combine(newLayoutsDirectoryPath,
+                            $"{fileSystem.Path.GetFileNameWithoutExtension(dplFile)}_{guidGenerator.GetGuid()}{fileSystem.Path.GetExtension(dplFile)}");
+                    }
                     fileSystem.File.Move(dplFilePath, newDplFilePath);
                 } catch (Exception e) {
                     NativeDiagnostics.Exception(e, nameof(MigrateServerLayouts));
