@@ -32,11 +32,11 @@ namespace Server.Service.WallController.Operations.OSD
             {
                 {
                     OsdVariableNames.Time,
-                    (instance) => { return dateTimeAbstraction.GetCurrentTimeByCulture(CultureInfo.CurrentCulture); }
+                    (instance) => { return dateTimeAbstraction.GetCurrentTimeByCulture(currentCulture); }
                 },
                 {
                     OsdVariableNames.Date,
-                    (instance) => { return dateTimeAbstraction.GetCurrentDateByCulture(CultureInfo.CurrentCulture); }
+                    (instance) => { return dateTimeAbstraction.GetCurrentDateByCulture(currentCulture); }
                 }
             };
         }
