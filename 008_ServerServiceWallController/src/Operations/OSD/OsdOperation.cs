@@ -146,11 +146,16 @@ public class OsdOperation : IOsdOperation
             }
         }
 
-        var clonedModel = CloneOsdModel();
+        try
+        {
+            var clonedModel = CloneOsdModel();
 
-        await UpdateOsdAsync(region.DisplayRegionId, clonedModel, true);
-
-        callbackHubService.WindowCallbacksEnabled = true;
+            await UpdateOsdAsync(region.DisplayRegionId, clonedModel, true);
+        }
+        finally
+        {
+            callbackHubService.WindowCallbacksEnabled = true;
+        }
     }
 
     private async Task UpdateOsdAsync(Guid displayRegionId, IOsdModel updatedOsdModel, bool skipCarouselOperations = false)
