@@ -246,7 +246,12 @@ namespace Server.Service.WallController.Operations.OSD
 						IOsdModel osdModel = null;
 						wpfUiThreadService.RunOnUiThreadBlocking(() => { osdModel = osdRepository.OsdModels.FirstOrDefault(x => x.OsdId.Equals(entry.Key)); });
 
-						lock (osdModel)
+						if (osdModel == null)
+						{
+							return;
+						}
+
+						lock (osdModel.SynchronisationObject)
 						{
 							osdModel?.OsdInstance?.UpdateText(entry.Value);
 						}
