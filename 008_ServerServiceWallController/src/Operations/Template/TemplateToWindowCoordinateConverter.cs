@@ -31,8 +31,8 @@ namespace Server.Service.WallController.Operations.Template
 
             Rectangle bounds = this.wallTopologyService.WallTopology.DesktopRelativeBounds;
 
-            double boundsToLeftMargin = bounds.Width / template.TotalColumns;
-            double boundsToTopMargin = bounds.Height / template.TotalRows;
+            double boundsToLeftMargin = (double)bounds.Width / template.TotalColumns;
+            double boundsToTopMargin = (double)bounds.Height / template.TotalRows;
 
             templateCellSizeValidation.ValidateWindowsCellSizeThrowOnMinErrors(boundsToLeftMargin, boundsToTopMargin);
 
