@@ -129,7 +129,7 @@ namespace Server.Service.WallController.Operations.Template
                 }
             }
             
-            return closestCell.TemplateCellName;
+            return closestCell?.TemplateCellName;
         }
     }
 }
