@@ -110,6 +110,11 @@ namespace Server.Service.WallController.Operations
                 newCell = CreatePositionalTemplateCellFromRegion(windowOccupyingNewCell.Region);
             }
 
+            if (newCell is null)
+            {
+                return;
+            }
+
             region.UpdateTemplateCellInfo(newCell.Column, newCell.Row);
             this.wallTemplateWindowPositioning.RepositionWindow(region, newCell);
             if (windowOccupyingNewCell?.Region is null)
