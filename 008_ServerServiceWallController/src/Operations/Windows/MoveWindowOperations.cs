@@ -59,6 +59,7 @@ namespace Server.Service.WallController.Operations.Windows
 			{
 				throw new ArgumentException("MoveWindowToNewDesktopArea - Invalid Window Handle - " + windowHandle);
 			}
+			sourceAuthorisationService.AuthoriseManipulateDisplayRegion(displayWindow.Region);
 			wallTemplateOperations.SwitchTemplateCells(displayWindow.Region, areaName);
 			await currentLayoutService.LayoutChangedAsync();
 		}
