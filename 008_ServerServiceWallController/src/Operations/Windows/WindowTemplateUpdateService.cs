@@ -89,33 +89,39 @@ namespace Server.Service.WallController.Operations.Windows
             {
                 regionsWithCarousel = await StopCarouselAndFindActiveCarouselRegions(displayRegion);
                 callbackHubService.WindowCallbacksEnabled = false;
-                this.AddFirstTemplate(displayRegion, template);
-
-                if (regionsWithCarousel.Count == 1)
+                try
                 {
-                    var regionsWithActiveCarousel = displayRegion.Regions.Where(r => r.Sources.Any()).ToList();
-                    if (regionsWithActiveCarousel.Count == 1)
-                    {
-                        regionsWithCarousel = regionsWithActiveCarousel;
-                    }
-                    else if (Debugger.IsAttached)
-                    {
-                        Debugger.Break();
-                    }
-                }
+                    this.AddFirstTemplate(displayRegion, template);
 
-                await this.windowTemplateOperations.SetTemplateAsync(windowId, displayRegion);
-                if (regionsWithCarousel.Count == 1)
+                    if (regionsWithCarousel.Count == 1)
+                    {
+                        var regionsWithActiveCarousel = displayRegion.Regions.Where(r => r.Sources.Any()).ToList();
+                        if (regionsWithActiveCarousel.Count == 1)
+                        {
+                            regionsWithCarousel = regionsWithActiveCarousel;
+                        }
+                        else if (Debugger.IsAttached)
+                        {
+                            Debugger.Break();
+                        }
+                    }
+
+                    await this.windowTemplateOperations.SetTemplateAsync(windowId, displayRegion);
+                    if (regionsWithCarousel.Count == 1)
+                    {
+                        var regionsWithActiveCarousel = displayRegion.Regions.Where(r => r.Sources.Any()).ToList();
+                        if (regionsWithActiveCarousel.Count == 1)
+                        {
+                            await this.StartAllCarousels(displayRegion, regionsWithActiveCarousel);
+                        }
+                    }
+
+                    osdService.UpdateChildRegionOsd(displayRegion);
+                }
+                finally
                 {
-                    var regionsWithActiveCarousel = displayRegion.Regions.Where(r => r.Sources.Any()).ToList();
-                    if (regionsWithActiveCarousel.Count == 1)
-                    {
-                        await this.StartAllCarousels(displayRegion, regionsWithActiveCarousel);
-                    }
+                    this.callbackHubService.WindowCallbacksEnabled = true;
                 }
-
-                osdService.UpdateChildRegionOsd(displayRegion);
-                this.callbackHubService.WindowCallbacksEnabled = true;
                 await this.callbackHubService.DisplayRegionUpdatedAsync(displayRegion);
             }
         }
