@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using NativeAPIs.Shared.Rgb.Enums;
 using NativeAPIs.Shared.Rgb.Structs;
 using CaptureCard = NativeAPIs.Shared.Rgb.Enums.CaptureCard;
@@ -561,7 +562,7 @@ namespace NativeAPIs.RgbManaged.Capture.Native
         internal static extern RgbErrorCode RGBGetOSDTextLength(IntPtr rgbHandle, ref uint textLengthInCharacters);
 
         [DllImport(DllLocation, SetLastError = false, CharSet = CharSet.Unicode)]
-        internal static extern RgbErrorCode RGBGetOSDTextW(IntPtr rgbHandle, string osdText, ref uint textLengthInCharacters);
+        internal static extern RgbErrorCode RGBGetOSDTextW(IntPtr rgbHandle, StringBuilder osdText, ref uint textLengthInCharacters);
 
         [DllImport(DllLocation, SetLastError = false, CharSet = CharSet.Auto)]
         internal static extern RgbErrorCode RGBSetOSDWrapping(IntPtr rgbHandle, bool isTextWrappingEnabled);

@@ -4,6 +4,7 @@ namespace NativeAPIs.RgbManaged.Capture.Native
 
     using System;
     using System.Runtime.InteropServices;
+    using System.Text;
     using NativeAPIs.RgbManaged.Capture.Native.Interfaces;
     using NativeAPIs.Shared.Rgb;
     using NativeAPIs.Shared.Rgb.Enums;
@@ -1256,7 +1257,7 @@ namespace NativeAPIs.RgbManaged.Capture.Native
         /// <param name="osdText">Osd Text.</param>
         /// <param name="textLengthInCharacters">Text Length.</param>
         /// <returns>Rgb Error Code.</returns>
-        public RgbErrorCode GetOsdTextW(IntPtr rgbHandle, string osdText, ref uint textLengthInCharacters)
+        public RgbErrorCode GetOsdTextW(IntPtr rgbHandle, StringBuilder osdText, ref uint textLengthInCharacters)
         {
             return RGBGetOSDTextW(rgbHandle, osdText, ref textLengthInCharacters);
         }

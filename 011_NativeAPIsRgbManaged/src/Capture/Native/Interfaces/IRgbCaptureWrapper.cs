@@ -5,6 +5,7 @@ using NativeAPIs.RgbManaged.Capture.Native;
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace NativeAPIs.RgbManaged.Capture.Native.Interfaces
 {
@@ -271,7 +272,7 @@ namespace NativeAPIs.RgbManaged.Capture.Native.Interfaces
 
         RgbErrorCode SetOsdText(IntPtr rgbHandle, string osdText);
         RgbErrorCode GetOsdTextLength(IntPtr rgbHandle, ref UInt32 textLengthInCharacters);
-        RgbErrorCode GetOsdTextW(IntPtr rgbHandle, string osdText, ref UInt32 textLengthInCharacters);
+        RgbErrorCode GetOsdTextW(IntPtr rgbHandle, StringBuilder osdText, ref UInt32 textLengthInCharacters);
 
         RgbErrorCode SetOsdWrapping(IntPtr rgbHandle, bool isTextWrappingEnabled);
         RgbErrorCode GetOsdWrapping(IntPtr rgbHandle, out bool isTextWrappingEnabled);
