@@ -23,12 +23,17 @@ namespace NativeAPIs.RgbManaged
         {
             info.AddValue("ErrorCode", ErrorCode);
             info.AddValue("RaisedBy", RaisedBy);
-            info.AddValue("Message", Message);
             base.GetObjectData(info, context);
         }
 
         public RgbComponentException(string message, System.Exception innerException) : base(message, innerException)
         {
+        }
+
+        protected RgbComponentException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            ErrorCode = info.GetInt32("ErrorCode");
+            RaisedBy = info.GetString("RaisedBy");
         }
     }
 }
