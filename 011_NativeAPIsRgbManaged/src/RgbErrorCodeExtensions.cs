@@ -69,7 +69,7 @@ namespace NativeAPIs.RgbManaged
         {
             RgbErrorCode code;
             // if the convert fails, sets code to start with error codes. 
-            if (!Enum.TryParse(error.ToString(), out code))
+            if (!Enum.TryParse(error.ToString(), out code) || !Enum.IsDefined(typeof(RgbErrorCode), code))
             {
                 code = RgbErrorCode.RGB_ERROR_BASE;
             }
