@@ -22,6 +22,7 @@ namespace NativeAPIs.RgbManaged
         public virtual RgbInputInfo GetInputInfo(int inputNumber)
         {
             var inputInfo = new RgbInputInfo();
+            inputInfo.Size = (uint)Marshal.SizeOf(typeof(RgbInputInfo));
             var number = (uint)inputNumber;
             captureWrapper.GetInputInfo(number, ref inputInfo).ThrowIfError(ComponentName);
             return inputInfo;
@@ -280,8 +281,14 @@ namespace NativeAPIs.RgbManaged
 
         protected virtual void Dispose(bool disposing)
         {
+            if (!IsLibraryLoaded)
+            {
+                return;
+            }
+
             ValueGuard.ThrowIfNull(LibraryHandle, nameof(LibraryHandle));
             captureWrapper.Free(LibraryHandle.DangerousGetHandle()).ThrowIfError(ComponentName);
+            LibraryHandle = null;
         }
 
         /// <summary>
