@@ -23,13 +23,19 @@ namespace NativeAPIs.DesktopCaptureManaged
         {
 
         }
+
+        protected DeskCaptComponentException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            this.ErrorCode = info.GetInt32("DeskCaptErrorCode");
+            this.RaisedBy = info.GetString("RaisedBy");
+        }
         
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             // We want the errorcode in our serialized data
             info.AddValue( "DeskCaptErrorCode", this.ErrorCode);
             info.AddValue( "RaisedBy", this.RaisedBy );
-            info.AddValue( "Message", this.Message );
 
             base.GetObjectData(info, context);
         }

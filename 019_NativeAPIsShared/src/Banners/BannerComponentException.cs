@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace NativeAPIs.Shared.Banners
 {
@@ -7,6 +8,10 @@ namespace NativeAPIs.Shared.Banners
     {
         public BannerComponentException(int errorCode, string raisedBy, string message = "")
             : base(errorCode, raisedBy, message)
+        {
+        }
+
+        protected BannerComponentException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using NativeAPIs.Shared;
 
 namespace NativeAPIs.VfxManaged.Common
@@ -8,6 +9,10 @@ namespace NativeAPIs.VfxManaged.Common
     {
         public VfxComponentException(int errorCode, string raisedBy, string message = "")
             : base(errorCode, raisedBy, message)
+        {
+        }
+
+        protected VfxComponentException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
         }
     }
