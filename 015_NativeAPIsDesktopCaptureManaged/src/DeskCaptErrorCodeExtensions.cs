@@ -69,7 +69,7 @@ namespace NativeAPIs.DesktopCaptureManaged
         {
             
             DeskCaptErrorCode returnRetCode;
-            bool converted = Enum.TryParse(error.ToString(), out returnRetCode);
+            bool converted = Enum.TryParse(error.ToString(), out returnRetCode) && Enum.IsDefined(typeof(DeskCaptErrorCode), returnRetCode);
 
             if (!converted)
                 returnRetCode = DeskCaptErrorCode.DESKCAPT_ERROR_BASE;
