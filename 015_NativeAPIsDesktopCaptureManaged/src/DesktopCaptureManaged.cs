@@ -150,8 +150,9 @@ namespace NativeAPIs.DesktopCaptureManaged
         /// <param name="disposing">Whether to dispose the consumed resource of this instance</param>
         protected virtual void Dispose(bool disposing)
         {
-            LibraryHandle.ThrowIfNull(nameof(LibraryHandle));
+            if (!IsLibraryLoaded) return;
             var retCode = NativeDesktopCaptureWrapper.DCaptFree(LibraryHandle!.DangerousGetHandle());
+            LibraryHandle = null;
             retCode.ThrowIfError(ComponentName);
         }
 
