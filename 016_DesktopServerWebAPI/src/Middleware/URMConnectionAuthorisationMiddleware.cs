@@ -53,7 +53,7 @@ namespace DesktopServer.WebAPI.Middleware
 
         private static bool IsLocal(ConnectionInfo connection)
         {
-            var remoteIpAddress = connection.RemoteIpAddress.ToString();
+            var remoteIpAddress = connection.RemoteIpAddress?.ToString();
 
             if (String.IsNullOrEmpty(remoteIpAddress))
             {
