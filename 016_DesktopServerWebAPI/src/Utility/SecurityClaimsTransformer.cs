@@ -18,7 +18,8 @@ namespace DesktopServer.WebAPI.Utility
             var claimsIdentity = (ClaimsIdentity)claimsPrincipal.Identity;
             var upn = userPrincipalNameCache.GetUserPrincipalNameForClaimsPrincipal(claimsPrincipal);
             var nameIdentifierClaim = new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/upn", upn);
-            claimsIdentity.AddClaim(nameIdentifierClaim);
+            if (claimsIdentity.FindFirst(nameIdentifierClaim.Type) == null)
+                claimsIdentity.AddClaim(nameIdentifierClaim);
             return Task.FromResult(claimsPrincipal);
         }
     }

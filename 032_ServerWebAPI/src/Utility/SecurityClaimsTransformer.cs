@@ -20,7 +20,8 @@ namespace Server.WebAPI.Utility
             var upn = userPrincipalNameCache.GetUserPrincipalNameForClaimsPrincipal(claimsPrincipal);
 
             var claim = new Claim(ClaimTypes.Upn, upn);
-            identity.AddClaim(claim);
+            if (identity.FindFirst(ClaimTypes.Upn) == null)
+                identity.AddClaim(claim);
 
             return Task.FromResult(claimsPrincipal);
         }
