@@ -20,6 +20,8 @@ namespace NativeAPIs.ManagedSqx
     {
         public static bool IsLoggingEnabled { get; set; }
 
+        private bool _disposed;
+
         public SdkSafeHandle LibraryHandle { get; set; }
 
         public string ComponentName => GetType().FullName;
@@ -445,7 +447,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void GetCodecLimits(out int maxNetworkLimit, out int maxDecodeLimit, out int maxEncodeLimit, out int defaultScaleFactor)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -458,7 +460,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void GetCodecLimitsMaxNetworkLimit(out int maxNetworkLimit)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -472,7 +474,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void GetCodecLimitsMaxDecodeLimit(out int maxDecodeLimit)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -486,7 +488,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void GetCodecLimitsMaxEncodeLimit(out int maxEncodeLimit)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -500,7 +502,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void GetCodecLimitsDefaultScaleFactor(out int defaultScaleFactor)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -514,7 +516,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void SetCodecLimits(ref int maxNetworkLimit, ref int maxDecodeLimit, ref int maxEncodeLimit, ref int defaultScaleFactor)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -527,7 +529,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void SetCodecLimitsMaxNetworkLimit(ref int maxNetworkLimit)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -541,7 +543,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void SetCodecLimitsMaxDecodeLimit(ref int maxDecodeLimit)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -555,7 +557,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void SetCodecLimitsMaxEncodeLimit(ref int maxEncodeLimit)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -569,7 +571,7 @@ namespace NativeAPIs.ManagedSqx
 
         public void SetCodecLimitsDefaultScaleFactor(ref int defaultScaleFactor)
         {
-            if (LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
+            if (LibraryHandle == null || LibraryHandle.IsInvalid || LibraryHandle.IsClosed)
             {
                 throw new NotInitialisedException();
             }
@@ -796,8 +798,14 @@ namespace NativeAPIs.ManagedSqx
 
         private void Dispose(bool disposing)
         {
+            if (_disposed)
+            {
+                return;
+            }
+
             LibraryHandle.ThrowIfNull(nameof(LibraryHandle));
             NativeSqxWrapper.SQXFree(LibraryHandle.DangerousGetHandle()).ThrowIfError(ComponentName);
+            _disposed = true;
         }
     }
 }
