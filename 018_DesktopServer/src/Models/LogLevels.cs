@@ -31,13 +31,13 @@ namespace DesktopServer.Models
         public bool Equals(LogLevels other)
         {
             return other != null &&
-                   AdminService.Equals(other.AdminService) &&
-                   DesktopServer.Equals(other.DesktopServer) &&
-                   WallServer.Equals(other.WallServer) &&
-                   SecurityClient.Equals(other.SecurityClient) &&
-                   SecurityServer.Equals(other.SecurityServer) &&
-                   TelnetServer.Equals(other.TelnetServer) &&
-                   Web.Equals(other.Web);
+                   object.Equals(AdminService, other.AdminService) &&
+                   object.Equals(DesktopServer, other.DesktopServer) &&
+                   object.Equals(WallServer, other.WallServer) &&
+                   object.Equals(SecurityClient, other.SecurityClient) &&
+                   object.Equals(SecurityServer, other.SecurityServer) &&
+                   object.Equals(TelnetServer, other.TelnetServer) &&
+                   object.Equals(Web, other.Web);
         }
     }
 }
