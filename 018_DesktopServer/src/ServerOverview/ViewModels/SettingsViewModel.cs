@@ -136,6 +136,7 @@ namespace DesktopServer.ServerOverview.ViewModels
                     value > VisionStreamingDefaults.MaximumPort)
                 {
                     value = VisionStreamingDefaults.DefaultPort;
+                    settings.VisionSettings.VisionStreamingPort = value;
                     OnPropertyChanged();
                 }
 
@@ -226,7 +227,6 @@ namespace DesktopServer.ServerOverview.ViewModels
             {
                 var arg = new CommandLineArgument(kvp.Key, kvp.Value);
                 CommandLineArguments.Add(arg);
-                arg.PropertyChanged += CommandLineArgumentOnPropertyChanged;
             }
 
             RecentColours = new ObservableCollection<ColorItem>();
@@ -309,8 +309,9 @@ namespace DesktopServer.ServerOverview.ViewModels
         {
             settings.BrowserConfiguration.CommandLineArguments = CommandLineArguments
                 .Where(x => !ValueGuard.IsNullOrEmpty(x.Argument))
-                .ToDictionary(x => x.Argument,
-                    x => x.Parameters ?? string.Empty);
+                .GroupBy(x => x.Argument)
+                .ToDictionary(g => g.Key,
+                    g => g.First().Parameters ?? string.Empty);
 
             SaveSettings();
         }
