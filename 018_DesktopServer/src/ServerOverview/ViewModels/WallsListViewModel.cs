@@ -52,9 +52,12 @@ namespace DesktopServer.ServerOverview.ViewModels
                     break;
             }
 
-            RaisePropertyChanged(nameof(RunningWallCount));
-            RaisePropertyChanged(nameof(StoppedWallCount));
-            RaisePropertyChanged(nameof(TotalWallCount));
+            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() =>
+            {
+                RaisePropertyChanged(nameof(RunningWallCount));
+                RaisePropertyChanged(nameof(StoppedWallCount));
+                RaisePropertyChanged(nameof(TotalWallCount));
+            }));
         }
 
         private void AddViewModelForWall(IWall wall)
@@ -75,17 +78,20 @@ namespace DesktopServer.ServerOverview.ViewModels
 
         private void RemoveViewModelForWall(IWall wall)
         {
-            var viewModel = wallViewModels.FirstOrDefault(w => w.Wall == wall);
-
-            if (viewModel == null)
+            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action) (() =>
             {
-                Debugger.Break();
-                return;
-            }
+                var viewModel = wallViewModels.FirstOrDefault(w => w.Wall == wall);
 
-            viewModel.WallOperationalStateChanged -= WallViewModelOnWallOperationalStateChanged;
+                if (viewModel == null)
+                {
+                    Debugger.Break();
+                    return;
+                }
 
-            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action) (() => { wallViewModels.Remove(viewModel); }));
+                viewModel.WallOperationalStateChanged -= WallViewModelOnWallOperationalStateChanged;
+
+                wallViewModels.Remove(viewModel);
+            }));
         }
     }
 }
