@@ -15,7 +15,13 @@ namespace DesktopServer.ServerOverview.Views {
     }
 
     private void WallsGrid_OnCopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e) {
-      var cell = e.ClipboardRowContent[this.WallsGrid.CurrentCell.Column.DisplayIndex];
+      var column = this.WallsGrid.CurrentCell.Column;
+      var index = column == null ? -1 : e.ClipboardRowContent.FindIndex(c => c.Column == column);
+      if (index < 0) {
+        return;
+      }
+
+      var cell = e.ClipboardRowContent[index];
 
       e.ClipboardRowContent.Clear();
       e.ClipboardRowContent.Add(cell);
