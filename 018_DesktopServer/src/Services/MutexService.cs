@@ -42,7 +42,7 @@ namespace DesktopServer.Services
                 Logger.Info("Performing single instance verification...");
                 await wpfUiThreadService.RunOnUiThreadBlockingClientAsync(() =>
                 {
-                    desktopServerMutex = mutexWrapperFactory.Create(true, DesktopServerMutexName, out var _);
+                    desktopServerMutex = mutexWrapperFactory.Create(false, DesktopServerMutexName, out var _);
                     mutexClaimed = desktopServerMutex.WaitOne(0);
                 });
             }
