@@ -40,6 +40,8 @@ namespace Client.Common.Commands
         {
             undoCommandStack.Clear();
             redoCommandStack.Clear();
+            OnPropertyChanged(nameof(UndoAvailable));
+            OnPropertyChanged(nameof(RedoAvailable));
         }
 
         /// <summary>
