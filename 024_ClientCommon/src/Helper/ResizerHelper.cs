@@ -163,7 +163,7 @@ namespace Client.Common.Helper
                         desiredBottom = Math.Max(maxTop, newBottom);
 
                         //Check desired rectangle does not exceed WorkAreaRectangle
-                        desiredBottom = Math.Min(nordeviaWorkingArea.Height, desiredBottom);
+                        desiredBottom = Math.Min(nordeviaWorkingArea.Bottom, desiredBottom);
 
 
                         if (!MoveDownScaleLeft(existingTop, existingRight, desiredBottom, nordeviaWorkingArea,
@@ -343,7 +343,7 @@ namespace Client.Common.Helper
 
 
                     maxTop = existingTop + minHeight;
-                    maxRight = nordeviaWorkingArea.Width;
+                    maxRight = nordeviaWorkingArea.Right;
 
 
                     //Will use either top or left handle as the one driving the resizing by contrasting relative update
@@ -366,7 +366,7 @@ namespace Client.Common.Helper
 
                         var newBottom = existingBottom - changeYAsUsed;
                         desiredBottom = Math.Max(maxTop, newBottom);
-                        desiredBottom = Math.Min(nordeviaWorkingArea.Height, desiredBottom);
+                        desiredBottom = Math.Min(nordeviaWorkingArea.Bottom, desiredBottom);
 
 
                         if (!MoveDownScaleRight(existingTop, existingLeft, desiredBottom, nordeviaWorkingArea,
@@ -679,7 +679,7 @@ namespace Client.Common.Helper
                 if (desiredBottom < minTop || desiredBottom > nordeviaWorkingArea.Bottom) return false;
             }
 
-            if (changeY + existingLeft > nordeviaWorkingArea.Width)
+            if (changeY + existingLeft > nordeviaWorkingArea.Right)
             {
                 desiredRight = nordeviaWorkingArea.Right;
                 desiredBottom = existingTop + (nordeviaWorkingArea.Right - existingLeft) / ratio;
