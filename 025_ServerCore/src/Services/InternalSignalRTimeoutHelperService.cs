@@ -59,9 +59,10 @@ namespace Server.Core.Services
 
         private int GetIntRegValue(string key, int defaultValue)
         {
+            IRegistryKey wallControlKey = null;
             try
             {
-                IRegistryKey wallControlKey = GetWallControlSectionRegKey();
+                wallControlKey = GetWallControlSectionRegKey();
                 string value = windowsRegistryReaderService.GetRegistryStringKeyValue(wallControlKey, key);
                 if (value == null || !int.TryParse(value, out int parsedValue) || parsedValue <= 0)
                     return defaultValue;
@@ -72,6 +73,10 @@ namespace Server.Core.Services
             {
                 return defaultValue;
             }
+            finally
+            {
+                wallControlKey?.Dispose();
+            }
         }
 
         private IRegistryKey GetWallControlSectionRegKey()
@@ -81,7 +86,14 @@ namespace Server.Core.Services
             if (nordeviaSubKey == null)
                 throw new RegistryHandlingException($"Failed to open {nordeviaRoot}");
 
-            return windowsRegistryReaderService.OpenSubKey(nordeviaSubKey, wallControlSubKey, false);
+            try
+            {
+                return windowsRegistryReaderService.OpenSubKey(nordeviaSubKey, wallControlSubKey, false);
+            }
+            finally
+            {
+                nordeviaSubKey.Dispose();
+            }
         }
 
         private int? serverTimeoutInSeconds;
