@@ -256,7 +256,9 @@ namespace Server.Core.Services
 
 		public void PerformShutdown()
 		{
-			shutdownService.PerformShutdownAsync();
+			shutdownService.PerformShutdownAsync().ContinueWith(
+				task => NativeDiagnostics.Exception(task.Exception, "PerformShutdown"),
+				TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		private void PerformOptionalNetworkStartupDelay()
