@@ -32,7 +32,7 @@ namespace Server.Core.Services
             {
                 // Deliberately create as owned so we register for abandonment
                 this.wallServerMutex = this.mutexWrapperFactory.Create(true, serverKeyName, out bool wasMutexCreated);
-                this.mutexClaimed = this.wallServerMutex.WaitOne(0);
+                this.mutexClaimed = wasMutexCreated || this.wallServerMutex.WaitOne(0);
             }
             catch (AbandonedMutexException)
             {
