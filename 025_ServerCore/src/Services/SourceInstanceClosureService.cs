@@ -4,7 +4,9 @@ using Server.Service.WallController.Operations.Windows.Interfaces;
 using Shared.Sources.Interfaces;
 using System.Collections.Specialized;
 using System.Collections;
+using System.Threading.Tasks;
 using Core.Utility;
+using Diagnostics.Logging;
 
 namespace Server.Core.Services
 {
@@ -50,7 +52,9 @@ namespace Server.Core.Services
         {
             ValueGuard.ThrowIfNull(sourceDefinition, nameof(sourceDefinition));
             
-            this.closeWindowOperation.CloseAllWindowsContainingSourceDefinitionAsync(sourceDefinition);
+            this.closeWindowOperation.CloseAllWindowsContainingSourceDefinitionAsync(sourceDefinition).ContinueWith(
+                task => NativeDiagnostics.Exception(task.Exception, nameof(this.CloseInstancesForSourceDefinition)),
+                TaskContinuationOptions.OnlyOnFaulted);
         }
     }
 }
