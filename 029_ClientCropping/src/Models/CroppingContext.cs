@@ -103,7 +103,7 @@ namespace Client.Cropping.Models
             set
             {
                 originalSourceSize = value;
-                ResetCroppingControl();
+                ResetControl?.Invoke();
                 OnPropertyChanged();
                 OnPropertyChanged(nameof(WorkAreaHeight));
                 OnPropertyChanged(nameof(WorkAreaWidth));
@@ -194,6 +194,8 @@ namespace Client.Cropping.Models
 
         private async Task OnUpdateSnapshotActionAsync()
         {
+            refreshSnapshotCancellationTokenSource?.Cancel();
+            refreshSnapshotCancellationTokenSource?.Dispose();
             refreshSnapshotCancellationTokenSource = new CancellationTokenSource();
             await RefreshSnapshotService.UpdateSnapshotAsync(SelectedSource, refreshSnapshotCancellationTokenSource.Token);
         }
