@@ -234,9 +234,9 @@ namespace Client.Cropping.Models
             }
 
             X = CoerceToHorizontalStepSize(originalSize.Width / 4);
-            y = CoerceToVerticalStepSize(originalSize.Height / 4);
-            width = CoerceToHorizontalStepSize((originalSize.Width / 2) > minWidth ? (originalSize.Width / 2) : minWidth);
-            height = CoerceToVerticalStepSize((originalSize.Height / 2) > minHeight ? (originalSize.Height / 2) : minHeight);
+            Y = CoerceToVerticalStepSize(originalSize.Height / 4);
+            Width = CoerceToHorizontalStepSize((originalSize.Width / 2) > minWidth ? (originalSize.Width / 2) : minWidth);
+            Height = CoerceToVerticalStepSize((originalSize.Height / 2) > minHeight ? (originalSize.Height / 2) : minHeight);
 
             cropName = source.Name + translate.Element("CroppingControl", "0014", @"_Crop");
             this.originalSize = originalSize;
