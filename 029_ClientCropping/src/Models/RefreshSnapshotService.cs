@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Client.Cropping.ViewModels;
@@ -26,6 +27,9 @@ namespace Client.Cropping.Models
         private System.Threading.CancellationToken controlClosedToken;
 
         private Guid activeSnapshotRequestGuid;
+
+        private readonly object snapshotLock = new object();
+        private readonly List<SnapshotCompleteEventArgs> earlySnapshotCompleteEvents = new List<SnapshotCompleteEventArgs>();
 
         public RefreshSnapshotService(ICroppingSplashViewModel croppingSplashViewModel, ITranslate translate, IWpfUiThreadService wpfUiThreadService)
         {
@@ -55,15 +59,50 @@ namespace Client.Cropping.Models
 
             var sourceGuid = sourceDefinition.ParentSource?.SourceDefinitionId ?? sourceDefinition.SourceDefinitionId;
             await wall.Connection.ServiceInstance.GetSourceSnapshotAsync(sourceGuid);
+            if (cancellationToken.IsCancellationRequested)
+            {
+                return;
+            }
 
             controlClosedToken = cancellationToken;
-            wall.Connection.ServiceInstance.WallServerSignalRHubService.SnapshotComplete += OnSnapshotComplete;
+            lock (snapshotLock)
+            {
+                activeSnapshotRequestGuid = Guid.Empty;
+                earlySnapshotCompleteEvents.Clear();
+            }
+            var hubService = wall.Connection.ServiceInstance.WallServerSignalRHubService;
+            hubService.SnapshotComplete -= OnSnapshotComplete;
+            hubService.SnapshotComplete += OnSnapshotComplete;
+            cancellationToken.Register(() => hubService.SnapshotComplete -= OnSnapshotComplete);
             var newActiveSnapshotRequestGuid = await wall.Connection.ServiceInstance.GetSourceSnapshotAsync(sourceGuid);
-            activeSnapshotRequestGuid = newActiveSnapshotRequestGuid;
+            if (cancellationToken.IsCancellationRequested)
+            {
+                return;
+            }
+
+            SnapshotCompleteEventArgs earlyEvent;
+            lock (snapshotLock)
+            {
+                activeSnapshotRequestGuid = newActiveSnapshotRequestGuid;
+                earlyEvent = earlySnapshotCompleteEvents.Find(x => x.CroppingSnapshotModel.SnapshotRequestId == newActiveSnapshotRequestGuid);
+                earlySnapshotCompleteEvents.Clear();
+            }
+            if (earlyEvent != null)
+            {
+                OnSnapshotComplete(this, earlyEvent);
+            }
         }
 
         private void OnSnapshotComplete(object sender, SnapshotCompleteEventArgs e)
         {
+            lock (snapshotLock)
+            {
+                if (activeSnapshotRequestGuid == Guid.Empty && !controlClosedToken.IsCancellationRequested)
+                {
+                    earlySnapshotCompleteEvents.Add(e);
+                    return;
+                }
+            }
             if (controlClosedToken.IsCancellationRequested || activeSnapshotRequestGuid != e.CroppingSnapshotModel.SnapshotRequestId)
             {
                 // This should not happen, but if we do get a second, (stale) event in, ignore it.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Client.Cropping.Models;
 using Client.Cropping.ViewModels;
@@ -26,6 +27,8 @@ namespace Client.Shell.ViewModels
         private ICroppingSplashViewModel croppingSplashViewModel;
         private Guid activeSnapshotRequestGuid;
         private OpenCroppingUiMessage currentOpenCroppingUiMessage;
+        private readonly object snapshotLock = new object();
+        private readonly List<SnapshotCompleteEventArgs> earlySnapshotCompleteEvents = new List<SnapshotCompleteEventArgs>();
 
         public WallRepControlSelectorViewModel(Func<ICroppingContext> croppingContextFunc,
                                                Func<ICroppingSplashViewModel> splashFunc,
@@ -101,13 +104,38 @@ namespace Client.Shell.ViewModels
 
             currentOpenCroppingUiMessage = croppingMessage;
 
+            lock (snapshotLock)
+            {
+                activeSnapshotRequestGuid = Guid.Empty;
+                earlySnapshotCompleteEvents.Clear();
+            }
+            wall.Connection.ServiceInstance.WallServerSignalRHubService.SnapshotComplete -= OnSnapshotComplete;
             wall.Connection.ServiceInstance.WallServerSignalRHubService.SnapshotComplete += OnSnapshotComplete;
 
-            activeSnapshotRequestGuid = await wall.Connection.ServiceInstance.GetSourceSnapshotAsync(sourceDefinitionId);
+            var newActiveSnapshotRequestGuid = await wall.Connection.ServiceInstance.GetSourceSnapshotAsync(sourceDefinitionId);
+            SnapshotCompleteEventArgs earlyEvent;
+            lock (snapshotLock)
+            {
+                activeSnapshotRequestGuid = newActiveSnapshotRequestGuid;
+                earlyEvent = earlySnapshotCompleteEvents.Find(x => x.CroppingSnapshotModel.SnapshotRequestId == newActiveSnapshotRequestGuid);
+                earlySnapshotCompleteEvents.Clear();
+            }
+            if (earlyEvent != null)
+            {
+                OnSnapshotComplete(this, earlyEvent);
+            }
         }
 
         private void OnSnapshotComplete(object sender, SnapshotCompleteEventArgs e)
         {
+            lock (snapshotLock)
+            {
+                if (activeSnapshotRequestGuid == Guid.Empty)
+                {
+                    earlySnapshotCompleteEvents.Add(e);
+                    return;
+                }
+            }
             if (activeSnapshotRequestGuid != e.CroppingSnapshotModel.SnapshotRequestId)
             {
                 return;
@@ -145,6 +173,11 @@ namespace Client.Shell.ViewModels
 
         private void CloseCropping()
         {
+            var hubService = wall.Connection.ServiceInstance?.WallServerSignalRHubService;
+            if (hubService != null)
+            {
+                hubService.SnapshotComplete -= OnSnapshotComplete;
+            }
             activeSnapshotRequestGuid = Guid.Empty;
             SetActiveWallViewControlType(ActiveWallViewControlType.WallRep);
         }
