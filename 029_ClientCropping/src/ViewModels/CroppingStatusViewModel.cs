@@ -33,6 +33,9 @@ namespace Client.Cropping.ViewModels
                 case nameof(ICroppingContext.SelectedSource):
                     OnPropertyChanged(nameof(OriginalSourceInfo));
                     break;
+                case nameof(ICroppingContext.DesignModeCropping):
+                    OnPropertyChanged(nameof(StepSize));
+                    break;
             }
         }
     }
