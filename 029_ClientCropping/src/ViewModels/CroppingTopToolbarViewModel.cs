@@ -84,7 +84,7 @@ namespace Client.Cropping.ViewModels
                 }
                 else
                 {
-                    this.ExecuteResizeCommand(height: value);
+                    this.ExecuteResizeCommand(height: this.croppingContext.ScaleStepVertically(value));
                 }
 
                 this.OnPropertyChanged(nameof(this.Height));
@@ -108,7 +108,7 @@ namespace Client.Cropping.ViewModels
                 }
                 else
                 {
-                    this.ExecuteResizeCommand(width: value);
+                    this.ExecuteResizeCommand(width: this.croppingContext.ScaleStepHorizontally(value));
                 }
 
                 this.OnPropertyChanged(nameof(this.Width));
@@ -210,6 +210,11 @@ namespace Client.Cropping.ViewModels
                 }
 
                 this.AdjustSizeToNewRatio(value);
+                if (!this.IsAspectRatioLocked)
+                {
+                    return;
+                }
+
                 this.croppingContext.DesignModeCropping.CurrentRatioModel = value;
                 this.OnPropertyChanged(nameof(this.SelectedRatioModel));
             }
