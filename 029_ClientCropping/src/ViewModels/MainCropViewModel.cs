@@ -171,6 +171,8 @@ namespace Client.Cropping.ViewModels
             this.OnPropertyChanged(nameof(this.DisplayCroppingUI));
             this.OnPropertyChanged(nameof(this.DisplaySplittingUI));
             this.OnPropertyChanged(nameof(this.IsEditCrop));
+            this.OnPropertyChanged(nameof(this.CroppingTooltip));
+            this.OnPropertyChanged(nameof(this.SplittingTooltip));
         }
 
         private void CroppingContextOnPropertyChanged(object sender, PropertyChangedEventArgs e)
