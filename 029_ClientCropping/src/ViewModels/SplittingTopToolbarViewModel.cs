@@ -226,7 +226,7 @@ namespace Client.Cropping.ViewModels
         {
             switch (e.PropertyName)
             {
-                case nameof(croppingContext.DesignModeCropping):
+                case nameof(croppingContext.DesignModeSplitting):
                     RefreshSplittingState();
                     break;
             }
