@@ -309,6 +309,10 @@ namespace Client.Cropping.Views
             {
                 PositionWallFromDesignModeWall();
             }
+            finally
+            {
+                dragRect = null;
+            }
         }
 
         /// <summary>
