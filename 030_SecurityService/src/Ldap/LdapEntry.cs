@@ -35,7 +35,7 @@ namespace Security.Service.Ldap
             var buffer = new StringBuilder();
             foreach (byte bit in data)
             {
-                buffer.Append("\\" + bit.ToString("X"));
+                buffer.Append("\\" + bit.ToString("X2"));
             }
             return buffer.ToString();
         }
