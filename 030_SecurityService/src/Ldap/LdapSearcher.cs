@@ -64,7 +64,13 @@ namespace Security.Service.Ldap
         public void IncludeProperty(string propertyName)
         {
             ValueGuard.ThrowIfNullEmptyOrWhitespace(propertyName, nameof(propertyName));
-            includedProperties.Add(propertyName);
+            lock (includedProperties)
+            {
+                if (!includedProperties.Contains(propertyName))
+                {
+                    includedProperties.Add(propertyName);
+                }
+            }
         }
 
         public void SetObjectFilter(string objectFilter)
