@@ -30,6 +30,7 @@ namespace Server.WebAPI.Controllers
     /// Display Regions Controller.
     /// </summary>
     [ApiVersion("1")]
+    [ApiVersion("2")]
     [Route("api/v{version:apiVersion}/[controller]")]
     [ApiController]
     public class RegionsController : ControllerBase
