@@ -87,6 +87,7 @@ public class ExceptionHandlingNotificationMiddleware
         }
 
         var systemNotificationInfo = notificationFactory.CreateNotificationInfo(exception);
+        var systemNotificationSent = false;
 
         if (systemNotificationInfo != null)
         {
@@ -95,6 +96,7 @@ public class ExceptionHandlingNotificationMiddleware
             if (context.Request.Headers.TryGetValue("SignalRConnectionId", out var connectionId) && !string.IsNullOrEmpty(connectionId))
             {
                 _ = callbackHubService.SystemNotificationAsync(systemNotificationInfo, connectionId);
+                systemNotificationSent = true;
             }
         }
 
@@ -108,7 +110,7 @@ public class ExceptionHandlingNotificationMiddleware
             Detail = exception.Message, 
             Extensions =
             {
-                { "SystemNotificationSent", systemNotificationInfo != null }
+                { "SystemNotificationSent", systemNotificationSent }
             },
             Status = context.Response.StatusCode,
             Title = exception.GetType().ToString()
