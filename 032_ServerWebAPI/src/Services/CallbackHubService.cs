@@ -134,7 +134,7 @@ namespace Server.WebAPI.Services
             {
                 if (displayRegion.WindowHandle.IsNullOrEmpty())
                 {
-                    await WindowClosedAsync(displayRegion.WindowHandle);
+                    continue;
                 }
                 else
                 {
@@ -362,12 +362,18 @@ namespace Server.WebAPI.Services
                 UpdatedSourceDefinition = definitionWhichHasBeenUpdated
             };
 
-            await ClientsSafe(async clients =>
-                              {
-                                  await clients.All.SendAsync(
-                                      "SourceDefinitionUpdated",
-                                      sourceDefinitionUpdatedDto);
-                              });
+            List<string> connectionIds =
+                this.callbackAuthorisationService.GetAuthorisedConnectionsForSourceDefinitionCallback(
+                    sourceDefinition);
+            foreach (string connectionId in connectionIds)
+            {
+                await ClientsSafe(async clients =>
+                                  {
+                                      await clients.Client(connectionId).SendAsync(
+                                          "SourceDefinitionUpdated",
+                                          sourceDefinitionUpdatedDto);
+                                  });
+            }
         }
 
         /// <inheritdoc />
