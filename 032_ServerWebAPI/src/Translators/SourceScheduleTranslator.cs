@@ -69,7 +69,7 @@ public class SourceScheduleTranslator : ISourceScheduleTranslator
             definition,
             dto.Buffer,
             dto.Duration,
-            dto.SourceDefinitionId);
+            dto.SourceScheduleId);
     }
 
     /// <inheritdoc />
