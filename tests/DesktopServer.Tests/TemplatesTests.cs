@@ -46,6 +46,25 @@ namespace DesktopServer.Tests
             }
         }
 
+        [Fact]
+        public async Task ATemplateUpdatedByOneWallIsReadByTheOtherWalls()
+        {
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                await server.Resolve<IGlobalTemplateService>().InitialiseAsync();
+                var templates = server.Resolve<ITemplateDataService>();
+                var template = await templates.SaveNewTemplateAsync(
+                    new Template { Name = "One by two", TotalColumns = 1, TotalRows = 2, Cells = new List<ITemplateCell>() });
+                await server.Resolve<InternalTemplateController>().ProcessAddedTemplateAsync(new AddTemplateRequest { TemplateId = template.Id });
+
+                template.TotalColumns = 2;
+                await templates.UpdateExistingTemplateAsync(template);
+                await server.Resolve<InternalTemplateController>().ProcessUpdatedTemplateAsync(new UpdateTemplateRequest { TemplateId = template.Id });
+
+                Assert.Equal(2, Assert.Single(server.Resolve<ITemplateRepository>().Templates, t => t.Id == template.Id).TotalColumns);
+            }
+        }
+
         // The legacy template file is the TemplateXMLFile of App.config; the start step runs after the templates are read from the store.
         // Its template's cell is written under the legacy data contract names, as the legacy file writes its cells.
         [Fact]

@@ -56,6 +56,12 @@ namespace Shared.Templates.Services
             ValueGuard.ThrowIfNull(template, nameof(template));
 
             template.Id = template.Id;
+            var existingTemplateData = await this.templateDataServiceHelper.GetTemplateDataById(template.Id);
+            foreach (var templateDatum in existingTemplateData)
+            {
+                await this.templateDataServiceHelper.DeleteTemplate(templateDatum.Id);
+            }
+
             await this.WriteTemplateAsync(template);
         }
 
@@ -133,7 +139,7 @@ namespace Shared.Templates.Services
         private async Task<TemplateData> FindTemplateByName(string name)
         {
             var result = await this.templateDataServiceHelper.GetTemplateDataByName(name);
-            if (!result.Count.Equals(1))
+            if (result.Count.Equals(0))
             {
                 return null;
             }
