@@ -29,6 +29,11 @@ namespace SecurityInfrastructure
                 // If we cannot connect to the active directory server use the environment settings
                 return global::System.Environment.UserDomainName;
             }
+            catch (ActiveDirectoryObjectNotFoundException)
+            {
+                // If there is no domain context for this machine use the environment settings
+                return global::System.Environment.UserDomainName;
+            }
         }
 
         /// <summary>
