@@ -61,7 +61,7 @@ namespace SecurityInfrastructure.Entities
                 return false;
             }
 
-            return other.Id == this.Id && other.ActivityName == this.ActivityName;
+            return other.Id == this.Id && Equals(other.ActivityName, this.ActivityName);
         }
 
         /// <inheritdoc />
