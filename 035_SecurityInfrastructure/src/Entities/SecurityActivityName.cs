@@ -68,8 +68,8 @@ namespace SecurityInfrastructure.Entities
 
             return other.Id.Equals(this.Id) &&
                 other.Name.Equals(this.Name) &&
-                other.TranslationId.Equals(this.TranslationId) &&
-                other.PermissionGroup.Equals(this.PermissionGroup);
+                object.Equals(other.TranslationId, this.TranslationId) &&
+                object.Equals(other.PermissionGroup, this.PermissionGroup);
         }
 
         /// <inheritdoc />
@@ -81,7 +81,7 @@ namespace SecurityInfrastructure.Entities
         /// </returns>
         public override int GetHashCode()
         {
-            return this.Id.GetHashCode() * 83 + this.Name.GetHashCode() + this.TranslationId.GetHashCode() + this.PermissionGroup.GetHashCode();
+            return this.Id.GetHashCode() * 83 + this.Name.GetHashCode() + (this.TranslationId?.GetHashCode() ?? 0) + (this.PermissionGroup?.GetHashCode() ?? 0);
         }
     }
 }
