@@ -133,12 +133,12 @@ namespace SecurityInfrastructure.Entities
                 return false;
             }
 
-            return other.Name.Equals(this.Name) &&
-                other.Translation.Equals(this.Translation) &&
-                other.WallName.Equals(this.WallName) &&
-                other.WallPortNumber.Equals(this.WallPortNumber) &&
-                other.ServerName.Equals(this.ServerName) &&
-                other.EntityType.Equals(this.EntityType);
+            return string.Equals(other.Name, this.Name) &&
+                string.Equals(other.Translation, this.Translation) &&
+                string.Equals(other.WallName, this.WallName) &&
+                string.Equals(other.WallPortNumber, this.WallPortNumber) &&
+                string.Equals(other.ServerName, this.ServerName) &&
+                string.Equals(other.EntityType, this.EntityType);
         }
 
         /// <inheritdoc />
@@ -151,10 +151,10 @@ namespace SecurityInfrastructure.Entities
         public override int GetHashCode()
         {
             return this.Name.GetHashCode() * 83 +
-                this.Translation.GetHashCode() * 79 +
-                this.WallName.GetHashCode() * 73 +
-                this.WallPortNumber.GetHashCode() * 71 +
-                this.ServerName.GetHashCode() * 67 +
+                (this.Translation?.GetHashCode() ?? 0) * 79 +
+                (this.WallName?.GetHashCode() ?? 0) * 73 +
+                (this.WallPortNumber?.GetHashCode() ?? 0) * 71 +
+                (this.ServerName?.GetHashCode() ?? 0) * 67 +
                 this.EntityType.GetHashCode();
         }
     }
