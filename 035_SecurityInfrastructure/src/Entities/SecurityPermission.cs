@@ -76,8 +76,8 @@ namespace SecurityInfrastructure.Entities
         public override int GetHashCode()
         {
             return (Name.GetHashCode() * 83) + 
-                (Role.GetHashCode() * 17) +
-                (Group.GetHashCode());
+                ((Role?.GetHashCode() ?? 0) * 17) +
+                (Group?.GetHashCode() ?? 0);
         }
     }
 }
