@@ -59,12 +59,12 @@ namespace SecurityInfrastructure.Entities
             if (ReferenceEquals(this, obj)) return true;
             var otherType = obj as SecurityPermissionGroupName;
             if (otherType == null) return false;
-            return otherType.Name == Name && otherType.ItemType.Equals(ItemType);
+            return otherType.Name == Name && otherType.ItemType == ItemType;
         }
 
         public override int GetHashCode()
         {
-            return Name.GetHashCode() + 18 + ItemType.GetHashCode();
+            return Name.GetHashCode() + 18 + (ItemType == null ? 0 : ItemType.GetHashCode());
         }
     }
 }
