@@ -69,7 +69,7 @@ namespace SecurityInfrastructure.Entities
 
         public override int GetHashCode()
         {
-            return (Id.GetHashCode() * 83) + (Address.GetHashCode());
+            return (Id.GetHashCode() * 83) + (Name.GetHashCode());
         }
     }
 }
