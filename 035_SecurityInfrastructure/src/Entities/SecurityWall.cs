@@ -87,7 +87,7 @@ namespace SecurityInfrastructure.Entities
 
         public override int GetHashCode()
         {
-            return (Port.GetHashCode() * 83) + (Server.GetHashCode() * 17) + Name.GetHashCode();
+            return (Port.GetHashCode() * 83) + ((Server?.GetHashCode() ?? 0) * 17) + Name.GetHashCode();
         }
     }
 }
