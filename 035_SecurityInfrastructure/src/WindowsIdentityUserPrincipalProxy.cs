@@ -35,7 +35,12 @@ namespace SecurityInfrastructure
 
             if (!string.IsNullOrEmpty(securityRequestId))
             {
-                userPrincipalCache.TryAdd(securityRequestId, userPrincipal);
+                if (userPrincipalCache.TryAdd(securityRequestId, userPrincipal))
+                {
+                    var channel = OperationContext.Current.Channel;
+                    channel.Closed += (sender, args) => RemoveCachedUserPrincipal(securityRequestId);
+                    channel.Faulted += (sender, args) => RemoveCachedUserPrincipal(securityRequestId);
+                }
             }
 
             return userPrincipal;
@@ -50,6 +55,16 @@ namespace SecurityInfrastructure
             PrincipalContext principalContext = new PrincipalContext(ContextType.Domain);
             var user = UserPrincipal.FindByIdentity(principalContext, IdentityType.UserPrincipalName, userPrincipalName);
             return user;
+        }
+
+        private void RemoveCachedUserPrincipal(string securityRequestId)
+        {
+            if (userPrincipalCache.TryRemove(securityRequestId, out var removedUserPrincipal) && removedUserPrincipal != null)
+            {
+                var principalContext = removedUserPrincipal.Context;
+                removedUserPrincipal.Dispose();
+                principalContext?.Dispose();
+            }
         }
 
         private string GetWindowsIdentityUserSid()
