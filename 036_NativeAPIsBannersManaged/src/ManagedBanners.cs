@@ -12,7 +12,7 @@ namespace NativeAPIs.BannersManaged
     {
         public IBannerSafeLibraryHandle LoadLibrary()
         {
-            NativeBannersWrapper.BannerLoad(out var bannerLibraryHandle).ThrowIfError(nameof(ComponentName));
+            NativeBannersWrapper.BannerLoad(out var bannerLibraryHandle).ThrowIfError(ComponentName);
 
             var result = new BannerSafeLibraryHandle();
             result.SetSafeHandle(bannerLibraryHandle);
@@ -27,7 +27,7 @@ namespace NativeAPIs.BannersManaged
                 throw new InvalidBannerHandleException(nameof(FreeLibrary));
             }
 
-            NativeBannersWrapper.BannerFree(handle.DangerousGetHandle()).ThrowIfError(nameof(ComponentName));
+            NativeBannersWrapper.BannerFree(handle.DangerousGetHandle()).ThrowIfError(ComponentName);
         }
 
         public IBannerSafeHandle CreateBannerByFormattedString(IBannerSafeLibraryHandle bannerLibraryHandle, string bannerString, int left, int top, int right, int framePixelIncrement, int iterations)
@@ -51,7 +51,7 @@ namespace NativeAPIs.BannersManaged
                     1,
                     iterations,
                     out var bannerHandle)
-                .ThrowIfError(nameof(ComponentName));
+                .ThrowIfError(ComponentName);
 
             var result = new BannerSafeHandle();
             result.SetSafeHandle(bannerHandle);
@@ -66,7 +66,7 @@ namespace NativeAPIs.BannersManaged
                 throw new InvalidBannerHandleException(nameof(DeleteBanner));
             }
 
-            NativeBannersWrapper.BannerDelete(handle.DangerousGetHandle()).ThrowIfError(nameof(ComponentName));
+            NativeBannersWrapper.BannerDelete(handle.DangerousGetHandle()).ThrowIfError(ComponentName);
         }
 
         public void StartBanner(IBannerSafeHandle bannerHandle)
@@ -76,7 +76,7 @@ namespace NativeAPIs.BannersManaged
                 throw new InvalidBannerHandleException(nameof(StartBanner));
             }
 
-            NativeBannersWrapper.BannerStart(handle.DangerousGetHandle()).ThrowIfError(nameof(ComponentName));
+            NativeBannersWrapper.BannerStart(handle.DangerousGetHandle()).ThrowIfError(ComponentName);
         }
 
         public void StopBanner(IBannerSafeHandle bannerHandle)
@@ -86,7 +86,7 @@ namespace NativeAPIs.BannersManaged
                 throw new InvalidBannerHandleException(nameof(StopBanner));
             }
 
-            NativeBannersWrapper.BannerStop(handle.DangerousGetHandle()).ThrowIfError(nameof(ComponentName));
+            NativeBannersWrapper.BannerStop(handle.DangerousGetHandle()).ThrowIfError(ComponentName);
         }
 
         public bool IsBannerRunning(IBannerSafeHandle bannerHandle)
@@ -97,7 +97,7 @@ namespace NativeAPIs.BannersManaged
             }
 
             NativeBannersWrapper.BannerIsRunning(handle.DangerousGetHandle(), out var isRunning)
-                .ThrowIfError(nameof(ComponentName));
+                .ThrowIfError(ComponentName);
 
             return isRunning == 1;
         }
@@ -109,7 +109,7 @@ namespace NativeAPIs.BannersManaged
                 throw new InvalidBannerHandleException(nameof(BlinkBanner));
             }
 
-            NativeBannersWrapper.BannerBlink(handle.DangerousGetHandle(), onTime, offTime).ThrowIfError(nameof(ComponentName));
+            NativeBannersWrapper.BannerBlink(handle.DangerousGetHandle(), onTime, offTime).ThrowIfError(ComponentName);
         }
 
         public void UpdateBanner(IBannerSafeLibraryHandle bannerLibraryHandle, IBannerSafeHandle bannerHandle, string bannerText)
@@ -131,7 +131,7 @@ namespace NativeAPIs.BannersManaged
                     handle.DangerousGetHandle(),
                     bannerText,
                     (bannerText.Length + 1) * 2)
-                .ThrowIfError(nameof(ComponentName));
+                .ThrowIfError(ComponentName);
         }
 
         public string ComponentName => GetType().FullName;
