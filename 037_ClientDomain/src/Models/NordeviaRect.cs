@@ -276,10 +276,9 @@ namespace Client.Domain.Models
                 if (IsEmpty)
                     throw new InvalidOperationException();
 
-                // Writes Left and Top directly, so, unlike the X and Y setters, this raises no
-                // PropertyChanged.
-                Left = value.X;
-                Top = value.Y;
+                // Writes through the X and Y setters, so PropertyChanged is raised for each.
+                X = value.X;
+                Y = value.Y;
             }
         }
 
@@ -299,11 +298,15 @@ namespace Client.Domain.Models
             }
             set
             {
-                // Assigning an empty size empties the rect, location included, without raising
-                // PropertyChanged.
+                // Assigning an empty size empties the rect, location included, and raises
+                // PropertyChanged for each value.
                 if (value.IsEmpty)
                 {
                     this.MakeEmpty();
+                    this.OnPropertyChanged("X");
+                    this.OnPropertyChanged("Y");
+                    this.OnPropertyChanged("Width");
+                    this.OnPropertyChanged("Height");
                     return;
                 }
 
@@ -311,10 +314,10 @@ namespace Client.Domain.Models
                 // InvalidOperationException instead.
                 if (IsEmpty) throw new InvalidOperationException();
 
-                // Fields are written directly, so no PropertyChanged is raised for Width or
+                // Written through the setters, so PropertyChanged is raised for Width and
                 // Height.
-                width = value.Width;
-                height = value.Height;
+                Width = value.Width;
+                Height = value.Height;
             }
         }
 
