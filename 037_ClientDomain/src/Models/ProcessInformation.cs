@@ -17,8 +17,12 @@ namespace Client.Domain.Models
                 {
                     using (var memoryStream = new MemoryStream(System.Convert.FromBase64String(ApplicationIconBase64)))
                     {
-                        ApplicationIcon = BitmapFrame.Create(memoryStream);
+                        ApplicationIcon = BitmapFrame.Create(memoryStream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                     }
+                }
+                else
+                {
+                    ApplicationIcon = null;
                 }
             }
         }

@@ -49,14 +49,18 @@ namespace Client.Domain.Sources
             {
                 applicationIconBase64 = value;
 
-                // A null or empty string leaves ApplicationIcon as it was; malformed text makes
+                // A null or empty string clears ApplicationIcon; malformed text makes
                 // Convert.FromBase64String throw after the field has already been replaced.
                 if (!string.IsNullOrEmpty(ApplicationIconBase64))
                 {
                     using (var stream = new MemoryStream(Convert.FromBase64String(ApplicationIconBase64)))
                     {
-                        ApplicationIcon = BitmapFrame.Create(stream);
+                        ApplicationIcon = BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                     }
+                }
+                else
+                {
+                    ApplicationIcon = null;
                 }
             }
         }

@@ -91,15 +91,19 @@ namespace Client.Domain.Sources
 
                 windowIconBase64 = value;
 
-                // Null or empty text is stored but keeps the previous WindowIcon; malformed text
+                // Null or empty text clears WindowIcon; malformed text
                 // throws from Convert.FromBase64String after the field is updated, so setting the
                 // same string again returns early at the guard above.
                 if (!string.IsNullOrEmpty(windowIconBase64))
                 {
                     using (var stream = new MemoryStream(Convert.FromBase64String(windowIconBase64)))
                     {
-                        WindowIcon = BitmapFrame.Create(stream);
+                        WindowIcon = BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                     }
+                }
+                else
+                {
+                    WindowIcon = null;
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace Client.Shell.SourceProperties.ViewModels
                 if (!String.IsNullOrEmpty(this.SourcePropertyInfo.IconBase64))
                 {
                     using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(this.SourcePropertyInfo.IconBase64)))
-                        return BitmapFrame.Create(ms, BitmapCreateOptions.None, BitmapCacheOption.Default);
+                        return BitmapFrame.Create(ms, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                 }
                 return null;
             });
