@@ -162,9 +162,10 @@ namespace Client.Domain.Sources
             isActive = value;
 
             // IsActive overrides a get-only base property, so this method is the way to change it;
-            // both the flag and the remote-configured value that reads it are announced.
+            // the flag and the remote-configured and streaming-supported values that read it are announced.
             OnPropertyChanged(nameof(IsActive));
             OnPropertyChanged(nameof(IsRemoteConnectionConfigured));
+            OnPropertyChanged(nameof(IsStreamingSupported));
         }
     }
 }
