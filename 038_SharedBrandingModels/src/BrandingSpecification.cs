@@ -21,8 +21,8 @@ namespace Shared.Branding.Models
 
         public override void Initialise()
         {
-            ReplacementIconsResourceDictionary = new ResourceDictionary() { Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().FullName + ";component/Resources/Icons_OEM.xaml") };
-            ReplacementProviderIconsResourceDictionary = new ResourceDictionary() { Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().FullName + ";component/Resources/Icons_OEM_Providers.xaml") };
+            ReplacementIconsResourceDictionary = new ResourceDictionary() { Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().GetName().Name + ";component/Resources/Icons_OEM.xaml") };
+            ReplacementProviderIconsResourceDictionary = new ResourceDictionary() { Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().GetName().Name + ";component/Resources/Icons_OEM_Providers.xaml") };
             base.Initialise();
         }
 
