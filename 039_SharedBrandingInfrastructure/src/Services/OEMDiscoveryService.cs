@@ -21,7 +21,8 @@ namespace Shared.Branding.Infrastructure.Services
 
         public void Initialise(bool defaultOnly, string searchDirectory = null)
         {
-            var path = Path.GetDirectoryName(searchDirectory ?? Assembly.GetExecutingAssembly().Location);
+            var path = searchDirectory?.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)
+                       ?? Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             if (path == null)
             {
                 throw new InvalidOperationException("Error getting executing assembly directory");
