@@ -96,7 +96,7 @@ namespace WallControlMessaging
 			try
 			{
 				value = this.Deserialize<T>(inputXml);
-				return true;
+				return value != null;
 			}
 			catch
 			{
