@@ -44,6 +44,7 @@ namespace WallControlMessaging
 						if (folderKey != null)
 						{
 							folderKey.Flush();
+							folderKey.Close();
 						}
 
 						// Remove this key from the delayed flush list
@@ -108,6 +109,7 @@ namespace WallControlMessaging
 
 			folderKey.SetValue(valueStr, value, RegistryValueKind.DWord);
 			FlushOrDelayFlush(folderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		static private void FlushOrDelayFlush(string folderKeyStr, RegistryKey folderKey)
@@ -156,6 +158,7 @@ namespace WallControlMessaging
 			FlushOrDelayFlush(folderKeyStr, folderKey);
 
 			FlushOrDelayFlush(folderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		/// <summary>
@@ -188,6 +191,7 @@ namespace WallControlMessaging
 			FlushOrDelayFlush(folderKeyStr, folderKey);
 
 			FlushOrDelayFlush(folderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		/// <summary>
@@ -219,6 +223,7 @@ namespace WallControlMessaging
 			FlushOrDelayFlush(folderKeyStr, folderKey);
 
 			FlushOrDelayFlush(folderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		/// <summary>
@@ -250,6 +255,7 @@ namespace WallControlMessaging
 			FlushOrDelayFlush(folderKeyStr, folderKey);
 
 			FlushOrDelayFlush(folderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		/// <summary>
@@ -279,6 +285,7 @@ namespace WallControlMessaging
 
 			folderKey.SetValue(valueStr, value, RegistryValueKind.DWord);
 			FlushOrDelayFlush(folderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		/// <summary>
@@ -328,6 +335,7 @@ namespace WallControlMessaging
 
 			folderKey.SetValue(valueStr, value, kind);
 			FlushOrDelayFlush(fullFolderKeyStr, folderKey);
+			folderKey.Close();
 		}
 
 		/// <summary>
@@ -396,9 +404,11 @@ namespace WallControlMessaging
 			{
 				// Get value 
 				value = (int)folderKey.GetValue(valueStr);
+				folderKey.Close();
 			}
 			else
 			{
+				folderKey.Close();
 				return false;
 			}
 
@@ -436,9 +446,11 @@ namespace WallControlMessaging
 			{
 				// Get value 
 				value = (long)folderKey.GetValue(valueStr);
+				folderKey.Close();
 			}
 			else
 			{
+				folderKey.Close();
 				return false;
 			}
 
@@ -476,9 +488,11 @@ namespace WallControlMessaging
 			{
 				// Get value 
 				value = (string)folderKey.GetValue(valueStr);
+				folderKey.Close();
 			}
 			else
 			{
+				folderKey.Close();
 				return false;
 			}
 
@@ -516,9 +530,11 @@ namespace WallControlMessaging
 			{
 				// Get value 
 				package = (byte[])folderKey.GetValue(valueStr);
+				folderKey.Close();
 			}
 			else
 			{
+				folderKey.Close();
 				return false;
 			}
 
@@ -553,7 +569,9 @@ namespace WallControlMessaging
 			}
 
 			//we use a string to save the floating point data because the RegistryValueKind of Registry doesn't support floating point.
-			return folderKey.GetValueNames().Contains(valueStr) && double.TryParse((string)folderKey.GetValue(valueStr), out value);
+			bool found = folderKey.GetValueNames().Contains(valueStr) && double.TryParse((string)folderKey.GetValue(valueStr), out value);
+			folderKey.Close();
+			return found;
 		}
 
 		static public bool GetValueInKey(string folderKeyStr, string valueStr, out bool value, bool currentUser = true)
@@ -579,9 +597,11 @@ namespace WallControlMessaging
 			{
 				// Get value 
 				value = Convert.ToBoolean(folderKey.GetValue(valueStr));
+				folderKey.Close();
 			}
 			else
 			{
+				folderKey.Close();
 				return false;
 			}
 
@@ -664,7 +684,7 @@ namespace WallControlMessaging
 			folderKeyStr = @"SOFTWARE\" + folderKeyStr;
 
 			//  Open folder. 
-			folderKey = rootKey.OpenSubKey(folderKeyStr, true);
+			folderKey = rootKey.OpenSubKey(folderKeyStr);
 			if (folderKey == null)
 			{
 				return new String[] { };
