@@ -51,7 +51,7 @@ namespace Administration.Service
 
                             this.stopWatchService.RecordTime("Database Maintenance");
                             this.databaseBackupMaintenanceService.Start();
-                        });
+                        }).GetAwaiter().GetResult();
 
                 this.logger.Info("Service Start / Initialisation complete");
                 this.stopWatchService.RecordTime("End Start");
