@@ -118,8 +118,9 @@ namespace Administration.Service
             {
                 this.logger.Info("Service::Run as Service");
 
-                ServiceBase.Run(this.administrationService);
                 this.isRunning = true;
+                ServiceBase.Run(this.administrationService);
+                this.isRunning = false;
             }
             catch (Exception e)
             {
