@@ -66,7 +66,7 @@ namespace Administration.Service.Services
                     }
                 }
             }
-            catch (Exception ex) when (ex is System.IO.DirectoryNotFoundException || ex is SecurityException || ex is UnauthorizedAccessException)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is SecurityException || ex is UnauthorizedAccessException)
             {
                 logger.Error(ex, "PurgeBackups failed");
             }
