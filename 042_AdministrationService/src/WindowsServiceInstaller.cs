@@ -194,16 +194,16 @@ namespace Administration.Service
                 this.stopWatchService.RecordTime("Begin Upgrade");
                 this.logger.Info("###### Performing Service Upgrade ######");
                 this.migrationService.Migrate();
+                this.migrationService.VersionStamp();
                 return 0;
             }
             catch (Exception e)
             {
                 this.logger.Fatal(e);
-                return 0;
+                return 1;
             }
             finally
             {
-                this.migrationService.VersionStamp();
                 this.stopWatchService.RecordTime("End Upgrade");
             }
         }
@@ -228,11 +228,13 @@ namespace Administration.Service
             {
                 this.stopWatchService.RecordTime("Begin Stop Service Command");
                 var timeOut = TimeSpan.FromMinutes(serviceStartTimeout);
-                var controller = new ServiceController(ServiceName);
-                if (controller.Status == ServiceControllerStatus.Running)
+                using (var controller = new ServiceController(ServiceName))
                 {
-                    controller.Stop();
-                    controller.WaitForStatus(ServiceControllerStatus.Stopped, timeOut);
+                    if (controller.Status == ServiceControllerStatus.Running)
+                    {
+                        controller.Stop();
+                        controller.WaitForStatus(ServiceControllerStatus.Stopped, timeOut);
+                    }
                 }
             }
             catch (Exception e)
@@ -250,11 +252,13 @@ namespace Administration.Service
                 this.stopWatchService.RecordTime("Begin Start Service Command");
                 var timeOut = TimeSpan.FromMinutes(serviceStartTimeout);
 
-                var controller = new ServiceController(ServiceName);
-                if (controller.Status == ServiceControllerStatus.Stopped)
+                using (var controller = new ServiceController(ServiceName))
                 {
-                    controller.Start();
-                    controller.WaitForStatus(ServiceControllerStatus.Running, timeOut);
+                    if (controller.Status == ServiceControllerStatus.Stopped)
+                    {
+                        controller.Start();
+                        controller.WaitForStatus(ServiceControllerStatus.Running, timeOut);
+                    }
                 }
             }
             catch (Exception e)
