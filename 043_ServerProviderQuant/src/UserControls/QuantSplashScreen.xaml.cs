@@ -143,16 +143,18 @@ namespace Server.Provider.Quant.UserControls
         {
             if (container is not null)
             {
+                ContentHost.SizeChanged -= ContentHostOnSizeChanged;
                 User32.DestroyWindow(container.HwndHost);
                 container.Dispose();
+                container = null;
                 ContentHost.ClearValue(ContentProperty);
                 ContentHost.InvalidateVisual();
                 ContentHost.InvalidateMeasure();
                 ContentHost.UpdateLayout();
                 ContentHost.Content = null;
-            }
 
-            Closed?.Invoke(this, null);
+                Closed?.Invoke(this, null);
+            }
         }
 
 
