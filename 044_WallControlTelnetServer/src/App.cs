@@ -96,6 +96,12 @@ namespace WallControl.Telnet.Server
         private void OnExit(object sender, EventArgs e)
         {
             logger.Info("**** Telnet Server Exiting ****");
+            if (trayMenu.MenuItems[StopServerIndex].Enabled)
+            {
+                bootStrapper.Stop();
+            }
+            trayIcon.Visible = false;
+            trayIcon.Dispose();
             System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
     }
