@@ -42,7 +42,7 @@ namespace WallControl.Telnet.Server
         private const int DataSize = 1024;
         private static readonly ConcurrentDictionary<Socket, Client> ClientList = new ConcurrentDictionary<Socket, Client>();
 
-        private static readonly byte[] Data = new byte[DataSize];
+        private static readonly ConcurrentDictionary<Socket, byte[]> Buffers = new ConcurrentDictionary<Socket, byte[]>();
 
         private static readonly string WcmdText = "wcmd";
         private static readonly string RgbxcmdText = "rgbxcmd";
@@ -118,7 +118,15 @@ namespace WallControl.Telnet.Server
                 return;
             }
 
-            var clientSocket = ((Socket)result.AsyncState).EndAccept(result);
+            Socket clientSocket;
+            try
+            {
+                clientSocket = ((Socket)result.AsyncState).EndAccept(result);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
             var client = new Client((IPEndPoint)clientSocket.RemoteEndPoint, DateTime.Now, ClientState.NotLogged);
             //add the new client
             ClientList.TryAdd(clientSocket, client);
@@ -154,11 +162,14 @@ namespace WallControl.Telnet.Server
             }
         }
 
+        private static byte[] BufferFor(Socket socket) => Buffers.GetOrAdd(socket, s => new byte[DataSize]);
+
         private static void CloseConnection(Socket clientSocket)
         {
             clientSocket.Close();
             Client client;
             ClientList.TryRemove(clientSocket, out client);
+            Buffers.TryRemove(clientSocket, out _);
             logger.Info($"Client Disconnected {client?.RemoteEndPoint}");
         }
 
@@ -174,6 +185,7 @@ namespace WallControl.Telnet.Server
             byte[] negotiate = new byte[3];
             var clientSocket = (Socket)result.AsyncState;
             ClientList.TryGetValue(clientSocket, out var client);
+            var Data = BufferFor(clientSocket);
 
             try
             {
@@ -196,6 +208,7 @@ namespace WallControl.Telnet.Server
                 }
 
 
+                Array.Clear(Data, bytesRecieved, Data.Length - bytesRecieved);
                 commnadTerminated = ParseTelnetCommand(commnadTerminated, negotiate, clientSocket, client);
 
                 if (commnadTerminated)
@@ -278,6 +291,7 @@ namespace WallControl.Telnet.Server
             {
                 return false;
             }
+            var Data = BufferFor(clientSocket);
             for (var i = 0; i < Data.Length; i++)
             {
                 switch (Data[i])
@@ -291,6 +305,7 @@ namespace WallControl.Telnet.Server
                     case (byte)Verbs.Telnet_IAC:
                         //Setup our outbound array.  We will reuse it every time
                         negotiate[0] = (byte)Verbs.Telnet_IAC;
+                        if (i + 2 >= Data.Length) break;
                         var verb = Data[i + 1];
 
                         switch (verb)
@@ -323,7 +338,7 @@ namespace WallControl.Telnet.Server
                                 }
 
                                 negotiate[2] = Data[i + 2];
-                                Send(clientSocket, negotiate);
+                                clientSocket.Send(negotiate);
                                 break;
                         }
 
@@ -337,7 +352,7 @@ namespace WallControl.Telnet.Server
         private static string HandleCommand(Socket clientSocket, string input)
         {
             ClientList.TryGetValue(clientSocket, out var client);
-            if (string.IsNullOrWhiteSpace(input) && string.IsNullOrEmpty(input))
+            if (string.IsNullOrWhiteSpace(input) || string.IsNullOrEmpty(input))
             {
                 return string.Empty;
             }
@@ -347,7 +362,7 @@ namespace WallControl.Telnet.Server
             logger.Trace(commandResult);
 
             var commandVerb = GetCommandVerb(input);
-            var key = commandVerb.Key.Replace("\\u001b[15~", string.Empty);
+            var key = commandVerb.Key.Replace("\u001b[15~", string.Empty);
             if (CommandStore.ContainsKey(key))
             {
                 commandResult += CommandStore[key].Run(commandVerb.Value);
@@ -475,7 +490,7 @@ namespace WallControl.Telnet.Server
             {
                 var socket = (Socket)result.AsyncState;
                 socket?.EndSend(result);
-                socket?.BeginReceive(Data, 0, DataSize, SocketFlags.None, ReceiveData, socket);
+                socket?.BeginReceive(BufferFor(socket), 0, DataSize, SocketFlags.None, ReceiveData, socket);
             }
             catch (ObjectDisposedException)
             {
@@ -484,6 +499,7 @@ namespace WallControl.Telnet.Server
             catch (Exception unexpected)
             {
                 logger.Error(unexpected);
+                CloseConnection((Socket)result.AsyncState);
             }
         }
 
@@ -496,7 +512,7 @@ namespace WallControl.Telnet.Server
 
             try
             {
-                client?.BeginReceive(Data, 0, DataSize, SocketFlags.None, ReceiveData, client);
+                client?.BeginReceive(BufferFor(client), 0, DataSize, SocketFlags.None, ReceiveData, client);
             }
             catch (ObjectDisposedException)
             {
@@ -505,6 +521,7 @@ namespace WallControl.Telnet.Server
             catch (Exception unexpected)
             {
                 logger.Error(unexpected);
+                CloseConnection(client);
             }
         }
 
@@ -515,6 +532,7 @@ namespace WallControl.Telnet.Server
                 client.Key.Dispose();
             }
             ClientList.Clear();
+            Buffers.Clear();
             serverSocket.Close();
             serverSocket.Dispose();
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Castle.Windsor;
 using Xunit;
 
@@ -50,6 +51,56 @@ namespace WallControl.Telnet.Server.Tests
                     var help = Type("help", "Commands found");
                     Assert.Matches(@"(?m)^wcmd +- .*\[WCmd\.exe ", help);
                     Assert.Matches(@"(?m)^webcmd +- .*\[webcmd\.exe ", help);
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        // A session ends with exit; the next types help in two parts, as a terminal sends keys, and gets the help.
+        [Fact]
+        public void LineTypedInPartsAfterAnotherSessionExitedRunsAsTyped()
+        {
+            var container = new WindsorContainer();
+            container.Install(new TelnetWindsorInstaller());
+            var server = container.Resolve<Server>();
+            server.Start();
+            try
+            {
+                using (var first = new TcpClient("localhost", 23))
+                {
+                    var stream = first.GetStream();
+                    stream.ReadTimeout = 60000;
+                    var exit = Encoding.ASCII.GetBytes("exit\r\n");
+                    stream.Write(exit, 0, exit.Length);
+                    while (stream.Read(new byte[256], 0, 256) > 0)
+                    {
+                    }
+                }
+
+                using (var client = new TcpClient("localhost", 23))
+                {
+                    var stream = client.GetStream();
+                    stream.ReadTimeout = 60000;
+                    var he = Encoding.ASCII.GetBytes("he");
+                    stream.Write(he, 0, he.Length);
+                    Thread.Sleep(500);
+                    var lp = Encoding.ASCII.GetBytes("lp\r\n");
+                    stream.Write(lp, 0, lp.Length);
+
+                    var answer = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (!answer.ToString().Contains("Commands found") && !answer.ToString().Contains("Unknown Commmand"))
+                    {
+                        var read = stream.Read(buffer, 0, buffer.Length);
+                        Assert.NotEqual(0, read);
+                        answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                    }
+
+                    Assert.Contains(" =help", answer.ToString());
+                    Assert.Contains("Commands found", answer.ToString());
                 }
             }
             finally
