@@ -293,9 +293,9 @@ namespace Security.Server.WorkerProcess.Services
             catch (TimeoutException timeoutException)
             {
                 // Timeouts and other communication failures lead to one abort-and-reopen attempt,
-                // and the method returns true after that attempt whether or not the reopen
-                // succeeded.
+                // and the method returns true only if the reopen succeeded.
                 this.Restart(timeoutException);
+                return this.host.State == CommunicationState.Opened;
             }
             catch (AddressAlreadyInUseException)
             {
@@ -307,6 +307,7 @@ namespace Security.Server.WorkerProcess.Services
             catch (CommunicationException communicationException)
             {
                 this.Restart(communicationException);
+                return this.host.State == CommunicationState.Opened;
             }
 
             return true;
@@ -335,13 +336,24 @@ namespace Security.Server.WorkerProcess.Services
         {
             NativeDiagnostics.Log("Restarting host after failure: " + exception);
 
-            // Abort discards the failed host before Open is called on it again, and a failure of
-            // that second Open is only logged.
+            // Abort discards the failed host before a new one is created and opened; startup is
+            // registered once it opens, and a failure of that second Open is only logged.
             this.host.Abort();
 
             try
             {
+                this.host = new ServiceHost(this.securityAdminService);
+                foreach (var endpoint in this.host.Description.Endpoints)
+                {
+                    foreach (OperationDescription operationDescription in endpoint.Contract.Operations)
+                    {
+                        operationDescription.Behaviors.Find<DataContractSerializerOperationBehavior>().DataContractResolver = new ContractResourceResolver();
+                    }
+                }
+
                 this.host.Open();
+
+                this.securityServiceRegistration.RegisterServiceStartup();
             }
             catch (Exception ex)
             {
