@@ -44,6 +44,10 @@ namespace Security.Server.WorkerProcess.Services.Utility
             {
                 throw new RegistryHandlingException("Unable to create registry value", exception);
             }
+            finally
+            {
+                myKey?.Dispose();
+            }
 
             // Non-string values are converted, so a DWord of 1 comes back as "1".
             return regValue != null ? (string)Convert.ChangeType(regValue, typeof(string)) : null;
@@ -75,6 +79,10 @@ namespace Security.Server.WorkerProcess.Services.Utility
             catch (SecurityException exception)
             {
                 throw new RegistryHandlingException("Unable to create registry value", exception);
+            }
+            finally
+            {
+                myKey?.Dispose();
             }
         }
     }
