@@ -9,6 +9,8 @@ namespace Core.Utility.Abstractions
 		public Uri BaseAddress { get; set; }
 		public async Task<HttpResponseMessage> GetAsync(string requestUri)
 		{
+			if (BaseAddress != null)
+				return await HttpClient.GetAsync(new Uri(BaseAddress, requestUri ?? string.Empty));
 			return await HttpClient.GetAsync(requestUri);
 		}
 	}
