@@ -7,7 +7,10 @@ namespace Core.Utility.Abstractions
 		public Icon ExtractAssociatedIcon(string moduleFileName)
 		{
 			ValueGuard.ThrowIfNull(moduleFileName, nameof(moduleFileName));
-			return GetHighDefinitionIcon(Icon.ExtractAssociatedIcon(moduleFileName));
+			using (var extractedIcon = Icon.ExtractAssociatedIcon(moduleFileName))
+			{
+				return GetHighDefinitionIcon(extractedIcon);
+			}
 		}
 		public Icon GetIconFromFile(string filePath)
 		{
@@ -18,7 +21,10 @@ namespace Core.Utility.Abstractions
 		private static Icon GetHighDefinitionIcon(Icon icon)
 		{
 			var singleIcon = new MultiIcon().Add("extractedicon");
-			singleIcon.CreateFrom(icon.ToBitmap(), IconOutputFormat.Vista);
+			using (var bitmap = icon.ToBitmap())
+			{
+				singleIcon.CreateFrom(bitmap, IconOutputFormat.Vista);
+			}
 			return singleIcon.Icon;
 		}
 
