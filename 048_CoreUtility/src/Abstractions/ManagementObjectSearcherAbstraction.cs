@@ -12,27 +12,32 @@ namespace Core.Utility.Abstractions
 			ValueGuard.ThrowIfNull(processId, nameof(processId));
 			using (var managementObjectSearcher = new ManagementObjectSearcher(string.Format(CommandLineWmiQueryFormat, processId)))
 			{
-				var results = managementObjectSearcher.Get();
-
-				if (results.Count <= 0)
+				using (var results = managementObjectSearcher.Get())
 				{
-					return null;
-				}
-
-				foreach (var process in results)
-				{
-					var commandLine = process["CommandLine"]?.ToString();
-					if (commandLine != null)
+					if (results.Count <= 0)
 					{
-						Match match = Regex.Match(commandLine, @""".+"" (.*)");
-						if (match.Success)
+						return null;
+					}
+
+					foreach (var process in results)
+					{
+						string commandLine;
+						using (process)
 						{
-							return match.Groups[1].Value;
+							commandLine = process["CommandLine"]?.ToString();
+						}
+						if (commandLine != null)
+						{
+							Match match = Regex.Match(commandLine, @"""[^""]+"" (.*)");
+							if (match.Success)
+							{
+								return match.Groups[1].Value;
+							}
 						}
 					}
-				}
 
-				return null;
+					return null;
+				}
 			}
 		}
 	}
