@@ -66,7 +66,7 @@ namespace Core.Utility.Abstractions
 					{
 						return new ModuleAbstraction(process.MainModule.ModuleName, process.MainModule.FileName);
 					}
-					catch (NullReferenceException){}
+					catch (Exception retryException) when (retryException is Win32Exception || retryException is NullReferenceException){}
 				}
 				
 				return new ModuleAbstraction("unknown", "unknown") { IsUnknown = true };
