@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Xml;
 
@@ -26,16 +27,17 @@ namespace Core.Utility
         public override Type ResolveName(string typeName, string typeNamespace, Type declaredType, DataContractResolver knownTypeResolver)
         {
             Type type;
-            if (TypeDictionary.ContainsKey(typeName))
+            var key = typeNamespace + ":" + typeName;
+            if (TypeDictionary.ContainsKey(key))
             {
-                if (TypeDictionary.TryGetValue(typeName, out type))
+                if (TypeDictionary.TryGetValue(key, out type))
                 {
                     return type;
                 }
             }
             /// Find all available assemblies
             var query = from a in AppDomain.CurrentDomain.GetAssemblies()
-                        from t in a.GetTypes()
+                        from t in GetLoadableTypes(a)
                         select new { a, t };
             /// Apply filters to remove unwanted namespaces
             var typeEnumeration = (from a in query
@@ -50,14 +52,27 @@ namespace Core.Utility
             {
                 return knownTypeResolver.ResolveName(typeName, typeNamespace, declaredType, knownTypeResolver);
             }
-            /// Get first result and resolve the type
-            type = types.First();
-            if (!TypeDictionary.ContainsKey(typeName))
+            /// Get the result of the requested namespace, else the first, and resolve the type
+            type = types.FirstOrDefault(t => t.Assembly.FullName == typeNamespace || (typeNamespace?.EndsWith("/" + t.Namespace) ?? false))
+                   ?? types.First();
+            if (!TypeDictionary.ContainsKey(key))
             {
-                TypeDictionary.TryAdd(typeName, type);
+                TypeDictionary.TryAdd(key, type);
             }
 
             return type;
+        }
+
+        internal static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Core.Utility
             // Earlier versions wrote the full type name; the legacy classes keep its last part as their contract name.
             string contractName = typeName.Substring(typeName.LastIndexOf('.') + 1);
             type = (from assembly in AppDomain.CurrentDomain.GetAssemblies()
-                    from candidate in assembly.GetTypes()
+                    from candidate in ContractResourceResolver.GetLoadableTypes(assembly)
                     where LegacyNamespaces.Any(x => candidate.Namespace?.StartsWith(x) ?? false)
                           && (candidate.GetCustomAttribute<DataContractAttribute>()?.Name ?? candidate.Name) == contractName
                     select candidate).FirstOrDefault();
