@@ -22,7 +22,7 @@ namespace Core.Utility.Extensions
         public class ContinueOnOperationContextAwaiter : INotifyCompletion
         {
             private readonly ConfiguredTaskAwaitable.ConfiguredTaskAwaiter awaiter;
-            private OperationContext operationContext;
+            private OperationContext operationContext = OperationContext.Current;
 
             public ContinueOnOperationContextAwaiter(Task task, bool continueOnCapturedContext = true)
             {
@@ -60,7 +60,7 @@ namespace Core.Utility.Extensions
         public class ContinueOnOperationContextAwaiter<TResult> : INotifyCompletion
         {
             private readonly ConfiguredTaskAwaitable<TResult>.ConfiguredTaskAwaiter awaiter;
-            private OperationContext operationContext;
+            private OperationContext operationContext = OperationContext.Current;
 
             public ContinueOnOperationContextAwaiter(
                 Task<TResult> task,
