@@ -127,6 +127,7 @@ namespace Core.Utility.Filesystem
             watcher.OnChange -= this.Watcher_OnChange;
             watcher.OnDelete -= this.Watcher_OnDelete;
             watcher.OnError -= this.Watcher_OnError;
+            this.container.ReleaseComponent(watcher);
         }
 
         private void CreateWatchers(string filter)
