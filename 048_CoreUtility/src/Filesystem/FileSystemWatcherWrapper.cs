@@ -6,7 +6,7 @@ namespace Core.Utility.Filesystem
     using Diagnostics.Logging;
     using SystemInterface.IO;
 
-    public class FileSystemWatcherWrapper : IFileSystemWatcherWrapper
+    public class FileSystemWatcherWrapper : IFileSystemWatcherWrapper, IDisposable
     {
         private readonly FileSystemWatcher fileSystemWatcher;
 
@@ -34,6 +34,16 @@ namespace Core.Utility.Filesystem
         public event EventHandler<FileSystemEventArgs> FileCreated;
         public event EventHandler<FileSystemEventArgs> FileDeleted;
         public event EventHandler<RenamedEventArgs> FileRenamed;
+
+        public void Dispose()
+        {
+            this.fileSystemWatcher.EnableRaisingEvents = false;
+            this.fileSystemWatcher.Created -= this.FileSystemWatcherOnCreated;
+            this.fileSystemWatcher.Deleted -= this.FileSystemWatcherOnDeleted;
+            this.fileSystemWatcher.Renamed -= this.FileSystemWatcherOnRenamed;
+            this.fileSystemWatcher.Error -= this.FileSystemWatcherOnError;
+            this.fileSystemWatcher.Dispose();
+        }
 
         private void FileSystemWatcherOnCreated(object sender, FileSystemEventArgs e)
         {
