@@ -151,6 +151,7 @@ namespace Core.Utility
                 rule.Enabled = true;
                 rule.Action = NET_FW_ACTION_.NET_FW_ACTION_ALLOW;
                 rule.Protocol = (Int32)protocol;
+                rule.LocalPorts = portNumber;
                 rule.Profiles = currentProfiles;
                 AddRule(rule);
 
