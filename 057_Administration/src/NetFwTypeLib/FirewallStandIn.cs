@@ -18,6 +18,7 @@ namespace NetFwTypeLib
             public INetFwRules Rules => AllRules;
             public INetFwProfile CurrentProfile => this;
             public bool FirewallEnabled { get; set; } = true;
+            public void _VtblGap1_11() { }
         }
 
         public class FwMgr : INetFwMgr
@@ -31,6 +32,7 @@ namespace NetFwTypeLib
             public void Add(INetFwRule rule) { lock (rules) rules.Add(rule); }
             public void Remove(string name) { lock (rules) rules.RemoveAll(r => r.Name == name); }
             public IEnumerator GetEnumerator() { lock (rules) return rules.ToList().GetEnumerator(); }
+            public void _VtblGap1_1() { }
         }
 
         public class FwRule : INetFwRule2
@@ -44,6 +46,12 @@ namespace NetFwTypeLib
             public bool Enabled { get; set; }
             public int Profiles { get; set; }
             public NET_FW_ACTION_ Action { get; set; }
+            public void _VtblGap1_2() { }
+            public void _VtblGap2_2() { }
+            public void _VtblGap3_8() { }
+            public void _VtblGap4_2() { }
+            public void _VtblGap5_2() { }
+            public void _VtblGap6_2() { }
         }
     }
 }

@@ -43,6 +43,8 @@ namespace NetFwTypeLib
             set;
         }
 
+        void _VtblGap1_2();
+
         string ApplicationName
         {
             [MethodImpl(MethodImplOptions.InternalCall), DispId(3)][return: MarshalAs(UnmanagedType.BStr)]
@@ -50,6 +52,8 @@ namespace NetFwTypeLib
             [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
             set;
         }
+
+        void _VtblGap2_2();
 
         int Protocol
         {
@@ -67,6 +71,8 @@ namespace NetFwTypeLib
             set;
         }
 
+        void _VtblGap3_8();
+
         NET_FW_RULE_DIRECTION_ Direction
         {
             [MethodImpl(MethodImplOptions.InternalCall), DispId(11)]
@@ -74,6 +80,8 @@ namespace NetFwTypeLib
             [MethodImpl(MethodImplOptions.InternalCall), DispId(11)]
             set;
         }
+
+        void _VtblGap4_2();
 
         string InterfaceTypes
         {
@@ -91,6 +99,8 @@ namespace NetFwTypeLib
             set;
         }
 
+        void _VtblGap5_2();
+
         int Profiles
         {
             [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
@@ -98,6 +108,8 @@ namespace NetFwTypeLib
             [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
             set;
         }
+
+        void _VtblGap6_2();
 
         NET_FW_ACTION_ Action
         {
@@ -121,6 +133,7 @@ namespace NetFwTypeLib
     [ComImport, Guid("9C4C6277-5027-441E-AFAE-CA1F542DA009"), TypeIdentifier]
     public interface INetFwRules : IEnumerable
     {
+        void _VtblGap1_1();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
         void Add([In, MarshalAs(UnmanagedType.Interface)] INetFwRule rule);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
@@ -157,6 +170,8 @@ namespace NetFwTypeLib
     [ComImport, Guid("98325047-C671-4174-8D81-DEFCD3F03186"), TypeIdentifier]
     public interface INetFwPolicy2
     {
+        void _VtblGap1_11();
+
         INetFwRules Rules
         {
             [MethodImpl(MethodImplOptions.InternalCall), DispId(7)][return: MarshalAs(UnmanagedType.Interface)]
