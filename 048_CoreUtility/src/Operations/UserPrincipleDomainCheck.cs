@@ -9,7 +9,11 @@ namespace Core.Utility.Operations
         {
             try
             {
-                return UserPrincipal.Current.UserPrincipalName != null;
+                using (var principal = UserPrincipal.Current)
+                using (principal.Context)
+                {
+                    return principal.UserPrincipalName != null;
+                }
             }
             catch (PrincipalException)
             {
