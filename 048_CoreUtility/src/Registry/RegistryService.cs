@@ -153,7 +153,14 @@ namespace Core.Utility.Registry
             
             if (openSubKey != null)
             {
-                return GetRegistryStringKeyValue(openSubKey, valueName);
+                try
+                {
+                    return GetRegistryStringKeyValue(openSubKey, valueName);
+                }
+                finally
+                {
+                    openSubKey.Close();
+                }
             }
             return null;
         }
@@ -258,6 +265,10 @@ namespace Core.Utility.Registry
             catch (SecurityException e)
             {
                 throw new RegistryHandlingException("Unable to create registry value", e);
+            }
+            finally
+            {
+                regKey?.Close();
             }
         }
 
