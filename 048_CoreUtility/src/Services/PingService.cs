@@ -21,6 +21,27 @@ namespace Core.Utility.Services
                            {
                                IAsyncResult result = socket.BeginConnect(remoteAddress, portNumber, null, null);
                                status = result.AsyncWaitHandle.WaitOne(millisecondsTimeout, true);
+                               if (!status)
+                               {
+                                   socket.Close();
+                               }
+
+                               try
+                               {
+                                   socket.EndConnect(result);
+                               }
+                               catch (SocketException)
+                               {
+                                   status = false;
+                               }
+                               catch (ObjectDisposedException)
+                               {
+                                   status = false;
+                               }
+                               finally
+                               {
+                                   socket.Close();
+                               }
                            });
 
             return status;
