@@ -25,14 +25,15 @@ namespace Core.Utility.Services
 
             using (var context = new PrincipalContext(ContextType.Domain))
             {
-                var userPrincipal = UserPrincipal.FindByIdentity(context, username);
-
-                if (userPrincipal == null)
+                using (var userPrincipal = UserPrincipal.FindByIdentity(context, username))
                 {
-                    throw new SecurityException("Unable to retrieve user principal for username " + claimsPrincipal.Identity.Name);
-                }
+                    if (userPrincipal == null)
+                    {
+                        throw new SecurityException("Unable to retrieve user principal for username " + claimsPrincipal.Identity.Name);
+                    }
 
-                upn = userPrincipal.UserPrincipalName;
+                    upn = userPrincipal.UserPrincipalName;
+                }
             }
 
             userPrincipalCache.AddOrUpdate(username, upn, (x, y) => y);
