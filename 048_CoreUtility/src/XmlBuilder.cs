@@ -424,7 +424,7 @@ namespace Core.Utility
 
         public void SetAttribute(string name, object defaultValue, object value)
         {
-            SetAttribute(name, defaultValue == value ? null : value);
+            SetAttribute(name, Equals(defaultValue, value) ? null : value);
         }
 
         public void SetAttribute(string name, object value)
@@ -467,7 +467,7 @@ namespace Core.Utility
 
         public void SetText(string name, object defaultValue, object value)
         {
-            SetText(name, defaultValue == value ? null : value);
+            SetText(name, Equals(defaultValue, value) ? null : value);
         }
 
         public void SetText(string name, object value)
@@ -478,7 +478,7 @@ namespace Core.Utility
             {
                 if (select != null)
                 {
-                    Element.RemoveChild(select);
+                    select.ParentNode.RemoveChild(select);
                 }
             }
             else
@@ -600,15 +600,22 @@ namespace Core.Utility
 
             foreach (var i in (IDictionary<string, object>)node)
             {
-                if (i.Value.GetType() == typeof(ExpandoObject))
+                if (i.Value?.GetType() == typeof(ExpandoObject))
                 {
                     objs.Add(ExpandoToXML(i.Value, "<" + i.Key + " />"));
                 }
-                else if (i.Value.GetType() == typeof(List<object>))
+                else if (i.Value?.GetType() == typeof(List<object>))
                 {
                     foreach (var j in (List<object>)i.Value)
                     {
-                        objs.Add(ExpandoToXML(j, "<" + i.Key + " />"));
+                        if (j is ExpandoObject)
+                        {
+                            objs.Add(ExpandoToXML(j, "<" + i.Key + " />"));
+                        }
+                        else
+                        {
+                            objs.Add(new XElement(i.Key, j));
+                        }
                     }
                 }
                 else
@@ -656,10 +663,12 @@ namespace Core.Utility
                 }
 
                 // Replace the old node with a clone of the new node
-                return (XmlElement)oldNode.ParentNode.ReplaceChild(clone, oldNode);
+                oldNode.ParentNode.ReplaceChild(clone, oldNode);
+                return (XmlElement)clone;
             }
 
-            return (XmlElement)oldNode.ParentNode.ReplaceChild(newNode, oldNode);
+            oldNode.ParentNode.ReplaceChild(newNode, oldNode);
+            return (XmlElement)newNode;
         }
     }
 }
