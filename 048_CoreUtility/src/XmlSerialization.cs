@@ -69,6 +69,10 @@ namespace Core.Utility
             {
                 return null;
             }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
 
         public bool TryDeserialize<T>(string inputXml, out T value) where T : class, new()
@@ -110,7 +114,7 @@ namespace Core.Utility
                     value = this.Deserialize<T>(inputXml);
                 }
 
-                return true;
+                return value != null;
             }
             catch
             {
