@@ -174,7 +174,7 @@ namespace Server.Provider.BrowserControl.UserControls
 
         public override void SetZoomPercentage(int zoomPercentage)
         {
-            if (GetZoomPercentage() == zoomPercentage || zoomPercentage < 1 || zoomPercentage > 500)
+            if ((GetZoomPercentage() == zoomPercentage && zoomLevelOnLoading == zoomPercentage) || zoomPercentage < 1 || zoomPercentage > 500)
             {
                 return;
             }
@@ -273,6 +273,11 @@ namespace Server.Provider.BrowserControl.UserControls
 
         private void Browser_LoadError(object sender, LoadErrorEventArgs e)
         {
+            if (!e.Frame.IsMain)
+            {
+                return;
+            }
+
             switch (e.ErrorCode)
             {
                 case CefErrorCode.Aborted:
