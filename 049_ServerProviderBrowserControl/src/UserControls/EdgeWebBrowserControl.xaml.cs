@@ -70,7 +70,7 @@ namespace Server.Provider.BrowserControl.UserControls
 
         public override int GetZoomPercentage()
         {
-            var zoomLevel = 1.0;
+            var zoomLevel = zoomLevelOnLoading > 0 ? zoomLevelOnLoading / 100.0 : 1.0;
             WpfUiThreadService.RunOnUiThreadBlocking(() =>
             {
                 if (!browserFirstNavigation)
