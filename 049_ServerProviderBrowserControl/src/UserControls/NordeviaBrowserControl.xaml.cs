@@ -60,7 +60,7 @@ namespace Server.Provider.BrowserControl.UserControls
         {
             try
             {
-                RefreshBrowser();
+                Dispatcher.Invoke(new Action(RefreshBrowser));
             }
             catch (Exception e)
             {
