@@ -176,7 +176,7 @@ namespace NativeAPIs.SQXEasy
         private static void CopyBitmapInfoHeader(SqxSnapshotParams snapshotParams,
             ref BitmapCallbackInformation callbackInformation)
         {
-            if (snapshotParams.BitmapPointer == IntPtr.Zero)
+            if (snapshotParams.BitmapPointer == IntPtr.Zero || snapshotParams.BitmapInfoHeaderPointer == IntPtr.Zero)
             {
                 callbackInformation.BitmapInfoHeader = new BitmapInfoHeader();
                 callbackInformation.Error = (int)SqxErrorCode.SOLLETRO_E_ILLEGALARGUMENT;
