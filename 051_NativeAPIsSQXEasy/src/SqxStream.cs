@@ -414,6 +414,7 @@ namespace NativeAPIs.SQXEasy
             {
                 SqxApi.SetAudioVolume(SqxHandle, 100);
                 SqxApi.SetAudioPersistence(SqxHandle, true);
+                audioPersistent = true;
                 IsAudioEnabled = true;
             }
             catch (ArgumentNullException)
@@ -435,6 +436,7 @@ namespace NativeAPIs.SQXEasy
             try
             {
                 SqxApi.SetAudioPersistence(SqxHandle, false);
+                audioPersistent = false;
                 SqxApi.SetAudioVolume(SqxHandle, 0);
                 IsAudioEnabled = false;
             }
