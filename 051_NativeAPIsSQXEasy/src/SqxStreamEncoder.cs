@@ -73,7 +73,11 @@ namespace NativeAPIs.SQXEasy
       {
         this.managedSqxApi.StartStream(out num, ref sqxStreamInfo, out address);
         if (string.IsNullOrEmpty(address))
+        {
           this.Log("SqxStreamEncoder::StartStream > stream address is null or empty");
+          this.managedSqxApi.StopStream(num);
+          throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to start stream - stream address is null or empty");
+        }
         else
           this.streamHandles.Add(address, num);
       }
