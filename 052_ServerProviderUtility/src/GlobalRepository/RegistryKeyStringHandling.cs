@@ -51,6 +51,13 @@ namespace Server.Provider.Utility.GlobalRepository
             {
                 throw new RegistryHandlingException("Unable to create registry value", securityException);
             }
+            finally
+            {
+                if (rkSettingsKey != null)
+                {
+                    rkSettingsKey.Close();
+                }
+            }
         }
 
         public string GetRegistryValue(string regKey)
@@ -82,6 +89,13 @@ namespace Server.Provider.Utility.GlobalRepository
             catch (SecurityException securityException)
             {
                 throw new RegistryHandlingException("Unable to create registry value", securityException);
+            }
+            finally
+            {
+                if (rkSettingsKey != null)
+                {
+                    rkSettingsKey.Close();
+                }
             }
 
             return regValue != null ? (string)Convert.ChangeType(regValue, typeof(string)) : null;
