@@ -74,21 +74,23 @@ namespace Server.Provider.Utility.Helpers
             if (shiftLeft != 0)
             {
                 correctedRectangle.X -= shiftLeft;
+                correctedRectangle.Width += shiftLeft;
             }
 
             var shiftUp = rectangle.Y % stepSize.Height;
             if (shiftUp != 0)
             {
                 correctedRectangle.Y -= shiftUp;
+                correctedRectangle.Height += shiftUp;
             }
 
-            var extendWidth = rectangle.Width % stepSize.Width;
+            var extendWidth = correctedRectangle.Width % stepSize.Width;
             if (extendWidth != 0)
             {
                 correctedRectangle.Width += stepSize.Width - extendWidth;
             }
 
-            var extendHeight = rectangle.Height % stepSize.Height;
+            var extendHeight = correctedRectangle.Height % stepSize.Height;
             if (extendHeight != 0)
             {
                 correctedRectangle.Height += stepSize.Height - extendHeight;
