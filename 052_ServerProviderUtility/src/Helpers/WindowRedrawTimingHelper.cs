@@ -57,9 +57,10 @@ namespace Server.Provider.Utility.Helpers
 
         private int GetIntRegValue(string key, int defaultValue)
         {
+            SystemInterface.Microsoft.Win32.IRegistryKey wallControlSectionRegKey = null;
             try
             {
-                var wallControlSectionRegKey = this.GetWallControlSectionRegKey();
+                wallControlSectionRegKey = this.GetWallControlSectionRegKey();
                 var regValue = this.windowsRegistryReaderService.GetRegistryStringKeyValue(wallControlSectionRegKey, key);
 
                 return regValue != null && int.TryParse(regValue, out int value) && value > 0 ? value : defaultValue;
@@ -68,6 +69,10 @@ namespace Server.Provider.Utility.Helpers
             {
                 return defaultValue;
             }
+            finally
+            {
+                wallControlSectionRegKey?.Close();
+            }
         }
 
         private SystemInterface.Microsoft.Win32.IRegistryKey GetWallControlSectionRegKey()
@@ -75,9 +80,16 @@ namespace Server.Provider.Utility.Helpers
             var nordeviaRootRegKey = this.windowsRegistryReaderService.OpenSubKeyFromBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, this.nordeviaRoot, false, Microsoft.Win32.RegistryView.Registry64);
             if (nordeviaRootRegKey != null)
             {
-                var wallControlSectionRegKey = this.windowsRegistryReaderService.OpenSubKey(nordeviaRootRegKey, this.wallControlSubKey, false);
+                try
+                {
+                    var wallControlSectionRegKey = this.windowsRegistryReaderService.OpenSubKey(nordeviaRootRegKey, this.wallControlSubKey, false);
 
-                return wallControlSectionRegKey;
+                    return wallControlSectionRegKey;
+                }
+                finally
+                {
+                    nordeviaRootRegKey.Close();
+                }
             }
 
             throw new RegistryHandlingException($"Failed to open {this.nordeviaRoot}");
