@@ -328,6 +328,7 @@ namespace Server.Provider.Utility {
 
         private void Destroy()
         {
+            if (container == null) { return; }
             container.HandleAvailable -= OnHandleAvailable;
             Unloaded -= UserControl_Unloaded;
             Loaded -= UserControl_Loaded;
