@@ -141,7 +141,7 @@ namespace Server.Provider.Utility
                 }
             }
 
-            var parentTypedProp = parentDefaults?.Defaults[type];
+            var parentTypedProp = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
             // This next check keeps running checks until we run this until we reach the base source
             // at which point the parent defaults may still not be set so we then use the provider default
@@ -163,7 +163,7 @@ namespace Server.Provider.Utility
                 }
             }
 
-            var parentTypedProp = parentDefaults?.Defaults[type];
+            var parentTypedProp = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
             // This next check keeps running checks until we run this until we reach the base source
             // at which point the parent defaults may still not be set so we then use the provider default
@@ -184,7 +184,7 @@ namespace Server.Provider.Utility
                 }
             }
 
-            var parentTypedProp = parentDefaults?.Defaults[type];
+            var parentTypedProp = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
             // This next check keeps running checks until we run this until we reach the base source
             // at which point the parent defaults may still not be set so we then use the provider default
@@ -205,7 +205,7 @@ namespace Server.Provider.Utility
                 }
             }
 
-            var parentTypedProp = parentDefaults?.Defaults[type];
+            var parentTypedProp = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
             // This next check keeps running checks until we run this until we reach the base source
             // at which point the parent defaults may still not be set so we then use the provider default.

@@ -93,7 +93,7 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults?.Defaults[type];
+			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
 			if (pProperty != null)
 			{
@@ -232,7 +232,7 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults?.Defaults[type];
+			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
 			if (pProperty != null)
 			{
@@ -371,7 +371,7 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults?.Defaults[type];
+			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
 			if (pProperty != null)
 			{
@@ -478,7 +478,7 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults?.Defaults[type];
+			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
 			if (pProperty != null)
 			{
