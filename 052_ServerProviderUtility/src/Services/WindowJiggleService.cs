@@ -39,7 +39,7 @@ namespace Server.Provider.Utility.Services
                 return;
             }
 
-            SetWindowPosFlags flags = SetWindowPosFlags.SWP_HIDEWINDOW | SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_ASYNCWINDOWPOS | SetWindowPosFlags.SWP_NOACTIVATE | SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_NOSENDCHANGING | SetWindowPosFlags.SWP_NOREPOSITION | SetWindowPosFlags.SWP_FRAMECHANGED | SetWindowPosFlags.SWP_STATECHANGED | SetWindowPosFlags.SWP_SHOWWINDOW;
+            SetWindowPosFlags flags = SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_ASYNCWINDOWPOS | SetWindowPosFlags.SWP_NOACTIVATE | SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_NOSENDCHANGING | SetWindowPosFlags.SWP_NOREPOSITION | SetWindowPosFlags.SWP_FRAMECHANGED | SetWindowPosFlags.SWP_STATECHANGED;
 
             // Slightly smaller first.
             User32.SetWindowPos(hwnd, IntPtr.Zero, rect.Left, rect.Top, rect.Right - rect.Left - 1, rect.Bottom - rect.Top - 1, flags);
