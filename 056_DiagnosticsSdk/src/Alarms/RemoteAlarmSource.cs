@@ -27,7 +27,15 @@ namespace Diagnostics.Sdk.Alarms
                 throw new ArgumentOutOfRangeException(nameof(keepAliveTimeInSeconds), "Keep alive time must be greater than 0.1 seconds");
 
             _alarmSourceClient = new RemoteAlarmSourceClient(this, endpointAddress, channelBinding);
-            _alarmSourceClient.Register();
+            try
+            {
+                _alarmSourceClient.Register();
+            }
+            catch
+            {
+                _alarmSourceClient.Dispose();
+                throw;
+            }
 
             _keepAliveTime = TimeSpan.FromSeconds(keepAliveTimeInSeconds);
             _cancellationTokenSource = new CancellationTokenSource();
@@ -77,7 +85,13 @@ namespace Diagnostics.Sdk.Alarms
             if (isDisposing)
             {
                 _cancellationTokenSource.Cancel();
-                _keepAliveTask.Wait();
+                try
+                {
+                    _keepAliveTask.Wait();
+                }
+                catch (AggregateException)
+                {
+                }
                 _keepAliveTask.Dispose();
                 _alarmSourceClient.Dispose();
             }
@@ -92,7 +106,13 @@ namespace Diagnostics.Sdk.Alarms
                 await Task.Delay(_keepAliveTime).ConfigureAwait(false);
                 if (_cancellationTokenSource.IsCancellationRequested)
                     break;
-                _alarmSourceClient.KeepAlive();
+                try
+                {
+                    _alarmSourceClient.KeepAlive();
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -166,7 +186,8 @@ namespace Diagnostics.Sdk.Alarms
                 if (_isDisposed)
                     return;
 
-                _remoteAlarmService.Dispose();
+                if (isDisposing)
+                    _remoteAlarmService.Dispose();
 
                 _isDisposed = true;
             }
