@@ -90,7 +90,15 @@ namespace Diagnostics.Sdk.Utilities
             }
             finally
             {
-                GetOrCreateClientChannel();
+                try
+                {
+                    GetOrCreateClientChannel();
+                }
+                catch (Exception ex)
+                {
+                    Trace.WriteLine("Failed to re-establish remote service channel due to exception:");
+                    Trace.Write(ex);
+                }
             }
         }
 
@@ -108,7 +116,15 @@ namespace Diagnostics.Sdk.Utilities
             }
             finally
             {
-                GetOrCreateClientChannel();
+                try
+                {
+                    GetOrCreateClientChannel();
+                }
+                catch (Exception ex)
+                {
+                    Trace.WriteLine("Failed to re-establish remote service channel due to exception:");
+                    Trace.Write(ex);
+                }
             }
         }
 
@@ -138,6 +154,14 @@ namespace Diagnostics.Sdk.Utilities
             if (isDisposing)
             {
                 CloseClientChannel();
+                try
+                {
+                    ChannelFactory?.Close();
+                }
+                catch
+                {
+                    ChannelFactory?.Abort();
+                }
             }
 
             _isDisposed = true;
@@ -182,6 +206,8 @@ namespace Diagnostics.Sdk.Utilities
             {
                 if (_currentChannel != null && _currentChannel.State != CommunicationState.Faulted)
                     _currentChannel.Close();
+                else
+                    _currentChannel?.Abort();
             }
             catch
             {
