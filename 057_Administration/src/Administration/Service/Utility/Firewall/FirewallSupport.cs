@@ -133,7 +133,7 @@ namespace Administration.Service.Utility.Firewall
 
         private bool CreateFirewallRule(string ruleName, int portNumber, string exePath, NET_FW_IP_PROTOCOL_ protocol, NET_FW_RULE_DIRECTION_ ruleDirection)
         {
-            if (!RuleExists(ruleName))
+            if (!GetPolicyInstance.Rules.OfType<INetFwRule2>().Any(x => x.Name == ruleName && x.Protocol == (int)protocol))
             {
                 logger.Trace("CreateFirewallRule: Rule does not exist");
                 var rule = GetNewRule;
