@@ -203,7 +203,7 @@ namespace Core.Language.Internal
                 }
                 catch
                 {
-                    return default(T);
+                    throw;
                 }
             }
         }
