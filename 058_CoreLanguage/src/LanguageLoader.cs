@@ -225,7 +225,8 @@ namespace Core.Language
 
             var temp2 = path.Substring(0, path.IndexOf(":", StringComparison.Ordinal) + 1);
             var temp = path.Substring(0, path.IndexOf(":", StringComparison.Ordinal) + 1);
-            path = path.Replace(temp, string.Empty);
+            if (temp.Length > 0)
+            { path = path.Replace(temp, string.Empty); }
 
             if (!fileHelper.FolderExists(path))
             {
@@ -300,7 +301,7 @@ namespace Core.Language
 
             try
             {
-                var allText = translations.Element.SelectMany(e => e.Text).Concat(translations.Application.Text);
+                var allText = translations.Element.SelectMany(e => e.Text).Concat(translations.Error.SelectMany(e => e.Text)).Concat(translations.Application.Text);
 
                 foreach (var text in allText)
                 {

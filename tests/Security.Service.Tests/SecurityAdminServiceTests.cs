@@ -5,7 +5,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security;
 using Castle.Windsor;
+using Core.Language;
+using Core.Language.Interface.Language;
 using Core.Utility.Interfaces;
+using Core.Utility.Models;
 using Security.Data;
 using SecurityInfrastructure;
 using SecurityInfrastructure.Entities;
@@ -153,6 +156,18 @@ namespace Security.Service.Tests
             var error = await Assert.ThrowsAnyAsync<Exception>(() => service.GetAllLdapUsers());
             Assert.Equal("Novell.Directory.Ldap.LdapException", error.GetType().FullName);
             Assert.Equal("Connect Error", error.Message);
+        }
+
+        [Fact]
+        public void LanguageLoadsAsTheServerStartsInItsOwnFolder()
+        {
+            // The wall server starts the security server with the program's folder, which holds the
+            // translations, as its working directory; here that path has no drive letter.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+
+            container.Resolve<ILanguageInitializer>().Initialise(container.Resolve<IUserSettings>().Get<string>(UserSettingKeys.ApplicationLanguage));
+
+            Assert.Equal("English", container.Resolve<LanguageTranslation>().FriendlyName);
         }
 
         private static int FreePort()
