@@ -65,7 +65,10 @@ namespace Security.Client.Factories
         {
             var editRoleViewModel = await CreateEditRoleViewModel();
 
-            editRoleViewModel.PermissionsViewModel = await permissionsViewModelFactory.CreateWallPermissionsViewModelAsync(editRoleViewModel.SelectedWall.Id);
+            if(editRoleViewModel.SelectedWall != null)
+            {
+                editRoleViewModel.PermissionsViewModel = await permissionsViewModelFactory.CreateWallPermissionsViewModelAsync(editRoleViewModel.SelectedWall.Id);
+            }
 
             return editRoleViewModel;
         }
