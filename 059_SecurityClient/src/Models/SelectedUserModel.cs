@@ -210,6 +210,7 @@ namespace Security.Client.Models
         /// </summary>
         public void ClearSelectedRole()
         {
+            currentlySelectedRole = null;
             assignedUsers.Clear();
 
             FlagDuplicateUsers();
