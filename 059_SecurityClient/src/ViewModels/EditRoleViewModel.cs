@@ -256,7 +256,7 @@ namespace Security.Client.ViewModels
 
         private bool AreDifferent(string firstString, string secondString)
         {
-            return !firstString.Equals(secondString, System.StringComparison.OrdinalIgnoreCase);
+            return !firstString.Equals(secondString, System.StringComparison.Ordinal);
         }
 
         private void ModelOnPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
