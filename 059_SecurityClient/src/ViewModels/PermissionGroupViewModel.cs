@@ -76,9 +76,9 @@ namespace Security.Client.ViewModels
             get => permissionViewModels;
             set
             {
-                permissionViewModels = new ObservableCollection<PermissionViewModel>(value);
-
                 RemovePropertyChangedHandlers(permissionViewModels);
+
+                permissionViewModels = new ObservableCollection<PermissionViewModel>(value);
 
                 permissionViewModels.CollectionChanged += PermissionViewModels_CollectionChanged;
 
@@ -344,7 +344,7 @@ namespace Security.Client.ViewModels
         {
             if (activites1.Count != activites2.Count)
             {
-                return false;
+                return true;
             }
 
             return activites1.Where((t, count) => !t.PermissionGranted.Equals(activites2[count].PermissionGranted)).Any();
@@ -365,6 +365,7 @@ namespace Security.Client.ViewModels
             }
 
             ignoreAccessPermissionPropertyChangedNotifications = false;
+            UpdateAllCheckBox();
         }
 
         private void HandleAllCommand(bool? isCheckedParam)
