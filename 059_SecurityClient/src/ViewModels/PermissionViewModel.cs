@@ -50,7 +50,6 @@ namespace Security.Client.ViewModels
                 {
                     var viewModel = new SecurityActivityViewModel(activity, translate);
                     ActivityViewModels.Add(viewModel);
-                    viewModel.PropertyChanged += ActivityViewModel_PropertyChanged;
                 }
             }
         }
