@@ -7,7 +7,7 @@ using Server.ServiceReference.Exceptions;
 using Server.ServiceReference.Services;
 using System.Diagnostics;
 using System.Net.Http;
-using System.Threading;
+using Core.Utility;
 using System.Threading.Tasks;
 using Core.Language.Interface.Language;
 using Server.ServiceReference.WebAPI.DesktopServer;
@@ -39,7 +39,7 @@ namespace Server.ServiceReference
             this.messageBoxWrapper = messageBoxWrapper;
             this.translate = translate;
 
-            httpClient = new HttpClient(new SignalRConnectionIdHandler(internalSignalRHubService, new HttpClientHandler { UseDefaultCredentials = true }))
+            httpClient = new HttpClient(new SignalRConnectionIdHandler(() => internalSignalRHubService.ConnectionId, new HttpClientHandler { UseDefaultCredentials = true }))
             {
                 Timeout = TimeSpan.FromSeconds(11)
             };
@@ -86,29 +86,6 @@ namespace Server.ServiceReference
         private void InternalSignalRHubServiceOnReconnected(object sender, EventArgs e)
         {
             NativeDiagnostics.Log($"SignalR reconnected, changing SignalRConnectionId header to {internalSignalRHubService.ConnectionId}");
-        }
-
-        private sealed class SignalRConnectionIdHandler : DelegatingHandler
-        {
-            private readonly IInternalSignalRHubService hubService;
-
-            public SignalRConnectionIdHandler(IInternalSignalRHubService hubService, HttpMessageHandler innerHandler)
-                : base(innerHandler)
-            {
-                this.hubService = hubService;
-            }
-
-            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-            {
-                var connectionId = hubService.ConnectionId;
-                if (!string.IsNullOrEmpty(connectionId))
-                {
-                    request.Headers.Remove("SignalRConnectionId");
-                    request.Headers.Add("SignalRConnectionId", connectionId);
-                }
-
-                return base.SendAsync(request, cancellationToken);
-            }
         }
 
         public async Task UpdateWallFrames(Guid wallId, UpdateWallFrameRequest updateWallRequest)

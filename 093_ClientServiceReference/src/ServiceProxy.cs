@@ -64,32 +64,9 @@ namespace Client.ServiceReference
             WallServerSignalRHubService = wallServerSignalRHubService;
             WallServerSignalRHubService.Disconnected += SignalRHubServiceOnDisconnected;
 
-            httpClient = new HttpClient(new SignalRConnectionIdHandler(wallServerSignalRHubService, new HttpClientHandler { UseDefaultCredentials = true })) { Timeout = TimeSpan.FromSeconds(11) };
+            httpClient = new HttpClient(new SignalRConnectionIdHandler(() => wallServerSignalRHubService.ConnectionId, new HttpClientHandler { UseDefaultCredentials = true })) { Timeout = TimeSpan.FromSeconds(11) };
 
             httpClient.DefaultRequestHeaders.Add("OfficialClientRequest", "true");
-        }
-
-        private sealed class SignalRConnectionIdHandler : DelegatingHandler
-        {
-            private readonly IWallServerSignalRHubService hubService;
-
-            public SignalRConnectionIdHandler(IWallServerSignalRHubService hubService, HttpMessageHandler innerHandler)
-                : base(innerHandler)
-            {
-                this.hubService = hubService;
-            }
-
-            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-            {
-                var connectionId = hubService.ConnectionId;
-                if (request.Headers.Contains("SignalRConnectionId") && !string.IsNullOrEmpty(connectionId))
-                {
-                    request.Headers.Remove("SignalRConnectionId");
-                    request.Headers.Add("SignalRConnectionId", connectionId);
-                }
-
-                return base.SendAsync(request, cancellationToken);
-            }
         }
 
         private void SignalRHubServiceOnDisconnected(object sender, EventArgs e)
