@@ -27,8 +27,7 @@ namespace Security.Client.ViewModels.Users
             Id = wall.Id;
             Name = wall.Name;
             this.matchingCells = wallRoleAssignmentViewModel.Rows
-                .SelectMany(row => row.Cells.Where(cell => cell.WallId == Id))
-                .ToList();
+                .SelectMany(row => row.Cells.Where(cell => cell.WallId == Id));
             SetIsSelectedProperty();
             SetIsEnabledProperty();
             this.wallRoleAssignmentViewModel.Rows.CollectionChanged += RowsOnCollectionChanged;
@@ -105,6 +104,12 @@ namespace Security.Client.ViewModels.Users
 
         private void RowsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs notifyCollectionChangedEventArgs)
         {
+            foreach (var matchingCell in this.matchingCells)
+            {
+                matchingCell.PropertyChanged -= CellOnPropertyChanged;
+                matchingCell.PropertyChanged += CellOnPropertyChanged;
+            }
+
             SetIsSelectedProperty();
             SetIsEnabledProperty();
         }
