@@ -24,6 +24,8 @@ namespace Security.Client.ViewModels.Users
         private SortedList<string, IEnumerable<SortedListItemViewModel>> users;
         private bool isBusy;
         private bool isImportUsersOpen;
+        private Timer flyoutOpenDelayTimer;
+        private int importInProgress;
 
         public ImportUsersViewModel(
             IUserImporter userImporter,
@@ -105,7 +107,8 @@ namespace Security.Client.ViewModels.Users
         public void ImportUserFlyout_OnContextMenuOpening()
         {
             const int delayMilliseconds = 500;
-            var _ = new Timer(FlyoutOpenDelayCallback, null, delayMilliseconds, 0);
+            flyoutOpenDelayTimer?.Dispose();
+            flyoutOpenDelayTimer = new Timer(FlyoutOpenDelayCallback, null, delayMilliseconds, 0);
         }
 
         private bool CanSelectAllUsers(bool? isSelected)
@@ -126,12 +129,27 @@ namespace Security.Client.ViewModels.Users
 
         private async Task<bool> ImportUsersAsync()
         {
-            wpfUiThreadService.RunOnUiThread(StartImportingBusyFlag);
-            var Users = await userImporter.GetAllLdapUsers(); //User is IEnum<LdapUSer>
+            if (Interlocked.CompareExchange(ref importInProgress, 1, 0) != 0)
+            {
+                return false;
+            }
+            try
+            {
+                wpfUiThreadService.RunOnUiThread(StartImportingBusyFlag);
+                var Users = await userImporter.GetAllLdapUsers(); //User is IEnum<LdapUSer>
         
-            this.Users = sortedListItemViewModelFactory.CreateGroupedListFrom(Users, new RelayCommand(ToggleCommand)); //sorted view model
-            wpfUiThreadService.RunOnUiThread(StopImportingBusyFalg);
-            return true;
+                this.Users = sortedListItemViewModelFactory.CreateGroupedListFrom(Users, new RelayCommand(ToggleCommand)); //sorted view model
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            finally
+            {
+                wpfUiThreadService.RunOnUiThread(StopImportingBusyFalg);
+                Interlocked.Exchange(ref importInProgress, 0);
+            }
         }
 
         private void CommitSelectedUsers()
