@@ -156,7 +156,7 @@ namespace Security.Client.ViewModels.Users
 
         private void PopulateWallCollections()
         {
-            var assignedWalls = securityUser.Roles.Select(wallRole => wallRole.Wall).ToList();
+            var assignedWalls = securityUser.Roles.Select(wallRole => wallRole.Wall).Distinct().ToList();
 
             foreach (var wall in assignedWalls)
             {
@@ -221,7 +221,7 @@ namespace Security.Client.ViewModels.Users
         {
             ValueGuard.ThrowIfNull(SelectedWallToAssign, "SelectedWallToAssign");
 
-            var addToWall = AssignedWalls.FirstOrDefault(wall => wall.Equals(selectedWall));
+            var addToWall = AssignedWalls.FirstOrDefault(wall => wall.Equals(SelectedWallToAssign));
             if (addToWall is null)
             {
                 return;
@@ -293,6 +293,7 @@ namespace Security.Client.ViewModels.Users
 
             await clientSecurityRepositories.ClientUserRepository.UpdateUserRolesAsync(securityUserUpdates);
             AssignedWalls.Clear();
+            UnassignedWalls.Clear();
             await userDetailsViewModelFactory.UpdateUserDetailsViewModelAsync(this);
             PopulateWallCollections();
             PopulateRolesCollection();
