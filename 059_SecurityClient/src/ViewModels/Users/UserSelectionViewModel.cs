@@ -114,7 +114,7 @@ namespace Security.Client.ViewModels.Users
 		private void RemoveSelectedUsers()
 		{
 			var currentSelectedUsers = SelectedUsersModel.SelectedUsers;
-			var userIds = selectedUsersList.Select(user => user.DatabaseId).ToList();
+			var userIds = currentSelectedUsers.Select(user => user.DatabaseId).ToList();
 
 			if (AreAnyUsersAssignedToRoles(userIds))
 			{
