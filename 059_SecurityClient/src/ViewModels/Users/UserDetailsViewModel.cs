@@ -291,7 +291,16 @@ namespace Security.Client.ViewModels.Users
                 securityUserUpdates.Add(securityUserUpdateForWall);
             }
 
-            await clientSecurityRepositories.ClientUserRepository.UpdateUserRolesAsync(securityUserUpdates);
+            try
+            {
+                await clientSecurityRepositories.ClientUserRepository.UpdateUserRolesAsync(securityUserUpdates);
+            }
+            catch (Exception)
+            {
+                // A failed update leaves the details as they are rather than end the application.
+                return;
+            }
+
             AssignedWalls.Clear();
             UnassignedWalls.Clear();
             await userDetailsViewModelFactory.UpdateUserDetailsViewModelAsync(this);

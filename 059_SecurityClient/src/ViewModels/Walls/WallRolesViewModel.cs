@@ -71,11 +71,28 @@ namespace Security.Client.ViewModels.Walls
 
         public async Task<ISecurityViewModel> UpdateAsync()
         {
-            return await Task.Run<WallRolesViewModel>(() =>
+            IsBusy = true;
+            WallRoleAssignmentViewModel wallRoleAssignmentViewModel = null;
+            try
             {
-                BuildWallRoleAssignmentViewModel();
-                return this;
-            });
+                wallRoleAssignmentViewModel = await CreateWallRoleAssignmentAsync();
+            }
+            finally
+            {
+                UpdateViewModel(wallRoleAssignmentViewModel);
+            }
+
+            return this;
+        }
+
+        private async Task<WallRoleAssignmentViewModel> CreateWallRoleAssignmentAsync()
+        {
+            var getServersTask = this.wallRolesModel.GetServersAsync();
+            var getRolesTask = this.wallRolesModel.GetRolesAsync();
+
+            await Task.WhenAll(getServersTask, getRolesTask);
+
+            return this.wallRoleAssignmentViewModelFactory.Create(getServersTask.Result, getRolesTask.Result);
         }
 
         private void RemoveAllRolesFromWalls()
@@ -132,7 +149,15 @@ namespace Security.Client.ViewModels.Walls
                 return;
             }
 
-            await this.wallRolesModel.UpdateRolesAsync(changedCells);
+            try
+            {
+                await this.wallRolesModel.UpdateRolesAsync(changedCells);
+            }
+            catch (Exception)
+            {
+                // Keep the pending changes so the commit can be retried.
+                return;
+            }
 
             BuildWallRoleAssignmentViewModel();
 
