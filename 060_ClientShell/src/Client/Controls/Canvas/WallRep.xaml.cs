@@ -194,7 +194,7 @@ namespace Client.Controls.Canvas
         {
             get
             {
-                return (SolidColorBrush)GetValue(NordeviaScreenFillColorProperty);
+                return (Brush)GetValue(NordeviaScreenFillColorProperty);
             }
             set
             {
