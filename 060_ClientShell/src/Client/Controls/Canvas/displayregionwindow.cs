@@ -303,8 +303,8 @@ public partial class DisplayRegionWindow : UserControl, INotifyPropertyChanged
         var borderFrameworkFactory = new FrameworkElementFactory(typeof(Border));
         borderFrameworkFactory.SetValue(Border.BorderBrushProperty, border.BorderBrush);
         borderFrameworkFactory.SetValue(Border.BorderThicknessProperty, border.BorderThickness);
-        borderFrameworkFactory.SetValue(HeightProperty, Height * scale.ScaleY);
-        borderFrameworkFactory.SetValue(WidthProperty, Width * scale.ScaleX);
+        borderFrameworkFactory.SetValue(HeightProperty, border.ActualHeight * scale.ScaleY);
+        borderFrameworkFactory.SetValue(WidthProperty, border.ActualWidth * scale.ScaleX);
         template.VisualTree = borderFrameworkFactory;
         return template;
     }
