@@ -21,7 +21,9 @@ namespace Client.Shell.ConnectionTab.Comparers
             {
                 if (wallOneInformation.IsBlueprintwall)
                 {
-                    return -1;
+                    return wallTwoInformation.IsBlueprintwall
+                        ? string.Compare(wallOneInformation.WallName, wallTwoInformation.WallName, StringComparison.CurrentCulture)
+                        : -1;
                 }
 
                 if (!wallTwoInformation.IsBlueprintwall)
