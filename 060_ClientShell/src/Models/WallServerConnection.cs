@@ -54,6 +54,7 @@ namespace Client.Shell.Models
         public async Task<IWall> ConnectAsync()
         {
             ConnectionState = WallConnectionState.Connecting;
+            var previousConnection = connection;
 
             try
             {
@@ -67,6 +68,11 @@ namespace Client.Shell.Models
             }
             catch
             {
+                if (connection != previousConnection)
+                {
+                    Disconnect();
+                }
+
                 ConnectionState = WallConnectionState.Disconnected;
                 throw;
             }
