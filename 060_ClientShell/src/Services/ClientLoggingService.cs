@@ -60,7 +60,7 @@ namespace Client.Shell.Services
             {
                 throw new System.InvalidOperationException("Unable to find " + ruleName + " Logger in NLog.config");
             }
-            rule.SetLoggingLevels(minLogLevel, LogLevel.Error);
+            rule.SetLoggingLevels(minLogLevel, LogLevel.Fatal);
         }
 
         private static bool DebugLoggingOverrideFilePresent()
