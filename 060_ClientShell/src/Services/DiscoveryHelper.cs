@@ -199,11 +199,11 @@ namespace Client.Shell.Services
                 return;
             }
 
-            server.IsOffline = false;
+            server.IsOffline = setOfflineFlag;
             
             lock (synchronisationObject)
             {
-                discoveredServerCallback(server);
+                discoveredServerCallback?.Invoke(server);
             }
         }
 
