@@ -48,6 +48,7 @@ namespace Client.Shell.SourceProperties.Validation
 
             //Check if this media source address already exists
             if (wall.Sources.FirstOrDefault(x =>
+                    x.SourceDefinitionId != sourceProperty.SourceDefinitionId &&
                     x.SourceDefinitionType == sourceDef.SourceDefinitionType &&
                     x.ParentSource == null &&
                     x.SourceMediaLocation == sourceDef.SourceMediaLocation &&
