@@ -59,8 +59,8 @@ namespace Client.Shell.SourceProperties.Validation
                 }
             }
 
-            Match match = Regex.Match(newValue, "\\d{1,3}\\.\\d{1,3}\\.\\d{1,3}\\.\\d{1,3}");
-            if (newValue.Count(charToTest => charToTest == '.') > 0 && !match.Success)
+            Match match = Regex.Match(newValue, "^((25[0-5]|2[0-4]\\d|[01]?\\d?\\d)\\.){3}(25[0-5]|2[0-4]\\d|[01]?\\d?\\d)(:.*)?$");
+            if (newValue.Count(charToTest => charToTest == '.') > 0 && Regex.IsMatch(newValue, "^[\\d.]+(:|$)") && !match.Success)
             {
                 AddError(
                     translate.Element("AddNewSourceControl", "0015",
