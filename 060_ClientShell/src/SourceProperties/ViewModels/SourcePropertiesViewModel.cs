@@ -134,6 +134,7 @@ namespace Client.Shell.SourceProperties.ViewModels
 
             try
             {
+                pendingTabs.Clear();
                 await GetSourceDefinitionPropertiesAsync(sourceDefinition);
                 await sourceTagsViewModel.SetSourceDefinitionAsync(sourceDefinition);
 
@@ -156,6 +157,8 @@ namespace Client.Shell.SourceProperties.ViewModels
 
             try
             {
+                pendingTabs.Clear();
+                currentSourceDefinition = sourceDefinition;
                 await GetSourceInstancePropertiesAsync(displayRegionId);
                 await sourceTagsViewModel.SetSourceDefinitionAsync(sourceDefinition);
 
