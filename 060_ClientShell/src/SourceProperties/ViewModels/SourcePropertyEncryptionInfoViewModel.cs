@@ -51,6 +51,7 @@ namespace Client.Shell.SourceProperties.ViewModels
                 this.ValidationReset();
                 this.SourcePropertyInfo.PropertyValue = value;
                 this.PasswordEnabled = value != 0 && !this.IsReadOnly;
+                this.OnPropertyChanged(nameof(Password));
                 if (value != 0)
                 {
                     this.ValidateKeyRequired();
@@ -59,7 +60,6 @@ namespace Client.Shell.SourceProperties.ViewModels
                 }
 
                 this.OnPropertyChanged(nameof(PropertyValue));
-                this.OnPropertyChanged(nameof(Password));
             }
         }
 
