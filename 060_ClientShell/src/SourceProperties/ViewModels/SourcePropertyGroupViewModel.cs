@@ -158,8 +158,7 @@ namespace Client.Shell.SourceProperties.ViewModels
                 isDefaultTab = true;
                 ResetInputPropertiesButtonVisible = true;
             }
-
-            if (sourceGroupInfo.Properties.Any(p => p.IsResetSupported && !p.IsReadOnly))
+            else if (sourceGroupInfo.Properties.Any(p => p.IsResetSupported && !p.IsReadOnly))
             {
                 ResetButtonToolTip = translate.Element("UserSettings", "0008", "Reset to default");
                 ResetInputPropertiesButtonVisible = true;
