@@ -114,8 +114,13 @@ namespace Client.Shell.SourceProperties.ViewModels
 
         public override void ResetErrors()
         {
+            var rejectedValueShown = HasErrors;
             SourcePropertyInfo.PropertyValue = OriginalValue;
             ValidationReset();
+            if (rejectedValueShown)
+            {
+                OnPropertyChanged(nameof(PropertyValue));
+            }
         }
 
         public override void SetSourcePropertyCompleted()
@@ -145,7 +150,7 @@ namespace Client.Shell.SourceProperties.ViewModels
 
             validation.Reset();
             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(nameof(PropertyValue)));
-            validation = ValidateSourceOpen?.Invoke(this, value);
+            validation = ValidateSourceOpen?.Invoke(this, value) ?? new SourcePropertyValidationModel();
             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(nameof(PropertyValue)));
 
             OnPropertyChanged(nameof(HasErrors));
