@@ -29,7 +29,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
         public SqxSourceInitialiserViewModel(ITranslate translate, IUrlValidation urlValidation)
         {
             this.urlValidation = urlValidation;
-            urlValidation.SetUp(this.ErrorsChanged);
+            urlValidation.SetUp((sender, e) => ErrorsChanged?.Invoke(sender, e));
             SupportsGlobalMedia = true;
             IsGlobal = true;
             authenticationTooltip = translate.Element("AddNewSourceControl", "0018", "Authentication variables already defined in URL, please remove to enable controls.");               
