@@ -21,7 +21,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
         public VncSourceInitialiserViewModel(IUrlValidation urlValidation)
         {
             this.urlValidation = urlValidation;
-            urlValidation.SetUp(this.ErrorsChanged);
+            urlValidation.SetUp((sender, e) => this.ErrorsChanged?.Invoke(sender, e));
             SupportsGlobalMedia = true;
             IsGlobal = true;
         }
