@@ -20,7 +20,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
         public WebSourceInitialiserViewModel(IUrlValidation urlValidation)
         {
             this.urlValidation = urlValidation;
-            urlValidation.SetUp(this.ErrorsChanged);
+            urlValidation.SetUp((sender, e) => this.ErrorsChanged?.Invoke(sender, e));
             this.SupportsGlobalMedia = true;
             this.isGlobal = true;
         }
