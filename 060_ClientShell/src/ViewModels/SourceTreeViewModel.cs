@@ -138,6 +138,12 @@ namespace Client.Shell.ViewModels
             sourceTreeModel.PropertyChanged += SourceTreeModelOnPropertyChanged;
 
             this.sourcePropertiesViewModel = sourcePropertiesViewModel;
+            if (this.wall != null)
+            {
+                this.wall.WallClosing -= WallOnWallClosing;
+                this.wall.UncheckSourceList -= WallOnUncheckSourceList;
+            }
+
             this.wall = wall;
             wall.WallClosing += WallOnWallClosing;
 
@@ -166,6 +172,12 @@ namespace Client.Shell.ViewModels
         private void WallOnWallClosing(object sender, EventArgs e)
         {
             Messenger.Default.Unregister(this);
+            if (wall != null)
+            {
+                wall.WallClosing -= WallOnWallClosing;
+                wall.UncheckSourceList -= WallOnUncheckSourceList;
+            }
+
             if (sourceTreeModel != null)
             {
                 sourceTreeModel.PropertyChanged -= SourceTreeModelOnPropertyChanged;
