@@ -266,6 +266,7 @@ namespace Client.Shell.ViewModels
             }
 
             System.Windows.Forms.MessageBox.Show(NotificationText, notificationHeading, System.Windows.Forms.MessageBoxButtons.OK, icon);
+            OnNotificationDismissal?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
