@@ -188,7 +188,6 @@ namespace Client.Shell.ViewModels
             isEditing = true;
             service = wallToEdit.Connection.ServiceInstance;
             wall = wallToEdit;
-            wallToEdit.WallClosing += OnWallClosing;
 
             Template = new ClientTemplate(clientTemplate.TotalColumns, clientTemplate.TotalRows)
             {
