@@ -289,7 +289,7 @@ namespace Client.Shell.ViewModels
                     case nameof(DefaultWindowHeight):
                         if (!int.TryParse(DefaultWindowHeight, out var windowHeight))
                         {
-                            result = !DefaultWindowHeight.All(char.IsDigit)
+                            result = string.IsNullOrEmpty(DefaultWindowHeight) || !DefaultWindowHeight.All(char.IsDigit)
                                 ? translate.Element("UserSettings", "0019", "Invalid characters, value must be a number.")
                                 : translate.Element("UserSettings", "0021", "Window height must be equal or less than 2,147,483,647");
                         }
@@ -310,7 +310,7 @@ namespace Client.Shell.ViewModels
                     case nameof(DefaultWindowWidth):
                         if (!int.TryParse(DefaultWindowWidth, out var windowWidth))
                         {
-                            result = !DefaultWindowWidth.All(char.IsDigit)
+                            result = string.IsNullOrEmpty(DefaultWindowWidth) || !DefaultWindowWidth.All(char.IsDigit)
                                 ? translate.Element("UserSettings", "0019", "Invalid characters, value must be a number.")
                                 : translate.Element("UserSettings", "0022", "Window width must be equal or less than 2,147,483,647");
                         }
@@ -380,12 +380,12 @@ namespace Client.Shell.ViewModels
             CaptureQuality = userSettings.Get<int>(UserSettingKeys.CaptureQuality);
             UpdateInterval = userSettings.Get<int>(UserSettingKeys.CaptureSpeed);
 
+            isInitializing = false;
+
             if (string.IsNullOrWhiteSpace(TargetResolution) || CaptureQuality < 1 || CaptureQuality > 100 || UpdateInterval < 1 || UpdateInterval > 60)
             {
                 ResetDesktopCapture();
             }
-
-            isInitializing = false;
 
             var translationsDirectory = Path.Combine(Directory.GetCurrentDirectory(), "Translations");
             if (Directory.Exists(translationsDirectory))
