@@ -22,6 +22,7 @@ namespace Client.Shell.Views.OSD
 
             if (!(VariablesDropDown.SelectedItem is VariablesModel selectedVariable))
             {
+                variableButtonPressed = false;
                 return;
             }
 
