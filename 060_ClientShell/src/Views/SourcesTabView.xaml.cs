@@ -22,6 +22,7 @@ using Client.Domain.Sources.Interfaces;
 using TreeViewItem = System.Windows.Controls.TreeViewItem;
 using GalaSoft.MvvmLight.Threading;
 using Core.Language.Interface;
+using Diagnostics.Logging;
 using Control = System.Windows.Controls.Control;
 
 namespace Client.Shell.Views
@@ -170,8 +171,9 @@ namespace Client.Shell.Views
                         return;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                NativeDiagnostics.Exception(ex);
             }
         }
 
