@@ -26,7 +26,7 @@ Wcmd.exe -machine=demo-machine:8081 -bannerdelete=<banner name>")]
 
         public override void ValidateContent()
         {
-            AllCriteriaSatisfied = !ValueGuard.IsNullOrEmpty(BannerName) || BannerName == FieldBlank.GetKey;
+            AllCriteriaSatisfied = !ValueGuard.IsNullOrEmpty(BannerName) && BannerName != FieldBlank.GetKey;
         }
 
         public override async Task<string> ExecuteAsync()
