@@ -121,6 +121,9 @@ namespace Client.Cli.Definitions.Banners
 
             var id = this.requestFactory.ConvertInputToInt(this.BannerId, "bannerid");
 
+            // Parse the area up front so a bad value fails before any open banner is closed
+            this.requestFactory.ToRectangleDto(this.BannerArea);
+
             var bannerRegions = await this.serviceExecutionWrapper.GetOpenBannerRegionsAsync();
 
             if (bannerRegions.Any(x => x.CliReferenceId == id))
