@@ -43,6 +43,54 @@ namespace Client.Cli.Tests
             return port;
         }
 
+        private const string Schedule = "\"sourceScheduleId\":\"00000000-0000-0000-0000-000000000000\",\"buffer\":\"00:00:00\",\"startTime\":\"00:00:00\",\"endTime\":\"00:00:00\",\"duration\":\"00:00:00\",\"sourceInstanceId\":\"00000000-0000-0000-0000-000000000000\"";
+
+        // A wall server on this machine with window 1 open on a source and window 2 open without one; it knows no source
+        // definition and has banner 1 open. Gives the request lines that it answered.
+        private static List<string> ServeWall(TcpListener listener)
+        {
+            var requests = new List<string>();
+            var source = "{" + Schedule + ",\"sourceDefinitionId\":\"22222222-2222-2222-2222-222222222222\"}";
+            var none = "{" + Schedule + ",\"sourceDefinitionId\":\"00000000-0000-0000-0000-000000000000\"}";
+            var windows = "[{\"windowHandle\":\"h1\",\"sources\":[" + source + "],\"currentSource\":" + source + ",\"regions\":[],\"windowRect\":{\"x\":0,\"y\":0,\"width\":0,\"height\":0},\"windowPropertiesDto\":{\"commandLineWindowNumber\":1}},"
+                          + "{\"windowHandle\":\"h2\",\"sources\":[],\"currentSource\":" + none + ",\"regions\":[],\"windowRect\":{\"x\":0,\"y\":0,\"width\":0,\"height\":0},\"windowPropertiesDto\":{\"commandLineWindowNumber\":2}}]";
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    using (var client = listener.AcceptTcpClient())
+                    {
+                        var reader = new StreamReader(client.GetStream());
+                        var request = reader.ReadLine();
+                        var length = 0;
+                        for (var header = reader.ReadLine(); !string.IsNullOrEmpty(header); header = reader.ReadLine())
+                        {
+                            if (header.StartsWith("Content-Length:"))
+                            {
+                                length = int.Parse(header.Substring(15));
+                            }
+                        }
+
+                        reader.ReadBlock(new char[length], 0, length);
+                        lock (requests)
+                        {
+                            requests.Add(request);
+                        }
+
+                        var path = request.Split(' ')[1];
+                        var body = path == "/api/v1/windows" ? windows
+                                   : path == "/api/v1/bannerregions" ? "[{\"bannerRegionId\":\"44444444-4444-4444-4444-444444444444\",\"cliReferenceId\":1}]"
+                                   : path.StartsWith("/api/v1/sources/definitions/") ? null
+                                   : path.EndsWith("/supported") ? "true" : string.Empty;
+                        var reply = Encoding.ASCII.GetBytes((body == null ? "HTTP/1.1 404 Not Found" : "HTTP/1.1 200 OK") + "\r\nContent-Type: application/json\r\nContent-Length: " + (body ?? string.Empty).Length + "\r\nConnection: close\r\n\r\n" + body);
+                        client.GetStream().Write(reply, 0, reply.Length);
+                    }
+                }
+            });
+
+            return requests;
+        }
+
         [Fact]
         public void HelpListsTheCommands()
         {
@@ -130,6 +178,26 @@ namespace Client.Cli.Tests
             listener.Stop();
 
             Assert.Equal(0, result.ExitCode);
+        }
+
+        [Fact]
+        public void AnIdAloneClosesNeitherWindowNorBanner()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var requests = ServeWall(listener);
+            var machine = "-machine=127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+
+            Run(machine, "-id=1");
+            Run(machine, "-bannerid=1");
+            var closedBefore = requests.Count(r => r.Contains("/close"));
+            Run(machine, "-id=1", "-closewindow");
+            Run(machine, "-bannerid=1", "-bannerclose");
+            listener.Stop();
+
+            Assert.Equal(0, closedBefore);
+            Assert.Contains("POST /api/v1/windows/h1/close HTTP/1.1", requests);
+            Assert.Contains("POST /api/v1/bannerregions/44444444-4444-4444-4444-444444444444/close HTTP/1.1", requests);
         }
 
         [Fact]

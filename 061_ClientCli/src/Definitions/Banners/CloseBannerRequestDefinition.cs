@@ -32,7 +32,7 @@ Wcmd.exe -machine=demo-machine:8081 -bannerid=1 -bannername=<banner name> -area=
 
         public override void ValidateContent()
         {
-            AllCriteriaSatisfied = !ValueGuard.IsNullOrEmpty(BannerId) && BannerId != FieldBlank.GetKey;
+            AllCriteriaSatisfied = Close != null && !ValueGuard.IsNullOrEmpty(BannerId) && BannerId != FieldBlank.GetKey;
         }
 
         public override async Task<string> ExecuteAsync()

@@ -18,7 +18,7 @@ Target:
 Wcmd.exe -machine=demo-machine:8081 -id=1 -closewindow
 
 It is also possible to use the short version of this which is -id=1 -c")]
-        public string CloseWindow { get; set; } = "true";
+        public string CloseWindow { get; set; }
 
         public CloseWindowRequestDefinition(IDtoRequestFactory requestFactory, IServiceExecutionWrapper serviceExecutionWrapper, ISourceDefinitionService sourceDefinitionService, IWindowResolutionService windowResolutionService) : base(requestFactory, sourceDefinitionService)
         {
@@ -34,7 +34,7 @@ It is also possible to use the short version of this which is -id=1 -c")]
 
         public override void ValidateContent()
         {
-            AllCriteriaSatisfied = !string.IsNullOrEmpty(Id) && Id != FieldBlank.GetKey;
+            AllCriteriaSatisfied = CloseWindow != null && !string.IsNullOrEmpty(Id) && Id != FieldBlank.GetKey;
         }
 
         public async override Task<string> ExecuteAsync()
