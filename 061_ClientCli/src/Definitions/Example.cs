@@ -28,8 +28,8 @@ namespace Client.Cli.Definitions
         {
             await windowResolutionService.GetWindowByCommandLineIdAsync(Id);
 
-            SourceDefinitionService.GetAllSourcesAsync();
-            SourceDefinitionService.GetSourceDefinitionFromProviderAndInputAsync("Identity", "Provider");
+            await SourceDefinitionService.GetAllSourcesAsync();
+            await SourceDefinitionService.GetSourceDefinitionFromProviderAndInputAsync("Identity", "Provider");
 
             return string.Empty;
         }
