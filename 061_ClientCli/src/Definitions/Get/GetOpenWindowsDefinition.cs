@@ -94,9 +94,9 @@ Wcmd.exe -machine=demo-machine:8081 -openwindows")]
                         windowString.AppendLine($"Carousel Sources Count  :{displayRegion.Sources.Count}");
                     }
 
-                    windowString.AppendLine("Source Alias            :" + sourceDefinitionDto.Name);
-                    windowString.AppendLine("Source Provider         :" + providerNameTranslationService.ConvertDefinitionTypeToString(sourceDefinitionDto.SourceDefinitionType));
-                    windowString.AppendLine("Source Identity         :" + sourceDefinitionDto.Identity);
+                    windowString.AppendLine("Source Alias            :" + sourceDefinitionDto?.Name);
+                    windowString.AppendLine("Source Provider         :" + (sourceDefinitionDto == null ? string.Empty : providerNameTranslationService.ConvertDefinitionTypeToString(sourceDefinitionDto.SourceDefinitionType)));
+                    windowString.AppendLine("Source Identity         :" + sourceDefinitionDto?.Identity);
 
                     if (displayRegion.IsCarousel == true)
                     {
