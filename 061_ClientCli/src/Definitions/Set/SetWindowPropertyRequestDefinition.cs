@@ -289,6 +289,11 @@ namespace Client.Cli.Definitions.Set
             var updateWindowPropertiesRequest = new UpdateWindowPropertiesRequest { HasBorders = window.WindowStyle == WallWindowStyle.ThreeDBorderWindow };
 
             await serviceExecutionWrapper.UpdateWindowPropertiesAsync(window.WindowHandle, updateWindowPropertiesRequest);
+
+            if (!string.IsNullOrEmpty(SendTo))
+            {
+                await sourcePropertyDefinitionService.SetZIndexAsync(window.WindowHandle, SendTo);
+            }
         }
 
         void SetWindowBorders(DisplayRegionDto displayRegionDto)
@@ -534,11 +539,6 @@ namespace Client.Cli.Definitions.Set
                     firstSource.SourceDefinitionId,
                     firstSource.SourceInstanceId,
                     Saturation);
-            }
-
-            if (!string.IsNullOrEmpty(SendTo))
-            {
-                await sourcePropertyDefinitionService.SetZIndexAsync(windowId, SendTo);
             }
 
           }
