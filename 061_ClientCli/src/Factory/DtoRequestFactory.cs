@@ -176,7 +176,7 @@ namespace Client.Cli.Factory
             }
 
             int hours = ConvertInputToInt(timeSplit[0], "Hours", 0, maxHours);
-            int minutes = ConvertInputToInt(timeSplit[1], "Minutes", 0, 60);
+            int minutes = ConvertInputToInt(timeSplit[1], "Minutes", 0, 59);
 
             var value = (hours * 60) + minutes;
 
