@@ -201,6 +201,21 @@ namespace Client.Cli.Tests
         }
 
         [Fact]
+        public void OpenWindowsListsWindowsWhoseSourceIsUnknownOrMissing()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            ServeWall(listener);
+
+            var result = Run("-machine=127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port, "-openwindows");
+            listener.Stop();
+
+            Assert.Equal(0, result.ExitCode);
+            Assert.Contains("Window                  :1", result.Message);
+            Assert.Contains("Window                  :2", result.Message);
+        }
+
+        [Fact]
         public void EchoAsksForTheExitCodeToBePrinted()
         {
             var result = Run("-machine=127.0.0.1:" + FreePort(), "-layouts", "-echo");

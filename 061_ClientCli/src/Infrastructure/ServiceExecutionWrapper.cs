@@ -369,6 +369,10 @@ namespace Client.Cli.Infrastructure
             {
                 throw new CommandException(ExitCodes.UnknownError, pe.Result.Title, pe);
             }
+            catch (WebAPI.WallServer.SwaggerException se) when (se.StatusCode == 404)
+            {
+                throw new NotFoundException(se.Message, se);
+            }
             catch (WebAPI.WallServer.SwaggerException ex) when (ex.StatusCode == 500)
             {
                 throw new CommandException(ExitCodes.UnknownError, ex.Message, ex);

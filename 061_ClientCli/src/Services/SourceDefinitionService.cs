@@ -1,3 +1,4 @@
+using Client.Cli.Exceptions;
 using Client.Cli.Infrastructure;
 using Client.Cli.WebAPI.WallServer;
 using System;
@@ -111,7 +112,14 @@ namespace Client.Cli.Services
 
         public async Task<SourceDefinitionDto> GetSourceDefinitionAsync(Guid sourceDefinitionId)
         {
-            return await serviceExecutionWrapper.GetSourcesDefinitionByIdAsync(sourceDefinitionId);
+            try
+            {
+                return await serviceExecutionWrapper.GetSourcesDefinitionByIdAsync(sourceDefinitionId);
+            }
+            catch (NotFoundException)
+            {
+                return null;
+            }
         }
 
         public async Task<SourceDefinitionDto> GetSourceDefinitionFromProviderAndInputAsync(string identity, string provider)
