@@ -38,7 +38,7 @@ namespace Client.Cli
             else
             {
                 //Remove log for future use
-                argsList.Remove("-log");
+                argsList.RemoveAll(s => s.Equals("-log", StringComparison.InvariantCultureIgnoreCase));
             }
 
             SetBranding();
@@ -89,7 +89,7 @@ namespace Client.Cli
         {
             if (argsList.Exists(s => s.Equals("-debug", StringComparison.InvariantCultureIgnoreCase)))
             {
-                argsList.Remove("-debug");
+                argsList.RemoveAll(s => s.Equals("-debug", StringComparison.InvariantCultureIgnoreCase));
                 Console.WriteLine("Waiting For Debugger...");
                 Console.ReadKey();
             }
