@@ -224,12 +224,13 @@ namespace Client.Cli.Services
             if (dictionaryOfArguments.ContainsKey(cmd))
             {
                 serviceProxyArgs.Add("-wall", dictionaryOfArguments[cmd]);
+                dictionaryOfArguments.Remove(cmd);
             }
 
             if (dictionaryOfArguments.ContainsKey("-wall"))
             {
                 cmd = "-wall";
-                serviceProxyArgs.Add("-wall", dictionaryOfArguments[cmd]);
+                serviceProxyArgs["-wall"] = dictionaryOfArguments[cmd];
             }
 
             dictionaryOfArguments.Remove(cmd);
