@@ -48,9 +48,8 @@ namespace Client.Cli.Services
         {
             var providers = await serviceExecutionWrapper.GetProvidersAsync();
             
-            var result = providers
-                .Select(x => providerTranslationService.ToProviderName(x))
-                .Aggregate((curr, next) => curr + Environment.NewLine + next);
+            var result = string.Join(Environment.NewLine, providers
+                .Select(x => providerTranslationService.ToProviderName(x)));
 
             return result;
         }
