@@ -542,8 +542,8 @@ namespace Client.Cli.Services
 
             var sourcePropertyDefinitionRequest = new SourcePropertyDto
             {
-                Icon = SourcePropertyIcon.ColourDomain,
-                PropertyType = SourcePropertyType.ColourDomain,
+                Icon = SourcePropertyIcon.LinkRate,
+                PropertyType = SourcePropertyType.LinkRate,
                 SourceDefinitionId = sourceDefinitionId,
                 SourceInstanceId = sourceInstanceId,
                 ValueType = SourcePropertyValueType.Enum,
