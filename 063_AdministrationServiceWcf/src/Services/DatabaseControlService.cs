@@ -37,7 +37,7 @@ namespace Administration.Service.Wcf.Services
                     if (serviceController.Status == ServiceControllerStatus.Stopped)
                     {
                         serviceController.Start();
-                        serviceController.WaitForStatus(ServiceControllerStatus.StartPending,
+                        serviceController.WaitForStatus(ServiceControllerStatus.Running,
                             TimeSpan.FromSeconds(60));
                         serviceController.Refresh();
                     }
@@ -75,7 +75,7 @@ namespace Administration.Service.Wcf.Services
                     if (serviceController.Status == ServiceControllerStatus.Running)
                     {
                         serviceController.Stop();
-                        serviceController.WaitForStatus(ServiceControllerStatus.StopPending, TimeSpan.FromSeconds(60));
+                        serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
                         serviceController.Refresh();
                     }
 
