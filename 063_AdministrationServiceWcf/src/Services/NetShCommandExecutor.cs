@@ -22,8 +22,10 @@ namespace Administration.Service.Wcf.Services
                     UseShellExecute = true,
                 };
 
-            var process = Process.Start(processStartInfo);
-            process?.WaitForExit();
+            using (var process = Process.Start(processStartInfo))
+            {
+                process?.WaitForExit();
+            }
         }
     }
 }
