@@ -80,8 +80,14 @@ namespace Administration.Service.Wcf.Services
                 UseShellExecute = true,
             };
             var process = processService.StartProcess(startInfo, false);
-            process.WaitForExit(2000);
-            logger.Debug($"icacls.exe returned {process.ExitCode}");
+            if (process.WaitForExit(2000))
+            {
+                logger.Debug($"icacls.exe returned {process.ExitCode}");
+            }
+            else
+            {
+                logger.Warn("icacls.exe has not exited yet; continuing without its exit code");
+            }
         }
     }
 }
