@@ -31,7 +31,9 @@ namespace Administration.Service.Wcf.Services
             string subKey)
         {
             var locationKey = this.OpenLocationKey(location);
-            return this.registryService.OpenOrCreateSubKey(locationKey, subKey);
+            var openKey = this.registryService.OpenOrCreateSubKey(locationKey, subKey);
+            locationKey.Close();
+            return openKey;
         }
 
         /// <summary>
@@ -44,6 +46,7 @@ namespace Administration.Service.Wcf.Services
         {
             var locationKey = this.OpenLocationKey(location);
             this.registryService.DeleteRegistrySubKey(locationKey, subKey);
+            locationKey.Close();
         }
 
         /// <summary>
@@ -58,6 +61,7 @@ namespace Administration.Service.Wcf.Services
         {
             var locationKey = this.OpenLocationKey(location);
             this.registryService.SetRegistryKeyValue(locationKey, subKey, valueName, value, valueKind);
+            locationKey.Close();
         }
 
         /// <summary>
@@ -70,6 +74,7 @@ namespace Administration.Service.Wcf.Services
         {
             var openKey = this.OpenOrCreateKey(location, subKey);
             this.registryService.DeleteRegistryValue(openKey, valueName);
+            openKey.Close();
         }
         
         /// <summary>
@@ -81,7 +86,9 @@ namespace Administration.Service.Wcf.Services
         public bool KeyExists(RegistryDto.RegistryLocations location, string subKey)
         {
             var locationKey = this.OpenLocationKey(location);
-            return this.registryService.KeyExists(locationKey, subKey);
+            var exists = this.registryService.KeyExists(locationKey, subKey);
+            locationKey.Close();
+            return exists;
         }
         
         /// <summary>
