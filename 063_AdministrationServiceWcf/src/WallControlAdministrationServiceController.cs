@@ -24,7 +24,12 @@ namespace Administration.Service.Wcf
         {
             if (host != null)
             {
-                return;
+                if (host.State == CommunicationState.Opened)
+                {
+                    return;
+                }
+
+                host.Abort();
             }
 
             Logger.Trace("Constructing service host for WallControl Administration Service");
@@ -45,6 +50,7 @@ namespace Administration.Service.Wcf
         public void CloseService()
         {
             host?.Close();
+            host = null;
         }
     }
 }
