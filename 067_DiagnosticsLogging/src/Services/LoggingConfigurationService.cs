@@ -94,7 +94,7 @@ namespace Diagnostics.Logging.Services
                 case LoggedApplication.TelnetServer:
                     applicationSpecificRule = "telnetServerRule";
                     logFilenamePrefix = "TelnetServer";
-                    applicationFriendlyName = "Wall Server";
+                    applicationFriendlyName = "Telnet Server";
                     break;
                 default:
                     throw new NotImplementedException($"Unknown LoggedApplication: {loggedApplication}");
