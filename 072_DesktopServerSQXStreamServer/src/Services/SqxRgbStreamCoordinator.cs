@@ -16,7 +16,6 @@ namespace DesktopServer.SQXStreamServer.Services
 
         private readonly ISqxRgbStreamTracker sqxRgbStreamTracker;
         private readonly object startStreamLockObject = new object();
-        private readonly object stopStreamLockObject = new object();
 
         public SqxRgbStreamCoordinator(ISqxRgbStreamTracker sqxRgbStreamTracker)
         {
@@ -86,17 +85,17 @@ namespace DesktopServer.SQXStreamServer.Services
 
         private void RemoveUserFromTrackedStream(ITrackedSqxStream trackedSqxStream, ITrackableStreamUser trackableStreamUser)
         {
-            int activeUserCount = trackedSqxStream.RemoveUser(trackableStreamUser);
-            lock (stopStreamLockObject)
+            lock (startStreamLockObject)
             {
+                int activeUserCount = trackedSqxStream.RemoveUser(trackableStreamUser);
                 if (activeUserCount == 0)
                 {
                     NativeDiagnostics.Log($"No more users tracked against stream for {trackedSqxStream.OnDemandSqxStream?.Uri}, stopping stream.");
                     sqxRgbStreamTracker.RemoveTrackedStream(trackedSqxStream);
                 }
-            }
 
-            sqxRgbStreamTracker.DebugLogActiveStreams();
+                sqxRgbStreamTracker.DebugLogActiveStreams();
+            }
         }
     }
 }
