@@ -62,7 +62,7 @@ namespace NativeAPIs.VfxEasy.Borders
                     throw new VfxInvalidWindowHandleException();
                 }
 
-                if (contextHandle?.IsInvalid ?? false)
+                if (contextHandle?.IsInvalid ?? true)
                 {
                     throw new BorderNotInitialisedException();
                 }
@@ -105,7 +105,7 @@ namespace NativeAPIs.VfxEasy.Borders
                     throw new VfxInvalidWindowHandleException();
                 }
 
-                if (contextHandle?.IsInvalid ?? false)
+                if (contextHandle?.IsInvalid ?? true)
                 {
                     throw new BorderNotInitialisedException();
                 }
@@ -141,7 +141,7 @@ namespace NativeAPIs.VfxEasy.Borders
                 Border.ThrowIfNull(nameof(Border));
                 ScalingReferenceSize.ThrowIfNull(nameof(ScalingReferenceSize));
                 OnColour.ThrowIfNull(nameof(OnColour));
-                OffColour.ThrowIfNull(nameof(OffColour));
+                IsStaticBorder = OffColour == null;
 
                 Dispose();
 
@@ -214,6 +214,7 @@ namespace NativeAPIs.VfxEasy.Borders
                     vfxManagedBorders.DestroyContext(contextHandle);
                     contextHandle.Dispose();
                     contextHandle.SetHandleAsInvalid();
+                    contextHandle = null;
                 }
             }
             
