@@ -111,10 +111,7 @@ namespace NativeAPIs.VfxEasy.Osd
             lock (synchronisationObject)
             {
                 if (Text.Equals(newText)) return;
-                if ((contextHandle?.IsInvalid ?? true) ||
-                   (textHandle?.IsInvalid ?? true) ||
-                   (textFormatHandle?.IsInvalid ?? true) ||
-                   (areaHandle?.IsInvalid ?? true))
+                if (contextHandle?.IsInvalid ?? true)
                 {
                     throw new OsdNotInitialisedException();
                 }
@@ -124,6 +121,21 @@ namespace NativeAPIs.VfxEasy.Osd
                 }
 
                 Text = newText;
+                if ((textHandle?.IsInvalid ?? true) ||
+                   (textFormatHandle?.IsInvalid ?? true) ||
+                   (areaHandle?.IsInvalid ?? true))
+                {
+                    try
+                    {
+                        CreateTextAndInitialiseAreas(areaHandle?.IsInvalid ?? true);
+                    }
+                    catch (VfxComponentException)
+                    {
+                        Dispose();
+                        throw;
+                    }
+                    return;
+                }
                 Update(updateArea: false);
             }
         }
