@@ -112,7 +112,7 @@ namespace Administration.Service.Migrations.Helpers
         {
             ValueGuard.ThrowIfNull(configXml, nameof(configXml));
 
-            return GetAppSetting(configXml, "WallName").Value;
+            return GetAppSetting(configXml, "WallName")?.Value;
         }
 
         public string GetPortNumber(XDocument configXml)
