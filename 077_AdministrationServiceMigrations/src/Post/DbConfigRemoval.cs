@@ -37,10 +37,18 @@ namespace Administration.Service.Migrations.Post
                     throw new InvalidOperationException();
                 }
 
-                var databaseService = new ServiceController(migrationHelper.DatabaseServiceName);
-                StopService(databaseService);
-                MoveConfiguration(databaseService, dataFolder);
-                StartService(databaseService);
+                using (var databaseService = new ServiceController(migrationHelper.DatabaseServiceName))
+                {
+                    StopService(databaseService);
+                    try
+                    {
+                        MoveConfiguration(databaseService, dataFolder);
+                    }
+                    finally
+                    {
+                        StartService(databaseService);
+                    }
+                }
             }
             catch (InvalidOperationException)
             {
