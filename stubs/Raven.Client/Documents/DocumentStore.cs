@@ -43,5 +43,10 @@ namespace Raven.Client.Documents
         public IAsyncDocumentSession OpenAsyncSession() => new DocumentSession(this.Storage);
 
         public IDocumentSession OpenSession() => new DocumentSession(this.Storage);
+
+        public void Dispose()
+        {
+            this.storage = null;
+        }
     }
 }
