@@ -16,9 +16,8 @@ namespace Administration.Service.Migrations.Post
 
         public override bool Migrate()
         {
-            var store = new DocumentStore { Urls = new string[] { "http://127.0.0.1:19820" }, Database = "WallData" };
-            store.Initialize();
-            using (var session = store.OpenSession())
+            using (var store = new DocumentStore { Urls = new string[] { "http://127.0.0.1:19820" }, Database = "WallData" })
+            using (var session = store.Initialize().OpenSession())
             {
                 var patch = new PatchRequest
                 {
