@@ -137,7 +137,10 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                     registryService.DeleteRegistrySubKey(mainKey, ddctFileMigrationHelper.OldInProcServerUpperLevel);
                 }
 
-                fileSystem.Directory.Delete(ddctFileMigrationHelper.OldVirtualBundleLocation, true);
+                if (fileSystem.Directory.Exists(ddctFileMigrationHelper.OldVirtualBundleLocation))
+                {
+                    fileSystem.Directory.Delete(ddctFileMigrationHelper.OldVirtualBundleLocation, true);
+                }
             }
         }
 
@@ -159,7 +162,8 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 {
                     string fileName = file.Replace(oldPath + "\\", string.Empty);
                     string newLoc = newPath + "\\" + fileName;
-                    fileSystem.File.Copy(file, newLoc);
+                    fileSystem.Directory.CreateDirectory(fileSystem.Path.GetDirectoryName(newLoc));
+                    fileSystem.File.Copy(file, newLoc, true);
                 }
             }
         }
