@@ -1,4 +1,6 @@
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using Administration.Service.Migrations.Abstraction;
@@ -48,6 +50,29 @@ namespace Administration.Service.Tests
             Assert.Null(program.Call(c => Load("WallConfigs/2").LayoutSettings.OpenLayoutOnStartup));
             var version = AssemblyName.GetAssemblyName(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Administration.Service.exe")).Version;
             Assert.Equal(version.ToString(), program.Call(c => Stamp(c)));
+        }
+
+        // Upgrading an installation from before 1.8 (its registry naming a database file that is gone) migrates the Tags database
+        // that versions before 1.9.1 left in the wall's program data folder: the table keeps its name and value columns alone,
+        // and the wall's and the server's registry keys name the file.
+        [Fact]
+        public void UpgradeMigratesAPre191TagsDatabaseAndNamesItInTheRegistry()
+        {
+            var program = this.service.Program;
+            var database = (string)program.Call(c => SeedTagsDatabase(c));
+            try
+            {
+                Assert.Equal(0, program.Run(out _, "upgrade"));
+                Assert.Equal("SourceTag.db SourceTag.db NAME,VALUE", program.Call(c => TagsDatabaseMigrated(c)));
+            }
+            finally
+            {
+                File.Delete(database);
+                if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(database)).Any())
+                {
+                    Directory.Delete(Path.GetDirectoryName(database));
+                }
+            }
         }
 
         [Fact]
@@ -108,6 +133,49 @@ namespace Administration.Service.Tests
             }
 
             return null;
+        }
+
+        private static object SeedTagsDatabase(IWindsorContainer container)
+        {
+            var helper = container.Resolve<IMigrationHelper>();
+            using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).CreateSubKey(helper.InstallKey))
+            {
+                key.SetValue("Version", "1.7.0");
+                using (var tags = key.CreateSubKey(@"Wall\TagsDatabase"))
+                {
+                    tags.SetValue("BackupPath", helper.ProgramData + @"\SourceTag.db");
+                }
+            }
+
+            var database = Path.Combine(helper.ProgramData, "Wall", "SourceTag.db");
+            Directory.CreateDirectory(Path.GetDirectoryName(database));
+            using (var connection = new SQLiteConnection($"Data Source={database}"))
+            using (var command = new SQLiteCommand("CREATE TABLE TAGS (NAME TEXT, VALUE BLOB, WID INTEGER, VERSION INTEGER); INSERT INTO TAGS VALUES ('Input', x'01', 1, 1);", connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+
+            return database;
+        }
+
+        private static object TagsDatabaseMigrated(IWindsorContainer container)
+        {
+            var helper = container.Resolve<IMigrationHelper>();
+            string Name(string part)
+            {
+                using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey($@"{helper.InstallKey}\{part}\TagsDatabase"))
+                {
+                    return key?.GetValue("DBName") as string ?? "none";
+                }
+            }
+
+            using (var connection = new SQLiteConnection($"Data Source={Path.Combine(helper.ProgramData, "Wall", "SourceTag.db")}"))
+            using (var command = new SQLiteCommand("SELECT group_concat(name) FROM pragma_table_info('TAGS')", connection))
+            {
+                connection.Open();
+                return $"{Name("Wall")} {Name("Server")} {command.ExecuteScalar()}";
+            }
         }
 
         private static WallConfig Load(string id)

@@ -156,7 +156,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
 
                     using (SQLiteCommand sqLiteCommand =
                         new SQLiteCommand(
-                            "BEGIN TRANSACTION;ALTER TABLE TAGS RENAME TO TAGS_TMP; CREATE TABLE \"TAGS\" (\"NAME\" TEXT PRIMARY KEY  NOT NULL,\"VALUE\" BLOB);INSERT INTO TAGS(NAME, VALUE) SELECT NAME,VALUE FROM TAGS_TMP;DROP TABLE TAGS_TMP; VACUUM; END TRANSACTION;",
+                            "BEGIN TRANSACTION;ALTER TABLE TAGS RENAME TO TAGS_TMP; CREATE TABLE \"TAGS\" (\"NAME\" TEXT PRIMARY KEY  NOT NULL,\"VALUE\" BLOB);INSERT INTO TAGS(NAME, VALUE) SELECT NAME,VALUE FROM TAGS_TMP;DROP TABLE TAGS_TMP; END TRANSACTION; VACUUM;",
                             sqLiteConnection))
                     {
                         sqLiteCommand.ExecuteNonQuery();
@@ -175,7 +175,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
                 using (IRegistryKey filepathRegistryKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, filepathRegistryKeyPath, true, RegistryView.Registry64))
                 {
                     registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty));
-                    registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", Backup, RegistryValueKind.String);
+                    registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", databaseFilename, RegistryValueKind.String);
                 }
 
                 logger.Debug($"Migration: Updated registry key {filepathRegistryKeyPath}");
@@ -183,7 +183,7 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
                 using (IRegistryKey filepathRegistryKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, filepathRegistryKeyPath.Replace(@"Wall\", @"Server\"), true, RegistryView.Registry64))
                 {
                     registryService.SetRegistryKeyValue(filepathRegistryKey, "BackupPath", filepath.Replace(Backup, string.Empty));
-                    registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", Backup, RegistryValueKind.String);
+                    registryService.SetRegistryKeyValue(filepathRegistryKey, filepath.EndsWith(Backup) ? "BackupName" : "DBName", databaseFilename, RegistryValueKind.String);
                 }
 
                 logger.Debug($"Migration: Updated registry key {filepathRegistryKeyPath.Replace(@"Wall\", @"Server\")}");
