@@ -60,7 +60,10 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
             using (IRegistryKey newKey = registryService.OpenOrCreateSubKeyFromBaseKey(RegistryHive.LocalMachine, installKey64, true, RegistryView.Registry64))
             {
                 ReplicateValues(oldKey, newKey);
-                registryService.DeleteRegistrySubKey(registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32), installKey32);
+                using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+                {
+                    registryService.DeleteRegistrySubKey(baseKey32, installKey32);
+                }
                 newKey.Flush();
             }
 
