@@ -68,7 +68,10 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
             {
                 MoveRunKeyEntries(oldRunKeyHive, newRunKeyHive, RegistryView.Registry64);
 
-                registryService.DeleteRegistrySubKey(registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32), runKey32);
+                using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+                {
+                    registryService.DeleteRegistrySubKey(baseKey32, runKey32);
+                }
                 newRunKeyHive.Flush();
             }
 
