@@ -45,10 +45,17 @@ namespace Client.Core.Services
 
                 if (this.hostEntryCache.TryGetValue(hostNameOrAddress, out var existingCacheEntry))
                 {
-                    return this.GetCachedHostIpEntry(existingCacheEntry);
-                }
+                    if (existingCacheEntry.HostEntry != null || existingCacheEntry.ResolveHostEntryTask == null || existingCacheEntry.ResolveHostEntryTask.IsCompleted)
+                    {
+                        return this.GetCachedHostIpEntry(existingCacheEntry);
+                    }
 
-                newCacheEntry = this.CreateNewEntry(hostNameOrAddress);
+                    newCacheEntry = existingCacheEntry;
+                }
+                else
+                {
+                    newCacheEntry = this.CreateNewEntry(hostNameOrAddress);
+                }
             }
             finally
             {
@@ -149,7 +156,7 @@ namespace Client.Core.Services
 
         private Task CreateResolveHostEntryTask(HostNameCacheEntry hostNameCacheEntry)
         {
-            var resolveHostEntryTask = new Task(() => { hostNameCacheEntry.HostEntry = this.GetHostNameInternal(hostNameCacheEntry.HostNameOrAddress); });
+            var resolveHostEntryTask = new Task(() => { hostNameCacheEntry.HostEntry = this.GetHostNameInternal(hostNameCacheEntry.HostNameOrAddress) ?? hostNameCacheEntry.HostEntry; });
             resolveHostEntryTask.Start();
             return resolveHostEntryTask;
         }
