@@ -517,28 +517,26 @@ namespace Client.Core.Services
             ServerConnectionInformation server = null;
             try
             {
-                List<Task> findExistingServerTasks = new List<Task>();
+                List<Task<ServerConnectionInformation>> findExistingServerTasks = new List<Task<ServerConnectionInformation>>();
 
                 List<ServerConnectionInformation> allServers = new List<ServerConnectionInformation>();
                 await wpfUiThreadService.RunOnUiThreadBlockingClientAsync(() => { allServers = serverConnectionModel.ServerInformation.ToList(); });
 
                 foreach (ServerConnectionInformation existingServer in allServers)
                 {
-                    Task task = Task.Run(async () =>
+                    Task<ServerConnectionInformation> task = Task.Run(async () =>
                     {
                         ServerConnectionInformation existingServerConnectionInformation =
                             await DoesExistingServerMatchDiscoveredServerAsync(existingServer, discoveredServer, discoveredServerFullHostName);
 
-                        if (existingServerConnectionInformation != null)
-                        {
-                            server = existingServerConnectionInformation;
-                        }
+                        return existingServerConnectionInformation;
                     });
 
                     findExistingServerTasks.Add(task);
                 }
 
-                await Task.WhenAll(findExistingServerTasks.ToArray());
+                ServerConnectionInformation[] matches = await Task.WhenAll(findExistingServerTasks.ToArray());
+                server = matches.FirstOrDefault(m => m != null);
 
                 if (server == null)
                 {
