@@ -50,6 +50,7 @@ namespace Security.Data.DtoEntityMapping.EntityFactories
 
             var wall = new SecurityWallEntity(wallDto.Name, wallDto.Port)
             {
+                Id = wallDto.Id,
                 Server = serverEntity,
                 Roles = new HashSet<SecurityRoleEntity>(roles)
             };
