@@ -86,7 +86,7 @@ namespace Security.Data.Entities
                 return false;
             }
 
-            return ac.Id.Equals(Id) && ac.Name == Name && ac.TranslationId.Equals(TranslationId);
+            return ac.Id.Equals(Id) && ac.Name == Name && ac.TranslationId == TranslationId;
        }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Security.Data.Entities
         /// <returns>The hashcode for the activityName.</returns>
         public override int GetHashCode()
         {
-            return Name.GetHashCode() + 83 + TranslationId.GetHashCode();
+            return Name.GetHashCode() + 83 + (TranslationId == null ? 0 : TranslationId.GetHashCode());
         }
 
         #endregion PublicMethods
