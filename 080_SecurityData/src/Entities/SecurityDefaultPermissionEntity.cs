@@ -150,7 +150,9 @@ namespace Security.Data.Entities
 
             return sec.Name == Name && sec.Group == Group
                 && sec.Entity == Entity
-                && sec.PermissionActivities == PermissionActivities;
+                && (sec.PermissionActivities == PermissionActivities
+                    || (sec.PermissionActivities != null && PermissionActivities != null
+                        && sec.PermissionActivities.SequenceEqual(PermissionActivities)));
         }
 
         /// <summary>
@@ -161,7 +163,7 @@ namespace Security.Data.Entities
         public override int GetHashCode()
         {
             return Entity.GetHashCode() * 83 + Group.GetHashCode() * 79
-                    + Name.GetHashCode() * 73 + PermissionActivities.GetHashCode() * 71;
+                    + Name.GetHashCode() * 73 + PermissionActivities.Count * 71;
         }
 
         #endregion
