@@ -147,8 +147,7 @@ namespace Security.Data.Entities
             }
 
             return sec.Name == Name && sec.Group == Group
-                && sec.Entity == Entity
-                && sec.PermissionActivities == PermissionActivities;
+                && sec.Entity == Entity;
         }
 
         /// <summary>
@@ -159,7 +158,7 @@ namespace Security.Data.Entities
         public override int GetHashCode()
         {
             return Entity.GetHashCode() * 83 + Group.GetHashCode() * 79
-                    + Name.GetHashCode() * 73 + PermissionActivities.GetHashCode() * 71;
+                    + Name.GetHashCode() * 73;
         }
 
         #endregion
