@@ -123,7 +123,7 @@ namespace Security.Data.Entities
             }
 
             return sec.Name == Name &&
-                sec.PermissionGroupItemType.Equals(PermissionGroupItemType);
+                object.Equals(sec.PermissionGroupItemType, PermissionGroupItemType);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Security.Data.Entities
         public override int GetHashCode()
         {
             return Name.GetHashCode() + 18 + 
-                PermissionGroupItemType.GetHashCode();
+                (PermissionGroupItemType == null ? 0 : PermissionGroupItemType.GetHashCode());
         }
 
         #endregion
