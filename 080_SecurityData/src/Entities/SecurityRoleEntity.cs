@@ -172,8 +172,7 @@ namespace Security.Data.Entities
         {
             return 
                 Description.GetHashCode() * 17
-                + Name.GetHashCode() * 83 
-                + Wall.GetHashCode();
+                + Name.GetHashCode() * 83;
         }
         #endregion
     }
