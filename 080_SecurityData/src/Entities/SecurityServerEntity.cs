@@ -101,7 +101,7 @@ namespace Security.Data.Entities
         {
             ValueGuard.ThrowIfNull(wallToRemove, "wallToRemove");
 
-            var wall = Walls.FirstOrDefault(elem => elem.Id == wallToRemove.Id);
+            var wall = Walls.FirstOrDefault(elem => elem.Equals(wallToRemove));
             if (wall == null)
             {
                 return;
