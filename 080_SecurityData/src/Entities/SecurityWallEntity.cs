@@ -87,7 +87,7 @@ namespace Security.Data.Entities
 
         public override int GetHashCode()
         {
-            return (Name.GetHashCode()*83) + (Port.GetHashCode()*17) + Server.GetHashCode();
+            return (Name.GetHashCode()*83) + (Port.GetHashCode()*17) + (Server?.GetHashCode() ?? 0);
         }
 
         #endregion
