@@ -14,7 +14,7 @@ namespace Security.Data.Mappings {
             Map(role => role.IsAdministrator);
             Map(role => role.Description).Not.Nullable();
 
-            References(role => role.Group).Cascade.All().Not.LazyLoad();
+            References(role => role.Group).Cascade.SaveUpdate().Not.LazyLoad();
 
             HasMany(role => role.PermissionGroups).Cascade.All().Not.LazyLoad();
             HasManyToMany(role => role.Users).Table("UserRoles").Cascade.None().LazyLoad();
