@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Security.Data.Entities;
 
 using NHibernate;
+using NHibernate.Transform;
 
 namespace Security.Data.Repositories
 {
@@ -19,7 +20,8 @@ namespace Security.Data.Repositories
             return 
                 sessionArg
                 .QueryOver<SecurityUserEntity>()
-                .Fetch(x => x.Roles).Lazy
+                .Fetch(x => x.Roles).Eager
+                .TransformUsing(Transformers.DistinctRootEntity)
                 .List();
         }
 
