@@ -251,7 +251,7 @@ namespace Security.Data
                     var users = dbQueryFacade.GetUsersById(sessionArg, new List<int> { userId });
                     var actualUser = users?.FirstOrNull() as SecurityUserEntity;
                     if (actualUser == null)
-                        return;
+                        continue;
 
                     actualUser.IsSoftDeleted = true;
                     RemoveRolesFromUser(actualUser);
@@ -350,6 +350,7 @@ namespace Security.Data
             {
                 wallEntity = entityFactory.WallFactory.CreateSecurityWallEntityFrom(wall, sessionArg);
                 sessionArg.SaveOrUpdate(wallEntity);
+                wall = dtoFactory.ServerFactory.CreateWallDtoFrom(wallEntity);
             });
 
             return wall;
@@ -647,7 +648,7 @@ namespace Security.Data
                 var securitySource = sessionArg.Get<SecuritySource>(source.Id);
                 if (securitySource != null)
                 {
-                    sessionArg.SaveOrUpdate(securitySource);
+                    sessionArg.Merge(source);
                 }
             });
         }
@@ -796,7 +797,7 @@ namespace Security.Data
                         ));
                 }
 
-                session.Delete(secureEntity);
+                session.Delete(retrievedSecurityEntity);
             });
         }
 

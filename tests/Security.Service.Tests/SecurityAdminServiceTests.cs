@@ -96,6 +96,16 @@ namespace Security.Service.Tests
         }
 
         [Fact]
+        public void UsersAfterAnIdWithNoUserAreStillRemoved()
+        {
+            var user = service.CreateUser(new SecurityUser("Ann", "\\01\\02", "ann@example.test", "ann@example.test"));
+
+            // No stored user has the id 0.
+            service.RemoveUsers(new[] { 0, user.Id });
+            Assert.DoesNotContain(service.GetAllUsers(), u => u.Id == user.Id);
+        }
+
+        [Fact]
         public void RoleIsCreatedWithItsPermissionGroups()
         {
             var groupName = service.CreatePermissionGroupName(new SecurityPermissionGroupName("Sources", SecurityEntityTypes.Source));
