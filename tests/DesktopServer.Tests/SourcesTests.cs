@@ -67,5 +67,23 @@ namespace DesktopServer.Tests
                 DesktopServerContainer.RecordInternalHubCalls(null);
             }
         }
+
+        [Fact]
+        public async Task AGlobalSourceChangeForADefinitionNoLongerStoredLeavesTheHeldOneAsItWas()
+        {
+            using (var server = await DesktopServerContainer.StartNewAsync())
+            {
+                var store = server.Resolve<ISourceDataService>();
+                var handler = server.Resolve<IGlobalSourceDefinitionUpdateHandler>();
+                var definition = new ImageSourceDefinition(Guid.NewGuid(), "Logo", Guid.Empty) { Filepath = new FileInfoWrap("logo.png") };
+                await store.SaveSourceDefinitionAsync(definition);
+                await handler.ProcessAddedGlobalSourceDefinitionAsync(definition.Id, true);
+                await store.DeleteSourceDefinitionAsync(definition);
+
+                await handler.ProcessUpdatedGlobalSourceDefinitionAsync(definition.Id, true);
+
+                Assert.Equal("Logo", server.Resolve<ISourceDefinitionRepository>().GetSourceDefinitionById(definition.SourceDefinitionId)?.Name);
+            }
+        }
     }
 }

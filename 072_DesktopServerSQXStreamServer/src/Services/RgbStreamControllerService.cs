@@ -334,6 +334,10 @@ namespace DesktopServer.SQXStreamServer.Services
             if (existingSourceDefinition != null)
             {
                 ISourceDefinition databaseSourceDefinition = await sourceDataService.GetSourceDefinitionByDatabaseIdAsync(sourceDefinitionDatabaseId);
+                if (databaseSourceDefinition == null)
+                {
+                    return null;
+                }
                 existingSourceDefinition.UpdateFromExisting(databaseSourceDefinition);
             }
             else

@@ -50,6 +50,7 @@ namespace Shared.Sources.Services
             if (existingSourceDefinition != null)
             {
                 var sourceDetails = await sourceDataService.GetSourceDefinitionByDatabaseIdAsync(sourceDefinitionDatabaseId);
+                if (sourceDetails == null) return;
                 existingSourceDefinition.UpdateFromExisting(sourceDetails);
 
                 await sourceDefinitionRepository.UpdateSourceDefinitionAsync(existingSourceDefinition, excludeCurrentClientFromCallbacks);
