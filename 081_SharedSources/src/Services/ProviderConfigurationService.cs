@@ -130,14 +130,12 @@ namespace Shared.Sources.Services
 
                     if (!sqxProviderConfig.ProviderDefaults.Defaults.ContainsKey(DefaultTypes.SyncMode))
                     {
-                        sqxProviderConfig.ProviderDefaults = new SqxSourceDefaults(true);
                         sqxProviderConfig.ProviderDefaults.Defaults[DefaultTypes.SyncMode] = new EnumPropertyDefault(SqxSyncMode.Disabled);
                         saveNeeded = true;
                     }
 
                     if (!sqxProviderConfig.ProviderDefaults.Defaults.ContainsKey(DefaultTypes.Encryption))
                     {
-                        sqxProviderConfig.ProviderDefaults = new SqxSourceDefaults(true);
                         sqxProviderConfig.ProviderDefaults.Defaults[DefaultTypes.Encryption] = new EnumPropertyDefault(AesEncryptionMode.None);
                         saveNeeded = true;
                     }
