@@ -9,6 +9,7 @@ namespace Server.Service.WebSocketServer.Core
     {
         public QuantLiveSource()
         {
+            InitializeComponent();
         }
     }
 }
