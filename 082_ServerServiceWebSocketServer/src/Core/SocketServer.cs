@@ -42,6 +42,8 @@ namespace Server.Service.WebSocketServer.Core
                 if (_isDisposing)
                     return;
                 _isDisposing = true;
+                _keepAliveTimer.Cancel();
+                _lostConnectionTimer.Cancel();
                 StopCurrentConnection();
                 Socket?.Dispose();
             }
@@ -69,6 +71,8 @@ namespace Server.Service.WebSocketServer.Core
             lock (_lock)
             {
                 MLog.Log(MLog.LogType.WC, "Close connection to " + socket.ConnectionInfo.ClientIpAddress + ":" + socket.ConnectionInfo.ClientPort);
+                if (_isDisposing || (_connection != null && socket != _connection))
+                    return;
                 State.OnError();
             }
         }
@@ -85,6 +89,8 @@ namespace Server.Service.WebSocketServer.Core
         {
             lock (_lock)
             {
+                if (_isDisposing)
+                    return;
                 try
                 {
                     _connection.Send(_keepAliveMessage);
@@ -126,6 +132,8 @@ namespace Server.Service.WebSocketServer.Core
         {
             lock (_lock)
             {
+                if (_isDisposing)
+                    return;
                 State.OnTimeout();
             }
         }
