@@ -95,8 +95,13 @@ namespace Server.Service.WebSocketServer
                 processInfo.RedirectStandardOutput = true;
                 processInfo.RedirectStandardError = true;
                 processInfo.UseShellExecute = false;
-                Process.Start(processInfo);
-                return true;
+                using (var process = Process.Start(processInfo))
+                {
+                    process.StandardOutput.ReadToEnd();
+                    process.StandardError.ReadToEnd();
+                    process.WaitForExit();
+                    return process.ExitCode == 0;
+                }
             }
 
             return false;
@@ -407,6 +412,7 @@ namespace Server.Service.WebSocketServer
             catch
             {
                     MLog.LogError("Unable to read file '" + path + "'");
+                    return false;
             }
 
             WriteDataToFile(path, defaultValue);
@@ -438,6 +444,7 @@ namespace Server.Service.WebSocketServer
             catch
             {
                     MLog.LogError("Unable to read file '" + path + "'");
+                    return false;
             }
 
             WriteDataToFile(path, defaultValue);
@@ -460,6 +467,7 @@ namespace Server.Service.WebSocketServer
             catch
             {
                     MLog.LogError("Unable to read file '" + path + "'");
+                    return false;
             }
 
             WriteDataToFile(path, defaultValue);
@@ -491,6 +499,7 @@ namespace Server.Service.WebSocketServer
             catch
             {
                     MLog.LogError("Unable to read file '" + path + "'");
+                    return false;
             }
 
             WriteDataToFile(path, defaultValue);
@@ -811,6 +820,7 @@ namespace Server.Service.WebSocketServer
                 if (fi.Length > int.MaxValue)
                 {
                         MLog.LogError("Filesize too large for file=" + fullPath);
+                        return int.MaxValue;
                 }
                 return (int)fi.Length;
             }
@@ -909,7 +919,10 @@ namespace Server.Service.WebSocketServer
                 }
                 catch
                 {
-                        MLog.LogError(string.Format("Failed to delete file '{0}'", file.ToString()) );
+                        if (logErrors)
+                        {
+                            MLog.LogError(string.Format("Failed to delete file '{0}'", file.ToString()) );
+                        }
                         success = false;
                 }
             }
@@ -927,7 +940,10 @@ namespace Server.Service.WebSocketServer
                 }
                 catch
                 {
-                        MLog.LogError(string.Format("Failed to delete folder '{0}'", subDir.ToString()) );
+                        if (logErrors)
+                        {
+                            MLog.LogError(string.Format("Failed to delete folder '{0}'", subDir.ToString()) );
+                        }
                         success = false;
                 }
             }
