@@ -344,7 +344,7 @@ namespace Server.Service.WebSocketServer
                 {
                     var parts = ce.Split(new String[] { STRING_LOG_TYPE_DELIMITER }, StringSplitOptions.None);
                     LogType type;
-                    if (Enum.TryParse(parts[0], out type))
+                    if (parts.Length > 1 && Enum.TryParse(parts[0], out type))
                     {
                         var kvP = new KeyValuePair<LogType, string>(type, parts[1]);
                         _buffer.Enqueue(kvP);
@@ -364,7 +364,7 @@ namespace Server.Service.WebSocketServer
 
         public static void SaveLogsDialog()
         {
-            string fileName = String.Format("qc_dId({0})_cId({1})_{2}.txt", _myClientId.ToString(), _myDesktopId.ToString(), "");
+            string fileName = String.Format("qc_dId({0})_cId({1})_{2}.txt", _myDesktopId.ToString(), _myClientId.ToString(), "");
             string defaultPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             if (!Directory.Exists(defaultPath))
                 defaultPath = "";
@@ -435,9 +435,9 @@ namespace Server.Service.WebSocketServer
                 return;
             }
 
-            string logFileName = String.Format("qc_dId({0})_cId({1})_{2}_{3}_logs.txt", _myClientId.ToString(), _myDesktopId.ToString(), "", DateTime.UtcNow.Ticks);
+            string logFileName = String.Format("qc_dId({0})_cId({1})_{2}_{3}_logs.txt", _myDesktopId.ToString(), _myClientId.ToString(), "", DateTime.UtcNow.Ticks);
 
-            string dataTreeFileName = String.Format("qc_dId({0})_cId({1})_{2}_{3}_dataTree.txt", _myClientId.ToString(), _myDesktopId.ToString(), "", DateTime.UtcNow.Ticks);
+            string dataTreeFileName = String.Format("qc_dId({0})_cId({1})_{2}_{3}_dataTree.txt", _myDesktopId.ToString(), _myClientId.ToString(), "", DateTime.UtcNow.Ticks);
             try
             {
                 string dataTreeTxt = "";
@@ -793,12 +793,7 @@ namespace Server.Service.WebSocketServer
             string plainText = searchText;
 
             // protect [ ] ( ) { } 
-            searchText = searchText.Replace("[", "[[]");
-            searchText = searchText.Replace("]", "[]]");
-            searchText = searchText.Replace("(", "[(]");
-            searchText = searchText.Replace(")", "[)]");
-            searchText = searchText.Replace("{", "[{]");
-            searchText = searchText.Replace("}", "[}]");
+            searchText = Regex.Escape(searchText);
 
             try
             {
@@ -864,12 +859,17 @@ namespace Server.Service.WebSocketServer
                     txt += ((TextBlock)item).Text;
                 }
             }
-
-            foreach (var kv in _buffer)
+            else
             {
-                if (txt != "")
-                    txt += Environment.NewLine;
-                txt += kv.Value;
+                lock (_lock)
+                {
+                    foreach (var kv in _buffer)
+                    {
+                        if (txt != "")
+                            txt += Environment.NewLine;
+                        txt += kv.Value;
+                    }
+                }
             }
             try
             {
