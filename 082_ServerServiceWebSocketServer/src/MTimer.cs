@@ -180,6 +180,8 @@ namespace Server.Service.WebSocketServer
 
                 if (duration_ms <= 0)
                 {
+                    _duration_ms = 0;
+                    _timeStamp_ms = 0;
                     EndTimer();
                     return;
                 }
