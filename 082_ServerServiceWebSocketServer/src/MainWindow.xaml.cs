@@ -17,6 +17,7 @@ namespace Server.Service.WebSocketServer
     {
         public MainWindow()
         {
+            InitializeComponent();
            
         }
     }
