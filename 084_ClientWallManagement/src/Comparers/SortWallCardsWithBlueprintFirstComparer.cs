@@ -10,9 +10,9 @@ namespace Client.WallManagement.Comparers
         {
             if (x is IWallInformationCardViewModel leftModel && y is IWallInformationCardViewModel rightModel)
             {
-                if (!leftModel.IsNoneBlueprintWall)
+                if (leftModel.IsNoneBlueprintWall != rightModel.IsNoneBlueprintWall)
                 {
-                    return -1;
+                    return leftModel.IsNoneBlueprintWall ? 1 : -1;
                 }
 
                 return string.Compare(leftModel.WallName, rightModel.WallName);
