@@ -22,7 +22,8 @@ namespace Client.WallManagement.Models.DesignTime
         public DesignTimeEditorContext()
         {
             designModeWall = new DesignModeWall(new WallResourcesService(), null);
-            designModeWall.Initialise(new ServerTopology(), new Wall { DesktopRelativeBounds = new Rectangle(860, 540, 1920, 1080) }, WallEditMode.FullEdit);
+            ServerTopology = new ServerTopology();
+            designModeWall.Initialise(ServerTopology, new Wall { DesktopRelativeBounds = new Rectangle(860, 540, 1920, 1080) }, WallEditMode.FullEdit);
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
