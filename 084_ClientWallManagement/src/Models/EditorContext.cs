@@ -562,6 +562,8 @@ namespace Client.WallManagement.Models
             desktopServerSignalRHubService.DisplayMemoryChanged -= DesktopServerCallbackClientOnDisplayMemoryChanged;
             desktopServerSignalRHubService.PowerLevelChanged -= SignalRHubOnPowerLevelChanged;
             desktopServerSignalRHubService.PowerStateChanged -= SignalRHubOnPowerStateChanged;
+            desktopServerSignalRHubService.BrightnessChanged -= SignalRHubServiceOnBrightnessChanged;
+            desktopServerSignalRHubService.ContrastChanged -= SignalRHubServiceOnContrastChanged;
             desktopServerSignalRHubService.WallAdded -= SignalRHubOnWallAdded;
             desktopServerSignalRHubService.WallUpdated -= SignalRHubOnWallUpdated;
             desktopServerSignalRHubService.WallDeleted -= SignalRHubOnWallDeleted;
@@ -690,7 +692,14 @@ namespace Client.WallManagement.Models
             ConnectionState = e.CallbackClientConnectionState;
             if (e.CallbackClientConnectionState == CallbackClientConnectionState.Connected)
             {
-                await UpdateServerInformationAsync();
+                try
+                {
+                    await UpdateServerInformationAsync();
+                }
+                catch (DesktopServerServiceAuthorisationException exception)
+                {
+                    NativeDiagnostics.Exception(exception, nameof(DesktopServerCallbackClientOnConnectionStateChanged));
+                }
             }
         }
 
