@@ -412,6 +412,10 @@ namespace Client.WallManagement.UserControls
             {
                 PositionWallFromDesignModeWall();
             }
+            finally
+            {
+                dragRect = null;
+            }
         }
 
         private void PositionWallFromDesignModeWall()
