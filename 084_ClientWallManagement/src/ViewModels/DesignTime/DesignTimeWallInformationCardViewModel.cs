@@ -46,9 +46,9 @@ namespace Client.WallManagement.ViewModels.DesignTime
 
         public WallIcon WallIcon { get; set; }
 
-        public WallOperationalState OperationalState { get => WallOperationalState.Running; set { } }
+        public WallOperationalState OperationalState { get; set; }
 
-        public WallConfigState ConfigState { get => WallConfigState.DifferentFromServerL5X; set { } }
+        public WallConfigState ConfigState { get; set; }
 
         public string WallStatus => "Running, Warning";
 
