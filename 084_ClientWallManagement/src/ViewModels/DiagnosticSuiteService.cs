@@ -142,10 +142,12 @@ namespace Client.WallManagement.ViewModels
         /// <returns>string value</returns>
         private string QueryForDiagnosticInstallLocation()
         {
+            IRegistryKey registryKey = null;
+            IRegistryKey subKey = null;
             try
             {
-                IRegistryKey registryKey = this.registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-                IRegistryKey subKey = this.registryService.OpenSubKey(registryKey, RegistryLocation, false);
+                registryKey = this.registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+                subKey = this.registryService.OpenSubKey(registryKey, RegistryLocation, false);
                 string registryValue = this.registryService.GetRegistryStringKeyValue(subKey, KeyName);
 
                 return string.IsNullOrEmpty(registryValue) ? string.Empty : registryValue;
@@ -158,6 +160,11 @@ namespace Client.WallManagement.ViewModels
                 // Launch client in the traditional Program Files folder (32 bit on 64)
                 NativeDiagnostics.Log("Returning the initial installation location in program files");
                 return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
+            }
+            finally
+            {
+                subKey?.Close();
+                registryKey?.Close();
             }
         }
     }
