@@ -1,11 +1,14 @@
 namespace Client.WallManagement.ViewModels
 {
+    using System;
     using System.Windows.Input;
 
     using Client.Mvvm;
     using Client.Mvvm.Commands;
 
     using global::Core.Language.Interface.Language;
+
+    using Diagnostics.Logging;
 
     /// <summary>
     /// ViewModel for handling the advanced server settings for diagnostic suite
@@ -169,7 +172,7 @@ namespace Client.WallManagement.ViewModels
         /// <summary>
         /// Handles the clicking of the diagnostic suite button.
         /// </summary>
-        private void OnDiagnosticSuiteButtonClick()
+        private async void OnDiagnosticSuiteButtonClick()
         {
             if (!this.HasServerConfiguration)
             {
@@ -177,7 +180,19 @@ namespace Client.WallManagement.ViewModels
             }
 
             // Execute command
-            this.diagnosticSuiteService.LaunchClientApplication(this.Host, this.Port);
+            try
+            {
+                if (!await this.diagnosticSuiteService.LaunchClientApplication(this.Host, this.Port))
+                {
+                    this.OnPropertyChanged("IsClientInstalled");
+                    this.OnPropertyChanged("CanDownload");
+                    this.OnPropertyChanged("DiagnosticSuiteMessage");
+                }
+            }
+            catch (Exception exception)
+            {
+                NativeDiagnostics.Exception(exception, "OnDiagnosticSuiteButtonClick");
+            }
         }
 
         /// <summary>
