@@ -387,6 +387,7 @@ namespace Client.WallManagement.ViewModels
          editorContext.ContrastChanged -= EditorContextOnContrastChanged;
          editorContext.DisplayMemoryChanged -= EditorContextOnDisplayMemoryChanged;
          editorContext.ScreenChanged -= EditorContextOnScreenChanged;
+         Wall.PropertyChanged -= WallOnPropertyChanged;
       }
 
       private void EditorContextOnScreenChanged(object sender, ScreenChangedEventArgs e)
@@ -470,6 +471,11 @@ namespace Client.WallManagement.ViewModels
                {
                   SetUpDisplayMemorySlot(displayMemorySlot);
                }
+
+               if (!IsBrightnessSupported && !IsContrastSupported && !IsDisplayPowerLevelSupported && !IsDisplayPowerSupported && !IsDisplayMemorySupported)
+               {
+                  EndTransitioning();
+               }
             });
       }
 
@@ -502,6 +508,7 @@ namespace Client.WallManagement.ViewModels
          catch (Exception e)
          {
             NativeDiagnostics.Exception(e, nameof(SetDisplayBrightnessAsync));
+            EndTransitioning();
          }
       }
 
@@ -517,6 +524,7 @@ namespace Client.WallManagement.ViewModels
          catch (Exception e)
          {
             NativeDiagnostics.Exception(e, nameof(SetDisplayContrastAsync));
+            EndTransitioning();
          }
       }
 
@@ -532,6 +540,7 @@ namespace Client.WallManagement.ViewModels
          catch (Exception e)
          {
             NativeDiagnostics.Exception(e, nameof(SetDisplayMemorySlotAsync));
+            EndTransitioning();
          }
       }
 
@@ -569,6 +578,8 @@ namespace Client.WallManagement.ViewModels
          catch (Exception e)
          {            
             NativeDiagnostics.Exception(e, nameof(SetPowerLevelAsync));
+            EndTransitioning();
+            OnPropertyChanged(nameof(SelectedDisplayPowerLevel));
          }        
       }
 
@@ -593,6 +604,7 @@ namespace Client.WallManagement.ViewModels
          catch (Exception e)
          {            
             NativeDiagnostics.Exception(e, nameof(SetPowerStateAsync));
+            EndTransitioning();
          }
       }
 
