@@ -111,6 +111,7 @@ namespace Client.WallManagement.ViewModels.Toolbars
         public void Cleanup()
         {
             editorContext.PropertyChanged -= EditorContextOnPropertyChanged;
+            snapsOverlaysManager.PropertyChanged -= SnapsOverlaysManagerOnPropertyChanged;
             editorContext = null;
             snapsOverlaysManager = null;
         }
