@@ -206,6 +206,8 @@ namespace Client.WallManagement.ViewModels.Toolbars
             this.editorContext.PropertyChanged += this.EditorContextOnPropertyChanged;
             this.editorContext.SnapField.PropertyChanged += this.SnapFieldOnPropertyChanged;
             this.designModeWall = this.editorContext.DesignModeWall;
+            if (this.designModeWall != null)
+                this.designModeWall.PropertyChanged += this.DesignModeWallOnPropertyChanged;
             OnPropertyChanged(nameof(IsEditMode));
 
             this.snapsOverlaysManager = editorContext.SnapsOverlaysManager;
@@ -223,6 +225,10 @@ namespace Client.WallManagement.ViewModels.Toolbars
         public void Cleanup()
         {
             this.editorContext.PropertyChanged -= this.EditorContextOnPropertyChanged;
+            this.editorContext.SnapField.PropertyChanged -= this.SnapFieldOnPropertyChanged;
+            this.snapsOverlaysManager.PropertyChanged -= this.SnapsOverlaysManagerOnPropertyChanged;
+            if (this.designModeWall != null)
+                this.designModeWall.PropertyChanged -= this.DesignModeWallOnPropertyChanged;
 
             this.editorContext = null;
         }
