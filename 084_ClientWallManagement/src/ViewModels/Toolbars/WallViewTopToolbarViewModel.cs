@@ -25,22 +25,22 @@ namespace Client.WallManagement.ViewModels.Toolbars
         /// <summary>
         /// Gets the X.
         /// </summary>
-        public int X => this.editorContext.ViewSelectedWall?.DesktopRelativeBounds.X ?? 0;
+        public int X => this.editorContext?.ViewSelectedWall?.DesktopRelativeBounds.X ?? 0;
 
         /// <summary>
         /// Gets the Y.
         /// </summary>
-        public int Y => this.editorContext.ViewSelectedWall?.DesktopRelativeBounds.Y ?? 0;
+        public int Y => this.editorContext?.ViewSelectedWall?.DesktopRelativeBounds.Y ?? 0;
 
         /// <summary>
         /// Gets the Height.
         /// </summary>
-        public int Height => this.editorContext.ViewSelectedWall?.DesktopRelativeBounds.Height ?? 0;
+        public int Height => this.editorContext?.ViewSelectedWall?.DesktopRelativeBounds.Height ?? 0;
 
         /// <summary>
         /// Gets the Width.
         /// </summary>
-        public int Width => this.editorContext.ViewSelectedWall?.DesktopRelativeBounds.Width ?? 0;
+        public int Width => this.editorContext?.ViewSelectedWall?.DesktopRelativeBounds.Width ?? 0;
        
         /// <summary>
         /// Initialise the ViewModel.
@@ -51,6 +51,11 @@ namespace Client.WallManagement.ViewModels.Toolbars
             this.editorContext = editorContext;
             this.editorContext.PropertyChanged += this.EditorContextOnPropertyChanged;
             OnPropertyChanged(nameof(IsNotWallEditMode));
+            OnPropertyChanged(nameof(X));
+            OnPropertyChanged(nameof(Y));
+            OnPropertyChanged(nameof(Height));
+            OnPropertyChanged(nameof(Width));
+            OnPropertyChanged(nameof(IsViewWallSelected));
         }
 
         /// <summary>
