@@ -209,6 +209,7 @@ namespace Client.WallManagement.ViewModels
         public void Dispose()
         {
             editorContext.PropertyChanged -= EditorContextOnPropertyChanged;
+            wall.PropertyChanged -= WallOnPropertyChanged;
             ScreenControlViewModel?.Dispose();
         }
 
