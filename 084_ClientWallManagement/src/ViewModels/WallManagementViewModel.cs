@@ -147,7 +147,7 @@ namespace Client.WallManagement.ViewModels
 
                 Task.Run(async () =>
                 {
-                    await AttemptServerSwitchAsync(previousDesktopServer, selectedDesktopServer);
+                    await AttemptServerSwitchAsync(previousDesktopServer, value);
                 });
             }
         }
@@ -229,7 +229,7 @@ namespace Client.WallManagement.ViewModels
             }
 
             userSettings.Set("LastOpenWallManagementServer", newServer.ServerAddress);
-            SetDiagnosticsInformation(selectedDesktopServer);
+            SetDiagnosticsInformation(newServer);
         }
 
         private void ResetSelectedServer(IServerConnectionInformation previousServer)
@@ -306,12 +306,21 @@ namespace Client.WallManagement.ViewModels
 
         public async void OnTabClosedByUser()
         {
-            foreach (var editorContext in activeEditorContexts.Values)
+            List<IEditorContext> editorContexts;
+            lock (synchroniseActiveEditorContext)
+            {
+                editorContexts = new List<IEditorContext>(activeEditorContexts.Values);
+            }
+
+            foreach (var editorContext in editorContexts)
             {
                 await editorContext.CleanUpAsync();
             }
 
-            activeEditorContexts.Clear();
+            lock (synchroniseActiveEditorContext)
+            {
+                activeEditorContexts.Clear();
+            }
 
             MainEditorViewModel?.Cleanup();
             activeEditorContext = null;
