@@ -118,6 +118,7 @@ namespace Client.WallManagement.ViewModels
             }
             else
             {
+                WallSettingsViewModel?.Cleanup();
                 var wallSettingsViewModel = wallSettingsViewModelFunc();
                 wallSettingsViewModel.Initialise(EditorContext);
                 WallSettingsViewModel = wallSettingsViewModel;

@@ -36,5 +36,6 @@ namespace Client.WallManagement.ViewModels
     bool ShowInWebUi { get; set; }
 
     void Initialise(IEditorContext editorContext);
+    void Cleanup();
     }
 }

@@ -383,18 +383,27 @@ namespace Client.WallManagement.ViewModels
                     designModeWall.PropertyChanged -= DesignModeWallOnPropertyChanged;
                 }
                 designModeWall = editorContext.DesignModeWall;
-                RefreshView();
                 if (designModeWall != null)
                 {
+                    RefreshView();
                     designModeWall.PropertyChanged += DesignModeWallOnPropertyChanged;
                 }
+            }
+        }
+
+        public void Cleanup()
+        {
+            editorContext.PropertyChanged -= EditorContextOnPropertyChanged;
+            if (designModeWall != null)
+            {
+                designModeWall.PropertyChanged -= DesignModeWallOnPropertyChanged;
             }
         }
 
         private void OnCancelCommand()
         {
             editorContext.CancelEditingWall();
-            editorContext.PropertyChanged -= EditorContextOnPropertyChanged;
+            Cleanup();
         }
 
 
@@ -523,8 +532,8 @@ namespace Client.WallManagement.ViewModels
         private void UpdateScreenControlWarningBasedOnWallInfo()
         {
 
-            noValidScreensWarning = String.Empty;
-            displaySettingWarning = String.Empty;
+            NoValidScreensWarning = String.Empty;
+            DisplaySettingWarning = String.Empty;
 
             NoValidScreensWarning = editorContext.CalculateDisplaySettingWarningAllScreensFromWall(designModeWall.Wall);
 

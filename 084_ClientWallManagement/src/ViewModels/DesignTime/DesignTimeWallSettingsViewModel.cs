@@ -62,5 +62,9 @@ namespace Client.WallManagement.ViewModels.DesignTime
         public void Initialise(IEditorContext editorContext)
         {
         }
+
+        public void Cleanup()
+        {
+        }
     }
 }
