@@ -155,6 +155,11 @@ namespace Client.WallManagement.ViewModels
                 switch (e.Action)
                 {
                     case NotifyCollectionChangedAction.Reset:
+                        foreach (var card in wallInformationCards)
+                        {
+                            card.Dispose();
+                        }
+
                         wallInformationCards.Clear();
                         break;
                     case NotifyCollectionChangedAction.Add:
