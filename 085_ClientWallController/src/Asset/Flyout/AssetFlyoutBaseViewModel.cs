@@ -92,7 +92,7 @@ namespace Client.WallController.Asset.Flyout
                 }
 
                 isGlobalMedia = value;
-                isDirty = true;
+                IsDirty = true;
 
                 OnPropertyChanged(nameof(IsGlobalMedia));
                 OnPropertyChanged(nameof(AssetShareHeader));
