@@ -145,6 +145,7 @@ namespace Client.WallController.Asset.Flyout
             currentFontScalar = fontScalar;
             FontSize = editDto.FontSize;
             Margin = editDto.Margin;
+            CalculateDefaultHeight();
             DefaultWidth = editDto.DefaultWidth;
             IsEnabled = !readOnly;
             IsDirty = false;
