@@ -233,7 +233,7 @@ namespace Client.WallController.Asset.StatusBar
             if (!wall.BannerRepository.BannerRegions.Any()
                 || wall.BannerRepository.BannerRegions.All(x => x.BannerRegionId != bannerRegion.BannerRegionId))
             {
-                bannerRegion = null;
+                BannerRegion = null;
             }
         }
 
