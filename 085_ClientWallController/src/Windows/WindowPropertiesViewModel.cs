@@ -372,11 +372,15 @@ namespace Client.WallController.Windows
             {
                 this.OnPropertyChanged(nameof(this.Width));
                 this.OnPropertyChanged(nameof(this.Height));
+                this.OnPropertyChanged(nameof(this.MinWidth));
                 this.OnPropertyChanged(nameof(this.MaxWidth));
+                this.OnPropertyChanged(nameof(this.MinHeight));
                 this.OnPropertyChanged(nameof(this.MaxHeight));
                 this.OnPropertyChanged(nameof(this.X));
                 this.OnPropertyChanged(nameof(this.Y));
+                this.OnPropertyChanged(nameof(this.MinX));
                 this.OnPropertyChanged(nameof(this.MaxX));
+                this.OnPropertyChanged(nameof(this.MinY));
                 this.OnPropertyChanged(nameof(this.MaxY));
                 this.OnPropertyChanged(nameof(this.MaintainAspectRatio));
                 this.OnPropertyChanged(nameof(this.AreDimensionsLinked));

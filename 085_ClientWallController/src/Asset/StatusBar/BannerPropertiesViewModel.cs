@@ -128,11 +128,15 @@ namespace Client.WallController.Asset.StatusBar
             {
                 OnPropertyChanged(nameof(Width));
                 OnPropertyChanged(nameof(Height));
+                OnPropertyChanged(nameof(MinWidth));
                 OnPropertyChanged(nameof(MaxWidth));
+                OnPropertyChanged(nameof(MinHeight));
                 OnPropertyChanged(nameof(MaxHeight));
                 OnPropertyChanged(nameof(X));
                 OnPropertyChanged(nameof(Y));
+                OnPropertyChanged(nameof(MinX));
                 OnPropertyChanged(nameof(MaxX));
+                OnPropertyChanged(nameof(MinY));
                 OnPropertyChanged(nameof(MaxY));
                 OnPropertyChanged(nameof(IsWindowSelected));
                 OnPropertyChanged(nameof(BannerName));
