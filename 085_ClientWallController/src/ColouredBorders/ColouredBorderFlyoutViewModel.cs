@@ -134,6 +134,7 @@ namespace Client.WallController.ColouredBorders
 
             // Send request
             ColourBorderDto colourBorderDto = null;
+            isDefaultBorderModel = false;
             if (wall?.Connection?.ServiceInstance != null)
             {
                 colourBorderDto = await wall?.Connection?.ServiceInstance?.GetRegionsBorderAsync(displayRegionId);
@@ -164,6 +165,9 @@ namespace Client.WallController.ColouredBorders
             this.FlashOptionsViewModel.Initialise(colourBorderDto);
             this.DimensionOptionsViewModel.Initialise(colourBorderDto);
 
+            this.ColourOptionsViewModel.PropertyChanged -= this.ChildViewModelOnPropertyChanged;
+            this.FlashOptionsViewModel.PropertyChanged -= this.ChildViewModelOnPropertyChanged;
+            this.DimensionOptionsViewModel.PropertyChanged -= this.ChildViewModelOnPropertyChanged;
             this.ColourOptionsViewModel.PropertyChanged += this.ChildViewModelOnPropertyChanged;
             this.FlashOptionsViewModel.PropertyChanged += this.ChildViewModelOnPropertyChanged;
             this.DimensionOptionsViewModel.PropertyChanged += this.ChildViewModelOnPropertyChanged;
@@ -274,7 +278,16 @@ namespace Client.WallController.ColouredBorders
             };
 
             // Send request
-            await wall.Connection.ServiceInstance.RegionsBorderUpdateAsync(displayRegionId, colourBorderDto);
+            try
+            {
+                await wall.Connection.ServiceInstance.RegionsBorderUpdateAsync(displayRegionId, colourBorderDto);
+            }
+            catch (Exception)
+            {
+                this.processApply = false;
+                OnPropertyChanged(nameof(ApplyEnabled));
+                return;
+            }
 
             //reset enabled
             this.processApply = false;
