@@ -158,6 +158,7 @@ namespace Client.WallController.ColouredBorders
 
         public void Initialise(ColourBorderDto dto)
         {
+            DimensionLinked = false;
             TopBorderWidth = dto.TopBorderWidth;
             BottomBorderWidth = dto.BottomBorderWidth;
             RightBorderWidth = dto.RightBorderWidth;
