@@ -84,7 +84,7 @@ namespace Client.WallController.Layouts.Services
             string defaultExt = "."+FileExt;
             IDirectoryInfo initialDirectory = DefaultLocation();
 
-            var ret = fileMenuProvider.ShowOpenFile(initialDirectory.FullName, filenameDefault, filter, defaultExt, false);
+            var ret = fileMenuProvider.ShowOpenFile(initialDirectory?.FullName ?? string.Empty, filenameDefault, filter, defaultExt, false);
             filePath = ret.GetValueOrDefault(string.Empty);
 
             string result = ReadXmlFromPath(filePath);

@@ -82,7 +82,7 @@ namespace Client.WallController.Layouts.ViewModels
 
                 if (string.IsNullOrWhiteSpace(recentLayouts))
                 {
-                    LocalLayoutHistoricSaveLocations.Add(new LocalLayoutDisplayModel(localLayoutWriter.GetMyDocumentsDefaultLayoutFolderLocation().FullName, nextAddedIndex));
+                    LocalLayoutHistoricSaveLocations.Add(new LocalLayoutDisplayModel(localLayoutWriter.GetMyDocumentsDefaultLayoutFolderLocation()?.FullName ?? string.Empty, nextAddedIndex));
                     nextAddedIndex++;
                     index = 0;
                 }
@@ -101,7 +101,7 @@ namespace Client.WallController.Layouts.ViewModels
             }
             catch (System.Configuration.SettingsPropertyNotFoundException)
             {
-                LocalLayoutHistoricSaveLocations.Add(new LocalLayoutDisplayModel(localLayoutWriter.GetMyDocumentsDefaultLayoutFolderLocation().FullName, nextAddedIndex));
+                LocalLayoutHistoricSaveLocations.Add(new LocalLayoutDisplayModel(localLayoutWriter.GetMyDocumentsDefaultLayoutFolderLocation()?.FullName ?? string.Empty, nextAddedIndex));
                 nextAddedIndex++;
                 index = 0;
             }
