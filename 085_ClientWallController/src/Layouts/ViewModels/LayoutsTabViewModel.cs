@@ -383,16 +383,21 @@ namespace Client.WallController.Layouts.ViewModels
                 return;
             }
 
-            if (!layout.IsLocalLayout)
+            try
             {
-                await serviceProxy.DeleteLayoutAsync(layout.LayoutId);
+                if (!layout.IsLocalLayout)
+                {
+                    await serviceProxy.DeleteLayoutAsync(layout.LayoutId);
+                }
+                else
+                {
+                    localLayoutRepository.DeleteLocalLayout(layout);
+                }
             }
-            else
+            finally
             {
-                localLayoutRepository.DeleteLocalLayout(layout);
+                SafeToOpenLayout = true;
             }
-
-            SafeToOpenLayout = true;
         }
 
         private void AddToLayoutsCollection(IEnumerable<ILayout> layouts)
