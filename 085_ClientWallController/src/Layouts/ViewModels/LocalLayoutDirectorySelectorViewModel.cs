@@ -114,6 +114,11 @@ namespace Client.WallController.Layouts.ViewModels
             catch (ArgumentOutOfRangeException e)
             {
                 Console.WriteLine(e);
+                if (LocalLayoutHistoricSaveLocations.Count > 0)
+                {
+                    SelectIndex = 0;
+                    SeletedLocalLayoutDisplayModel = LocalLayoutHistoricSaveLocations[0];
+                }
             }
           
             SelectDirectoryCommand = new RelayCommand(Execute);
@@ -150,7 +155,7 @@ namespace Client.WallController.Layouts.ViewModels
                 SeletedLocalLayoutDisplayModel = selectPath;
                 if (nextAddedIndex > directoriesTracking)
                 {
-                    var originalFirstDisplayModel = LocalLayoutHistoricSaveLocations.FirstOrDefault(x => x.AddedIndex == nextAddedIndex - directoriesTracking);
+                    var originalFirstDisplayModel = LocalLayoutHistoricSaveLocations.FirstOrDefault(x => x.AddedIndex == nextAddedIndex - directoriesTracking - 1);
                     if(originalFirstDisplayModel !=null)
                         LocalLayoutHistoricSaveLocations.Remove(originalFirstDisplayModel);
                 }
