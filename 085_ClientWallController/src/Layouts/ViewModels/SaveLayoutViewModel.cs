@@ -210,7 +210,9 @@ namespace Client.WallController.Layouts.ViewModels
 
         private bool CombineLayoutSaveLocationAndTestIfExists(string directory, out string saveLocation)
         {
-            var filenameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(layoutName);
+            var filenameWithoutExtension = layoutName.EndsWith(LayoutFileExt, StringComparison.OrdinalIgnoreCase)
+                ? System.IO.Path.GetFileNameWithoutExtension(layoutName)
+                : layoutName;
             filenameWithoutExtension += LayoutFileExt;
 
             saveLocation = fileSystem.Path.Combine(directory, filenameWithoutExtension);
