@@ -239,20 +239,25 @@ namespace Client.WallController.OSD
             // Prompts only if the sender asked for a warning and ApplyEnabled holds; answering No
             // discards the edits. A Yes awaits the apply before state is cleared, because apply
             // reads wall, osdId and displayRegionId.
-            if (message.DisplayWarning && ApplyEnabled && messageBoxWrapper.Show(warningBody, warningHeader,
-                    MessageBoxButton.YesNo,
-                    MessageBoxImage.Warning) == MessageBoxResult.Yes)
+            try
             {
-                await OnApplyOsdCommand();
+                if (message.DisplayWarning && ApplyEnabled && messageBoxWrapper.Show(warningBody, warningHeader,
+                        MessageBoxButton.YesNo,
+                        MessageBoxImage.Warning) == MessageBoxResult.Yes)
+                {
+                    await OnApplyOsdCommand();
+                }
             }
-
-            // Per-region state is reset, leaving osdId and displayRegionId at Guid.Empty until the
-            // next open.
-            wall = null;
-            FlyoutIsOpen = false;
-            displayRegionId = Guid.Empty;
-            osdId = Guid.Empty;
-            DisplayCarouselWarning = false;
+            finally
+            {
+                // Per-region state is reset, leaving osdId and displayRegionId at Guid.Empty until the
+                // next open.
+                wall = null;
+                FlyoutIsOpen = false;
+                displayRegionId = Guid.Empty;
+                osdId = Guid.Empty;
+                DisplayCarouselWarning = false;
+            }
         }
 
         private async Task OnApplyOsdCommand()
@@ -271,10 +276,17 @@ namespace Client.WallController.OSD
             };
             // Uses wall without null checks, so this must run while the flyout holds a wall from
             // an open.
-            await wall.Connection.ServiceInstance.RegionsOnScreenDisplayUpdateAsync(displayRegionId, updateRequest);
-            processApply = false;
+            try
+            {
+                await wall.Connection.ServiceInstance.RegionsOnScreenDisplayUpdateAsync(displayRegionId, updateRequest);
+            }
+            finally
+            {
+                processApply = false;
+                OnPropertyChanged(nameof(ApplyEnabled));
+            }
             // If a child raises PropertyChanged for IsDirty, the handlers below refresh
-            // ApplyEnabled; processApply itself is reset without its own notification.
+            // ApplyEnabled again.
             OsdPositionOptionViewModel.IsDirty = false;
             OsdTextOptionViewModel.IsDirty = false;
             OsdFontOptionViewModel.IsDirty = false;
