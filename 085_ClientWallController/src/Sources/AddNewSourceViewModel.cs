@@ -130,10 +130,10 @@ namespace Client.WallController.Sources
 
             this.wall = wall;
 
-            var providers =  await serviceProxy.GetProvidersAsync();
-
             if (serviceProxy != null)
             {
+                var providers =  await serviceProxy.GetProvidersAsync();
+
                 globalMediaProviders = providers.Where(x => x.SupportsGlobalMedia).Select(x => x.ProviderName).ToList();
 
                 wpfUiThreadService.RunOnUiThreadBlockingClient(() =>
@@ -189,18 +189,22 @@ namespace Client.WallController.Sources
 
         private async Task<ISourceInitialiserViewModel> GetSourceInitialiserViewModelForProvider(string sourceType)
         {
-            if (sourceInitialiserViewModels.TryGetValue(sourceType, out var sourceInitialiserViewModel))
+            ISourceInitialiserViewModel sourceInitialiserViewModel;
+            lock (sourceInitialiserViewModels)
             {
-                return sourceInitialiserViewModel;
+                if (sourceInitialiserViewModels.TryGetValue(sourceType, out sourceInitialiserViewModel))
+                {
+                    return sourceInitialiserViewModel;
+                }
+
+                var supportsGlobalMedia = globalMediaProviders.Any(x => x.Equals(sourceType));
+
+                sourceInitialiserViewModel = newProviderSourceViewModelMasterFactory.Value.Create(sourceType);
+
+                sourceInitialiserViewModel.SupportsGlobalMedia = supportsGlobalMedia;
+
+                sourceInitialiserViewModels.Add(sourceType, sourceInitialiserViewModel);
             }
-
-            var supportsGlobalMedia = globalMediaProviders.Any(x => x.Equals(SelectedNewSourceProviderType.ProviderName));
-
-            sourceInitialiserViewModel = newProviderSourceViewModelMasterFactory.Value.Create(SelectedNewSourceProviderType.ProviderName);
-
-            sourceInitialiserViewModel.SupportsGlobalMedia = supportsGlobalMedia;
-
-            sourceInitialiserViewModels.Add(sourceType, sourceInitialiserViewModel);
             await sourceInitialiserViewModel.Initialise(wall);
 
             return sourceInitialiserViewModel;
