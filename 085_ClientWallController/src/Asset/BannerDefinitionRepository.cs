@@ -42,7 +42,10 @@ namespace Client.WallController.Asset
         /// </returns>
         public IBannerDefinition GetSourceDefinitionById(Guid definitionId)
         {
-            return BannerDefinitions.FirstOrDefault(x => x.BannerId == definitionId);
+            lock (lockObj)
+            {
+                return BannerDefinitions.FirstOrDefault(x => x.BannerId == definitionId);
+            }
         }
 
         /// <summary>

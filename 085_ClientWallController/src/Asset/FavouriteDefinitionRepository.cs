@@ -38,7 +38,10 @@ namespace Client.WallController.Asset
         /// </returns>
         public IFavouriteDefinition GetDefinitionById(Guid definitionId)
         {
-            return FavouriteDefinitions.FirstOrDefault(x => x.Id == definitionId);
+            lock (lockObj)
+            {
+                return FavouriteDefinitions.FirstOrDefault(x => x.Id == definitionId);
+            }
         }
 
         /// <summary>

@@ -23,7 +23,10 @@ namespace Client.WallController.Sources
 
         public ISourceDefinition GetSourceDefinitionById(Guid sourceDefinitionId)
         {
-            return SourceDefinitions.FirstOrDefault(x => x.SourceDefinitionId == sourceDefinitionId);
+            lock (lockObj)
+            {
+                return SourceDefinitions.FirstOrDefault(x => x.SourceDefinitionId == sourceDefinitionId);
+            }
         }
 
         public void Add(ISourceDefinition sourceDefinition)
