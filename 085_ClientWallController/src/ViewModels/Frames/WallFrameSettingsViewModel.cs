@@ -9,6 +9,7 @@ using Client.Mvvm;
 using Client.Mvvm.Commands;
 using Client.ServiceReference.EventArgsModels;
 using Client.WallController.Helpers;
+using Diagnostics.Logging;
 using Xceed.Wpf.Toolkit;
 
 namespace Client.WallController.ViewModels.Frames
@@ -121,7 +122,14 @@ namespace Client.WallController.ViewModels.Frames
 
         private async void UpdateModel()
         {
-            await UpdateFrameModel();
+            try
+            {
+                await UpdateFrameModel();
+            }
+            catch (Exception ex)
+            {
+                NativeDiagnostics.Exception(ex);
+            }
         }
 
         private async System.Threading.Tasks.Task UpdateFrameModel()
