@@ -92,7 +92,10 @@ namespace Client.WallController.ViewModels
                 }
 
                 minutesSelected = value;
-                Minutes = MinutesCount[value];
+                if (value >= 0)
+                {
+                    Minutes = MinutesCount[value];
+                }
 
                 OnPropertyChanged(nameof(MinutesSelected));
 
@@ -133,7 +136,10 @@ namespace Client.WallController.ViewModels
                     return;
                 }
                 hoursSelected = value;
-                Hours = HoursCount[value];
+                if (value >= 0)
+                {
+                    Hours = HoursCount[value];
+                }
                 OnPropertyChanged(nameof(HoursSelected));
                 IsDirty = true;
             }
