@@ -626,12 +626,15 @@ namespace Client.WallController
                 }
 
                 // Ensure old regions are not left over.
-                foreach (IClientDisplayRegion window in windows)
+                lock (windows)
                 {
-                    // Returns param if found in the regions.
-                    if (window.Regions.FirstOrDefault(x => x.DisplayRegionId.Equals(displayRegion.DisplayRegionId)) != null)
+                    foreach (IClientDisplayRegion window in windows)
                     {
-                        return;
+                        // Returns param if found in the regions.
+                        if (window.Regions.FirstOrDefault(x => x.DisplayRegionId.Equals(displayRegion.DisplayRegionId)) != null)
+                        {
+                            return;
+                        }
                     }
                 }
 
