@@ -157,7 +157,7 @@ namespace Client.WallController.Windows
         
         private async Task StartCarousel()
         {
-            if (await TemplateCellRegion.StartCarouselAsync())
+            if (!await TemplateCellRegion.StartCarouselAsync())
             {
                 return;
             }
