@@ -716,7 +716,7 @@ namespace Client.WallController.Windows
                 double xCoord = clippedRect.Width - width;
                 double yCoord = clippedRect.Height - height;
 
-                await SetRegionPositionAsync(windowRegion.WindowRect.X - xCoord, windowRegion.WindowRect.Y - yCoord);
+                await SetRegionPositionAsync(windowRegion.WindowRect.X + xCoord, windowRegion.WindowRect.Y + yCoord);
             }
 
             await SetHeightAsync(height);
