@@ -55,7 +55,7 @@ namespace Client.WallController.Windows
         {
             get
             {
-                return this.windowPropertiesModel?.SaveAssetViewModel;
+                return this.saveAssetViewModel;
             }
             set
             {
