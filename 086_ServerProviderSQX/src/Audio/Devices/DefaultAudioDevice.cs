@@ -77,8 +77,8 @@ namespace Server.Provider.SQX.Audio.Devices
 		{
 			get
 			{
-				using var audioClient = this.NativeDevice.AudioClient;
-				return audioClient.MixFormat;
+				using var audioClient = this.NativeDevice?.AudioClient;
+				return audioClient?.MixFormat;
 			}
 		}
 
@@ -120,6 +120,7 @@ namespace Server.Provider.SQX.Audio.Devices
 			// logged and not rethrown, so IsDeviceAvailable can stay false.
 			application.RunOnUiThreadBlocking(() =>
 			{
+				Dispose();
 				using var enumerator = new MMDeviceEnumerator();
 
 				try
