@@ -123,6 +123,14 @@ namespace Server.Provider.SQX.Audio.Services
                 nativeSessionManager.OnSessionCreated -= OnSessionCreated;
             }
 
+            this.readerWriterLockSlim.UpgradableRead(() =>
+            {
+                foreach (IAudioSession audioSession in this.sessions.ToList())
+                {
+                    this.RemoveSession(audioSession);
+                }
+            });
+
             application.RunOnUiThreadBlocking(() =>
             {
                 nativeSessionManager = defaultAudioDevice.NativeDevice?.AudioSessionManager;
