@@ -280,14 +280,17 @@ namespace Server.Provider.SQX.Audio.Sessions
                 return;
             }
  
-            if (this.State == AudioSessionState.AudioSessionStateExpired)
+            bool isExpired = this.State == AudioSessionState.AudioSessionStateExpired;
+            if (isExpired)
             {
-                Logger.Warn($"Invalid attempt to dispose audio session with ID '{this.sessionIdentifier}', State: {this.state}");
-                return;
+                Logger.Warn($"Disposing expired audio session with ID '{this.sessionIdentifier}', State: {this.state}");
             }
 
             this.isDisposed = true;
-            this.SessionExpired?.Invoke(this, EventArgs.Empty);
+            if (!isExpired)
+            {
+                this.SessionExpired?.Invoke(this, EventArgs.Empty);
+            }
             try
             {
                 this.sessionControl.UnRegisterEventClient(this);
