@@ -116,8 +116,9 @@ namespace Server.Provider.SQX.Audio.Sessions
  
         private void OnAudioSessionCreated(object sender, IAudioSession newAudioSession)
         {
-            if (newAudioSession.ProcessId != ProcessId 
-                && newAudioSession.ParentProcessId != ProcessId)
+            if (sessionId != Guid.Empty
+                || (newAudioSession.ProcessId != ProcessId
+                && newAudioSession.ParentProcessId != ProcessId))
             {
                 if (!newAudioSession.SessionIdentifier.Contains(sessionId.ToString().ToUpper()))
                 {
