@@ -136,14 +136,7 @@ namespace Server.Provider.SQX.Models
         private void OnAudioExists(object sender, EventArgs e)
         {
             audioControl.AudioExists = true;
-            if (!IsAudioEnabled)
-            {
-                this.ApplyNameToAudioChannel();
-            }
-            else
-            {
-                this.PlayAudio();
-            }
+            this.ApplyNameToAudioChannel();
         }
  
         private void AudioControlOnPropertyChanged(object sender, PropertyChangedEventArgs e)
