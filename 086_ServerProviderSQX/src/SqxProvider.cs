@@ -149,6 +149,7 @@ namespace Server.Provider.SQX
                 var task = Task.Run(() => bitmap = this.sqxBitmapSnapshotFactory.CreateBitmapSnapshot(url));
                 if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(30))) != task)
                 {
+                    _ = task.ContinueWith(t => t.Result?.Dispose(), TaskContinuationOptions.OnlyOnRanToCompletion);
                     await this.callbackHubService.SnapshotComplete(null, snapShotGuid,
                         new SnapshotException("Failed to get SQX Snapshot", SourceSnapshotError.SourceNotAvailable));
                     return;
@@ -175,6 +176,7 @@ namespace Server.Provider.SQX
                 SourceSize = new Size(bitmap.Width, bitmap.Height)
             };
 
+            using (bitmap)
             using (var stream = new MemoryStream())
             {
                 bitmap.Save(stream, ImageFormat.Png);
@@ -312,6 +314,11 @@ namespace Server.Provider.SQX
                 }
 
                 throw new SourceFailedToOpenException("100042", sourceDefinition.Uri.AbsoluteUri);
+            }
+            catch (Exception)
+            {
+                sqxStream?.Dispose();
+                throw;
             }
 
             sqxStream.IsAspectRatioLocked = GetBoolDefaultProperty(ProviderConfiguration.ProviderDefaults, defaults, sourceDefinition.Defaults, DefaultTypes.MaintainAspectRatio);
