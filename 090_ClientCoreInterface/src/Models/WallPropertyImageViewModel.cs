@@ -147,17 +147,13 @@ namespace Client.Core.Interface.Models
 
             // Calculate wall width
             var leftMost = this.screens.Min(x => x.X);
-            var rightMost = this.screens.Max(x => x.X);
-            var rightScreenLargestOffset = (from x in this.screens where x.X == rightMost select x.Width).Max();
 
-            this.WallWidth = (rightMost - leftMost) + rightScreenLargestOffset;
+            this.WallWidth = this.screens.Max(x => x.X + x.Width) - leftMost;
 
             // Calculate wall height
             var topMost = this.screens.Min(x => x.Y);
-            var bottomMost = this.screens.Max(x => x.Y);
-            var bottomScreenLargestOffset = (from x in this.screens where x.Y == bottomMost select x.Height).Max();
 
-            this.WallHeight = (bottomMost - topMost) + bottomScreenLargestOffset;
+            this.WallHeight = this.screens.Max(x => x.Y + x.Height) - topMost;
 
             if (this.WallHeight > MaxWallHeightRenderable || this.WallWidth > MaxWallWidthRenderable)
             {
@@ -165,12 +161,14 @@ namespace Client.Core.Interface.Models
                 return;
             }
 
-            this.repositionedScreens.Clear();
+            var repositioned = new List<Rectangle>();
 
             foreach (var screen in this.screens)
             {
-                this.repositionedScreens.Add(new Rectangle(screen.X - leftMost, screen.Y - topMost, screen.Width, screen.Height));
+                repositioned.Add(new Rectangle(screen.X - leftMost, screen.Y - topMost, screen.Width, screen.Height));
             }
+
+            this.RepositionedScreens = repositioned;
         }
     }
 }
