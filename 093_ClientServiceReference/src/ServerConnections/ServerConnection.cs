@@ -31,7 +31,13 @@ namespace Client.ServiceReference.ServerConnections
         {
             var serviceProxy = serviceProxyFunc();
             await serviceProxy.ConnectAsync(this);
-            serviceProxy.ServiceError += (s, e) => { OnServiceError(e); };
+            serviceProxy.ServiceError += (s, e) =>
+            {
+                if (ReferenceEquals(ServiceInstance, serviceProxy))
+                {
+                    OnServiceError(e);
+                }
+            };
 
             ServiceInstance = serviceProxy;
             Connected = true;
