@@ -107,6 +107,8 @@ namespace Client.ServiceReference
                     throw new ServerConnectionFailedException("Failed to connect to server");
                 }
 
+                httpClient.DefaultRequestHeaders.Remove("SignalRConnectionId");
+                httpClient.DefaultRequestHeaders.Remove("UseExceptionNotifications");
                 httpClient.DefaultRequestHeaders.Add("SignalRConnectionId", WallServerSignalRHubService.ConnectionId);
                 httpClient.DefaultRequestHeaders.Add("UseExceptionNotifications", "true");
 
@@ -866,7 +868,7 @@ namespace Client.ServiceReference
                                          Instance = problemDetailsE.Result.Instance,
                                          Title = problemDetailsE.Result.Title,
                                          Status = problemDetailsE.Result.Status,
-                                         SystemNotificationSent = (bool)problemDetailsE.Result.AdditionalProperties["SystemNotificationSent"],
+                                         SystemNotificationSent = problemDetailsE.Result.AdditionalProperties.TryGetValue("SystemNotificationSent", out var notificationSent) && notificationSent is bool sent && sent,
                                          Type = problemDetailsE.Result.Type
                                      };
                 }
