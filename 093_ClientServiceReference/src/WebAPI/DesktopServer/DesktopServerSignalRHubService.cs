@@ -249,7 +249,7 @@ namespace Client.ServiceReference.WebAPI.DesktopServer
             {
                 NativeDiagnostics.Log($"Client attempting to reconnect to Desktop Server...");
                 await ReconnectAsync();
-            } while (connection?.State != HubConnectionState.Connected);
+            } while (connection != null && connection.State != HubConnectionState.Connected);
         }
 
         private async Task ReconnectAsync()
@@ -276,6 +276,7 @@ namespace Client.ServiceReference.WebAPI.DesktopServer
             {
                 await connection.DisposeAsync();
                 connection = null;
+                Connected = false;
             }
         }
     }
