@@ -421,6 +421,7 @@ namespace Client.ServiceReference.WebAPI.WallServer
             // subscribers hear Disconnected. By the time they react, connection is already null
             // and InitialiseAsync may be called again.
             await DisconnectAsync();
+            disconnectRequested = false;
             Disconnected?.Invoke(this, EventArgs.Empty);
         }
 
