@@ -25,6 +25,7 @@ namespace Client.Controls
         public AutoCompleteTextBox()
         {
             InitializeComponent();
+            SetCurrentValue(LookupListProperty, new ObservableCollection<string>());
 
             // Field initializers run before the constructor body, so the dictionary already exists
             // and is empty here; each instance gets its own three mappings.
@@ -267,9 +268,11 @@ namespace Client.Controls
             if (itemSelected != null)
             {
                 // With no command bound the query is skipped but the text is still cleared;
-                // clearing raises TextChanged, which rebuilds the drop-down for empty text.
+                // clearing raises TextChanged, which rebuilds the drop-down for empty text, so it is
+                // closed again afterwards.
                 QueryCommand?.Execute(itemSelected);
                 SearchCriteria.Clear();
+                GuessEntryCombo.IsDropDownOpen = false;
             }
         }
     }
