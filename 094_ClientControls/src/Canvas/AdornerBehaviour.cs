@@ -152,6 +152,8 @@ namespace Client.Controls.Canvas
         private void ShowAdorner(object parameter)
         {
             delayedFactory();
+            if (adornerControl == null) return;
+            adornerControl.UpdateLayout();
 
             //if the UI was too small to render, it shouldn't show these buttons anyway
             if (adornerControl.ActualHeight < 50.0) return;
@@ -205,7 +207,7 @@ namespace Client.Controls.Canvas
 
         private void HideAdorner(object parameter)
         {
-            if (!delayedDestruction())
+            if (!delayedDestruction() && adornerControl != null)
             {
                 if (adornerControl.IsMouseOver)
                 {
