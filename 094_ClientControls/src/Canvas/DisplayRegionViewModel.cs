@@ -679,13 +679,13 @@ namespace Client.Controls.Canvas
 
       // The subscription is made after the initial state is set, so the setup steps above are not
       // routed through Region_PropertyChanged.
-      clientRegion.PropertyChanged += Region_PropertyChanged;
+      WeakEventManager<ClientDisplayRegion, PropertyChangedEventArgs>.AddHandler(clientRegion, "PropertyChanged", Region_PropertyChanged);
 
       this.ContextMenuViewModel.UpdateContextMenu();
 
       // The frame is computed once now, and again on every WallFrameChanged.
       UpdateWallFrameThickness();
-      this.wall.WallFrameChanged += WallOnWallFrameChanged;
+      WeakEventManager<IWall, EventArgs>.AddHandler(this.wall, "WallFrameChanged", WallOnWallFrameChanged);
     }
 
     /// <summary>
