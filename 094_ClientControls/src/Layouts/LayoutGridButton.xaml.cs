@@ -178,6 +178,7 @@ namespace Client.Controls.Layouts
 
         private void GenerateGrid(ClientTemplate template)
         {
+            LayoutGrid.Children.Clear();
             LayoutGrid.RowDefinitions.Clear();
             LayoutGrid.ColumnDefinitions.Clear();
 
