@@ -12,7 +12,7 @@ namespace Client.Controls
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value.ToString() == "NaN")
+            if (value?.ToString() == "NaN")
             {
                 return parameter;
             }
