@@ -90,7 +90,8 @@ namespace Client.Controls.Templates
                 VerticalAlignment = VerticalAlignment.Stretch,
                 CellBorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black),
                 Template = new Domain.Models.ClientTemplate(columns, rows),
-                TemplateName = string.Format("{0} - {1}", rows, columns)
+                TemplateName = string.Format("{0} - {1}", rows, columns),
+                IsEnabled = !readOnly
             };
         }
     }
