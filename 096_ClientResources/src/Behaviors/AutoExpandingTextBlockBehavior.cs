@@ -36,11 +36,20 @@ namespace Client.Resources.Behaviors
             var tempAutoExpandedWidth = AssociatedObject.MaxWidth - 10.0;
             double singleLineDesiredHeight = double.PositiveInfinity;
 
+            singleLineTextBlock.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+            var maxUsefulWidth = singleLineTextBlock.DesiredSize.Width;
+
             while (singleLineDesiredHeight > AssociatedObject.MaxHeight)
             {
                 singleLineTextBlock.Measure(new Size(tempAutoExpandedWidth, double.PositiveInfinity));
+                var measuredWidth = tempAutoExpandedWidth;
                 tempAutoExpandedWidth += AutoExpandedWidth;
                 singleLineDesiredHeight = singleLineTextBlock.DesiredSize.Height;
+
+                if (measuredWidth >= maxUsefulWidth)
+                {
+                    break;
+                }
             }
 
             AssociatedObject.MaxWidth = tempAutoExpandedWidth;
