@@ -120,13 +120,7 @@ namespace Security.Client.ViewModels.Walls
                 WallRoleAssignmentViewModel wallRoleAssignmentViewModel = null;
                 try
                 {
-                    var getServersTask = this.wallRolesModel.GetServersAsync();
-                    var getRolesTask = this.wallRolesModel.GetRolesAsync();
-
-                    await Task.WhenAll(getServersTask, getRolesTask);
-
-                    wallRoleAssignmentViewModel = this.wallRoleAssignmentViewModelFactory.Create(getServersTask.Result,
-                        getRolesTask.Result);
+                    wallRoleAssignmentViewModel = await CreateWallRoleAssignmentAsync();
                 }
                 finally
                 {
