@@ -138,12 +138,7 @@ namespace Client.Shell.ViewModels
             sourceTreeModel.PropertyChanged += SourceTreeModelOnPropertyChanged;
 
             this.sourcePropertiesViewModel = sourcePropertiesViewModel;
-            if (this.wall != null)
-            {
-                this.wall.WallClosing -= WallOnWallClosing;
-                this.wall.UncheckSourceList -= WallOnUncheckSourceList;
-            }
-
+            UnsubscribeFromWall();
             this.wall = wall;
             wall.WallClosing += WallOnWallClosing;
 
@@ -172,15 +167,19 @@ namespace Client.Shell.ViewModels
         private void WallOnWallClosing(object sender, EventArgs e)
         {
             Messenger.Default.Unregister(this);
+            UnsubscribeFromWall();
+            if (sourceTreeModel != null)
+            {
+                sourceTreeModel.PropertyChanged -= SourceTreeModelOnPropertyChanged;
+            }
+        }
+
+        private void UnsubscribeFromWall()
+        {
             if (wall != null)
             {
                 wall.WallClosing -= WallOnWallClosing;
                 wall.UncheckSourceList -= WallOnUncheckSourceList;
-            }
-
-            if (sourceTreeModel != null)
-            {
-                sourceTreeModel.PropertyChanged -= SourceTreeModelOnPropertyChanged;
             }
         }
 
