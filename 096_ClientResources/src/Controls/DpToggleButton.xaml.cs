@@ -8,13 +8,13 @@ namespace Client.Resources.Controls
     {
         private static readonly DependencyProperty PositiveLabelProperty = DependencyProperty.Register("PositiveLabel", typeof(string), typeof(DpToggleButton), new PropertyMetadata((object)null));
         private static readonly DependencyProperty NegativeLabelProperty = DependencyProperty.Register("NegativeLabel", typeof(string), typeof(DpToggleButton), new PropertyMetadata((object)null));
-        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(DpToggleButton), new PropertyMetadata((object)false));
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(DpToggleButton), new PropertyMetadata(false));
         public static readonly DependencyProperty ToggleSwitchCommandProperty = DependencyProperty.Register("ToggleSwitchCommand", typeof(ICommand), typeof(DpToggleButton), new PropertyMetadata((object)null));
 
         public DpToggleButton()
         {
             this.InitializeComponent();
-            this.DpToggleButtonTopGrid.DataContext = (object)this;
+            this.DpToggleButtonTopGrid.DataContext = this;
         }
 
         public string NegativeLabel
@@ -25,7 +25,7 @@ namespace Client.Resources.Controls
             }
             set
             {
-                this.SetValue(NegativeLabelProperty, (object)value);
+                this.SetValue(NegativeLabelProperty, value);
             }
         }
 
@@ -37,7 +37,7 @@ namespace Client.Resources.Controls
             }
             set
             {
-                this.SetValue(PositiveLabelProperty, (object)value);
+                this.SetValue(PositiveLabelProperty, value);
             }
         }
 
@@ -49,7 +49,7 @@ namespace Client.Resources.Controls
             }
             set
             {
-                this.SetValue(ToggleSwitchCommandProperty, (object)value);
+                this.SetValue(ToggleSwitchCommandProperty, value);
             }
         }
 
@@ -61,7 +61,7 @@ namespace Client.Resources.Controls
             }
             set
             {
-                this.SetValue(IsCheckedProperty, (object)value);
+                this.SetValue(IsCheckedProperty, value);
             }
         }
     }
