@@ -57,7 +57,7 @@ namespace NativeAPIs.SQXEasy
         }
         catch (SqxComponentException ex)
         {
-          throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to initialise streaming - SqxComponentException - " + ex.Message, (Exception) ex);
+          throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to initialise streaming - SqxComponentException - " + ex.Message, ex);
         }
       }
       int result;
@@ -65,10 +65,10 @@ namespace NativeAPIs.SQXEasy
         throw new SqxStreamGenerationException("Unable to start stream - Invalid RGB input number");
       SignalType inputSignalType = this.rgbInputSignalQuery.GetSignalTypeForRgbInput(result);
       if (inputSignalType == SignalType.NoSignal)
-        throw new SqxStreamGenerationException(string.Format("Unable to start stream - Input {0} has no signal", (object) (result + 1)));
+        throw new SqxStreamGenerationException(string.Format("Unable to start stream - Input {0} has no signal", result + 1));
       SqxStreamInfo sqxStreamInfo = this.SetupSqxStreamInfo(result, visionStreamingPort, useFriendlyName);
       IntPtr num = new IntPtr();
-      string address = (string) null;
+      string address = null;
       try
       {
         this.managedSqxApi.StartStream(out num, ref sqxStreamInfo, out address);
@@ -83,14 +83,14 @@ namespace NativeAPIs.SQXEasy
       }
       catch (SqxComponentException ex)
       {
-        throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to start stream - SqxComponentException - " + ex.Message, (Exception) ex);
+        throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to start stream - SqxComponentException - " + ex.Message, ex);
       }
       catch (Exception ex)
       {
         throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to start stream - SqxComponentException - " + ex.Message, ex);
       }
-      this.Log(string.Format("{0}::{1} > Resolved Stream Address: {2} for input: {3}", (object) nameof (SqxStreamEncoder), (object) nameof (StartStream), (object) address, (object) result));
-      return (IOnDemandSqxStream) new OnDemandSqxStream(new Uri(address), result, inputSignalType);
+      this.Log(string.Format("{0}::{1} > Resolved Stream Address: {2} for input: {3}", nameof (SqxStreamEncoder), nameof (StartStream), address, result));
+      return new OnDemandSqxStream(new Uri(address), result, inputSignalType);
     }
 
     public void StopStream(Uri inputUrl)
@@ -105,7 +105,7 @@ namespace NativeAPIs.SQXEasy
       if (!this.streamHandles.TryGetValue(absoluteUri, out streamHandle))
       {
         this.Log("SqxStreamEncoder::StopStream > stream not found");
-        throw new SqxStreamStopException(string.Format("Unable to stop stream - no running stream found for input {0}", (object) inputUrl));
+        throw new SqxStreamStopException(string.Format("Unable to stop stream - no running stream found for input {0}", inputUrl));
       }
       this.streamHandles.Remove(absoluteUri);
       try
@@ -115,7 +115,7 @@ namespace NativeAPIs.SQXEasy
       catch (SqxComponentException ex)
       {
         this.Log("SqxStreamEncoder::StopStream > Unable to stop stream - SqxComponentException - " + ex.Message);
-        throw new SqxStreamStopException("Unable to stop stream - SqxComponentException - " + ex.Message, (Exception) ex);
+        throw new SqxStreamStopException("Unable to stop stream - SqxComponentException - " + ex.Message, ex);
       }
     }
 
@@ -145,7 +145,7 @@ namespace NativeAPIs.SQXEasy
       this.managedSqxApi.StreamInitialise();
       this.localHostInterface = this.FindLocalHostInterface();
       if (!ValueGuard.IsDefault<SqxStreamAffinityParam>(this.localHostInterface))
-        this.Log(string.Format("Found local host interface with affinity: {0}.", (object) this.localHostInterface.Affinity));
+        this.Log(string.Format("Found local host interface with affinity: {0}.", this.localHostInterface.Affinity));
       else
         this.Log("Local host interface was not found whilst initializing.");
       this.initialised = true;
@@ -195,16 +195,16 @@ namespace NativeAPIs.SQXEasy
       }
       catch (InvalidOperationException ex)
       {
-        this.Log(string.Format("{0}::{1} > Exception: - {2}", (object) nameof (SqxStreamEncoder), (object) nameof (SetupVisionSource), (object) ex));
-        throw new SqxStreamGenerationException("Unable to initialise StreamEncoder - error fetching CaptureSize", (Exception) ex);
+        this.Log(string.Format("{0}::{1} > Exception: - {2}", nameof (SqxStreamEncoder), nameof (SetupVisionSource), ex));
+        throw new SqxStreamGenerationException("Unable to initialise StreamEncoder - error fetching CaptureSize", ex);
       }
       catch (Exception ex)
       {
-        this.Log(string.Format("{0}::{1} > Exception: {2}", (object) nameof (SqxStreamEncoder), (object) nameof (SetupVisionSource), (object) ex));
+        this.Log(string.Format("{0}::{1} > Exception: {2}", nameof (SqxStreamEncoder), nameof (SetupVisionSource), ex));
         throw new SqxStreamGenerationException("Unable to initialise StreamEncoder - error fetching CaptureSize", ex);
       }
       SqxStreamVisionSource streamVisionSource = this.sqxStreamFactory.StreamVisionSourceFactory.CreateSqxStreamVisionSource();
-      this.Log(string.Format("{0}::{1} > Request for Vision Source: - {2}", (object) nameof (SqxStreamEncoder), (object) nameof (SetupVisionSource), (object) rgbInput));
+      this.Log(string.Format("{0}::{1} > Request for Vision Source: - {2}", nameof (SqxStreamEncoder), nameof (SetupVisionSource), rgbInput));
       streamVisionSource.VisionInput = (uint) rgbInput;
       streamVisionSource.Top = 0U;
       streamVisionSource.Bottom = (uint) size.Height;
@@ -216,11 +216,11 @@ namespace NativeAPIs.SQXEasy
 
     private bool IsIp4Network(int sinFamily) => sinFamily == 2;
 
-    private bool IsLocalHost(int address) => (long) address == (long) SocketConstants.LocalHostIdentifier;
+    private bool IsLocalHost(int address) => address == SocketConstants.LocalHostIdentifier;
 
     private SqxStreamAffinityParam FindLocalHostInterface()
     {
-      return this.managedSqxApi.EnumerateNetworkInterfaces().Where<SqxStreamAffinityParam>((Func<SqxStreamAffinityParam, bool>) (s => this.IsIp4Network(s.SocketAddressIn.sinFamily) && this.IsLocalHost(s.SocketAddressIn.sin_addr.S_addr))).ToList<SqxStreamAffinityParam>().FirstOrDefault<SqxStreamAffinityParam>();
+      return this.managedSqxApi.EnumerateNetworkInterfaces().Where(s => this.IsIp4Network(s.SocketAddressIn.sinFamily) && this.IsLocalHost(s.SocketAddressIn.sin_addr.S_addr)).ToList().FirstOrDefault();
     }
 
     private void LoadManagedApi()
@@ -233,13 +233,13 @@ namespace NativeAPIs.SQXEasy
       }
       catch (SqxComponentException ex)
       {
-        this.Log(string.Format("SqxRenderer::Initialize - SqxLoad returned error: {0}", (object) ex.ErrorCode));
-        throw new SqxStreamGenerationException(string.Format("Failed to initialise SQX API - Load returned error: {0}", (object) ex.ErrorCode), (Exception) ex);
+        this.Log(string.Format("SqxRenderer::Initialize - SqxLoad returned error: {0}", ex.ErrorCode));
+        throw new SqxStreamGenerationException(string.Format("Failed to initialise SQX API - Load returned error: {0}", ex.ErrorCode), ex);
       }
       catch (DllNotFoundException ex)
       {
         this.Log("SqxRenderer::Initialize - SqxEasy.dll not found");
-        throw new SqxStreamGenerationException("Failed to initialise SQX API - SqxEasy.dll not found", (Exception) ex);
+        throw new SqxStreamGenerationException("Failed to initialise SQX API - SqxEasy.dll not found", ex);
       }
     }
 
@@ -253,13 +253,13 @@ namespace NativeAPIs.SQXEasy
       }
       catch (SqxComponentException ex)
       {
-        this.Log(string.Format("SqxStreamEncoder::FreeManagedApi - Dispose returned error: {0}", (object) ex.ErrorCode));
-        throw new SqxStreamGenerationException(string.Format("Failed to dispose SQX API - Dispose returned error: {0}", (object) ex.ErrorCode), (Exception) ex);
+        this.Log(string.Format("SqxStreamEncoder::FreeManagedApi - Dispose returned error: {0}", ex.ErrorCode));
+        throw new SqxStreamGenerationException(string.Format("Failed to dispose SQX API - Dispose returned error: {0}", ex.ErrorCode), ex);
       }
       catch (DllNotFoundException ex)
       {
         this.Log("SqxStreamEncoder::FreeManagedApi - Dispose not found");
-        throw new SqxStreamGenerationException("Failed to dispose SQX API - SqxEasy.dll not found", (Exception) ex);
+        throw new SqxStreamGenerationException("Failed to dispose SQX API - SqxEasy.dll not found", ex);
       }
     }
 
