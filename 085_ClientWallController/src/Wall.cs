@@ -415,7 +415,7 @@ namespace Client.WallController
                 source.Definition = SourceDefinitionRepository.GetSourceDefinitionById(source.SourceDefinitionId);
             }
 
-            // Workaround for Issue 9143/4/5 where multiple copies of the same window would be created in very
+            // Guards against multiple copies of the same window being created in very
             // specific circumstances. 
             lock (windows)
             {
