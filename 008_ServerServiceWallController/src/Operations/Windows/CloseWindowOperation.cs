@@ -99,10 +99,10 @@ namespace Server.Service.WallController.Operations.Windows
 			await Task.WhenAll(tasks);
 			if (sourceInstanceRepository.SourceInstances.Count > 0)
 			{
-				foreach (ISourceInstance item in sourceInstanceRepository.SourceInstances.ToList())
+				foreach (ISourceInstance sourceInstance in sourceInstanceRepository.SourceInstances.ToList())
 				{
-					logger.Warn("Closing Orphaned/still open sources " + item.SourceDefinition.Identity);
-					await item.CleanUpSource();
+					logger.Warn("Closing Orphaned/still open sources " + sourceInstance.SourceDefinition.Identity);
+					await sourceInstance.CleanUpSource();
 				}
 				if (Debugger.IsAttached)
 				{
@@ -159,9 +159,9 @@ namespace Server.Service.WallController.Operations.Windows
 			}
 			await carouselFunctions.StopCarouselAsync(region, false);
 			List<IDisplayRegion> displayRegions = ((window.Region.Regions.Count != 0) ? window.Region.Regions : new List<IDisplayRegion> { window.Region });
-			foreach (ISourceSchedule item in displayRegions.SelectMany((IDisplayRegion r) => r.Sources.Where((ISourceSchedule s) => s.Instance != null)))
+			foreach (ISourceSchedule schedule in displayRegions.SelectMany((IDisplayRegion r) => r.Sources.Where((ISourceSchedule s) => s.Instance != null)))
 			{
-				await window.CloseActiveSourceAsync(item.Instance);
+				await window.CloseActiveSourceAsync(schedule.Instance);
 			}
 			if (!onlyCloseSources)
 			{
@@ -209,17 +209,17 @@ namespace Server.Service.WallController.Operations.Windows
 		public async Task CloseAllWindowsContainingSourceDefinitionAsync(ISourceDefinition sourceDefinition)
 		{
 			IReadOnlyList<IDisplayWindow> displayWindows = windowRepository.DisplayWindows;
-			List<IDisplayRegion> list = new List<IDisplayRegion>();
-			foreach (IDisplayWindow item in displayWindows)
+			List<IDisplayRegion> regionsToClose = new List<IDisplayRegion>();
+			foreach (IDisplayWindow displayWindow in displayWindows)
 			{
-				if (item.Region.Sources.Any((ISourceSchedule x) => x.Definition.SourceDefinitionId == sourceDefinition.SourceDefinitionId) || item.Region.Regions.Any((IDisplayRegion r) => r.Sources.Any((ISourceSchedule x) => x.Definition.SourceDefinitionId == sourceDefinition.SourceDefinitionId)))
+				if (displayWindow.Region.Sources.Any((ISourceSchedule x) => x.Definition.SourceDefinitionId == sourceDefinition.SourceDefinitionId) || displayWindow.Region.Regions.Any((IDisplayRegion r) => r.Sources.Any((ISourceSchedule x) => x.Definition.SourceDefinitionId == sourceDefinition.SourceDefinitionId)))
 				{
-					list.Add(item.Region);
+					regionsToClose.Add(displayWindow.Region);
 				}
 			}
-			foreach (IDisplayRegion item2 in list)
+			foreach (IDisplayRegion region in regionsToClose)
 			{
-				await CloseWindowAsync(item2.WindowHandle, skipWallContentChanged: true);
+				await CloseWindowAsync(region.WindowHandle, skipWallContentChanged: true);
 			}
 			await currentLayoutService.LayoutChangedAsync();
 		}
