@@ -125,8 +125,8 @@ namespace Server.Service.WallController.Operations.Windows
 
 		private void MoveAndResizeWindow(IDisplayWindow window, NordeviaRect position)
 		{
-			int num = ((wallConfigService.WallConfig.FrameModel.FramesEnabled) ? (wallConfigService.WallConfig.FrameModel.Thickness * 2) : 0);
-			if (position.Width < num + WindowMinimumSize.Width || position.Height < num + WindowMinimumSize.Height)
+			int totalFrameThickness = ((wallConfigService.WallConfig.FrameModel.FramesEnabled) ? (wallConfigService.WallConfig.FrameModel.Thickness * 2) : 0);
+			if (position.Width < totalFrameThickness + WindowMinimumSize.Width || position.Height < totalFrameThickness + WindowMinimumSize.Height)
 			{
 				throw new InvalidSourceOperationException("100049");
 			}
