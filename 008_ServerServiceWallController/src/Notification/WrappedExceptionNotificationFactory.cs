@@ -28,10 +28,10 @@ namespace Server.Service.WallController.Notification
 
 		private Exception UnwrapException(Exception exception)
 		{
-			string text = exception.GetType().ToString();
-			unwrappers.TryGetValue(text, out var value);
-			if (value != null)
-				return value(exception);
+			string exceptionTypeName = exception.GetType().ToString();
+			unwrappers.TryGetValue(exceptionTypeName, out var unwrapper);
+			if (unwrapper != null)
+				return unwrapper(exception);
 			return exception;
 		}
 
