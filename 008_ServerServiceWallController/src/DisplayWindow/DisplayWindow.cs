@@ -58,7 +58,7 @@ namespace Server.Service.WallController.DisplayWindow
         private readonly IObservable<object> windowMovedObservable;
         private readonly IObservable<EventArgs> sizeChangedObservable;
         private readonly Lazy<bool> logWindowMessages;
-        private readonly ICurrentLayoutService layoutServiceService;
+        private readonly ICurrentLayoutService currentLayoutService;
         private IntPtr handle = IntPtr.Zero;
         private IDisplayRegion region;
         private WallFrameModel frameModel;
@@ -78,7 +78,7 @@ namespace Server.Service.WallController.DisplayWindow
             IWallTopologyService wallTopologyService,
             IRegionEventHandler regionEventHandler,
             IWpfUiThreadService wpfUiThreadService,
-            ICurrentLayoutService layoutServiceService
+            ICurrentLayoutService currentLayoutService
         )
         {
             callbackHubService.ThrowIfNull(nameof(callbackHubService));
@@ -95,7 +95,7 @@ namespace Server.Service.WallController.DisplayWindow
             this.wallTopologyService = wallTopologyService;
             this.regionEventHandler = regionEventHandler;
             this.wpfUiThreadService = wpfUiThreadService;
-            this.layoutServiceService = layoutServiceService;
+            this.currentLayoutService = currentLayoutService;
 
             logWindowMessages = new Lazy<bool>(() => AppDomain.CurrentDomain.GetData("LOG_WINDOW_MESSAGES") != null);
 
@@ -1002,7 +1002,7 @@ namespace Server.Service.WallController.DisplayWindow
             isWindowRectPropertyChangeHandlerEnabled = true;
             if (windowRectChanged)
             {
-                layoutServiceService.LayoutChangedAsync();
+                currentLayoutService.LayoutChangedAsync();
             }
         }
 
@@ -1083,7 +1083,7 @@ namespace Server.Service.WallController.DisplayWindow
             isWindowRectPropertyChangeHandlerEnabled = true;
             if (windowRectChanged)
             {
-                layoutServiceService.LayoutChangedAsync();
+                currentLayoutService.LayoutChangedAsync();
             }
         }
 
@@ -1133,9 +1133,9 @@ namespace Server.Service.WallController.DisplayWindow
                 if (hwndTarget == null)
                     return;
 
-                var usingAccelerSou = region.AllSourceInstancesIncludingNested.All(s => s.IsAccelerationSupported);
-                var isAccelSoDef = newSourceInstance?.IsAccelerationSupported ?? usingAccelerSou;
-                hwndTarget.RenderMode = usingAccelerSou & isAccelSoDef || alwaysUseAcceleration
+                var allSourcesSupportAcceleration = region.AllSourceInstancesIncludingNested.All(s => s.IsAccelerationSupported);
+                var newSourceSupportsAcceleration = newSourceInstance?.IsAccelerationSupported ?? allSourcesSupportAcceleration;
+                hwndTarget.RenderMode = allSourcesSupportAcceleration & newSourceSupportsAcceleration || alwaysUseAcceleration
                     ? RenderMode.Default
                     : RenderMode.SoftwareOnly;
             }

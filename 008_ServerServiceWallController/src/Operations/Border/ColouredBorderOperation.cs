@@ -25,7 +25,7 @@ namespace Server.Service.WallController.Operations.Border
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
         private readonly IBorderFactory borderFactory;
-        private readonly ICurrentLayoutService layoutServiceService;
+        private readonly ICurrentLayoutService currentLayoutService;
 
         private readonly IDisplayWindowRepository displayWindowRepository;
 
@@ -39,21 +39,21 @@ namespace Server.Service.WallController.Operations.Border
         /// Initializes a new instance of the <see cref="ColouredBorderOperation"/> class.
         /// </summary>
         /// <param name="borderFactory">Factory for creating instances of Native Border Object</param>
-        /// <param name="layoutServiceService">The Current Layout Service.</param>
+        /// <param name="currentLayoutService">The Current Layout Service.</param>
         /// <param name="displayWindowRepository">The Display Window Repository.</param>
         /// <param name="providerRepository">The provider repository.</param>
         /// <param name="commonOperation">The Common Operation.</param>
         /// <param name="borderDefaultColoursService">The border default colours service.</param>
         public ColouredBorderOperation(
             IBorderFactory borderFactory,
-            ICurrentLayoutService layoutServiceService,
+            ICurrentLayoutService currentLayoutService,
             IDisplayWindowRepository displayWindowRepository,
             IProviderRepository providerRepository,
             ICommonOperation commonOperation,
             IBorderDefaultColoursService borderDefaultColoursService)
         {
             this.borderFactory = borderFactory;
-            this.layoutServiceService = layoutServiceService;
+            this.currentLayoutService = currentLayoutService;
             this.displayWindowRepository = displayWindowRepository;
             this.providerRepository = providerRepository;
             this.commonOperation = commonOperation;
@@ -141,7 +141,7 @@ namespace Server.Service.WallController.Operations.Border
             }
             finally
             {
-                await this.layoutServiceService.LayoutChangedAsync();
+                await this.currentLayoutService.LayoutChangedAsync();
             }
         }
 
@@ -161,7 +161,7 @@ namespace Server.Service.WallController.Operations.Border
             // Set the property back to null
             displayRegion.BorderModel = null;
 
-            await this.layoutServiceService.LayoutChangedAsync();
+            await this.currentLayoutService.LayoutChangedAsync();
         }
 
         /// <inheritdoc/>

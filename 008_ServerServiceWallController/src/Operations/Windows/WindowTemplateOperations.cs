@@ -15,13 +15,13 @@ namespace Server.Service.WallController.Operations.Windows
     {
         private readonly IDisplayWindowRepository windowRepository;
         private readonly ICarouselFunctions carouselFunctions;
-        private readonly ICurrentLayoutService layoutServiceService;
+        private readonly ICurrentLayoutService currentLayoutService;
         private readonly IRebuildCarousel carouselRebuild;
 
         public WindowTemplateOperations(
             IDisplayWindowRepository windowRepository,
             ICarouselFunctions carouselFunctions,
-            ICurrentLayoutService layoutServiceService,
+            ICurrentLayoutService currentLayoutService,
             IRebuildCarousel carouselRebuild)
         {
             ValueGuard.ThrowIfNull(windowRepository, nameof(windowRepository));
@@ -29,7 +29,7 @@ namespace Server.Service.WallController.Operations.Windows
             ValueGuard.ThrowIfNull(carouselRebuild, nameof(carouselRebuild));
             this.windowRepository = windowRepository;
             this.carouselFunctions = carouselFunctions;
-            this.layoutServiceService = layoutServiceService;
+            this.currentLayoutService = currentLayoutService;
             this.carouselRebuild = carouselRebuild;
         }
 
@@ -47,7 +47,7 @@ namespace Server.Service.WallController.Operations.Windows
             }
            
             await window.UpdateDisplayRegionAndInvokeCallbacksAsync(mapped);
-            await layoutServiceService.LayoutChangedAsync();
+            await currentLayoutService.LayoutChangedAsync();
         }
 
         private IDisplayRegion MapSourceInstances(IDisplayRegion oldDisplayRegion, IDisplayRegion newDisplayRegion)
