@@ -60,26 +60,26 @@ namespace NativeAPIs.SQXEasy
           throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to initialise streaming - SqxComponentException - " + ex.Message, ex);
         }
       }
-      int result;
-      if (!int.TryParse(rgbInput, out result))
+      int inputNumber;
+      if (!int.TryParse(rgbInput, out inputNumber))
         throw new SqxStreamGenerationException("Unable to start stream - Invalid RGB input number");
-      SignalType inputSignalType = this.rgbInputSignalQuery.GetSignalTypeForRgbInput(result);
+      SignalType inputSignalType = this.rgbInputSignalQuery.GetSignalTypeForRgbInput(inputNumber);
       if (inputSignalType == SignalType.NoSignal)
-        throw new SqxStreamGenerationException(string.Format("Unable to start stream - Input {0} has no signal", result + 1));
-      SqxStreamInfo sqxStreamInfo = this.SetupSqxStreamInfo(result, visionStreamingPort, useFriendlyName);
-      IntPtr num = new IntPtr();
+        throw new SqxStreamGenerationException(string.Format("Unable to start stream - Input {0} has no signal", inputNumber + 1));
+      SqxStreamInfo sqxStreamInfo = this.SetupSqxStreamInfo(inputNumber, visionStreamingPort, useFriendlyName);
+      IntPtr streamHandle = new IntPtr();
       string address = null;
       try
       {
-        this.managedSqxApi.StartStream(out num, ref sqxStreamInfo, out address);
+        this.managedSqxApi.StartStream(out streamHandle, ref sqxStreamInfo, out address);
         if (string.IsNullOrEmpty(address))
         {
           this.Log("SqxStreamEncoder::StartStream > stream address is null or empty");
-          this.managedSqxApi.StopStream(num);
+          this.managedSqxApi.StopStream(streamHandle);
           throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to start stream - stream address is null or empty");
         }
         else
-          this.streamHandles.Add(address, num);
+          this.streamHandles.Add(address, streamHandle);
       }
       catch (SqxComponentException ex)
       {
@@ -89,8 +89,8 @@ namespace NativeAPIs.SQXEasy
       {
         throw new SqxStreamGenerationException("SqxStreamEncoder::StartStream > Unable to start stream - SqxComponentException - " + ex.Message, ex);
       }
-      this.Log(string.Format("{0}::{1} > Resolved Stream Address: {2} for input: {3}", nameof (SqxStreamEncoder), nameof (StartStream), address, result));
-      return new OnDemandSqxStream(new Uri(address), result, inputSignalType);
+      this.Log(string.Format("{0}::{1} > Resolved Stream Address: {2} for input: {3}", nameof (SqxStreamEncoder), nameof (StartStream), address, inputNumber));
+      return new OnDemandSqxStream(new Uri(address), inputNumber, inputSignalType);
     }
 
     public void StopStream(Uri inputUrl)
