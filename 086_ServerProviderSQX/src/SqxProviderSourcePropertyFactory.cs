@@ -544,7 +544,7 @@ namespace Server.Provider.SQX
 
                 AddCaching(sourceInstance, propertiesFactory, providerPropertyGroup);
             }
-            catch (SqxComponentException ex) when (ex.ErrorCode == 20185090)
+            catch (SqxComponentException ex) when (ex.ErrorCode == (int)SqxErrorCode.SQXERROR_UNSUPPORTED)
             {
                 NativeDiagnostics.Exception(ex, "GetSourceInstanceProperties");
             }
@@ -588,7 +588,7 @@ namespace Server.Provider.SQX
 
                 providerPropertyGroup.AddSourceProperty(sqxmodeProperty);
             }
-            catch (SqxComponentException ex) when (ex.ErrorCode == 20185090)
+            catch (SqxComponentException ex) when (ex.ErrorCode == (int)SqxErrorCode.SQXERROR_UNSUPPORTED)
             {
                 Logger.Error(ex, "Failed to get audio sync mode for source '{Source}'", sourceInstance.SourceDefinition.Identity);
             }
@@ -686,7 +686,7 @@ namespace Server.Provider.SQX
                     AddCaching(sourceInstance, propertiesFactory, instanceGroup);
                 }
             }
-            catch (SqxComponentException ex) when (ex.ErrorCode == 20185090)
+            catch (SqxComponentException ex) when (ex.ErrorCode == (int)SqxErrorCode.SQXERROR_UNSUPPORTED)
             {
                 NativeDiagnostics.Exception(ex, "GetSourceLayoutProperties");
             }
@@ -733,7 +733,7 @@ namespace Server.Provider.SQX
                     {
                         sourceInstance.SqxStream.Jitter.Value = rangeInfo.PropertyValue;
                     }
-                    catch (SqxComponentException ex) when (ex.ErrorCode == 20185090)
+                    catch (SqxComponentException ex) when (ex.ErrorCode == (int)SqxErrorCode.SQXERROR_UNSUPPORTED)
                     {
                         NativeDiagnostics.Log("Failed to set jitter for source '" + sourceInstance.SourceDefinition.Identity + "' with exception '" + ex.Message + "'");
                     }
@@ -744,7 +744,7 @@ namespace Server.Provider.SQX
                     {
                         sourceInstance.SqxStream.Cache.Value = rangeInfo.PropertyValue;
                     }
-                    catch (SqxComponentException ex)  when (ex.ErrorCode == 20185090)
+                    catch (SqxComponentException ex)  when (ex.ErrorCode == (int)SqxErrorCode.SQXERROR_UNSUPPORTED)
                     {
                         NativeDiagnostics.Log("Failed to set cache for source '" + sourceInstance.SourceDefinition.Identity + "' with exception '" + ex.Message + "'");
                     }
@@ -786,7 +786,7 @@ namespace Server.Provider.SQX
                 {
                     sourceInstance.SqxStream.AudioSyncMode.Value = (SqxSyncMode)enumSync.PropertyValue;
                 }
-                catch (SqxComponentException ex) when (ex.ErrorCode == 20185090 || ex.ErrorCode == 20185093)
+                catch (SqxComponentException ex) when (ex.ErrorCode == (int)SqxErrorCode.SQXERROR_UNSUPPORTED || ex.ErrorCode == (int)SqxErrorCode.SQXERROR_INVALID_ARGUMENT)
                 {
                     Logger.Error(ex, "Failed to set audio sync mode for source '{Source}'", sourceInstance.SourceDefinition.Identity);
                 }
