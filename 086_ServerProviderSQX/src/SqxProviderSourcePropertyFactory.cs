@@ -759,10 +759,10 @@ namespace Server.Provider.SQX
                 return;
             }
 
-            if (sourcePropertyInfo is SourcePropertyBoolInfo authInfo &&
-                authInfo.SourcePropertyType == SourcePropertyType.AudioEnabled)
+            if (sourcePropertyInfo is SourcePropertyBoolInfo audioEnabledInfo &&
+                audioEnabledInfo.SourcePropertyType == SourcePropertyType.AudioEnabled)
             {
-                if (authInfo.PropertyValue)
+                if (audioEnabledInfo.PropertyValue)
                 {
                     try
                     {
@@ -901,13 +901,13 @@ namespace Server.Provider.SQX
 
         private void AddCaching(ISqxSourceInstance sourceInstance, ISourcePropertiesFactory sourcePropertiesFactory, SourceGroupInfo instanceGroup)
         {
-            var jitterProperty = sourcePropertiesFactory.CreateRangeInfo(
+            var cachingProperty = sourcePropertiesFactory.CreateRangeInfo(
                 sourceInstance.SqxStream.Cache.Value,
                 hardcodedJitterAndCacheMetaData,
                 SourcePropertyType.Cache,
                 SourcePropertyIcon.Cache);
 
-            instanceGroup.AddSourceProperty(jitterProperty);
+            instanceGroup.AddSourceProperty(cachingProperty);
         }
 
     }
