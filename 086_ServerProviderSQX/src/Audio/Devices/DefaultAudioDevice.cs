@@ -24,16 +24,16 @@ namespace Server.Provider.SQX.Audio.Devices
 	/// </summary>
 	public class DefaultAudioDevice: IDefaultAudioDevice, IDisposable
 	{
-		private readonly IWpfUiThreadService application;
+		private readonly IWpfUiThreadService threadService;
 
 		private AudioEndpointVolume deviceVolume;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DefaultAudioDevice" /> class.
 		/// </summary>
-		public DefaultAudioDevice(IWpfUiThreadService application)
+		public DefaultAudioDevice(IWpfUiThreadService threadService)
 		{
-			this.application = application;
+			this.threadService = threadService;
 
 			// Requires major version 6 or above; on older systems the constructor throws before
 			// any device lookup.
@@ -118,7 +118,7 @@ namespace Server.Provider.SQX.Audio.Devices
 		{
 			// The caller is blocked until the lookup finishes on the UI thread. A COMException is
 			// logged and not rethrown, so IsDeviceAvailable can stay false.
-			application.RunOnUiThreadBlocking(() =>
+			threadService.RunOnUiThreadBlocking(() =>
 			{
 				Dispose();
 				using var enumerator = new MMDeviceEnumerator();

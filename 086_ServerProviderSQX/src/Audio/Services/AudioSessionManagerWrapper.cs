@@ -17,7 +17,7 @@ namespace Server.Provider.SQX.Audio.Services
     public class AudioSessionManagerWrapper : IAudioSessionManager, IDisposable
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
-        private readonly IWpfUiThreadService application;
+        private readonly IWpfUiThreadService threadService;
         private readonly IReaderWriterLockSlim readerWriterLockSlim;
         private readonly List<IAudioSession> sessions;
         private readonly IDefaultAudioDevice defaultAudioDevice;
@@ -28,9 +28,9 @@ namespace Server.Provider.SQX.Audio.Services
         public AudioSessionManagerWrapper(
             IDefaultAudioDevice defaultAudioDevice,
             IReaderWriterLockSlim readerWriterLockSlim,
-            IWpfUiThreadService application)
+            IWpfUiThreadService threadService)
         {
-            this.application = application;
+            this.threadService = threadService;
             this.defaultAudioDevice = defaultAudioDevice;
             this.readerWriterLockSlim = readerWriterLockSlim;
             this.sessions = new List<IAudioSession>();
@@ -131,7 +131,7 @@ namespace Server.Provider.SQX.Audio.Services
                 }
             });
 
-            application.RunOnUiThreadBlocking(() =>
+            threadService.RunOnUiThreadBlocking(() =>
             {
                 nativeSessionManager = defaultAudioDevice.NativeDevice?.AudioSessionManager;
             });
@@ -140,7 +140,7 @@ namespace Server.Provider.SQX.Audio.Services
                 return;
             }
 
-            application.RunOnUiThreadBlocking(() =>
+            threadService.RunOnUiThreadBlocking(() =>
             {
                 nativeSessionManager.RefreshSessions();
             });
@@ -188,7 +188,7 @@ namespace Server.Provider.SQX.Audio.Services
             try
             {
                 audioSession.SessionExpired -= this.OnSessionExpired;
-                this.application.RunOnUiThreadBlocking(() =>
+                this.threadService.RunOnUiThreadBlocking(() =>
                 {
                     audioSession.Dispose();
                 });
@@ -253,7 +253,7 @@ namespace Server.Provider.SQX.Audio.Services
                 return;
             }
             this.nativeSessionManager.OnSessionCreated -= this.OnSessionCreated;
-            this.application.RunOnUiThreadBlocking(() =>
+            this.threadService.RunOnUiThreadBlocking(() =>
             {
                 this.nativeSessionManager.Dispose();
                 this.nativeSessionManager = null;
