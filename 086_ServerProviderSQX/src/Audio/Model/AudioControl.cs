@@ -220,9 +220,9 @@ namespace Server.Provider.SQX.Audio.Model
 						// The value carried by the event is preferred because the session may have
 						// changed again before the UI thread runs this; without it, the session is
 						// read directly.
-						if (e is VolumePropertyChangedEventArgs e2)
+						if (e is VolumePropertyChangedEventArgs volumeChangedArgs)
 						{
-							volume = e2.NewVolume;
+							volume = volumeChangedArgs.NewVolume;
 						}
 						else
 						{
@@ -233,9 +233,9 @@ namespace Server.Provider.SQX.Audio.Model
 
 						break;
 					case nameof(audioSession.IsMuted):
-						if (e is IsMutedPropertyChangedEventArgs e3)
+						if (e is IsMutedPropertyChangedEventArgs mutedChangedArgs)
 						{
-							isMuted = e3.IsMuted;
+							isMuted = mutedChangedArgs.IsMuted;
 						}
 						else
 						{
