@@ -13,6 +13,7 @@ using NativeAPIs.SQXEasy.Interfaces;
 using NativeAPIs.ManagedSqx;
 using NativeAPIs.ManagedSqx.Native.Delegates;
 using NativeAPIs.ManagedSqx.Native.Enums;
+using NativeAPIs.ManagedSqx.Seeking.Enums;
 using NativeAPIs.ManagedSqx.Seeking.Structs;
 
 namespace NativeAPIs.SQXEasy
@@ -457,15 +458,15 @@ namespace NativeAPIs.SQXEasy
             var seekParams = new SqxSeekParam
             {
                 Flags = 0u,
-                Rate = (double)0,
-                StartTime = (long)0
+                Rate = 0,
+                StartTime = 0
             };
             seekParams.Size = (uint)Marshal.SizeOf(seekParams);
-            seekParams.Flags = seekParams.Flags | 1u;
+            seekParams.Flags = seekParams.Flags | (uint)SqxSeekParamFlags.Rate;
             seekParams.Rate = rate;
             if (startTime >= 0)
             {
-                seekParams.Flags = seekParams.Flags | 2u;
+                seekParams.Flags = seekParams.Flags | (uint)SqxSeekParamFlags.StartTime;
                 seekParams.StartTime = startTime;
             }
             return seekParams;
