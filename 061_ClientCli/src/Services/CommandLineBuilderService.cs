@@ -66,7 +66,7 @@ namespace Client.Cli.Services
                 output = await this.ProcessHelpRequestAsync(dictionaryOfArguments);
                 if (!string.IsNullOrEmpty(output))
                 {
-                    return new CommandResultDto(0, output, this.echoErrorLevelToConsole);
+                    return new CommandResultDto((int)ExitCodes.Success, output, this.echoErrorLevelToConsole);
                 }
 
                 await this.ConfigureServiceProxy(dictionaryOfArguments);
@@ -82,10 +82,10 @@ namespace Client.Cli.Services
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return new CommandResultDto(1, ex.Message, false);
+                return new CommandResultDto((int)ExitCodes.UnknownError, ex.Message, false);
             }
 
-            return new CommandResultDto(0, output, this.echoErrorLevelToConsole);
+            return new CommandResultDto((int)ExitCodes.Success, output, this.echoErrorLevelToConsole);
         }
 
         private async Task<string> ProcessHelpRequestAsync(Dictionary<string, string> dictionaryOfArguments)
@@ -174,7 +174,7 @@ namespace Client.Cli.Services
 
             if (string.IsNullOrEmpty(scheduleTime) || !DateTime.TryParse(scheduleTime, out var time))
             {
-                return new CommandResultDto(32, "Schedule value is incorrect", this.echoErrorLevelToConsole);
+                return new CommandResultDto((int)ExitCodes.CommandFailed, "Schedule value is incorrect", this.echoErrorLevelToConsole);
             }
 
             var command = new StringBuilder();
@@ -194,7 +194,7 @@ namespace Client.Cli.Services
 
             var output = await this.scheduleService.ScheduleCommand(command.ToString().TrimEnd(), time);
 
-            return new CommandResultDto(0, output, this.echoErrorLevelToConsole);
+            return new CommandResultDto((int)ExitCodes.Success, output, this.echoErrorLevelToConsole);
         }
 
         private async Task ConfigureServiceProxy(Dictionary<string, string> dictionaryOfArguments)
