@@ -47,14 +47,14 @@ Wcmd -machine=demo-machine -framestatus")]
                 colorName = colorName.Remove(1, 2);
             }
 
-            var frameStatusistring = new StringBuilder();
+            var frameStatusBuilder = new StringBuilder();
 
-            frameStatusistring.AppendLine("Frame                   :" + frameStatusString);
-            frameStatusistring.AppendLine($"Thickness               :{frameModelDto.Thickness}");
-            frameStatusistring.AppendLine("Colour                  :" + colorName);
-            frameStatusistring.AppendLine(string.Empty);
+            frameStatusBuilder.AppendLine("Frame                   :" + frameStatusString);
+            frameStatusBuilder.AppendLine($"Thickness               :{frameModelDto.Thickness}");
+            frameStatusBuilder.AppendLine("Colour                  :" + colorName);
+            frameStatusBuilder.AppendLine(string.Empty);
 
-            return frameStatusistring.ToString();
+            return frameStatusBuilder.ToString();
         }
     }
 }

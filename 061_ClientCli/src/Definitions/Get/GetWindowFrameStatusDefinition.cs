@@ -65,13 +65,13 @@ Wcmd -machine=demo-machine -id=1 -windowframestatus")]
                 throw new CommandException(ExitCodes.WindowDoesNotExist, $"Window with Id'{Id}' does not exist");
             }
 
-            var frameStatusistring = new StringBuilder();
+            var frameStatusBuilder = new StringBuilder();
 
             var windowFrame = window.WindowFrame.ColourFrameStyle;
             switch (windowFrame)
             {
                 case ColourFrameStyle.Source:
-                    frameStatusistring.AppendLine("Window Frame Colour     :Source");
+                    frameStatusBuilder.AppendLine("Window Frame Colour     :Source");
                     
                     break;
                 case ColourFrameStyle.UserDefined:
@@ -84,19 +84,19 @@ Wcmd -machine=demo-machine -id=1 -windowframestatus")]
                         colorName = colorName.Remove(1, 2);
                     }
 
-                    frameStatusistring.AppendLine("Window Frame Colour     :Specific");
-                    frameStatusistring.AppendLine("Specific Colour         :" + colorName);
+                    frameStatusBuilder.AppendLine("Window Frame Colour     :Specific");
+                    frameStatusBuilder.AppendLine("Specific Colour         :" + colorName);
 
                     break;
                 case ColourFrameStyle.Wall:
-                    frameStatusistring.AppendLine("Window Frame Colour     :Default");
+                    frameStatusBuilder.AppendLine("Window Frame Colour     :Default");
 
                     break;
             }
 
-            frameStatusistring.AppendLine(string.Empty);
+            frameStatusBuilder.AppendLine(string.Empty);
 
-            return frameStatusistring.ToString();
+            return frameStatusBuilder.ToString();
         }
     }
 }
