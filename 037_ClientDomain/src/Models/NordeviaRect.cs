@@ -346,15 +346,15 @@ namespace Client.Domain.Models
         {
             // The overlap runs from the larger of the two left edges to the smaller of the two
             // right edges, and likewise vertically. Example: (0,0,10,10) and (5,5,10,10) give x=5,
-            // num1=10, y=5, num2=10, so the result is (5,5,5,5).
+            // right=10, y=5, bottom=10, so the result is (5,5,5,5).
             var x = Math.Max(a.X, b.X);
-            var num1 = Math.Min(a.X + a.Width, b.X + b.Width);
+            var right = Math.Min(a.X + a.Width, b.X + b.Width);
             var y = Math.Max(a.Y, b.Y);
-            var num2 = Math.Min(a.Y + a.Height, b.Y + b.Height);
+            var bottom = Math.Min(a.Y + a.Height, b.Y + b.Height);
             // The >= test lets rects that only touch produce a zero-width or zero-height result:
             // (0,0,10,10) and (10,0,5,5) give (10,0,0,5), not Empty.
-            if (num1 >= x && num2 >= y)
-                return new NordeviaRect(x, y, num1 - x, num2 - y);
+            if (right >= x && bottom >= y)
+                return new NordeviaRect(x, y, right - x, bottom - y);
             
             // Each call builds a new empty instance.
             return Empty;
@@ -416,9 +416,9 @@ namespace Client.Domain.Models
         public bool ContainsPoint(NordeviaPoint point)
         {
             // Edges count as inside, so point (10,5) is in (0,0,10,10).
-            var flag1 = point.X >= X && point.X <= X + Width;
-            var flag2 = point.Y >= Y && point.Y <= Y + Height;
-            return flag1 && flag2;
+            var withinX = point.X >= X && point.X <= X + Width;
+            var withinY = point.Y >= Y && point.Y <= Y + Height;
+            return withinX && withinY;
         }
 
         /// <summary>
