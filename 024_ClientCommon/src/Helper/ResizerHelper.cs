@@ -42,9 +42,9 @@ namespace Client.Common.Helper
             out double desiredLeft, out double desiredTop, out double desiredRight, out double desiredBottom)
         {
             var existingLeft = windowRect.Left;
-            var existingRight = (double) windowRect.Right;
+            var existingRight = windowRect.Right;
             var existingTop = windowRect.Top;
-            var existingBottom = (double) windowRect.Bottom;
+            var existingBottom = windowRect.Bottom;
 
             desiredLeft = existingLeft;
             desiredTop = existingTop;
@@ -115,9 +115,9 @@ namespace Client.Common.Helper
             out double desiredLeft, out double desiredTop, out double desiredRight, out double desiredBottom)
         {
             var existingLeft = windowRect.Left;
-            var existingRight = (double) windowRect.Right;
+            var existingRight = windowRect.Right;
             var existingTop = windowRect.Top;
-            var existingBottom = (double) windowRect.Bottom;
+            var existingBottom = windowRect.Bottom;
 
             desiredLeft = existingLeft;
             desiredTop = existingTop;
