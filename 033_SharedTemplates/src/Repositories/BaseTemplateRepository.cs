@@ -42,7 +42,7 @@ namespace Shared.Templates.Repositories
 
             lock (this.sourcesSyncObj)
             {
-                if ((object)this.templates.FirstOrDefault(l => l.Name.Equals(addedTemplate.Name)) != null)
+                if (this.templates.FirstOrDefault(l => l.Name.Equals(addedTemplate.Name)) != null)
                 {
                     throw new TemplateAlreadyExistsException();
                 }
@@ -57,7 +57,7 @@ namespace Shared.Templates.Repositories
             lock (this.sourcesSyncObj)
             {
                 var existingTemplate = this.templates.FirstOrDefault(x => x.Name.Equals(updatedTemplate.Name));
-                if ((object)existingTemplate == null)
+                if (existingTemplate == null)
                 {
                     throw new TemplateNotFoundException(updatedTemplate.Name);
                 }
