@@ -113,7 +113,7 @@ namespace Shared.Templates.Services
                 return null;
             }
 
-            var templateData1 = new TemplateData
+            var templateData = new TemplateData
             {
                 Name = result[0].Name,
                 Id = result[0].Id,
@@ -124,7 +124,7 @@ namespace Shared.Templates.Services
             };
             foreach (var templateCell in result[0].TemplateCells)
             {
-                templateData1.TemplateCells.Add(new TemplateCellData
+                templateData.TemplateCells.Add(new TemplateCellData
                 {
                     Column = templateCell.Column,
                     Row = templateCell.Row,
@@ -133,7 +133,7 @@ namespace Shared.Templates.Services
                 });
             }
 
-            return this.templateFactory.TemplateFromTemplateData(templateData1);
+            return this.templateFactory.TemplateFromTemplateData(templateData);
         }
 
         private async Task<TemplateData> FindTemplateByName(string name)
@@ -144,7 +144,7 @@ namespace Shared.Templates.Services
                 return null;
             }
 
-            var templateData1 = new TemplateData
+            var templateData = new TemplateData
             {
                 Name = result[0].Name,
                 Id = result[0].Id,
@@ -155,7 +155,7 @@ namespace Shared.Templates.Services
             };
             foreach (var templateCell in result[0].TemplateCells)
             {
-                templateData1.TemplateCells.Add(new TemplateCellData
+                templateData.TemplateCells.Add(new TemplateCellData
                 {
                     Column = templateCell.Column,
                     Row = templateCell.Row,
@@ -164,7 +164,7 @@ namespace Shared.Templates.Services
                 });
             }
 
-            return templateData1;
+            return templateData;
         }
     }
 }
