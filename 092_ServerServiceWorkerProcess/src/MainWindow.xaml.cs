@@ -23,12 +23,12 @@ namespace Server.Service.WorkerProcess
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            var recentMenuHandlerWindow = sender as MainWindow;
-            if (recentMenuHandlerWindow == null)
+            var mainWindow = sender as MainWindow;
+            if (mainWindow == null)
                 return;
 
-            recentMenuHandlerWindow.ShowInTaskbar = false;
-            recentMenuHandlerWindow.Visibility = Visibility.Hidden;
+            mainWindow.ShowInTaskbar = false;
+            mainWindow.Visibility = Visibility.Hidden;
         }
     }
 }
