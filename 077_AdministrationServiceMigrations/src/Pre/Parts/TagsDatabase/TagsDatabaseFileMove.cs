@@ -115,12 +115,12 @@ namespace Administration.Service.Migrations.Pre.Parts.TagsDatabase
         private bool MigratePre191Databases()
         {
             // Lets see if we can find any traces of v1.8.7 --> v1.9.0 content.
-            string v170TagsFilepath = tagsDatabaseMigrationHelper.TagsDatabasePath191(true);
-            string v170BackupFilepath = v170TagsFilepath + Backup;
+            string pre191TagsFilepath = tagsDatabaseMigrationHelper.TagsDatabasePath191(true);
+            string pre191BackupFilepath = pre191TagsFilepath + Backup;
 
             // Check for a db backup file or a db file in the old v1.9.1 database folder
-            return (File.Exists(v170TagsFilepath) && MigrateDbFile(v170TagsFilepath))
-                   || (File.Exists(v170BackupFilepath) && MigrateDbFile((v170BackupFilepath)));
+            return (File.Exists(pre191TagsFilepath) && MigrateDbFile(pre191TagsFilepath))
+                   || (File.Exists(pre191BackupFilepath) && MigrateDbFile((pre191BackupFilepath)));
         }
 
         /// <summary>
