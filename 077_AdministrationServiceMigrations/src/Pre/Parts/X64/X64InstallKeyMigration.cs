@@ -42,9 +42,9 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
             installKey32 = migrationHelp.InstallKey;
             installKey64 = migrationHelp.InstallKey;
 
-            using (IRegistryKey installKey10Orig32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+            using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
             {
-                if (registryService.KeyExists(installKey10Orig32, installKey32 + "backup"))
+                if (registryService.KeyExists(baseKey32, installKey32 + "backup"))
                 {
                     // if the backup key exists, then we should use that instead.
                     installKey32 += "backup";

@@ -48,9 +48,9 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
             runKey64 = migrationHelp.RunKey;
             runKey32 = migrationHelp.RunKey;
 
-            using (IRegistryKey runKey10Orig32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+            using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
             {
-                if (registryService.KeyExists(runKey10Orig32, runKey32 + "backup"))
+                if (registryService.KeyExists(baseKey32, runKey32 + "backup"))
                 {
                     // if the backup key exists, then we should use that instead.
                     runKey32 += "backup";
@@ -80,8 +80,8 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
 
         private void MoveRunKeyEntries(IRegistryKey oldKey, IRegistryKey newKey, RegistryView view)
         {
-            string value32 = !string.IsNullOrEmpty(NameFromPath(oldKey.Name)) ? NameFromPath(oldKey.Name) : "Nordevia";
-            string runKeyOemName = value32.Replace(" ", string.Empty);
+            string oemName = !string.IsNullOrEmpty(NameFromPath(oldKey.Name)) ? NameFromPath(oldKey.Name) : "Nordevia";
+            string runKeyOemName = oemName.Replace(" ", string.Empty);
 
             string file = fileSystem.Path.Combine(runKeyOemName, migrationHelp.WallExeName);
 
