@@ -97,7 +97,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 if (nonBlueprintWall64 != null)
                 {
                     logger.Debug($"Non-Blueprint found, changing WallId {nonBlueprintWall64} to Blueprint_{nonBlueprintWall64}");
-                    registryService.SetRegistryKeyValue(key64.OpenSubKey(nonBlueprintWall64, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall64.ToString());
+                    registryService.SetRegistryKeyValue(key64.OpenSubKey(nonBlueprintWall64, true), migrationHelper.WallIdValueName, "Blueprint_" + nonBlueprintWall64);
                 }
                 else
                 {
