@@ -136,16 +136,16 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
             {
                 string[] wallKeys = key.GetSubKeyNames();
 
-                foreach (string walls in wallKeys)
+                foreach (string wallKeyName in wallKeys)
                 {
-                    using (IRegistryKey wallKey = key.OpenSubKey(walls))
+                    using (IRegistryKey wallKey = key.OpenSubKey(wallKeyName))
                     {
                         if (registryService.GetRegistryIntKeyValue(wallKey, migrationHelp.IsMasterWallValueName) == 1)
                         {
                             // If the wall is not the child wall
-                            logger.Debug($"Found wall named {wallName} on {wallKey} and setting {wallKey} Child Wall value to {walls}");
-                            registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", walls);
-                            return walls;
+                            logger.Debug($"Found wall named {wallName} on {wallKey} and setting {wallKey} Child Wall value to {wallKeyName}");
+                            registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", wallKeyName);
+                            return wallKeyName;
                         }
                     }
                 }
