@@ -149,14 +149,14 @@ namespace Administration.Service.Migrations.Helpers
                 directory.EndsWith("EmbeddedResources");
         }
 
-        private bool ExcludeFiles(IFileInfo file)
+        private bool ShouldCopyFile(IFileInfo file)
         {
             return (file.Extension.EndsWith(".config") == false) && (file.Name != "AppAddress.store");
         }
 
         private void CopyFiles(IDirectoryInfo dir, string destination)
         {
-            var files = dir.GetFiles().ToList().Where(ExcludeFiles);
+            var files = dir.GetFiles().ToList().Where(ShouldCopyFile);
 
             foreach (FileInfoBase file in files)
             {
