@@ -724,11 +724,11 @@ namespace Client.WallController
 
         private void OnServerLayoutUpdated(object sender, ServerLayoutUpdatedEventArgs e)
         {
-            ILayout layoutToDelete = ServerLayouts.FirstOrDefault(l => l.LayoutId == e.Layout.LayoutId);
-            if (layoutToDelete != null)
+            ILayout existingLayout = ServerLayouts.FirstOrDefault(l => l.LayoutId == e.Layout.LayoutId);
+            if (existingLayout != null)
             {
-                layoutToDelete.Name = e.Layout.Name;   // Update Layout object, keep existing refs.
-                layoutToDelete.LayoutTemplate = e.Layout.LayoutTemplate;
+                existingLayout.Name = e.Layout.Name;   // Update Layout object, keep existing refs.
+                existingLayout.LayoutTemplate = e.Layout.LayoutTemplate;
             }
             else
             {
