@@ -152,7 +152,7 @@ namespace Client.WallController.Asset.Flyout
             childComponentValid = isChildValid;
         }
 
-        private bool DefaultIsAssetNameUnique(string temp)
+        private bool DefaultIsAssetNameUnique(string name)
         {
             return true;
         }
