@@ -158,7 +158,7 @@ namespace Client.WallController.Asset.StatusBar
 
             var clippedRect = ClipToScreenBounds(newHeight, newHeight);
 
-            var minHeight = (int)Math.Round(6 * bannerRegion.ScalarPtToPx);
+            var minHeight = (int)Math.Round(MinPt * bannerRegion.ScalarPtToPx);
             if (clippedRect.Height < minHeight)
             {
                 clippedRect.Height = minHeight;
