@@ -47,7 +47,7 @@ namespace Client.WallController.Sources.Tags
 					{
 						TreeNode desktopNode = new TreeNode(quantDesktopGroup.Key);
 
-						foreach (SourceTreeNode sourceNode in quantDesktopGroup.Select(quantSourceDefinition => new SourceTreeNode((IQuantSourceDefinition) quantSourceDefinition, false)).OrderByDescending(q => ((IQuantSourceDefinition) q.SourceDefinition).IsPinned).ThenBy(q => ((IQuantSourceDefinition) q.SourceDefinition).WindowTitle)) // add QuantSources to desktop
+						foreach (SourceTreeNode sourceNode in quantDesktopGroup.Select(quantSourceDefinition => new SourceTreeNode(quantSourceDefinition, false)).OrderByDescending(q => ((IQuantSourceDefinition) q.SourceDefinition).IsPinned).ThenBy(q => ((IQuantSourceDefinition) q.SourceDefinition).WindowTitle)) // add QuantSources to desktop
 						{
 							desktopNode.AddChildNode(sourceNode);
 						}
