@@ -856,14 +856,12 @@ namespace Server.Service.WebSocketServer
 
         public static string ReadAllText_timed(string filename)
         {
-            var str = File.ReadAllText(filename);
-            return str;
+            return File.ReadAllText(filename);
         }
 
         public static byte[] ReadAllBytes_timed(string filename)
         {
-            var bytes = File.ReadAllBytes(filename);
-            return bytes;
+            return File.ReadAllBytes(filename);
         }
 
         public static void AppendAllText_timed(string filename, string text)
