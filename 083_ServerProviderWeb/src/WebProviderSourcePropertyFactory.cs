@@ -142,8 +142,8 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 			0, MaximumRefreshTime);
 		groupDefaults.AddSourceProperty(refreshIntervalProperty);
 
-		// Uses the effective type, not the stored one. A definition whose type is not Web2D, Web3D
-		// or CefSharpWPF takes the global wall setting, so it still gets the short Web2D list when
+		// Uses the effective type, not the stored one. A definition whose type is not Legacy, Edge
+		// or Chromium takes the global wall setting, so it still gets the short Web2D list when
 		// the wall's browser is Web2D.
 		if (GetBrowserControlType(sourceDefinition) == DomainBrowserControlType.Web2D)
 		{
@@ -434,7 +434,7 @@ public class WebProviderSourcePropertyFactory : IProviderSourcePropertyFactory<I
 	}
 
 	/// <summary>
-	/// Maps Web2D to Web2D, Web3D to Web3D and CefSharpWPF to Cef. Any other definition value
+	/// Maps Legacy, Edge and Chromium to the browser types of the same names. Any other definition value
 	/// returns the global wall BrowserControlType unchanged.
 	/// </summary>
 	private DomainBrowserControlType GetBrowserControlType(IWebSourceDefinition sourceDefinition)
