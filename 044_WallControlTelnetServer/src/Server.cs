@@ -226,12 +226,12 @@ namespace WallControl.Telnet.Server
                         var commandResult = HandleCommand(clientSocket, command);
                         logger.Debug($"commandResult: {commandResult}");
 
-                        var rxData = GetDataAsByteArray(commandResult);
+                        var txData = GetDataAsByteArray(commandResult);
                         try
                         {
                             try
                             {
-                                Send(clientSocket, rxData);
+                                Send(clientSocket, txData);
                             }
                             catch (SocketException)
                             {
@@ -256,8 +256,8 @@ namespace WallControl.Telnet.Server
                             logger.Debug("Backspace last char");
                             client.CommandIssued = client.CommandIssued.Substring(0, client.CommandIssued.Length - 1);
 
-                            var rxData = GetDataAsByteArray(SpaceBackSpace);
-                            Send(clientSocket, rxData);
+                            var txData = GetDataAsByteArray(SpaceBackSpace);
+                            Send(clientSocket, txData);
                         }
                         else
                         {
@@ -390,18 +390,18 @@ namespace WallControl.Telnet.Server
 
         private static string GetCommandStringAndClean(Client client)
         {
-            var temp = client.CommandIssued;
+            var command = client.CommandIssued;
 
-            if (!string.IsNullOrEmpty(temp) && temp.Contains("wcmd"))
+            if (!string.IsNullOrEmpty(command) && command.Contains("wcmd"))
             {
-                temp = temp.Substring(temp.IndexOf("wcmd"));
+                command = command.Substring(command.IndexOf("wcmd"));
             }
-            while (temp.EndsWith("\0") || temp.EndsWith("\r") || temp.EndsWith("\n"))
+            while (command.EndsWith("\0") || command.EndsWith("\r") || command.EndsWith("\n"))
             {
-                temp = temp.Remove(temp.Length - 1);
+                command = command.Remove(command.Length - 1);
             }
-            logger.Debug($"Received Input:{temp} Command:{temp} (From: {client?.RemoteEndPoint.Address}:{client?.RemoteEndPoint.Port}");
-            return temp;
+            logger.Debug($"Received Input:{command} Command:{command} (From: {client?.RemoteEndPoint.Address}:{client?.RemoteEndPoint.Port}");
+            return command;
         }
 
         private static void Send(Socket client, byte[] data)
