@@ -281,7 +281,7 @@ namespace Client.Cli.Services
 
         public RequestDefinition MatchArgsToDefinitionProperties(Dictionary<string, string> arguments, List<RequestDefinition> definitions, bool ignoreOutput = false)
         {
-            RequestDefinition RequestDefinition = null;
+            RequestDefinition matchedDefinition = null;
             foreach (var d in definitions)
             {
                 int argumentCount = 0;
@@ -326,24 +326,24 @@ namespace Client.Cli.Services
 
                     if (argumentCount >= arguments.Count && d.AllCriteriaSatisfied)
                     {
-                        RequestDefinition = d;
+                        matchedDefinition = d;
                         break;
                     }
                 }
 
-                if (RequestDefinition != null)
+                if (matchedDefinition != null)
                 {
-                    this.logger.Debug($"Resolved [{RequestDefinition.ToString()}] from user provided input arguments");
+                    this.logger.Debug($"Resolved [{matchedDefinition.ToString()}] from user provided input arguments");
                     break;
                 }
             }
 
-            if (RequestDefinition == null && !ignoreOutput)
+            if (matchedDefinition == null && !ignoreOutput)
             {
                 throw new CommandException(ExitCodes.UnknownCommandSwitch, "Unknown command provided");
             }
 
-            return RequestDefinition;
+            return matchedDefinition;
         }
 
         private Dictionary<string, string> ConvertCommandLineArgsToDictionary(List<string> args, bool forSchedule = false)
