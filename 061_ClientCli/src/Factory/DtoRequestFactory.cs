@@ -21,7 +21,7 @@ namespace Client.Cli.Factory
 
         public OpenWindowRequestV2 GetOpenWindowRequest(SourceDefinitionDto sourceDefinition, int windowId, string windowSizeAndLocation)
         {
-            var request = new OpenWindowRequestV2
+            return new OpenWindowRequestV2
             {
                 CommandLineWindowNumber = windowId,
                 Sources = new List<SourceOpenParamsDto>
@@ -33,8 +33,6 @@ namespace Client.Cli.Factory
                 },
                 Location = ToRectangleDto(windowSizeAndLocation)
             };
-
-           return request;
         }
 
         public ChangeWindowPositionRequest GetChangeWindowPositionRequest(string windowSizeAndLocation)
