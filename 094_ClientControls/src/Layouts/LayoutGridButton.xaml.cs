@@ -41,7 +41,7 @@ namespace Client.Controls.Layouts
 
         private static readonly DependencyProperty ErrorDescriptionProperty = DependencyProperty.Register(nameof(ErrorDescription), typeof(string), typeof(LayoutGridButton), new PropertyMetadata(null));
 
-        private static readonly DependencyProperty PropertyTypeProperty = DependencyProperty.Register(nameof(SafeToOpenLayout),
+        private static readonly DependencyProperty SafeToOpenLayoutProperty = DependencyProperty.Register(nameof(SafeToOpenLayout),
             typeof(bool), typeof(LayoutGridButton), new PropertyMetadata(false));
 
         private int cellHeight;
@@ -71,8 +71,8 @@ namespace Client.Controls.Layouts
         /// </value>
         public bool SafeToOpenLayout
         {
-            get => (bool) GetValue(PropertyTypeProperty);
-            set => SetValue(PropertyTypeProperty, value);
+            get => (bool) GetValue(SafeToOpenLayoutProperty);
+            set => SetValue(SafeToOpenLayoutProperty, value);
         }
 
 
