@@ -325,7 +325,7 @@ namespace Client.Controls.Canvas
     {
       get
       {
-        return new RelayCommand(() => WindowSelectedAsync());
+        return new RelayCommand(() => WindowSelected());
       }
     }
 
@@ -515,7 +515,7 @@ namespace Client.Controls.Canvas
     /// <summary>
     /// Sets the selected window region.
     /// </summary>
-    private void WindowSelectedAsync()
+    private void WindowSelected()
     {
       //Send to the messenger, that the template has changed but the window region has not
       UpdateWindowSelected(false);
