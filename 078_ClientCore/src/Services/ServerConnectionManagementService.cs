@@ -120,10 +120,10 @@ namespace Client.Core.Services
         {
             translatedDefaultWallName = translate.Element(@"WallNameDefault", @"Blueprint", @"Blueprint");
             discoveryServiceConfiguration.Initialise();
-            string s = userSettings.Get<string>(UserSettingKeys.AddressCache);
-            ServerConnectionModel c = Methods.Deserialize<ServerConnectionModel>(s);
-            SetupTranslationsForBlueprintWalls(c.ServerInformation);
-            servers.AddRange(c.ServerInformation);
+            string xmlAddressCache = userSettings.Get<string>(UserSettingKeys.AddressCache);
+            ServerConnectionModel cachedServerConnectionModel = Methods.Deserialize<ServerConnectionModel>(xmlAddressCache);
+            SetupTranslationsForBlueprintWalls(cachedServerConnectionModel.ServerInformation);
+            servers.AddRange(cachedServerConnectionModel.ServerInformation);
             SetupDiscoveryStateMonitorThread();
         }
 
