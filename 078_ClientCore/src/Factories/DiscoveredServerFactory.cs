@@ -83,8 +83,7 @@ namespace Client.Core.Factories
             try
             {
                 var overrideTimeout = false;
-                var serverOEM = await desktopServerClient.GetOemAsync(overrideTimeout);
-                return serverOEM;
+                return await desktopServerClient.GetOemAsync(overrideTimeout);
             }
             catch (Exception)
             {

@@ -526,10 +526,7 @@ namespace Client.Core.Services
                 {
                     Task<ServerConnectionInformation> task = Task.Run(async () =>
                     {
-                        ServerConnectionInformation existingServerConnectionInformation =
-                            await DoesExistingServerMatchDiscoveredServerAsync(existingServer, discoveredServer, discoveredServerFullHostName);
-
-                        return existingServerConnectionInformation;
+                        return await DoesExistingServerMatchDiscoveredServerAsync(existingServer, discoveredServer, discoveredServerFullHostName);
                     });
 
                     findExistingServerTasks.Add(task);
