@@ -39,7 +39,7 @@ public class ServerOnlyConnectionMiddleware
     private Task HandleServerOnlyClientRequestAsync(HttpContext context)
     {
         context.Response.ContentType = "application/json";
-        context.Response.StatusCode = 403;
+        context.Response.StatusCode = StatusCodes.Status403Forbidden;
         var problem = new ProblemDetails
         {
             Detail = "Server only installation", 
@@ -47,7 +47,7 @@ public class ServerOnlyConnectionMiddleware
             {
                 { "SystemNotificationSent", false }
             },
-            Status = 403, 
+            Status = StatusCodes.Status403Forbidden, 
             Title = "Request not supported on this server"
         };
 
