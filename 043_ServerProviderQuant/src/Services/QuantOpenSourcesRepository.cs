@@ -135,8 +135,8 @@ namespace Server.Provider.Quant.Services
                             QuantSourceInstance = quantSourceInstance,
                         };
 
-                        var disableHwndHostLeakFix = !this.globalConfigService.GlobalWallConfig.FeatureToggles.DisableHwndHostLeakFix;
-                        quantSourceInstance.SplashScreen.Initialize(disableHwndHostLeakFix);
+                        var enableHwndHostLeakFix = !this.globalConfigService.GlobalWallConfig.FeatureToggles.DisableHwndHostLeakFix;
+                        quantSourceInstance.SplashScreen.Initialize(enableHwndHostLeakFix);
 
                         quantSourceInstance.SplashScreen.HandleAvailable += this.OnQuantSplashScreenHandleAvailable;
                     });
