@@ -138,12 +138,12 @@ namespace Server.Provider.Quant
                     {
                         #region  QuantSourceWindowLayoutPair
 
-                        if (eventArgs.Target.SplashScreenType is not null && (bool)eventArgs.Target.SplashScreenType)
+                        if (eventArgs.Target.SplashScreenInitiated is not null && (bool)eventArgs.Target.SplashScreenInitiated)
                         {
                             try
                             {
                                 AddContent(eventArgs.Target.QuantSourceWindowLayoutPair);
-                                eventArgs.Target.SplashScreenType = false;
+                                eventArgs.Target.SplashScreenInitiated = false;
                             }
                             catch (Exception exception)
                             {

@@ -15,7 +15,7 @@ namespace Server.Provider.Quant.Models
         int DesktopId { get; }
         string SourceWindowId { get; }
         int QuantSourceId { get; set; }
-        bool? SplashScreenType { get; set; }
+        bool? SplashScreenInitiated { get; set; }
         QuantSourceWindowLayoutPair QuantSourceWindowLayoutPair { get; }
         event EventHandler<EventArgsPropertyChanged<IQuantSourceInstance>> PropertyChanged;
         void InitiateSplashScreen();

@@ -27,12 +27,12 @@ namespace Server.Provider.Quant.Models
 
         public event EventHandler<EventArgsPropertyChanged<IQuantSourceInstance>> PropertyChanged;
 
-        public bool? SplashScreenType
+        public bool? SplashScreenInitiated
         {
-            get => splashScreenType;
+            get => splashScreenInitiated;
             set
             {
-                splashScreenType = value;
+                splashScreenInitiated = value;
                 PropertyChanged?.Invoke(this, new EventArgsPropertyChanged<IQuantSourceInstance>(this));
             }
         }
@@ -41,9 +41,9 @@ namespace Server.Provider.Quant.Models
 
         public void InitiateSplashScreen()
         {
-            SplashScreenType = true;
+            SplashScreenInitiated = true;
         }
 
-        private bool? splashScreenType;
+        private bool? splashScreenInitiated;
     }
 }
