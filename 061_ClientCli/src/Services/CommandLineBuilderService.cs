@@ -268,15 +268,13 @@ namespace Client.Cli.Services
 
         public List<RequestDefinition> GetDefinitions(Dictionary<string, string> arguments)
         {
-            var output = this.definitionRepository.Items.Where(o =>
+            return this.definitionRepository.Items.Where(o =>
 
                 o.GetType().GetProperties().Any(p =>
 
                 p.GetCustomAttributes(typeof(CliOptionAttribute), true).Any(x =>
                     arguments.ContainsKey(((CliOptionAttribute)x).ShortSwitch)
                     || arguments.ContainsKey(((CliOptionAttribute)x).LongSwitch)))).ToList();
-
-            return output;
         }
 
         public RequestDefinition MatchArgsToDefinitionProperties(Dictionary<string, string> arguments, List<RequestDefinition> definitions, bool ignoreOutput = false)
