@@ -48,10 +48,8 @@ namespace Client.Cli.Services
         {
             var providers = await serviceExecutionWrapper.GetProvidersAsync();
             
-            var result = string.Join(Environment.NewLine, providers
+            return string.Join(Environment.NewLine, providers
                 .Select(x => providerTranslationService.ToProviderName(x)));
-
-            return result;
         }
 
         /// <summary>
@@ -127,10 +125,8 @@ namespace Client.Cli.Services
 
             var sources = await GetAllSourcesAsync();
 
-            var result = sources.Find(s => s.SourceDefinitionType == resolvedProvider && s.Name.Equals(identity, StringComparison.InvariantCultureIgnoreCase)) ??
+            return sources.Find(s => s.SourceDefinitionType == resolvedProvider && s.Name.Equals(identity, StringComparison.InvariantCultureIgnoreCase)) ??
                          sources.Find(s => s.SourceDefinitionType == resolvedProvider && s.Identity.Equals(identity, StringComparison.InvariantCultureIgnoreCase));
-
-            return result;
         }
     }
 }
