@@ -59,9 +59,9 @@ namespace Server.Service.WallController.Services
             var sourceInstance = GetSourceInstanceById(sourceInstanceId);
             var provider = providerRepository.FindProviderBySourceDefinition(sourceInstance.SourceDefinition);
 
-            var spm = provider.GetSourceInstanceProperties(sourceInstance);
-            spm.ProviderName = provider.ProviderName;
-            return spm;
+            var sourcePropertyModel = provider.GetSourceInstanceProperties(sourceInstance);
+            sourcePropertyModel.ProviderName = provider.ProviderName;
+            return sourcePropertyModel;
         }
 
         public SourcePropertyModel GetSourceLayoutProperties(Guid sourceInstanceId)
