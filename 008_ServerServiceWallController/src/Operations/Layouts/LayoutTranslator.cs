@@ -629,9 +629,9 @@ namespace Server.Service.WallController.Operations.Layouts
                     if (new Uri(layoutSource.Identity).IsFile || licensing.GetDongleType() == DongleType.Connect8Lite) return null;
                                        
                     Uri uri = null;
-                    LayoutProperty lp = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.SiteGuardHostname));
-                    if (!string.IsNullOrWhiteSpace(lp?.Value))
-                        uri = new Uri(lp.Value);
+                    LayoutProperty siteGuardHostnameProperty = layoutSource.DefinitionProperties.FirstOrDefault(d => d.Name == nameof(SourcePropertyType.SiteGuardHostname));
+                    if (!string.IsNullOrWhiteSpace(siteGuardHostnameProperty?.Value))
+                        uri = new Uri(siteGuardHostnameProperty.Value);
 
                     string sourceName = useParentSourceName ? layoutSource.Crop.SourceName : layoutSource.Name;
                     source = new SqxSourceDefinition(Guid.NewGuid(), sourceName, serverIdentityService.ServerIdentity.WallId)
