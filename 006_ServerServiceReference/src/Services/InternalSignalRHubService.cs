@@ -224,10 +224,10 @@ namespace Server.ServiceReference.Services
 
 				NativeDiagnostics.Log("Failed to connect to Desktop Server SignalR server");
 
-				string textPart1 = this.translate.Element("Server", "0011", "Failed to connect to Desktop Server");
+				string textPart = this.translate.Element("Server", "0011", "Failed to connect to Desktop Server");
 				string titlePart = this.translate.Element("Server", "0001", "WallControl 10 Server Error");
 
-				this.messageBoxWrapper.Show(textPart1 + Environment.NewLine + e.Message, titlePart, MessageBoxButton.OK, MessageBoxImage.Hand);
+				this.messageBoxWrapper.Show(textPart + Environment.NewLine + e.Message, titlePart, MessageBoxButton.OK, MessageBoxImage.Hand);
 
 				throw new AbortApplicationStartupException("Failed to connect to Desktop Server", e);
 			}
