@@ -231,10 +231,10 @@ namespace Server.Domain.Models
 
         public bool ContainsPoint(NordeviaPoint point)
         {
-            bool insideRight = point.X >= X && point.X <= X + Width;
-            bool insideBottom = point.Y >= Y && point.Y <= Y + Height;
+            bool withinX = point.X >= X && point.X <= X + Width;
+            bool withinY = point.Y >= Y && point.Y <= Y + Height;
 
-            return insideRight && insideBottom;
+            return withinX && withinY;
         }
 
         public bool IntersectsWith(NordeviaRect otherRect)
