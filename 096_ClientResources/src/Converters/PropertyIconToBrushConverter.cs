@@ -25,7 +25,7 @@ namespace Client.Resources.Converters
 
         private static string GetResourceKeyFromPropertyIcon(SourcePropertyIcon sourcePropertyIcon)
         {
-            var returnedString = sourcePropertyIcon switch
+            return sourcePropertyIcon switch
             {
                 SourcePropertyIcon.AspectRatio => "dp_aspect_ratio",
                 SourcePropertyIcon.ApplicationPath => "dp_App_Path",
@@ -78,7 +78,6 @@ namespace Client.Resources.Converters
                 SourcePropertyIcon.key_pass => "dp_lock_pass",
                 _ => throw new NotImplementedException("Unable to convert unsupported PropertyIcon"),
             };
-            return returnedString;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
