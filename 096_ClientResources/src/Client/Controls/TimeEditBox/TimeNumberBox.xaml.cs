@@ -28,8 +28,8 @@ namespace Client.Controls.TimeEditBox
 
         private void ScrollMinutesList()
         {
-            int index = FontSizeList.SelectedIndex;
-            FontSizeList.ScrollIntoView(FontSizeList.Items[index]);
+            int index = MinuteList.SelectedIndex;
+            MinuteList.ScrollIntoView(MinuteList.Items[index]);
         }
 
 
