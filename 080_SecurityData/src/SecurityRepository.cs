@@ -764,8 +764,8 @@ namespace Security.Data
                                                                     && entityDto.WallPortNumber.ToUpper() == wall.Port.ToUpper()
                                                                     && entityDto.ServerName.ToUpper() == wall.Server.Name.ToUpper());
 
-                    var entityDto1 = AddSecurityEntityToDb(entityDto, session, wallEntity);
-                    returnedDtos.Add(entityDto1);
+                    var createdEntityDto = AddSecurityEntityToDb(entityDto, session, wallEntity);
+                    returnedDtos.Add(createdEntityDto);
                 }
             });
 
