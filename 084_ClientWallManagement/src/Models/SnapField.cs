@@ -75,9 +75,9 @@ namespace Client.WallManagement.Models
             var displayGroupGravity = gravityLookup[SnapGravityType.DisplayGroup];
             if (displayGroupGravity.Enabled)
             {
-                foreach (var addToDisplayGroupSnapPoint in editorContext.ServerTopology.DisplayGroups)
+                foreach (var snapDisplayGroup in editorContext.ServerTopology.DisplayGroups)
                 {
-                    AddSnapTarget(addToDisplayGroupSnapPoint, displayGroupGravity.GravityStrength);
+                    AddSnapTarget(snapDisplayGroup, displayGroupGravity.GravityStrength);
                 }
             }
 
