@@ -231,8 +231,8 @@ namespace Client.WallController.Asset
             _wpfUiService.RunOnUiThread(() =>
             {
                 parentNode.ClearChildNodes();
-                var orderedBanners = _wall.FavouriteDefinitions.OrderBy(s => s.Name, new NaturalSort()).ToList();
-                foreach (var favourite in orderedBanners)
+                var orderedFavourites = _wall.FavouriteDefinitions.OrderBy(s => s.Name, new NaturalSort()).ToList();
+                foreach (var favourite in orderedFavourites)
                 {
                     parentNode.AddChildNode(new FavouriteTreeNode(favourite));
                 }
