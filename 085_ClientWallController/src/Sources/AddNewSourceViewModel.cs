@@ -52,9 +52,9 @@ namespace Client.WallController.Sources
 
             AddNewSourceCommand = new RelayCommand(async () => await OnAddNewSourceCommandAsync(), () =>
             {
-                var v = SelectedSourceInitialiserViewModel?.PassedValidation ?? false;
-                AddButtonTooltip = v ? null : tooltipError;
-                return v;
+                var passedValidation = SelectedSourceInitialiserViewModel?.PassedValidation ?? false;
+                AddButtonTooltip = passedValidation ? null : tooltipError;
+                return passedValidation;
             });
 
             CancelCommand = new RelayCommand(OnCancelCommand);
