@@ -179,17 +179,17 @@ namespace Client.WallController.ColouredBorders
                 return;
             }
 
-            var colorItem = RecentColours.Where(x => x.Color == null).ToList();
-            if (colorItem.Any() && colourPickerHelper.ColourNotInRecentColor(RecentColours, BorderColor))
+            var blankColorItems = RecentColours.Where(x => x.Color == null).ToList();
+            if (blankColorItems.Any() && colourPickerHelper.ColourNotInRecentColor(RecentColours, BorderColor))
             {
                 RecentColours.Add(new ColorItem(BorderColor, BorderColor.ToString()));
             }
-            if (colorItem.Any() && colourPickerHelper.ColourNotInRecentColor(RecentColours, BorderAltColor))
+            if (blankColorItems.Any() && colourPickerHelper.ColourNotInRecentColor(RecentColours, BorderAltColor))
             {
                 RecentColours.Add(new ColorItem(BorderAltColor, BorderAltColor.ToString()));
             }
 
-            foreach (var item in colorItem)
+            foreach (var item in blankColorItems)
             {
                 RecentColours.Remove(item);
             }
