@@ -187,12 +187,12 @@ namespace Client.WallController.DesktopCapture
         /// </summary>
         private void UserSettings_UserSettingsUpdated()
         {
-            var captureTime = captureSpeed;
+            var previousCaptureSpeed = captureSpeed;
 
             GetUserSettings();
 
             // Update the timer if the capture speed changed
-            if (captureTime != captureSpeed)
+            if (previousCaptureSpeed != captureSpeed)
             {
                 this.timerProxy.ChangeTimer(this.captureSpeed * OneSecond, 0);
             }
