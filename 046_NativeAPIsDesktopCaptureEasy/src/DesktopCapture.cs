@@ -16,7 +16,7 @@ namespace NativeAPIs.DesktopCaptureEasy
         [DllImport("kernel32.dll", SetLastError = false)]
         static extern void RtlZeroMemory(IntPtr dst, int length);
 
-        private const int ByteValue = 8;
+        private const int BitsPerByte = 8;
 
         private readonly object lockObj = new object();
 
@@ -133,7 +133,7 @@ namespace NativeAPIs.DesktopCaptureEasy
                     SafeHandle,
                     desktopRectangleToCapture,
                     outputBitmap.Size,
-                    Image.GetPixelFormatSize(outputBitmap.PixelFormat) / ByteValue,
+                    Image.GetPixelFormatSize(outputBitmap.PixelFormat) / BitsPerByte,
                     ref bufferPointer,
                     ref infoPointer);
 
