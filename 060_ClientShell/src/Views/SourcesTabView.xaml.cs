@@ -127,9 +127,8 @@ namespace Client.Shell.Views
                         if (IsWallTemplateActive(wallVm))
                         {
                             //Work out a mousePoint for checking overlaps
-                            var 
-                                mousePoint2 = e.GetPosition(e.DropTarget);
-                            var displayRegionViewModel = GetViewModelForExistingOpenWindow(wallVm, targetElement.Name, mousePoint2);
+                            var regionDropPoint = e.GetPosition(e.DropTarget);
+                            var displayRegionViewModel = GetViewModelForExistingOpenWindow(wallVm, targetElement.Name, regionDropPoint);
 
                             //If there is an window overlapping
                             if (displayRegionViewModel != null)
