@@ -28,9 +28,9 @@ namespace Client.Shell.Services
 
         public void Initialise()
         {
-            string omeApplicationTag = brandingBootstrapper.OEMStrings["OEM_APPLICATION_TAG"];
-            loggingConfigurationService.ConfigureLogging(LoggedApplication.Client, omeApplicationTag);
-            LogManager.Configuration.Variables["OEM_APPLICATION_TAG"] = new SimpleLayout(omeApplicationTag);
+            string oemApplicationTag = brandingBootstrapper.OEMStrings["OEM_APPLICATION_TAG"];
+            loggingConfigurationService.ConfigureLogging(LoggedApplication.Client, oemApplicationTag);
+            LogManager.Configuration.Variables["OEM_APPLICATION_TAG"] = new SimpleLayout(oemApplicationTag);
             LogManager.Configuration.Variables["LOG_FILE_PREFIX"] = new SimpleLayout("Client"); 
 
             bool loggingEnabled = userSettings.Get<bool>("EnableLogging") || DebugLoggingOverrideFilePresent();
