@@ -28,7 +28,7 @@ namespace Client.Shell.ConnectionTab.Views
         public WallScreenPropertyImage()
         {
             InitializeComponent();
-            WallIamgeRoot.DataContext = this;
+            WallImageRoot.DataContext = this;
         }
 
         public List<Rectangle> Screens
