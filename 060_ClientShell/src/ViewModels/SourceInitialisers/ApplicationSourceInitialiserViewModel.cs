@@ -156,8 +156,7 @@ namespace Client.Shell.ViewModels.SourceInitialisers
             try
             {
                 var newList = await service.GetServerProcessesAsync();
-                List<ProcessInformation> newListToList = newList?.ToList();
-                AvailableProcesses = newListToList ?? new List<ProcessInformation>();
+                AvailableProcesses = newList?.ToList() ?? new List<ProcessInformation>();
             }
             finally
             {
