@@ -170,7 +170,7 @@ namespace Client.Shell.ViewModels
             }
 
             var existingEditor = templateEditorViewModelFactory();
-            existingEditor.InitialiseForNewTemplate(wall, 5, 5);
+            existingEditor.InitialiseForNewTemplate(wall, TemplateEditorViewModel.DefaultRows, TemplateEditorViewModel.DefaultColumns);
             existingEditor.TemplateEditorClosed += OnTemplateEditorClosed;
             tabController.AddTabDocument(existingEditor);
         }
