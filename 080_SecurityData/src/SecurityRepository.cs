@@ -1068,7 +1068,7 @@ namespace Security.Data
 
         private SecurityEntityDto AddSecurityEntityToDb(SecurityEntityDto entityDto, ISession session, SecurityWallEntity wallEntity)
         {
-            var entityEntityType = session.Query<SecurityEntity>().SingleOrDefault(e => e.EntityType.Name == entityDto.EntityType
+            var securityEntity = session.Query<SecurityEntity>().SingleOrDefault(e => e.EntityType.Name == entityDto.EntityType
                 && e.Wall.Name == wallEntity.Name
                 && e.Wall.Port == wallEntity.Port
                 && e.Wall.Server.Name == wallEntity.Server.Name
@@ -1076,18 +1076,18 @@ namespace Security.Data
                 && e.Name.ToUpper() == entityDto.Name.ToUpper()
                 && e.ProviderGroupName == entityDto.ProviderName);
 
-            if (entityEntityType == null)
+            if (securityEntity == null)
             {
-                entityEntityType = entityFactory.SecureEntityFactory.CreateSecurityEntityFrom(entityDto, session);
-                session.Save(entityEntityType);
-                CreatePermissionsForSecureEntity(session, entityEntityType, wallEntity);
+                securityEntity = entityFactory.SecureEntityFactory.CreateSecurityEntityFrom(entityDto, session);
+                session.Save(securityEntity);
+                CreatePermissionsForSecureEntity(session, securityEntity, wallEntity);
             }
             else
             {
-                entityEntityType = UpdateSecurityEntity(entityEntityType, entityDto, session);
+                securityEntity = UpdateSecurityEntity(securityEntity, entityDto, session);
             }
 
-            return dtoFactory.SecureEntityFactory.CreateSecureEntityDtoFrom(entityEntityType);
+            return dtoFactory.SecureEntityFactory.CreateSecureEntityDtoFrom(securityEntity);
         }
 
         private SecurityEntity UpdateSecurityEntity(SecurityEntity securityEntity, SecurityEntityDto entityDto, ISession session)
