@@ -118,9 +118,9 @@ namespace NativeAPIs.RGBEasy
         {
             IntPtr GetStructPointer(object bitmapInfoheaderObject)
             {
-                var m_ptr = Marshal.AllocHGlobal(Marshal.SizeOf(bitmapInfoheaderObject));
-                Marshal.StructureToPtr(bitmapInfoheader, m_ptr, false);
-                return m_ptr;
+                var headerPointer = Marshal.AllocHGlobal(Marshal.SizeOf(bitmapInfoheaderObject));
+                Marshal.StructureToPtr(bitmapInfoheader, headerPointer, false);
+                return headerPointer;
             }
 
             return GetStructPointer(bitmapInfoheader);
