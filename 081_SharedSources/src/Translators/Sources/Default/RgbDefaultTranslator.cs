@@ -38,11 +38,11 @@ namespace Shared.Sources.Translators.Sources.Default
                     new EnumPropertyDefault((RotationAngle) rotationAngle.DefaultValue);
             }
 
-            var interlacingAngle = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.Interlacing];
-            if (interlacingAngle != null)
+            var interlacing = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.Interlacing];
+            if (interlacing != null)
             {
                 sourceDefaults.Defaults[DefaultTypes.Interlacing] =
-                    new EnumPropertyDefault((Interlacing) interlacingAngle.DefaultValue);
+                    new EnumPropertyDefault((Interlacing) interlacing.DefaultValue);
             }
             
             var rgbPixelFormat = (EnumPropertyDefaultDb) source.Defaults.Defaults[DefaultTypesDb.RgbPixelFormat];
@@ -70,9 +70,9 @@ namespace Shared.Sources.Translators.Sources.Default
             sourceDefaults.Defaults.Add(DefaultTypesDb.RotationAngle,
                 rotationAngle != null ? new EnumPropertyDefaultDb((RotationAngle) rotationAngle.DefaultValue) : null);
 
-            var interlacingAngle = (EnumPropertyDefault) source.Defaults.Defaults[DefaultTypes.Interlacing];
+            var interlacing = (EnumPropertyDefault) source.Defaults.Defaults[DefaultTypes.Interlacing];
             sourceDefaults.Defaults.Add(DefaultTypesDb.Interlacing,
-                interlacingAngle != null ? new EnumPropertyDefaultDb((Interlacing) interlacingAngle.DefaultValue) : null);
+                interlacing != null ? new EnumPropertyDefaultDb((Interlacing) interlacing.DefaultValue) : null);
 
             var rgbPixelFormat = (EnumPropertyDefault) source.Defaults.Defaults[DefaultTypes.RgbPixelFormat];
             sourceDefaults.Defaults.Add(DefaultTypesDb.RgbPixelFormat,
