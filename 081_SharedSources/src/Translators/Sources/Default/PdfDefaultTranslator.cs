@@ -89,33 +89,33 @@ namespace Shared.Sources.Translators.Sources.Default
         {
             var sourceDefaults = new SourceDefaultsDb();
 
-            var pageNumberDb = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.PageNumber];
+            var pageNumberDefault = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.PageNumber];
             sourceDefaults.Defaults.Add(DefaultTypesDb.PageNumber,
-                pageNumberDb != null ? new IntPropertyDefaultDb(pageNumberDb.DefaultValue) : null);
+                pageNumberDefault != null ? new IntPropertyDefaultDb(pageNumberDefault.DefaultValue) : null);
 
-            var zoomFactorDb = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.ZoomFactor];
+            var zoomFactorDefault = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.ZoomFactor];
             sourceDefaults.Defaults.Add(DefaultTypesDb.ZoomFactor,
-                zoomFactorDb != null ? new IntPropertyDefaultDb(zoomFactorDb.DefaultValue) : null);
+                zoomFactorDefault != null ? new IntPropertyDefaultDb(zoomFactorDefault.DefaultValue) : null);
 
-            var scrollOffsetXDb = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.ScrollOffsetX];
+            var scrollOffsetXDefault = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.ScrollOffsetX];
             sourceDefaults.Defaults.Add(DefaultTypesDb.ScrollOffsetX,
-                scrollOffsetXDb != null ? new IntPropertyDefaultDb(scrollOffsetXDb.DefaultValue) : null);
+                scrollOffsetXDefault != null ? new IntPropertyDefaultDb(scrollOffsetXDefault.DefaultValue) : null);
 
-            var scrollOffsetYDb = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.ScrollOffsetY];
+            var scrollOffsetYDefault = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.ScrollOffsetY];
             sourceDefaults.Defaults.Add(DefaultTypesDb.ScrollOffsetY,
-                scrollOffsetYDb != null ? new IntPropertyDefaultDb(scrollOffsetYDb.DefaultValue) : null);
+                scrollOffsetYDefault != null ? new IntPropertyDefaultDb(scrollOffsetYDefault.DefaultValue) : null);
 
-            var lineSpacingDb = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.Linespacing];
+            var lineSpacingDefault = (IntPropertyDefault) source.Defaults.Defaults[DefaultTypes.Linespacing];
             sourceDefaults.Defaults.Add(DefaultTypesDb.Linespacing,
-                lineSpacingDb != null ? new IntPropertyDefaultDb(lineSpacingDb.DefaultValue) : null);
+                lineSpacingDefault != null ? new IntPropertyDefaultDb(lineSpacingDefault.DefaultValue) : null);
 
-            var showPermanentlyDb = (BoolPropertyDefault) source.Defaults.Defaults[DefaultTypes.ShowPermanently];
+            var showPermanentlyDefault = (BoolPropertyDefault) source.Defaults.Defaults[DefaultTypes.ShowPermanently];
             sourceDefaults.Defaults.Add(DefaultTypesDb.ShowPermanently,
-                showPermanentlyDb != null ? new BoolPropertyDefaultDb(showPermanentlyDb.DefaultValue) : null);
+                showPermanentlyDefault != null ? new BoolPropertyDefaultDb(showPermanentlyDefault.DefaultValue) : null);
 
-            var viewModeDb = (EnumPropertyDefault) source.Defaults.Defaults[DefaultTypes.ViewMode];
+            var viewModeDefault = (EnumPropertyDefault) source.Defaults.Defaults[DefaultTypes.ViewMode];
             sourceDefaults.Defaults.Add(DefaultTypesDb.ViewMode,
-                viewModeDb != null ? new EnumPropertyDefaultDb((PdfViewMode) viewModeDb.DefaultValue) : null);
+                viewModeDefault != null ? new EnumPropertyDefaultDb((PdfViewMode) viewModeDefault.DefaultValue) : null);
 
             SetFrameColourDb(source, sourceDefaults);
 
