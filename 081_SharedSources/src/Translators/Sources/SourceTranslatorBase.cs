@@ -19,8 +19,8 @@ namespace Shared.Sources.Translators.Sources
 
         public SourceBase TranslateDefinitionToSource(SourceDefinitionBase sourceDefinition)
         {
-            var typedSource = (TSourceDefinition)sourceDefinition;
-            return TranslateDefinitionToSource(typedSource);
+            var typedSourceDefinition = (TSourceDefinition)sourceDefinition;
+            return TranslateDefinitionToSource(typedSourceDefinition);
         }
 
         protected abstract TSourceDefinition TranslateSourceToDefinition(TSource source);
