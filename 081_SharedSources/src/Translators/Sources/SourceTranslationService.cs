@@ -19,10 +19,10 @@ namespace Shared.Sources.Translators.Sources
                 this.sourceTranslators.Add(translator.DefinitionType, translator);
             }
 
-            foreach (var childSourceBase in sourceTranslators.OfType<IChildSourceTranslator>())
+            foreach (var childSourceTranslator in sourceTranslators.OfType<IChildSourceTranslator>())
             {
-                childSourceTranslators.Add(childSourceBase.ChildDefinitionType, childSourceBase);
-                childSourceTranslators.Add(childSourceBase.ChildSourceType,     childSourceBase);
+                childSourceTranslators.Add(childSourceTranslator.ChildDefinitionType, childSourceTranslator);
+                childSourceTranslators.Add(childSourceTranslator.ChildSourceType,     childSourceTranslator);
             }
         }
 
