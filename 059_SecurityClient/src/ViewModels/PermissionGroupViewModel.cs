@@ -138,7 +138,7 @@ namespace Security.Client.ViewModels
                 return false;
             }
 
-            if (DoPermissionActivitiesMatch(orginalDefaultPermissionActivities as IList<SecurityActivity>,
+            if (DoPermissionActivitiesDiffer(orginalDefaultPermissionActivities as IList<SecurityActivity>,
                     currentRolePermissionGroup.DefaultPermissions.PermissionActivities))
             {
                 return true;
@@ -154,7 +154,7 @@ namespace Security.Client.ViewModels
                     continue;
                 }
 
-                if (DoPermissionActivitiesMatch(permission.PermissionActivities, viewModel.AccessPermission.PermissionActivities))
+                if (DoPermissionActivitiesDiffer(permission.PermissionActivities, viewModel.AccessPermission.PermissionActivities))
                 {
                     return true;
                 }
@@ -340,14 +340,14 @@ namespace Security.Client.ViewModels
             UpdateAllCheckBox();
         }
 
-        private bool DoPermissionActivitiesMatch(IList<SecurityActivity> activites1, IList<SecurityActivity> activites2)
+        private bool DoPermissionActivitiesDiffer(IList<SecurityActivity> activities, IList<SecurityActivity> otherActivities)
         {
-            if (activites1.Count != activites2.Count)
+            if (activities.Count != otherActivities.Count)
             {
                 return true;
             }
 
-            return activites1.Where((t, count) => !t.PermissionGranted.Equals(activites2[count].PermissionGranted)).Any();
+            return activities.Where((t, count) => !t.PermissionGranted.Equals(otherActivities[count].PermissionGranted)).Any();
         }
 
         private void HandleAllActivitiesCommand(object dataContext)
