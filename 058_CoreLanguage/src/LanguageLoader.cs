@@ -223,24 +223,24 @@ namespace Core.Language
             if (string.IsNullOrEmpty(path))
             { throw new ArgumentNullException(nameof(path)); }
 
-            var temp2 = path.Substring(0, path.IndexOf(":", StringComparison.Ordinal) + 1);
-            var temp = path.Substring(0, path.IndexOf(":", StringComparison.Ordinal) + 1);
-            if (temp.Length > 0)
-            { path = path.Replace(temp, string.Empty); }
+            var drive = path.Substring(0, path.IndexOf(":", StringComparison.Ordinal) + 1);
+            var builtPath = path.Substring(0, path.IndexOf(":", StringComparison.Ordinal) + 1);
+            if (builtPath.Length > 0)
+            { path = path.Replace(builtPath, string.Empty); }
 
             if (!fileHelper.FolderExists(path))
             {
                 Array.ForEach(path.Split(Convert.ToChar(92)), delegate (string p)
                 {
-                    temp = temp + "\\" + p;
-                    fileHelper.CreateFolder(temp);
+                    builtPath = builtPath + "\\" + p;
+                    fileHelper.CreateFolder(builtPath);
                 });
             }
 
             if (!path.EndsWith("\\"))
             { path += "\\"; }
 
-            return temp2 + path;
+            return drive + path;
         }
 
         private List<T> OverlayElementMerge<T>(List<T> baseModel, List<T> overlayModel)
