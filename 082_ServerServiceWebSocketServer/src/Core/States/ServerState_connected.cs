@@ -37,9 +37,9 @@ namespace Server.Service.WebSocketServer.Core.States
 
         public override void OnMessage(string message)
         {
-            var xmessage = XElement.Parse(message).Name.LocalName;
+            var typeName = XElement.Parse(message).Name.LocalName;
             MLog.Log(MLog.LogType.NwIn, message);
-            switch (xmessage)
+            switch (typeName)
             {
                 case "msgwcconnect":
                     MsgWcConnect msg = messageSerializer.Deserialize<MsgWcConnect>(message);
