@@ -7,7 +7,7 @@ namespace Client.WallController.OSD.Model
 {
     public class OsdFontModel :INotifyPropertyChanged
     {
-        private bool isBool;
+        private bool isBold;
         private bool isItalic;
         private bool isUnderlined;
         private int fontSize;
@@ -27,10 +27,10 @@ namespace Client.WallController.OSD.Model
         public event PropertyChangedEventHandler PropertyChanged;
         public bool IsBold
         {
-            get => isBool;
+            get => isBold;
             set
             {
-                isBool = value;
+                isBold = value;
                 OnPropertyChanged(nameof(IsBold));
             }
         }
