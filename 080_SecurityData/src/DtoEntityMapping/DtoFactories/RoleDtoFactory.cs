@@ -32,16 +32,16 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
         {
             ValueGuard.ThrowIfNull(roleEntity, nameof(roleEntity));
 
-            var serverRoleDto = this.ServerFactory.CreateWallDtoFrom(roleEntity.Wall);
+            var wallDto = this.ServerFactory.CreateWallDtoFrom(roleEntity.Wall);
 
             SecurityRole role;
             if (roleEntity.IsAdministrator)
             {
-                role = new SecurityAdministratorRole(roleEntity.Name, roleEntity.Description, serverRoleDto);
+                role = new SecurityAdministratorRole(roleEntity.Name, roleEntity.Description, wallDto);
             }
             else
             {
-                role = new SecurityRole(roleEntity.Name, roleEntity.Description, serverRoleDto);
+                role = new SecurityRole(roleEntity.Name, roleEntity.Description, wallDto);
             }
 
             role.Id = roleEntity.Id;
@@ -79,16 +79,16 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
         {
             ValueGuard.ThrowIfNull(roleEntity, nameof(roleEntity));
 
-            var serverRoleDto = this.ServerFactory.CreateWallDtoFrom(roleEntity.Wall);
+            var wallDto = this.ServerFactory.CreateWallDtoFrom(roleEntity.Wall);
 
             SecurityRole role;
             if (roleEntity.IsAdministrator)
             {
-                role = new SecurityAdministratorRole(roleEntity.Name, roleEntity.Description, serverRoleDto);
+                role = new SecurityAdministratorRole(roleEntity.Name, roleEntity.Description, wallDto);
             }
             else
             {
-                role = new SecurityRole(roleEntity.Name, roleEntity.Description, serverRoleDto);
+                role = new SecurityRole(roleEntity.Name, roleEntity.Description, wallDto);
             }
 
             role.Id = roleEntity.Id;
