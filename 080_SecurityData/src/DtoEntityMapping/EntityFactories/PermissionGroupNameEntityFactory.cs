@@ -25,11 +25,11 @@ namespace Security.Data.DtoEntityMapping.EntityFactories
             ValueGuard.ThrowIfNull(entityType, "entityType");
             ValueGuard.ThrowIfNull(activities, "activities");
 
-            var activityEntities = activities.Select(activity => activity.ActivityName);
+            var activityNames = activities.Select(activity => activity.ActivityName);
 
             return new SecurityPermissionGroupNameEntity(groupName)
                 {
-                    GroupActivities = CreateActivityNameEntitiesFrom(activityEntities),
+                    GroupActivities = CreateActivityNameEntitiesFrom(activityNames),
                     PermissionGroupItemType = entityType
                 };
         }
