@@ -40,8 +40,8 @@ namespace Client.Cli.Infrastructure
         Task MoveWindowAsync(string windowHandle, ChangeWindowPositionRequest request);
         Task SetZIndexAsync(string windowHandle, ChangeWindowZOrderRequest request);
         Task SetAudioStateAsync(string windowHandle, ChangeAudioStateRequest request);
-        Task SetSourceInstantsPropertyAsync(SourcePropertyDto request);
-        Task<SourcePropertiesDto> GetSourceInstantsPropertyAsync(Guid displayRegionId);
+        Task SetSourceInstancePropertyAsync(SourcePropertyDto request);
+        Task<SourcePropertiesDto> GetSourceInstancePropertyAsync(Guid displayRegionId);
         Task CreateCropSourceAsync(AddNewCropSourceDefinitionRequest request);
         Task SaveLayoutAsync(string layoutName);
         Task StopWallAsync(Guid wallId);

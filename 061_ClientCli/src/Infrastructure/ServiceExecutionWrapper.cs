@@ -210,12 +210,12 @@ namespace Client.Cli.Infrastructure
             await ExecuteWebAPIServiceOperationAsync(s => s.ApiV1WindowsChangeAudioStateAsync(windowHandle, request));
         }
 
-        public async Task SetSourceInstantsPropertyAsync(SourcePropertyDto request)
+        public async Task SetSourceInstancePropertyAsync(SourcePropertyDto request)
         {
             await ExecuteWebAPIServiceOperationAsync(s => s.ApiV1SourcesInstancesSetPropertyAsync(request));
         }
 
-        public async Task<SourcePropertiesDto> GetSourceInstantsPropertyAsync(Guid displayRegionId)
+        public async Task<SourcePropertiesDto> GetSourceInstancePropertyAsync(Guid displayRegionId)
         {
             return await ExecuteWebAPIServiceOperationAsync(s => s.ApiV1SourcesInstancesPropertiesAsync(displayRegionId));
         }

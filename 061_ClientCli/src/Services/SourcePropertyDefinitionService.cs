@@ -88,7 +88,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetWebPageRefreshIntervalAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetWebPageVerticalScrollAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -112,7 +112,7 @@ namespace Client.Cli.Services
                 }
             };
             logger.Debug("Executing: SetWebPageVerticalScrollAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetWebPageHorizontalScrollAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -136,7 +136,7 @@ namespace Client.Cli.Services
                 }
             };
             logger.Debug("Executing: SetWebPageHorizontalScrollAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetWebPageZoomAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -164,13 +164,13 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetWebPageZoomAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetSQXJitterAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value,
             Guid displayRegionId)
         {
-            var properties = await serviceExecutionWrapper.GetSourceInstantsPropertyAsync(displayRegionId);
+            var properties = await serviceExecutionWrapper.GetSourceInstancePropertyAsync(displayRegionId);
 
             SourcePropertyDto item = null;
 
@@ -205,13 +205,13 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetSQXJitterAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetSQXCacheAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value,
             Guid displayRegionId)
         {
-            var properties = await serviceExecutionWrapper.GetSourceInstantsPropertyAsync(displayRegionId);
+            var properties = await serviceExecutionWrapper.GetSourceInstancePropertyAsync(displayRegionId);
 
             SourcePropertyDto item = null;
 
@@ -245,7 +245,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetSQXJitterAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetPixelFormatAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -269,7 +269,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetPixelFormatAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRotationAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -288,7 +288,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRotationAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetWindowBorders(DisplayRegionDto displayRegionDto, string value)
@@ -332,7 +332,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetAspectRatioAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetStreamingStatusAsync(Guid sourceDefinitionId)
@@ -361,7 +361,7 @@ namespace Client.Cli.Services
                 }
             };
             logger.Debug("Executing: SetPdfHorizontalScrollAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetPdfVerticalScrollAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -385,7 +385,7 @@ namespace Client.Cli.Services
                 }
             };
             logger.Debug("Executing: SetPdfVerticalScrollAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetPdfZoomAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -413,7 +413,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetPdfZoomAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetPdfPageNumberAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -442,7 +442,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetPdfZoomAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetPdfToolbarEnabledAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -461,7 +461,7 @@ namespace Client.Cli.Services
                 ValueBool = convertedValue
             };
             logger.Debug("Executing: SetPdfToolbarEnabledAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetPdfViewModeAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -485,7 +485,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetPdfViewModeAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbInterlacingAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -506,7 +506,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbInterlacingAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbColourDomainAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -531,7 +531,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbColourDomainAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbLinkRateAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -555,7 +555,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbLinkRateAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbEqualisationAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -578,7 +578,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbEqualisationAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbBrightnessAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -601,7 +601,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbBrightnessAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbContrastAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -624,7 +624,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbContrastAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbHueAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -647,7 +647,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbHueAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         public async Task SetRgbSaturationAsync(Guid sourceDefinitionId, Guid sourceInstanceId, string value)
@@ -670,7 +670,7 @@ namespace Client.Cli.Services
             };
 
             logger.Debug("Executing: SetRgbSaturationAsync");
-            await serviceExecutionWrapper.SetSourceInstantsPropertyAsync(sourcePropertyDefinitionRequest);
+            await serviceExecutionWrapper.SetSourceInstancePropertyAsync(sourcePropertyDefinitionRequest);
         }
 
         private SourcePropertyEnumDto GetRotationEnum(int rotationAngle)
