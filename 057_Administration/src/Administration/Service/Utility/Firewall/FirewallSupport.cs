@@ -112,9 +112,9 @@ namespace Administration.Service.Utility.Firewall
         {
             if (protocol == NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_ANY)
             {
-                var resultOne = CreateRule(ruleName, NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_TCP, direction, portNumber, exePath);
-                var resultTwo = CreateRule(ruleName, NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_UDP, direction, portNumber, exePath);
-                return resultOne && resultTwo;
+                var tcpRuleCreated = CreateRule(ruleName, NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_TCP, direction, portNumber, exePath);
+                var udpRuleCreated = CreateRule(ruleName, NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_UDP, direction, portNumber, exePath);
+                return tcpRuleCreated && udpRuleCreated;
             }
 
             var result = CreateFirewallRule(ruleName, portNumber, exePath, protocol, direction);
