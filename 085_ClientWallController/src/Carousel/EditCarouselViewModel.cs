@@ -260,13 +260,13 @@ namespace Client.WallController.Carousel
             }
         }
 
-        private async Task AddSource(AddSourceCarouselMessage obj)
+        private async Task AddSource(AddSourceCarouselMessage message)
         {
             var droppedItems = this.multiSelectedItemsModel.GetListOfDroppedItems();
 
             if (droppedItems.Count == 0)
             {
-                droppedItems.Add(obj.Source);
+                droppedItems.Add(message.Source);
             }
 
             this.multiSelectedItemsModel.ResetAllCheckboxes();
@@ -283,15 +283,15 @@ namespace Client.WallController.Carousel
 
         
 
-        private void OpenEditCarouselFlyout(EditCarouselEventArgs obj)
+        private void OpenEditCarouselFlyout(EditCarouselEventArgs eventArgs)
         {
-            var region = obj.Region as ClientDisplayRegion;
+            var region = eventArgs.Region as ClientDisplayRegion;
 
             if (region == null)
             {
                 return;
             }
-            this.multiSelectedItemsModel = obj.SourceSelectionModel;
+            this.multiSelectedItemsModel = eventArgs.SourceSelectionModel;
             Messenger.Default.Send(new CloseOsdFlyoutMessage(true) { DisplayWarning = true });
             Messenger.Default.Send(new CloseColouredBorderFlyoutMessage(true) { DisplayWarning = true });
             Messenger.Default.Send(new CloseBannerFlyoutMessage() { DisplayWarning = true });
