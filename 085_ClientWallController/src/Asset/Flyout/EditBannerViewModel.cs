@@ -508,9 +508,9 @@ namespace Client.WallController.Asset.Flyout
             this.TimeNumberViewModel.IsDirty = false;
         }
 
-        private bool IsAssetNameUnique(string arg)
+        private bool IsAssetNameUnique(string name)
         {
-            return !this.wall.BannerDefinitions.Any(x => x.Name == arg && x.BannerId != this.bannerDefinitionId);
+            return !this.wall.BannerDefinitions.Any(x => x.Name == name && x.BannerId != this.bannerDefinitionId);
         }
 
         private bool IsAnyDirty()
