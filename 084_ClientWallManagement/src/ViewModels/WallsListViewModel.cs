@@ -196,9 +196,9 @@ namespace Client.WallManagement.ViewModels
             return wallInfoVm;
         }
 
-        private void EnableEditModeCommand(WallInformationCardViewModel obj)
+        private void EnableEditModeCommand(WallInformationCardViewModel wallInformationCard)
         {
-            SelectedWallInformationCardViewModel = obj;
+            SelectedWallInformationCardViewModel = wallInformationCard;
         }
 
         private async Task OnAutoCreateWallsForDisplayGroupsCommandAsync()
