@@ -17,7 +17,7 @@ namespace Server.Provider.BrowserControl.UserControls
         private readonly OneShotTaskRunner oneShotTaskRunner = new OneShotTaskRunner();
         private string htmlWebAddress;
         private bool usingCustomHtml;
-        private bool scrollToVerticalPixelOffsetOnLoad;
+        private bool scrollToPixelOffsetOnLoad;
         private int zoomLevelOnLoading;
         private bool isDisposed;
         private readonly object synchronisationObject = new object();
@@ -147,7 +147,7 @@ namespace Server.Provider.BrowserControl.UserControls
 
         public override int GetZoomPercentage()
         {
-            var scaleFactor = 0d;
+            var zoomLevel = 0d;
             WpfUiThreadService.RunOnUiThreadBlocking(() =>
             {
                 if (!Browser.IsLoaded || !Browser.IsBrowserInitialized)
@@ -156,10 +156,10 @@ namespace Server.Provider.BrowserControl.UserControls
                 }
 
                 var host = Browser.GetBrowserHost();
-                scaleFactor = host.GetZoomLevelAsync().GetAwaiter().GetResult();
+                zoomLevel = host.GetZoomLevelAsync().GetAwaiter().GetResult();
             });
 
-            return (int)Math.Round(Math.Pow(1.2, scaleFactor) * 100);
+            return (int)Math.Round(Math.Pow(1.2, zoomLevel) * 100);
         }
 
         public override void SetHorizontalPixelOffset(int horizontalPixelOffset)
@@ -219,7 +219,7 @@ namespace Server.Provider.BrowserControl.UserControls
                 }
                 else
                 {
-                    scrollToVerticalPixelOffsetOnLoad = true;
+                    scrollToPixelOffsetOnLoad = true;
                 }
             });
         }
@@ -229,10 +229,10 @@ namespace Server.Provider.BrowserControl.UserControls
         private void Browser_Loaded(object sender, RoutedEventArgs e)
         {
             //In case the scroll call happened before we had actually loaded the browser we need to check if that happened
-            if (scrollToVerticalPixelOffsetOnLoad)
+            if (scrollToPixelOffsetOnLoad)
             {
                 ScrollToPixelOffset();
-                scrollToVerticalPixelOffsetOnLoad = false;
+                scrollToPixelOffsetOnLoad = false;
             }
             
             if (usingCustomHtml)
