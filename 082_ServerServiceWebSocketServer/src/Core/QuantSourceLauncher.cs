@@ -15,11 +15,11 @@ namespace Server.Service.WebSocketServer.Core
 
         static void SocketServer_OnLostConnection(object sender, EventArgs e)
         {
-            for (int i = _list.Count; i > 0; i--)
+            for (int i = _openLaunchers.Count; i > 0; i--)
             {
-                _list.Values.ToList()[i - 1].Dispose();
+                _openLaunchers.Values.ToList()[i - 1].Dispose();
             }
-            _list.Clear();
+            _openLaunchers.Clear();
         }
 
         public static ISocketServer SocketServer { get; set; }
@@ -53,7 +53,7 @@ namespace Server.Service.WebSocketServer.Core
         public static bool ReleaseWHandle(int wHandleId)
         {
             QuantSourceLauncher qsl;
-            if (_list.TryGetValue(wHandleId, out qsl))
+            if (_openLaunchers.TryGetValue(wHandleId, out qsl))
             {
                 qsl.Dispose();
                 return true;
@@ -64,7 +64,7 @@ namespace Server.Service.WebSocketServer.Core
         public static void Cmd_MsgWcRequestSourceWindowFailed(MsgWcRequestSourceWindowFailed msg)
         {
             QuantSourceLauncher qsl;
-            if (!_list.TryGetValue(msg.WhandleId, out qsl))
+            if (!_openLaunchers.TryGetValue(msg.WhandleId, out qsl))
             {
                 MLog.LogError($"Cmd_MsgWcRequestSourceWindowFailed(): failed as {msg.WhandleId} was not present");
                 return;
@@ -77,7 +77,7 @@ namespace Server.Service.WebSocketServer.Core
         public static void Cmd_MsgWcCloseWindow(MsgWcCloseWindow msg)
         {
             QuantSourceLauncher qsl;
-            if (!_list.TryGetValue(msg.WhandleId, out qsl))
+            if (!_openLaunchers.TryGetValue(msg.WhandleId, out qsl))
                 return;
             
             qsl.Dispose();
@@ -90,7 +90,7 @@ namespace Server.Service.WebSocketServer.Core
 
         private QuantSavedSource _qss;
         private QuantSourceWindow _qsw { get { return _qss.Qsw; } }
-        private static Dictionary<int, QuantSourceLauncher> _list = new Dictionary<int, QuantSourceLauncher>();
+        private static Dictionary<int, QuantSourceLauncher> _openLaunchers = new Dictionary<int, QuantSourceLauncher>();
         private static int _nextWHandleId = 1;
 
         public QuantSourceLauncher(QuantSavedSource qss, bool showImmediately)
@@ -99,7 +99,7 @@ namespace Server.Service.WebSocketServer.Core
             IsRendered = showImmediately;
             this.WHandleId = _nextWHandleId;
             _nextWHandleId++;
-            _list.Add(this.WHandleId, this);
+            _openLaunchers.Add(this.WHandleId, this);
             WallControlMessage wcmsg = new MsgWcRequestSourceWindow(this.WHandleId, qss.Qsw.ScDId, qss.Qsw.ScId, qss.Qsw.PreloadId, qss.Qsw.FullExePath, qss.Qsw.FullFilePath, qss.Qsw.Title, qss.Qsw.AreaUnscaled_rDuVmm);
             if (SocketServer.TrySend(wcmsg))
             {//will grab before show
@@ -137,7 +137,7 @@ namespace Server.Service.WebSocketServer.Core
         public void OnHwnd(IntPtr followHwnd)
         {
             this.FollowHwnd = followHwnd;
-            if (_list.ContainsKey(this.WHandleId))
+            if (_openLaunchers.ContainsKey(this.WHandleId))
             {//not disposed
                 WallControlMessage wcmsg = new MsgWcRequestPositionWindow(this.WHandleId, this.FollowHwnd);
                 if (!SocketServer.TrySend(wcmsg))
@@ -151,9 +151,9 @@ namespace Server.Service.WebSocketServer.Core
 
         public void Dispose()
         {
-            if (!_list.ContainsKey(this.WHandleId))
+            if (!_openLaunchers.ContainsKey(this.WHandleId))
                 return;
-            _list.Remove(this.WHandleId);
+            _openLaunchers.Remove(this.WHandleId);
             WallControlMessage wcmsg = new MsgWcCloseWindow(this.WHandleId);
             SocketServer.TrySend(wcmsg);
             if (this.FollowWindow != null)
