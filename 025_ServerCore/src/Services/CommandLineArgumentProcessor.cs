@@ -24,8 +24,7 @@ namespace Server.Core.Services
 
             foreach (string arg in args)
             {
-                string argument = arg;
-                string configuration = argument.ToUpperInvariant();
+                string configuration = arg.ToUpperInvariant();
 
                 if (configuration.StartsWith(wallIdConfigIndicator))
                 {
