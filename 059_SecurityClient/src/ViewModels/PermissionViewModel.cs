@@ -226,9 +226,9 @@ namespace Security.Client.ViewModels
             }
         }
 
-        private void HandleAllCommand(bool? obj)
+        private void HandleAllCommand(bool? isCheckedParam)
         {
-            var isChecked = obj ?? false;
+            var isChecked = isCheckedParam ?? false;
 
             foreach (var viewModel in ActivityViewModels)
             {
