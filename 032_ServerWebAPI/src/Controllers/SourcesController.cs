@@ -54,7 +54,7 @@ namespace Server.WebAPI.Controllers
         private readonly ISourceInitialiserTranslator sourceInitialiserTranslator;
         private readonly ISourcePropertiesOperation sourcePropertiesOperation;
         private readonly ISourcePropertiesTranslator sourcePropertiesTranslator;
-        private readonly ISourceScheduleFactory sourceFactory;
+        private readonly ISourceScheduleFactory scheduleFactory;
         private readonly ISourceScheduleTranslator sourceScheduleTranslator;
         private readonly ISourceInstanceRepository sourceInstanceRepository;
         private readonly ITagService tagService;
@@ -63,7 +63,7 @@ namespace Server.WebAPI.Controllers
         private readonly ILicensing licensing;
         private readonly Lazy<List<string>> activeProviders;
 
-        public SourcesController(IControllerHelper controllerHelper, ICroppingSourceDefinitionService croppingSourceDefinitionService, IHttpContextAccessorWrapper httpContextAccessorWrapper, IProviderRepository providerRepository, IProviderSourceController providerSourceController, ISourceAuthorisationService sourceAuthorisationService, ISourceDefinitionRepository sourceDefinitionRepository, ISourceInstanceRepository sourceInstanceRepository, ISourceDefinitionService sourceDefinitionService, ISourceDefinitionTranslator sourceDefinitionTranslator, ISourceInitialiserTranslator sourceInitialiserTranslator, ISourcePropertiesOperation sourcePropertiesOperation, ISourcePropertiesTranslator sourcePropertiesTranslator, ISourceScheduleFactory sourceFactory, ISourceScheduleTranslator sourceScheduleTranslator, ITagService tagService, IUserPrincipalProxy userPrincipalProxy, IWallIdProvider wallIdProvider, ILicensing licensing)
+        public SourcesController(IControllerHelper controllerHelper, ICroppingSourceDefinitionService croppingSourceDefinitionService, IHttpContextAccessorWrapper httpContextAccessorWrapper, IProviderRepository providerRepository, IProviderSourceController providerSourceController, ISourceAuthorisationService sourceAuthorisationService, ISourceDefinitionRepository sourceDefinitionRepository, ISourceInstanceRepository sourceInstanceRepository, ISourceDefinitionService sourceDefinitionService, ISourceDefinitionTranslator sourceDefinitionTranslator, ISourceInitialiserTranslator sourceInitialiserTranslator, ISourcePropertiesOperation sourcePropertiesOperation, ISourcePropertiesTranslator sourcePropertiesTranslator, ISourceScheduleFactory scheduleFactory, ISourceScheduleTranslator sourceScheduleTranslator, ITagService tagService, IUserPrincipalProxy userPrincipalProxy, IWallIdProvider wallIdProvider, ILicensing licensing)
         {
             this.controllerHelper = controllerHelper;
             this.croppingSourceDefinitionService = croppingSourceDefinitionService;
@@ -76,7 +76,7 @@ namespace Server.WebAPI.Controllers
             this.sourceInitialiserTranslator = sourceInitialiserTranslator;
             this.sourcePropertiesOperation = sourcePropertiesOperation;
             this.sourcePropertiesTranslator = sourcePropertiesTranslator;
-            this.sourceFactory = sourceFactory;
+            this.scheduleFactory = scheduleFactory;
             this.sourceScheduleTranslator = sourceScheduleTranslator;
             this.sourceInstanceRepository = sourceInstanceRepository;
             this.tagService = tagService;
@@ -119,7 +119,7 @@ namespace Server.WebAPI.Controllers
                 InvalidRequestReason.SourceDefinitionDoesNotExist, System.Net.HttpStatusCode.NotFound, $"A source definition with ID {id} does not exist");
             }
 
-            var schedule = sourceFactory.Create(source);
+            var schedule = scheduleFactory.Create(source);
             return sourceScheduleTranslator.ToDto(schedule);
         }
 
