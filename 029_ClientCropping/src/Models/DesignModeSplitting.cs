@@ -328,10 +328,10 @@ namespace Client.Cropping.Models
 
         private void CellAppendedChanged(CellChangeModel cellChangeModel)
         {
-            var splittingCellNameChangeCommand = new SplittingCellAppendedChangeCommand(this, cellChangeModel.CellNumber, cellChangeModel.ChangedValue);
+            var splittingCellAppendedChangeCommand = new SplittingCellAppendedChangeCommand(this, cellChangeModel.CellNumber, cellChangeModel.ChangedValue);
             try
             {
-                commandManager.ExecuteCommand(splittingCellNameChangeCommand);
+                commandManager.ExecuteCommand(splittingCellAppendedChangeCommand);
             }
             catch (InvalidSplittingOperationException)
             {
