@@ -47,8 +47,8 @@ namespace Security.Data.Entities
             {
                 return true;
             }
-            var dto = obj as SecuritySourceEntity;
-            return dto != null && dto.Wall.Equals(Wall) && dto.Name.Equals(Name);
+            var sourceEntity = obj as SecuritySourceEntity;
+            return sourceEntity != null && sourceEntity.Wall.Equals(Wall) && sourceEntity.Name.Equals(Name);
         }
 
         public override int GetHashCode()
