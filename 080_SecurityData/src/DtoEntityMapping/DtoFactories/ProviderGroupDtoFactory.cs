@@ -16,7 +16,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
             this.dtoFactory = dtoFactory;
         }
 
-        public SecurityProviderGroup CreateProviderGroupDtos(SecurityEntity providerGroupEntity)
+        public SecurityProviderGroup CreateProviderGroupDto(SecurityEntity providerGroupEntity)
         {
             ValueGuard.ThrowIfNull(providerGroupEntity, "providerGroupEntity");
 
@@ -39,7 +39,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
                 throw new ArgumentException("CreateDtoFromEntity");
             }
 
-            return this.CreateProviderGroupDtos(entity);
+            return this.CreateProviderGroupDto(entity);
         }
     }
 }

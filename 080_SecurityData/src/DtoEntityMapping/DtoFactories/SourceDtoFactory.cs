@@ -21,7 +21,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
             ValueGuard.ThrowIfNull(sourceEntity, "sourceEntity");
 
             SecurityWall wall = this.dtoFactory.WallFactory.CreateWallFrom(sourceEntity.Wall);
-            SecurityProviderGroup providerGroup = this.dtoFactory.ProviderGroupFactory.CreateProviderGroupDtos(sourceEntity);
+            SecurityProviderGroup providerGroup = this.dtoFactory.ProviderGroupFactory.CreateProviderGroupDto(sourceEntity);
             return new SecuritySource(wall, providerGroup, sourceEntity.Name) { Id = sourceEntity.Id };
         }
 
