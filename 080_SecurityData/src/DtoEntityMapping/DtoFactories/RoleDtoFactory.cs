@@ -64,7 +64,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
             return role;
         }
 
-        public IList<SecurityRole> CreateBasicRoleDtoFrom(IEnumerable<SecurityRoleEntity> roleEntities)
+        public IList<SecurityRole> CreateBasicRoleDtosFrom(IEnumerable<SecurityRoleEntity> roleEntities)
         {
             var dtoList = new List<SecurityRole>();
             foreach (var roleEntity in roleEntities)

@@ -45,7 +45,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
             ValueGuard.ThrowIfNull(userEntity, nameof(userEntity));
 
             var dtoUser = this.CreateUserDtoWithoutRoleInfo(userEntity);
-            dtoUser.Roles = this.roleFactory.CreateBasicRoleDtoFrom(userEntity.Roles);
+            dtoUser.Roles = this.roleFactory.CreateBasicRoleDtosFrom(userEntity.Roles);
             return dtoUser;
         }
 
