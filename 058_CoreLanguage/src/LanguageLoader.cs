@@ -306,12 +306,12 @@ namespace Core.Language
                 foreach (var text in allText)
                 {
                     // Do replacements within the language object
-                    foreach (var str in brandingBootstrapper.OEMStrings)
+                    foreach (var oemString in brandingBootstrapper.OEMStrings)
                     {
-                        if (!string.IsNullOrEmpty(str.Key) && !string.IsNullOrEmpty(str.Value))
+                        if (!string.IsNullOrEmpty(oemString.Key) && !string.IsNullOrEmpty(oemString.Value))
                         {
                             if (!string.IsNullOrEmpty(text?.Text))
-                            { text.Text = text?.Text.Replace(str.Key, str.Value); }
+                            { text.Text = text?.Text.Replace(oemString.Key, oemString.Value); }
                         }
                     }
                 }
