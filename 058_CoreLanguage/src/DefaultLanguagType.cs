@@ -38,15 +38,15 @@ namespace Core.Language
         public static LanguageAttribute GetCodeValue(Enum value)
         {
             var languageAttribute = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(LanguageAttribute), false) as LanguageAttribute[];
-            LanguageAttribute obj = null;
+            LanguageAttribute attribute = null;
 
 
             if (languageAttribute != null && languageAttribute.Length > 0)
             {
-                obj = languageAttribute[0];
+                attribute = languageAttribute[0];
             }
 
-            return obj;
+            return attribute;
         }
     }
 }
