@@ -177,7 +177,7 @@ namespace Client.Core.Services
                 return;
             }
 
-            string hostname = await ConvertIpAddressHostNameAsync(serverAddress);
+            string hostname = await ConvertIpAddressToHostNameAsync(serverAddress);
 
             if (hostname != null)
             {
@@ -395,7 +395,7 @@ namespace Client.Core.Services
             return true;
         }
 
-        private async Task<string> ConvertIpAddressHostNameAsync(string address)
+        private async Task<string> ConvertIpAddressToHostNameAsync(string address)
         {
             string fullyResolvedHostName = null;
             IPHostEntry ipHostEntry = await hostEntryCacheService.GetHostEntryAsync(address);
