@@ -148,8 +148,8 @@ namespace Server.Provider.Utility {
 
         public void Initialize(double height, double width)
         {
-            var customParentClipRegionEnabled = !globalConfigService.GlobalWallConfig.FeatureToggles.DisableHwndHostLeakFix;
-            container = new Win32Container(height, width, customParentClipRegionEnabled);
+            var enableHwndHostLeakFix = !globalConfigService.GlobalWallConfig.FeatureToggles.DisableHwndHostLeakFix;
+            container = new Win32Container(height, width, enableHwndHostLeakFix);
             ContentHost.Content = container;
             ContentHost.UpdateLayout();
             container.HandleAvailable += OnHandleAvailable;
