@@ -208,7 +208,7 @@ namespace Server.Provider.Utility {
             windowRedrawService.AddWindowHandle(parentWindowHandle);
 
             var redrawPeriod = redrawTimingHelper.GetRedrawPeriodInMilliSeconds();
-            redrawTimer = new Timer(state => { windowRedrawService.RemoveWindowHandle(parentWindowHandle); }, null, redrawPeriod, -1);
+            redrawTimer = new Timer(state => { windowRedrawService.RemoveWindowHandle(parentWindowHandle); }, null, redrawPeriod, Timeout.Infinite);
         }
 
         private IntPtr GetParentWindowHandle(Window window = null)
