@@ -9,18 +9,18 @@ namespace Server.Provider.Utility.GlobalRepository
 {
     public class RegistryKeyStringHandling : IRegistryKeyStringHandling
     {
-        private static readonly string HkcuManagedsdkKeyPart1 = @"Software\";
+        private static readonly string HkcuSoftwareKey = @"Software\";
 
         private static readonly string AppNameKey = "0001";
 
         private static readonly string DefaultAppNameText = "WallControl 10";
 
-        private readonly string hkcuManagedsdkKey;
+        private readonly string hkcuApplicationKey;
 
         public RegistryKeyStringHandling(ITranslate translate)
         {
             string appName = translate.Application(AppNameKey, DefaultAppNameText);
-            hkcuManagedsdkKey = HkcuManagedsdkKeyPart1 + appName;
+            hkcuApplicationKey = HkcuSoftwareKey + appName;
         }
 
         public void CreateRegistryEntry(string regKey, string value)
@@ -29,7 +29,7 @@ namespace Server.Provider.Utility.GlobalRepository
 
             try
             {
-                rkSettingsKey = Registry.CurrentUser.OpenSubKey(hkcuManagedsdkKey, true) ?? Registry.CurrentUser.CreateSubKey(hkcuManagedsdkKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
+                rkSettingsKey = Registry.CurrentUser.OpenSubKey(hkcuApplicationKey, true) ?? Registry.CurrentUser.CreateSubKey(hkcuApplicationKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
             }
             catch (SecurityException securityException)
             {
@@ -66,7 +66,7 @@ namespace Server.Provider.Utility.GlobalRepository
 
             try
             {
-                rkSettingsKey = Registry.CurrentUser.OpenSubKey(hkcuManagedsdkKey, true) ?? Registry.CurrentUser.CreateSubKey(hkcuManagedsdkKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
+                rkSettingsKey = Registry.CurrentUser.OpenSubKey(hkcuApplicationKey, true) ?? Registry.CurrentUser.CreateSubKey(hkcuApplicationKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
             }
             catch (SecurityException securityException)
             {
