@@ -93,11 +93,11 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
+			var parentProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
-			if (pProperty != null)
+			if (parentProperty != null)
 			{
-				parentValue = ((EnumPropertyDefault)pProperty).DefaultValue;
+				parentValue = ((EnumPropertyDefault)parentProperty).DefaultValue;
 				parentSet = true;
 			}
 
@@ -232,11 +232,11 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
+			var parentProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
-			if (pProperty != null)
+			if (parentProperty != null)
 			{
-				parentValue = ((IntPropertyDefault)pProperty).DefaultValue;
+				parentValue = ((IntPropertyDefault)parentProperty).DefaultValue;
 				parentSet = true;
 			}
 
@@ -371,11 +371,11 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
+			var parentProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
-			if (pProperty != null)
+			if (parentProperty != null)
 			{
-				parentValue = ((BoolPropertyDefault)pProperty).DefaultValue;
+				parentValue = ((BoolPropertyDefault)parentProperty).DefaultValue;
 				parentSet = true;
 			}
 
@@ -478,11 +478,11 @@ namespace Server.Provider.Utility
 				}
 			}
 
-			var pProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
+			var parentProperty = parentDefaults != null && parentDefaults.Defaults.ContainsKey(type) ? parentDefaults.Defaults[type] : null;
 
-			if (pProperty != null)
+			if (parentProperty != null)
 			{
-				parentValue = ((ColourPropertyDefault)pProperty).DefaultValue;
+				parentValue = ((ColourPropertyDefault)parentProperty).DefaultValue;
 				parentSet = true;
 			}
 
