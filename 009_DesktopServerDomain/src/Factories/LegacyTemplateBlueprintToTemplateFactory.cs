@@ -12,7 +12,7 @@ namespace DesktopServer.Domain.Factories
         {
             ValueGuard.ThrowIfNull(legacyTemplateBlueprint, nameof(legacyTemplateBlueprint));
 
-            var tb = new Template
+            var template = new Template
             {
                 Cells = new List<Server.Domain.Models.Templates.ITemplateCell>(),
                 Name = legacyTemplateBlueprint.InternalName,
@@ -21,7 +21,7 @@ namespace DesktopServer.Domain.Factories
                 IsReadOnlyDefaultTemplate = false
             };
 
-            legacyTemplateBlueprint.Cells.ForEach(x => tb.Cells.Add(new WindowTemplateCell()
+            legacyTemplateBlueprint.Cells.ForEach(x => template.Cells.Add(new WindowTemplateCell()
             {
                 Row = x.Row,
                 Column = x.Column,
@@ -29,7 +29,7 @@ namespace DesktopServer.Domain.Factories
                 RowSpan = x.RowSpan
             }));
 
-            return tb;
+            return template;
         }
     }
 }
