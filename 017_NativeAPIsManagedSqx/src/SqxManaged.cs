@@ -50,8 +50,8 @@ namespace NativeAPIs.ManagedSqx
 
         public SqxDeviceType GetDeviceTypes()
         {
-            NativeSqxWrapper.SQXGetDeviceTypes(out var getDeviceTypes).ThrowIfError(ComponentName);
-            return getDeviceTypes;
+            NativeSqxWrapper.SQXGetDeviceTypes(out var deviceTypes).ThrowIfError(ComponentName);
+            return deviceTypes;
         }
 
         public SqxSafeHandle OpenStream(Uri uri, SqxDeviceType deviceType, bool encrypted)
