@@ -96,7 +96,7 @@ namespace Server.WebAPI.Controllers
         /// </summary>
         /// <param name="request">The source request.</param>
         /// <response code="200">Region sources switched.</response>
-        /// <exception cref="InvalidRequestException">(WirePlumber_NOT_SUPPORTED)Thrown when command is not supported by GPUio@8 driver.</exception>
+        /// <exception cref="InvalidRequestException">(DRIVER_NOT_SUPPORTED)Thrown when command is not supported by the driver type.</exception>
         /// <exception cref="InvalidRequestException">(REGIONAL_WALL_UPDATE_IN_PROGRESS)Thrown when the region is busy.</exception>
         /// <exception cref="InvalidRequestException">(BASIC_MODE_REQUIRED)Thrown when the wall is not in basic mode.</exception>
         /// <exception cref="InvalidRequestException">(INVALID_NUMBER_GIVEN)Thrown when the request input has an invalid amount of sources.</exception>
@@ -114,7 +114,7 @@ namespace Server.WebAPI.Controllers
         /// </summary>
         /// <param name="request">The source request.</param>
         /// <response code="200">Region sources switched.</response>
-        /// <exception cref="InvalidRequestException">(WirePlumber_NOT_SUPPORTED)Thrown when command is not supported by GPUio@8 driver.</exception>
+        /// <exception cref="InvalidRequestException">(DRIVER_NOT_SUPPORTED)Thrown when command is not supported by the driver type.</exception>
         /// <exception cref="InvalidRequestException">(REGIONAL_WALL_UPDATE_IN_PROGRESS)Thrown when the region is busy.</exception>
         /// <exception cref="InvalidRequestException">(BASIC_MODE_REQUIRED)Thrown when the wall is not in basic mode.</exception>
         /// <exception cref="InvalidRequestException">(INVALID_NUMBER_GIVEN)Thrown when the request input has an invalid amount of sources.</exception>
