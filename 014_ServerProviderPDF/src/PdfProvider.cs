@@ -38,12 +38,12 @@ namespace Server.Provider.PDF
             IFileBasedProviderInitialiser fileBasedProviderInitialiser,
             IInternalSignalRHubService internalSignalRHubService,
             IProviderConfigurationService providerConfigurationService,
-            IProviderHwndControlFactory providerHwndControlFunc,
+            IProviderHwndControlFactory providerHwndControlFactory,
             IProviderSourcePropertyFactory<IPdfSourceDefinition, IPdfSourceInstance> providerSourcePropertyFactory,
             ISourceInstanceRepository sourceInstanceRepository,
             IWallConfigService wallConfigService,
             IWpfUiThreadService wpfUiThreadService) : base(callbackHubService, providerConfigurationService,
-            providerHwndControlFunc, providerSourcePropertyFactory, sourceInstanceRepository, wallConfigService,
+            providerHwndControlFactory, providerSourcePropertyFactory, sourceInstanceRepository, wallConfigService,
             wpfUiThreadService)
         {
             this.browserControlService = browserControlService;

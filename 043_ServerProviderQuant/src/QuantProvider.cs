@@ -36,12 +36,12 @@ namespace Server.Provider.Quant
             IQuantOpenSourcesRepository quantOpenSourcesRepository,
             IProviderConfigurationService providerConfigurationService,
             IProviderSourcePropertyFactory<IQuantSourceDefinition, IQuantSourceInstance> providerSourcePropertyFactory,
-            IProviderHwndControlFactory providerHwndControlFunc,
+            IProviderHwndControlFactory providerHwndControlFactory,
             ISourceInstanceRepository sourceInstanceRepository,
             IWallConfigService wallConfigService,
             IWpfUiThreadService wpfUiThreadService,
             ILicensing licensing)
-            : base(callbackHubService, providerConfigurationService, providerHwndControlFunc, providerSourcePropertyFactory, sourceInstanceRepository, wallConfigService, wpfUiThreadService)
+            : base(callbackHubService, providerConfigurationService, providerHwndControlFactory, providerSourcePropertyFactory, sourceInstanceRepository, wallConfigService, wpfUiThreadService)
         {
             this.internalSignalRHubService = internalSignalRHubService;
             this.quantAggregatedRepository = quantAggregatedRepository;

@@ -42,7 +42,7 @@ namespace Server.Provider.Utility
         private readonly ILicensing? licensing;
 
         private readonly IProviderSourcePropertyFactory<TSourceDefinition, TSourceInstance> providerSourcePropertyFactory;
-        private readonly IProviderHwndControlFactory providerHwndControlFunc;
+        private readonly IProviderHwndControlFactory providerHwndControlFactory;
         private readonly IWallConfigService wallConfigService;
 
         protected ServerProviderBase(
@@ -50,7 +50,7 @@ namespace Server.Provider.Utility
             IIncomingStreamTracker incomingStreamTracker,
             ILicensing licensing,
             IProviderConfigurationService providerConfigurationService,
-            IProviderHwndControlFactory providerHwndControlFunc,
+            IProviderHwndControlFactory providerHwndControlFactory,
             IProviderSourcePropertyFactory<TSourceDefinition, TSourceInstance> providerSourcePropertyFactory,
             ISourceInstanceRepository sourceInstanceRepository,
             IWallConfigService wallConfigService,
@@ -58,7 +58,7 @@ namespace Server.Provider.Utility
             : this(
                   callbackHubService,
                   providerConfigurationService,
-                  providerHwndControlFunc,
+                  providerHwndControlFactory,
                   providerSourcePropertyFactory,
                   sourceInstanceRepository,
                   wallConfigService,
@@ -71,14 +71,14 @@ namespace Server.Provider.Utility
         protected ServerProviderBase(
             ICallbackHubService callbackHubService,
             IProviderConfigurationService providerConfigurationService,
-            IProviderHwndControlFactory providerHwndControlFunc,
+            IProviderHwndControlFactory providerHwndControlFactory,
             IProviderSourcePropertyFactory<TSourceDefinition, TSourceInstance> providerSourcePropertyFactory,
             ISourceInstanceRepository sourceInstanceRepository,
             IWallConfigService wallConfigService,
             IWpfUiThreadService wpfUiThreadService)
         {
             this.providerSourcePropertyFactory = providerSourcePropertyFactory;
-            this.providerHwndControlFunc = providerHwndControlFunc;
+            this.providerHwndControlFactory = providerHwndControlFactory;
             this.wallConfigService = wallConfigService;
 
             CallbackHubService = callbackHubService;
@@ -550,7 +550,7 @@ namespace Server.Provider.Utility
         {
             displayRegion.UpdateRectIfTemplatedCell();
             var initialDataSize = this.SetUpDefaultControlContentSize(sourceInstance);
-            var providerHwndControl = this.providerHwndControlFunc.Create();
+            var providerHwndControl = this.providerHwndControlFactory.Create();
             providerHwndControl.Initialize(initialDataSize.Height, initialDataSize.Width);
 
             return providerHwndControl;
