@@ -460,6 +460,8 @@ namespace Server.Service.WallController.Operations.Layouts
 
         private async Task StartCarouselAsync(IDisplayWindow window)
         {
+            var region = window.Region;
+
             try
             {
                 if (window.Region.IsCarouselActive)
@@ -470,13 +472,14 @@ namespace Server.Service.WallController.Operations.Layouts
 
                 foreach (var child in window.Region.Regions.Where(x=> x.IsCarouselActive))
                 {
+                    region = child;
                     await carouselService.ChangeCarouselStateAsync(child, CarouselState.Start);
                 }
             }
             catch (SourceFailedToOpenException)
             {
                 openLayoutExceptions.Add(new SourceFailedToOpenException("100028",
-                    new List<string> { window.Region.CurrentSource.Definition.Identity }.ToArray()));
+                    new List<string> { region.CurrentSource.Definition.Identity }.ToArray()));
             }
         }
         
