@@ -324,10 +324,10 @@ namespace Server.Service.WallController.Operations.Layouts
 
                 await Task.WhenAll(carouselTasks);
 
+                await ApplyWallFrames(layout);
+
                 if (openLayoutExceptions.Any())
                     throw new AggregateException(openLayoutExceptions);
-
-                await ApplyWallFrames(layout);
             }
             finally
             {
