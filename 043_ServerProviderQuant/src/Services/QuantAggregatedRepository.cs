@@ -148,13 +148,15 @@ namespace Server.Provider.Quant.Services
                     return;
                 }
 
-                sourceDefinition.QuantSourceWindow.Update(e.QuantSourceWindow);
-
-                if (e.QuantSourceWindow.Title != sourceDefinition.QuantSourceWindow.Title
+                var isChanged = e.QuantSourceWindow.Title != sourceDefinition.QuantSourceWindow.Title
                     || e.QuantSourceWindow.IconBase64 != sourceDefinition.QuantSourceWindow.IconBase64
                     || e.QuantSourceWindow.FullFilePath != sourceDefinition.QuantSourceWindow.FullFilePath
                     || e.QuantSourceWindow.PwIdStr != sourceDefinition.QuantSourceWindow.PwIdStr
-                    || e.QuantSourceWindow.SwIdStr != sourceDefinition.QuantSourceWindow.SwIdStr)
+                    || e.QuantSourceWindow.SwIdStr != sourceDefinition.QuantSourceWindow.SwIdStr;
+
+                sourceDefinition.QuantSourceWindow.Update(e.QuantSourceWindow);
+
+                if (isChanged)
                 {
                     await sourceDefinitionService.UpdateSourceDefinitionAsync(sourceDefinition);
 
