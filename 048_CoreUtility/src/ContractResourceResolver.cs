@@ -30,7 +30,7 @@ namespace Core.Utility
             var key = typeNamespace + ":" + typeName;
             if (TypeDictionary.ContainsKey(key))
             {
-                if (TypeDictionary.TryGetValue(key, out type))
+                if (TypeDictionary.TryGetValue(key, out type) && (declaredType == null || declaredType.IsAssignableFrom(type)))
                 {
                     return type;
                 }
@@ -39,9 +39,10 @@ namespace Core.Utility
             var query = from a in AppDomain.CurrentDomain.GetAssemblies()
                         from t in GetLoadableTypes(a)
                         select new { a, t };
-            /// Apply filters to remove unwanted namespaces
+            /// Apply filters to remove unwanted namespaces and types that the declared type cannot hold
             var typeEnumeration = (from a in query
-                                   where !a.t.FullName.Contains("System.") &&
+                                   where (declaredType == null || declaredType.IsAssignableFrom(a.t)) &&
+                                   !a.t.FullName.Contains("System.") &&
                                    !a.t.FullName.Contains("Microsoft.") &&
                                    !a.t.FullName.StartsWith("Windows.Foundation") &&
                                    !LegacyContractResourceResolver.LegacyNamespaces.Any(x => a.t.Namespace?.StartsWith(x) ?? false) &&
