@@ -436,7 +436,7 @@ namespace NativeAPIs.RGBEasy
 				var info = this.RgbApi.GetModeInfo(this.InputHandle);
 				var captureState = this.RgbApi.GetCaptureState(this.InputHandle);
 
-				if (captureState == CaptureState.InvalidSignal || captureState == CaptureState.NoSignal)
+				if (captureState != CaptureState.InvalidSignal && captureState != CaptureState.NoSignal)
 				{
 					if (info.RefreshRate.HasValue)
 					{
