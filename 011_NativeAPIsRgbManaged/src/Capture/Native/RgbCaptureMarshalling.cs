@@ -750,7 +750,7 @@ namespace NativeAPIs.RgbManaged.Capture.Native
         internal static extern RgbErrorCode RGBGetEncodeAffinityDefault(IntPtr rgbHandle, out ulong encodeAffinity);
 
         [DllImport(DllLocation, SetLastError = false, CharSet = CharSet.Auto)]
-        internal static extern RgbErrorCode RGBGetEncodeAffinity(IntPtr rgbHandle, ulong encodeAffinity,
+        internal static extern RgbErrorCode RGBIsEncodeAffinitySupported(IntPtr rgbHandle, ulong encodeAffinity,
             out bool isSupported);
 
         [DllImport(DllLocation, SetLastError = false, CharSet = CharSet.Auto)]
