@@ -5,11 +5,11 @@ namespace NativeAPIs.Shared.Rgb.Structs
   [StructLayout(LayoutKind.Sequential, Pack = 8)]
   public struct LogFont
   {
-    public long Height;
-    public long Width;
-    public long Escapement;
-    public long Orientation;
-    public long Weight;
+    public int Height;
+    public int Width;
+    public int Escapement;
+    public int Orientation;
+    public int Weight;
     public byte Italic;
     public byte Underline;
     public byte StrikeOut;
