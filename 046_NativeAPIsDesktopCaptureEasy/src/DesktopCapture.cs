@@ -80,10 +80,10 @@ namespace NativeAPIs.DesktopCaptureEasy
         {
             IsCapturing = true;
 
-            if (outputBitmapLockData == null || bufferPointer == IntPtr.Zero) return;
-
             lock (lockObj)
             {
+                if (outputBitmapLockData == null || bufferPointer == IntPtr.Zero) return;
+
                 int length = outputBitmapLockData.Stride * outputBitmapLockData.Height;
                 RtlZeroMemory(bufferPointer, length);
 
