@@ -63,9 +63,10 @@ namespace Security.Client.Models
             await Task.WhenAll(getServersTask, getRolesTask);
 
             List<SecurityRole> roles = getRolesTask.Result.ToList();
+            List<SecurityWall> walls = getServersTask.Result.SelectMany(server => server.Walls).ToList();
 
             List<SecurityRole> secRolesUpdated = cellViewModels
-                .Select(cellViewModel => FindAndUpdateRole(cellViewModel, roles))
+                .Select(cellViewModel => FindAndUpdateRole(cellViewModel, roles, walls))
                 .ToList();
 
 
@@ -73,14 +74,32 @@ namespace Security.Client.Models
         }
 
         /// <summary>
-        /// Finds a role from the database with <paramref name="cellViewModel"/>'s RoleId and <paramref name="roles"/> then returns that role.
+        /// Finds a role from the database with <paramref name="cellViewModel"/>'s RoleId and <paramref name="roles"/>,
+        /// moves it to the cell's wall when the cell assigns it to another wall, then returns that role.
         /// </summary>
         /// <param name="cellViewModel">The cellViewModel with data to find the role by.</param>
-        /// <param name="roles">The roles to be searched in.</param>
-        /// <returns>The role matching the cell's RoleId.</returns>
-        private static SecurityRole FindAndUpdateRole(CellViewModel cellViewModel, IEnumerable<SecurityRole> roles)
+        /// <param name="roles">The roles to be searched in; a moved role takes the found role's place.</param>
+        /// <param name="walls">The walls to find the cell's wall in.</param>
+        /// <returns>The role matching the cell's RoleId, on the cell's wall when the cell is assigned.</returns>
+        private static SecurityRole FindAndUpdateRole(CellViewModel cellViewModel, List<SecurityRole> roles, IEnumerable<SecurityWall> walls)
         {
             SecurityRole foundRole = roles.First(role => role.Id == cellViewModel.RoleId);
+
+            if (cellViewModel.IsAssigned && foundRole.Wall.Id != cellViewModel.WallId)
+            {
+                SecurityWall wall = walls.First(securityWall => securityWall.Id == cellViewModel.WallId);
+                SecurityRole movedRole = new SecurityRole(foundRole.Name, foundRole.Description, wall)
+                {
+                    Id = foundRole.Id,
+                    RoleGroupId = foundRole.RoleGroupId,
+                    Group = foundRole.Group,
+                    PermissionGroups = foundRole.PermissionGroups,
+                    Users = foundRole.Users,
+                    AuditData = foundRole.AuditData
+                };
+                roles[roles.IndexOf(foundRole)] = movedRole;
+                foundRole = movedRole;
+            }
 
             return foundRole;
         }
