@@ -50,7 +50,8 @@ namespace Server.Service.WebSocketServer.Core
 					switch (unprocessedMessage.MessageType)
 					{
 						case "msgwcrequestsourcewindowfailed":
-							QuantSourceLauncher.Cmd_MsgWcRequestSourceWindowFailed(messageSerializer.Deserialize<MsgWcRequestSourceWindowFailed>(unprocessedMessage.RawMessage));
+							// The launcher updates its controls and its handle table on the UI thread.
+							System.Windows.Application.Current.Dispatcher.Invoke(() => QuantSourceLauncher.Cmd_MsgWcRequestSourceWindowFailed(messageSerializer.Deserialize<MsgWcRequestSourceWindowFailed>(unprocessedMessage.RawMessage)));
 							break;
 						// This label shares the default block, so this message type is also logged
 						// as unexpected.
