@@ -148,7 +148,7 @@ namespace Client.WallController.Layouts.Services
                 }
                 return true;
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
                 // File is unavailable
                 return false;
