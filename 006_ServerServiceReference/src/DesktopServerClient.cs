@@ -229,9 +229,8 @@ namespace Server.ServiceReference
             catch (Exception e)
             {
                 HandleException(e);
+                throw;
             }
-
-            return default;
         }
 
         private async Task ExecuteWebAPIServiceOperationAsync(
