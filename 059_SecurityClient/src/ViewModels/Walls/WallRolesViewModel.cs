@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Input;
 using Client.Mvvm;
 using Client.Mvvm.Commands;
@@ -115,12 +116,17 @@ namespace Security.Client.ViewModels.Walls
             IsBusy = true;
 
             var progress = new Progress<WallRoleAssignmentViewModel>(UpdateViewModel);
+            var failure = new Progress<Exception>(ShowLoadError);
             Task.Factory.StartNew(async () =>
             {
                 WallRoleAssignmentViewModel wallRoleAssignmentViewModel = null;
                 try
                 {
                     wallRoleAssignmentViewModel = await CreateWallRoleAssignmentAsync();
+                }
+                catch (Exception exception)
+                {
+                    ((IProgress<Exception>)failure).Report(exception);
                 }
                 finally
                 {
@@ -133,6 +139,11 @@ namespace Security.Client.ViewModels.Walls
         {
             WallRoleAssignment = viewModel;
             IsBusy = false;
+        }
+
+        private void ShowLoadError(Exception exception)
+        {
+            MessageBox.Show(exception.Message, DisplayName, MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
         private async void CommitChanges()
