@@ -341,7 +341,7 @@ namespace Client.Shell.ViewModels
             ApplicationVersion = assemblyVersionInfo.ProductVersion;
 
           
-            Task.Run(() => PopulateSettings());
+            PopulateSettings();
 
             LightDarkToggle = materialDesignSetUpFactory.CreateDpUserSettingLightDarkToggle();
             LightDarkToggle.SetUp();
