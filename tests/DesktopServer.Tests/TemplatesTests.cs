@@ -113,5 +113,11 @@ namespace DesktopServer.Tests
 
             File.Delete(templateFile);
         }
+
+        [Fact]
+        public void LegacyBlueprintsWithTheSameCellsAreEqual()
+        {
+            Assert.True(new TemplateBlueprint(2, 1).Equals(new TemplateBlueprint(2, 1)));
+        }
     }
 }

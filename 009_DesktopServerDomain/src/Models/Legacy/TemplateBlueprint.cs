@@ -66,7 +66,8 @@ namespace DesktopServer.Domain.Models.Legacy
                 return false;
             }
 
-            return !Cells.Where((t, i) => !t.Equals(other.Cells[i])).Any();
+            return !Cells.Where((t, i) => t.Row != other.Cells[i].Row || t.Column != other.Cells[i].Column || t.RowSpan != other.Cells[i].RowSpan ||
+                                          t.ColumnSpan != other.Cells[i].ColumnSpan || t.Rotation != other.Cells[i].Rotation).Any();
         }
 
         private void ConfigureDefaultBasedOffRowsAndColumns(int columns, int rows)
