@@ -39,7 +39,8 @@ namespace Client.Domain.Models
                 return false;
             }
 
-            return !this.Cells.Where((t, i) => !t.Equals(other.Cells[i])).Any();
+            return !this.Cells.Where((t, i) => t.Row != other.Cells[i].Row || t.Column != other.Cells[i].Column ||
+                                               t.RowSpan != other.Cells[i].RowSpan || t.ColumnSpan != other.Cells[i].ColumnSpan).Any();
         }
 
         private void ConfigureDefaultBasedOffRowsAndColumns(int columns, int rows)
