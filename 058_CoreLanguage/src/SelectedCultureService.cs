@@ -43,6 +43,7 @@ namespace Core.Language
 
             previousSelectedCulture = selectedCulture;
             previousLanguageName = cultureInfo?.Name ?? DefaultCultureInfoName;
+            previousCultureInfo = cultureInfo;
 
             return previousLanguageName;
         }
@@ -71,6 +72,7 @@ namespace Core.Language
 
             previousSelectedCulture = selectedCulture;
             previousCultureInfo = cultureInfo;
+            previousLanguageName = cultureInfo.Name;
 
             return cultureInfo;
         }

@@ -121,6 +121,8 @@ namespace Security.Service.Tests
             var createdGroup = Assert.Single(service.GetRoleWithId(role.Id).PermissionGroups);
             Assert.Equal("Sources", createdGroup.Name);
             Assert.Contains(createdGroup.GroupPermissions, p => p.Name == "Camera 1");
+            Assert.Contains(service.GetPermissionsByGroupId(createdGroup.Id), p => p.Name == "Camera 1");
+            Assert.Contains(service.GetPermissionsByRoleId(role.Id), p => p.Name == "Camera 1");
             Assert.Contains(service.GetAllPermissionGroupNames(), n => n.Name == "Sources");
         }
 
@@ -133,6 +135,11 @@ namespace Security.Service.Tests
 
             Assert.Equal("Cameras", service.GetProviderGroupByWallAndGroupName(wall, "Cameras").Name);
             Assert.Null(service.GetProviderGroupByWallAndGroupName(wall, "Browsers"));
+
+            service.AddSecurableEntity(
+                new SecurityEntityDto("Camera 1", "Camera 1", SecurityEntityTypes.Source, wall.Name, wall.Port, server.Name) { ProviderName = "Cameras" }, null);
+            var source = Assert.Single(service.GetSourcesByProviderGroup(service.GetProviderGroupByWallAndGroupName(wall, "Cameras").Id));
+            Assert.Equal("Cameras", source.ProviderGroup.Name);
         }
 
         [Fact]
@@ -180,6 +187,19 @@ namespace Security.Service.Tests
             Assert.Equal("English", container.Resolve<LanguageTranslation>().FriendlyName);
         }
 
+        [Fact]
+        public void CultureNameFollowsTheLanguageSelectedSinceItWasLastRead()
+        {
+            var language = new SelectedLanguage { SelectedCulture = "English (United Kingdom)" };
+            var cultures = new SelectedCultureService(language);
+            cultures.GetCultureInfoName();
+
+            language.SelectedCulture = "French (France)";
+            cultures.GetCultureInfo();
+
+            Assert.Equal("fr-FR", cultures.GetCultureInfoName());
+        }
+
         private static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -187,6 +207,13 @@ namespace Security.Service.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        private sealed class SelectedLanguage : ILanguageLoader
+        {
+            public string SelectedCulture { get; set; }
+
+            public LanguageTranslation LoadLanguage(string culture = "") => null;
         }
     }
 }
