@@ -74,6 +74,7 @@ namespace WallControl.Telnet.Server
 
         public void Start()
         {
+            disconnected = false;
             CommandStore = new Dictionary<string, ITelnetCommand>
             {
                 {WcmdText, new Wcmd("WCmd.exe")},

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -101,6 +102,45 @@ namespace WallControl.Telnet.Server.Tests
 
                     Assert.Contains(" =help", answer.ToString());
                     Assert.Contains("Commands found", answer.ToString());
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        // Started while port 23 was taken, the server is stopped and started again from the tray and then answers.
+        [Fact]
+        public void ServerStartedAgainAfterItsPortWasTakenAnswers()
+        {
+            var container = new WindsorContainer();
+            container.Install(new TelnetWindsorInstaller());
+            var server = container.Resolve<Server>();
+            var taken = new TcpListener(IPAddress.Any, 23);
+            taken.Start();
+            server.Start();
+            taken.Stop();
+            server.Stop();
+
+            server.Start();
+            try
+            {
+                using (var client = new TcpClient("localhost", 23))
+                {
+                    var stream = client.GetStream();
+                    stream.ReadTimeout = 60000;
+                    var help = Encoding.ASCII.GetBytes("help\r\n");
+                    stream.Write(help, 0, help.Length);
+
+                    var answer = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (!answer.ToString().Contains("Commands found"))
+                    {
+                        var read = stream.Read(buffer, 0, buffer.Length);
+                        Assert.NotEqual(0, read);
+                        answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                    }
                 }
             }
             finally
