@@ -240,7 +240,7 @@ namespace Security.Service
 
         public ReadOnlyCollection<SecurityPermission> GetPermissionsByGroupId(int groupId)
         {
-            return repository.GetPermissionByRoleId(groupId).ToList().AsReadOnly();
+            return repository.GetPermissionByGroupId(groupId).ToList().AsReadOnly();
         }
 
         public ReadOnlyCollection<SecurityPermission> GetPermissionsByRoleId(int roleId)

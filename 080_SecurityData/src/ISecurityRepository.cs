@@ -38,6 +38,7 @@ namespace Security.Data
         IEnumerable<SecurityEntityDto> CreateSecureEntities(IEnumerable<SecurityEntityDto> entityDtos);
         void DeleteSecureEntity(Entities.SecurityEntity secureEntity);
         IEnumerable<SecurityPermission> GetPermissionByRoleId(int roleId);
+        IEnumerable<SecurityPermission> GetPermissionByGroupId(int groupId);
         SecurityPermissionGroup CreatePermissionGroup(SecurityPermissionGroup group);
         SecurityPermission CreatePermission(SecurityPermission permission);
         IEnumerable<SecurityServer> GetAllServers();

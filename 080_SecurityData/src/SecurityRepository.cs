@@ -453,7 +453,7 @@ namespace Security.Data
         /// <param name="roleId">The role identifier.</param>
         public IEnumerable<SecurityPermission> GetPermissionByRoleId(int roleId)
         {
-            var securityRole = Get<SecurityRole>(roleId);
+            var securityRole = GetRole(roleId);
             return securityRole == null ? null : securityRole.PermissionGroups.SelectMany(group => group.GroupPermissions);
         }
 
@@ -463,7 +463,19 @@ namespace Security.Data
         /// <param name="groupId">The group identifier.</param>
         public IEnumerable<SecurityPermission> GetPermissionByGroupId(int groupId)
         {
-            return Enumerable.Empty<SecurityPermission>();
+            IEnumerable<SecurityPermission> permissions = Enumerable.Empty<SecurityPermission>();
+
+            RunAsTransaction(delegate (ISession sessionArg, ITransaction transaction)
+            {
+                var groupEntity = sessionArg.Get<SecurityPermissionGroupEntity>(groupId);
+                if (groupEntity != null)
+                {
+                    var roleDto = groupEntity.Role == null ? null : dtoFactory.RoleFactory.CreateRoleDtoFrom(groupEntity.Role);
+                    permissions = dtoFactory.PermissionsFactory.CreateSecurityPermissionGroupDtoFrom(groupEntity, roleDto).GroupPermissions;
+                }
+            });
+
+            return permissions;
         }
 
         /// <summary>
