@@ -4,7 +4,10 @@ using System.Linq;
 using FluentNHibernate.Cfg.Db;
 using NHibernate.Linq;
 using Security.Data;
+using Security.Data.DtoEntityMapping;
 using Security.Data.Entities;
+using SecurityInfrastructure.Entities;
+using SecurityInfrastructure.Factories;
 using Xunit;
 
 namespace Security.Tests
@@ -17,7 +20,10 @@ namespace Security.Tests
 
         public void Dispose()
         {
-            Directory.Delete(folder, true);
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
@@ -37,6 +43,15 @@ namespace Security.Tests
             }
 
             connector.Close();
+        }
+
+        [Fact]
+        public void ProviderGroupDtoIsCreatedFromAProviderEntity()
+        {
+            var entity = new SecurityEntity("Cameras", "Cameras", new SecurityTypeEntity(SecurityEntityTypes.Provider), new SecurityWallEntity("Wall 1", "8081"));
+
+            var providerGroup = Assert.IsType<SecurityProviderGroup>(new DtoFactory(new SecurityUserFactory()).CreateDtoFrom(entity));
+            Assert.Equal("Cameras", providerGroup.Name);
         }
 
         // The file is opened without the dongle's key: the tests begin behind the licence check.

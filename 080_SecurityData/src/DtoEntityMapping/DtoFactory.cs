@@ -75,7 +75,7 @@ namespace Security.Data.DtoEntityMapping
 
             ICreateDtoFromEntity factory;
 
-            if (!entityTypeFactories.TryGetValue(entity.Name, out factory))
+            if (!entityTypeFactories.TryGetValue(entity.EntityType.Name, out factory))
                 throw new System.ArgumentNullException("factory");
 
             return factory.CreateDtoFromEntity(entity);

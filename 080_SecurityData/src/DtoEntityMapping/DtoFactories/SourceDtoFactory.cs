@@ -21,7 +21,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
             ValueGuard.ThrowIfNull(sourceEntity, "sourceEntity");
 
             SecurityWall wall = this.dtoFactory.WallFactory.CreateWallFrom(sourceEntity.Wall);
-            SecurityProviderGroup providerGroup = this.dtoFactory.ProviderGroupFactory.CreateProviderGroupDto(sourceEntity);
+            SecurityProviderGroup providerGroup = new SecurityProviderGroup(wall, sourceEntity.ProviderGroupName);
             return new SecuritySource(wall, providerGroup, sourceEntity.Name) { Id = sourceEntity.Id };
         }
 
