@@ -226,12 +226,15 @@ namespace Server.WebAPI.Controllers
                 throw new InvalidRequestException(InvalidRequestReason.NoPropertiesProvided, System.Net.HttpStatusCode.BadRequest, "The list of cropping areas can't be empty");
             }
 
-            var parentDefinition = sourceDefinitionRepository.GetSourceDefinitionById(request.AddNewCropSourceDefinitionRequests.FirstOrDefault().ParentSourceDefinitionId);
-            if (parentDefinition is null)
+            foreach (var cropRequest in request.AddNewCropSourceDefinitionRequests)
             {
-                throw new InvalidRequestException(InvalidRequestReason.ParentSourceDefinitionDoesNotExist, System.Net.HttpStatusCode.BadRequest, "");
+                var parentDefinition = sourceDefinitionRepository.GetSourceDefinitionById(cropRequest.ParentSourceDefinitionId);
+                if (parentDefinition is null)
+                {
+                    throw new InvalidRequestException(InvalidRequestReason.ParentSourceDefinitionDoesNotExist, System.Net.HttpStatusCode.BadRequest, "");
+                }
+                sourceAuthorisationService.AuthoriseAddSourceDefinition(parentDefinition.ProviderName);
             }
-            sourceAuthorisationService.AuthoriseAddSourceDefinition(parentDefinition.ProviderName);
 
             var cropSourceInitialiser = request.AddNewCropSourceDefinitionRequests.Select(sourceInitialiserTranslator.FromDto).ToList();
             await croppingSourceDefinitionService.CreateCropDefinitionAsync(cropSourceInitialiser);
