@@ -91,7 +91,7 @@ namespace Server.WebAPI.Controllers
         [HttpGet("{layoutId}")]
         public LayoutInformationDto Get(Guid layoutId)
         {
-            Layout layout = layoutRepository.Layouts.FirstOrDefault(l => l.LayoutId == layoutId);
+            Layout layout = layoutAuthorisationService.ApplyLayoutsSecurityFilter(userPrincipalProxy.GetCurrentUserPrincipalName(), layoutRepository.Layouts.Where(l => l.LayoutId == layoutId)).FirstOrDefault();
 
             if (layout is null)
             {
