@@ -43,7 +43,8 @@ namespace Server.Domain.Models.Templates
                 !Name.Equals(other.Name) || !Id.Equals(other.Id))
                 return false;
 
-            return !Cells.Where((t, i) => !t.Equals(other.Cells[i])).Any();
+            return !Cells.Where((t, i) => t.Row != other.Cells[i].Row || t.Column != other.Cells[i].Column ||
+                                          t.RowSpan != other.Cells[i].RowSpan || t.ColumnSpan != other.Cells[i].ColumnSpan).Any();
         }
 
         private void ConfigureDefaultBasedOffRowsAndColumns(int columns, int rows)
