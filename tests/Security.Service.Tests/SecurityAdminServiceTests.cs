@@ -124,6 +124,7 @@ namespace Security.Service.Tests
             Assert.Contains(service.GetPermissionsByGroupId(createdGroup.Id), p => p.Name == "Camera 1");
             Assert.Contains(service.GetPermissionsByRoleId(role.Id), p => p.Name == "Camera 1");
             Assert.Contains(service.GetAllPermissionGroupNames(), n => n.Name == "Sources");
+            Assert.Contains(service.GetAllServers().SelectMany(s => s.Walls).SelectMany(w => w.Roles), r => r.Name == "Viewers");
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace Security.Data.DtoEntityMapping.DtoFactories
 
         public IEnumerable<SecurityServer> CreateSecurityServerDtosFrom(IEnumerable<SecurityServerEntity> serverEntities)
         {
-            return serverEntities.Select(this.CreateSecurityServerDtoFrom);
+            return serverEntities.Select(this.CreateSecurityServerDtoFrom).ToList();
         }
 
         private SecurityRole CreateSecurityRoleFrom(SecurityRoleEntity roleEntity, SecurityWall securityWall)
