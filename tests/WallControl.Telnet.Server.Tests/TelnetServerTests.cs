@@ -29,27 +29,10 @@ namespace WallControl.Telnet.Server.Tests
                 {
                     var stream = client.GetStream();
                     stream.ReadTimeout = 60000;
-                    string Type(string typed, string last)
-                    {
-                        var line = Encoding.ASCII.GetBytes(typed + "\r\n");
-                        stream.Write(line, 0, line.Length);
-
-                        var answer = new StringBuilder();
-                        var buffer = new byte[4096];
-                        while (!answer.ToString().Contains(last))
-                        {
-                            var read = stream.Read(buffer, 0, buffer.Length);
-                            Assert.NotEqual(0, read);
-                            answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
-                        }
-
-                        return answer.ToString();
-                    }
-
-                    Assert.Contains(" =wcmd -?", Type("wcmd -?", "-machine=<MACHINE:PORT>"));
+                    Assert.Contains(" =wcmd -?", Type(stream, "wcmd -?", "-machine=<MACHINE:PORT>"));
 
                     // Each verb's help line names its own program.
-                    var help = Type("help", "Commands found");
+                    var help = Type(stream, "help", "Commands found");
                     Assert.Matches(@"(?m)^wcmd +- .*\[WCmd\.exe ", help);
                     Assert.Matches(@"(?m)^webcmd +- .*\[webcmd\.exe ", help);
                 }
@@ -130,23 +113,31 @@ namespace WallControl.Telnet.Server.Tests
                 {
                     var stream = client.GetStream();
                     stream.ReadTimeout = 60000;
-                    var help = Encoding.ASCII.GetBytes("help\r\n");
-                    stream.Write(help, 0, help.Length);
-
-                    var answer = new StringBuilder();
-                    var buffer = new byte[4096];
-                    while (!answer.ToString().Contains("Commands found"))
-                    {
-                        var read = stream.Read(buffer, 0, buffer.Length);
-                        Assert.NotEqual(0, read);
-                        answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
-                    }
+                    Type(stream, "help", "Commands found");
                 }
             }
             finally
             {
                 server.Stop();
             }
+        }
+
+        // Types a line and reads the answer until it holds the given text.
+        private static string Type(Stream stream, string typed, string last)
+        {
+            var line = Encoding.ASCII.GetBytes(typed + "\r\n");
+            stream.Write(line, 0, line.Length);
+
+            var answer = new StringBuilder();
+            var buffer = new byte[4096];
+            while (!answer.ToString().Contains(last))
+            {
+                var read = stream.Read(buffer, 0, buffer.Length);
+                Assert.NotEqual(0, read);
+                answer.Append(Encoding.ASCII.GetString(buffer, 0, read));
+            }
+
+            return answer.ToString();
         }
     }
 }
