@@ -259,7 +259,7 @@ namespace Server.Service.WallController.Operations.Layouts
         public async Task OpenLayoutAsync(Layout layout)
         {
             // Use Wait(0) to return a bool indicating success.
-            if (!layoutSemaphore.Wait(0)) return;
+            if (!layoutSemaphore.Wait(0)) throw new InvalidSourceOperationException("100051");
             try
             {
                 DisableCallbacks();
