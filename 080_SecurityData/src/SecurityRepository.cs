@@ -821,7 +821,7 @@ namespace Security.Data
             RunAsTransaction(delegate (ISession sessionArg, ITransaction transaction)
             {
                 var retrievedRole = dbQueryFacade.GetRoleById(sessionArg, roleId);
-                if (!retrievedRole.HasValue)
+                if (!retrievedRole.HasValue || retrievedRole.Value.IsAdministrator)
                 {
                     return;
                 }

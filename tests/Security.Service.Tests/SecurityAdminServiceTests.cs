@@ -67,6 +67,14 @@ namespace Security.Service.Tests
 
             service.DeleteRole(role.Id);
             Assert.DoesNotContain(service.GetAllRoles(), r => r.Id == role.Id);
+
+            // The administrator role is not deleted, and keeps its users and wall.
+            var administrators = service.CreateRole(new SecurityAdministratorRole("Administrators", "Wall administrators", wall));
+            var admin = service.GetAllUsers().Single();
+            service.UpdateUserRoles(new[] { new SecurityUserWallRoleUpdate(admin.Id, wall.Id, new[] { administrators.Id }) });
+            service.DeleteRole(administrators.Id);
+            Assert.Contains(service.GetUserWithId(admin.Id).Roles, r => r.Id == administrators.Id);
+            Assert.Equal(wall.Id, service.GetRoleWithId(administrators.Id).Wall.Id);
         }
 
         [Fact]
