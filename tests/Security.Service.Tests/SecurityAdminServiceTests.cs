@@ -84,6 +84,13 @@ namespace Security.Service.Tests
             Assert.NotNull(wall);
             Assert.Equal("SERVER1", service.GetWallWithId(wall.Id).Server.Name);
             Assert.Null(service.GetWall("Wall 1", "9999"));
+
+            // A new wall is created with a new role of its own (the role adds itself to the wall).
+            var wall2 = new SecurityWall("Wall 2", "8082");
+            server.AddWall(wall2);
+            new SecurityRole("Operators", "Wall operators", wall2);
+            service.CreateWall(wall2);
+            Assert.Contains(service.GetWall("Wall 2", "8082").Roles, r => r.Name == "Operators");
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace Security.Data.Mappings
             HasMany(wall => wall.Roles)
                 .Inverse()
                 .Not.LazyLoad()
-                .Cascade.None();
+                .Cascade.SaveUpdate();
             References(wall => wall.Server)
                 .Not.LazyLoad()
                 .Cascade.None()

@@ -62,7 +62,7 @@ namespace Security.Data.DtoEntityMapping.EntityFactories
                 roleEntity.AddPermissionGroup(permissionGroupEntity);
             }
 
-            securityWallEntity.AddRole(roleEntity);
+            securityWallEntity?.AddRole(roleEntity);
 
             return roleEntity;
         }
