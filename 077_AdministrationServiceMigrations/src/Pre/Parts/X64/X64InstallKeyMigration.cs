@@ -44,10 +44,10 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
 
             using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
             {
-                if (registryService.KeyExists(baseKey32, installKey32 + "backup"))
+                if (registryService.KeyExists(baseKey32, installKey32 + "\\backup"))
                 {
                     // if the backup key exists, then we should use that instead.
-                    installKey32 += "backup";
+                    installKey32 += "\\backup";
                 }
             }
         }

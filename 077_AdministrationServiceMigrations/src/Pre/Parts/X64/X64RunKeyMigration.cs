@@ -50,10 +50,10 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
 
             using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
             {
-                if (registryService.KeyExists(baseKey32, runKey32 + "backup"))
+                if (registryService.KeyExists(baseKey32, runKey32 + "\\backup"))
                 {
                     // if the backup key exists, then we should use that instead.
-                    runKey32 += "backup";
+                    runKey32 += "\\backup";
                 }
             }
         }
