@@ -219,7 +219,18 @@ namespace Security.Data
 
         public SecurityServer GetServer(int serverId)
         {
-            return Get<SecurityServer>(serverId);
+            SecurityServer serverDto = null;
+
+            RunAsTransaction(delegate (ISession sessionArg, ITransaction transaction)
+            {
+                var serverEntity = sessionArg.Get<SecurityServerEntity>(serverId);
+                if (serverEntity != null)
+                {
+                    serverDto = dtoFactory.ServerFactory.CreateSecurityServerDtoFrom(serverEntity);
+                }
+            });
+
+            return serverDto;
         }
 
         public SecurityUser GetUser(int userId)
@@ -633,7 +644,7 @@ namespace Security.Data
         {
             RunAsTransaction(delegate (ISession sessionArg, ITransaction transaction)
             {
-                var securitySourceEntity = sessionArg.Get<SecuritySourceEntity>(source.Id);
+                var securitySourceEntity = sessionArg.Get<SecurityEntity>(source.Id);
                 if (securitySourceEntity != null)
                 {
                     securitySourceEntity.Wall = null;
@@ -648,7 +659,8 @@ namespace Security.Data
             var retVal = new List<SecuritySource>();
             RunAsTransaction(delegate (ISession sessionArg, ITransaction transaction)
             {
-                var sourceEntities = sessionArg.QueryOver<SecuritySourceEntity>().Where(sourceEntity => sourceEntity.Wall.Id == wallId).List();
+                var sourceEntities = sessionArg.QueryOver<SecurityEntity>().Where(sourceEntity => sourceEntity.Wall.Id == wallId).JoinQueryOver(sourceEntity => sourceEntity.EntityType).Where(typeEntity => typeEntity.Name == SecurityEntityTypes.Source).List();
+                retVal.AddRange(sourceEntities.Select(sourceEntity => dtoFactory.SourceFactory.CreateSourceDtoFrom(sourceEntity)));
             });
             return retVal;
         }

@@ -83,6 +83,7 @@ namespace Security.Service.Tests
             Assert.Contains(service.GetAllServers(), s => s.Id == server.Id && s.Name == "SERVER1");
             Assert.NotNull(wall);
             Assert.Equal("SERVER1", service.GetWallWithId(wall.Id).Server.Name);
+            Assert.Equal("SERVER1", service.GetServerWithId(server.Id).Name);
             Assert.Null(service.GetWall("Wall 1", "9999"));
 
             // A new wall is created with a new role of its own (the role adds itself to the wall).
@@ -156,6 +157,9 @@ namespace Security.Service.Tests
                 new SecurityEntityDto("Camera 1", "Camera 1", SecurityEntityTypes.Source, wall.Name, wall.Port, server.Name) { ProviderName = "Cameras" }, null);
             var source = Assert.Single(service.GetSourcesByProviderGroup(service.GetProviderGroupByWallAndGroupName(wall, "Cameras").Id));
             Assert.Equal("Cameras", source.ProviderGroup.Name);
+            Assert.Equal("Camera 1", Assert.Single(service.GetSourcesByWall(wall.Id)).Name);
+            service.RemoveSource(source);
+            Assert.Empty(service.GetSourcesByWall(wall.Id));
         }
 
         [Fact]
