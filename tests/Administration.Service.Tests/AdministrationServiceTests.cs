@@ -16,6 +16,8 @@ namespace Administration.Service.Tests
 {
     public class AdministrationServiceTests : IClassFixture<ServiceDomain>
     {
+        private const string Run32Key = @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Run";
+
         private readonly ServiceDomain service;
 
         public AdministrationServiceTests(ServiceDomain service)
@@ -73,6 +75,18 @@ namespace Administration.Service.Tests
                     Directory.Delete(Path.GetDirectoryName(database));
                 }
             }
+        }
+
+        // Upgrading an installation from before 1.5 moves the walls and the autostart entries that were backed up under the install and
+        // run keys (an entry's name loses its spaces), and turns a 32bit child wall's entry in the 32bit run key into one that starts its master wall.
+        [Fact]
+        public void UpgradeFromBefore15MovesTheBackedUpWallsAndAutostartEntries()
+        {
+            var program = this.service.Program;
+            program.Call(c => SeedBackedUpWalls(c));
+
+            Assert.Equal(0, program.Run(out _, "upgrade"));
+            Assert.Equal("True True gone", program.Call(c => AutostartEntries(c)));
         }
 
         [Fact]
@@ -175,6 +189,48 @@ namespace Administration.Service.Tests
             {
                 connection.Open();
                 return $"{Name("Wall")} {Name("Server")} {command.ExecuteScalar()}";
+            }
+        }
+
+        private static object SeedBackedUpWalls(IWindsorContainer container)
+        {
+            var helper = container.Resolve<IMigrationHelper>();
+            var machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+            machine.DeleteSubKeyTree(helper.InstallKey, false);
+
+            // Mono's registry names subkeys in lower case, so the walls' keys are named so here.
+            using (var key = machine.CreateSubKey(helper.InstallKey))
+            {
+                key.SetValue("Version", "1.4.0");
+                foreach (var wall in new[] { "master", "child" })
+                {
+                    using (var wallKey = key.CreateSubKey(@"backup\" + wall))
+                    {
+                        wallKey.SetValue("WallName", wall == "master" ? "Main" : helper.OemName + " Child Wall");
+                        wallKey.SetValue("IsMasterWall", wall == "master" ? 1 : 0);
+                        wallKey.SetValue("QuantPort", 8090);
+                    }
+                }
+            }
+
+            using (var run = machine.CreateSubKey(helper.RunKey + @"\backup"))
+            using (var run32 = machine.CreateSubKey(Run32Key))
+            {
+                run.SetValue("Main Wall", helper.InstalledExe);
+                run32.SetValue(helper.OemName + " Child Wall", helper.InstalledExe);
+            }
+
+            return null;
+        }
+
+        private static object AutostartEntries(IWindsorContainer container)
+        {
+            var helper = container.Resolve<IMigrationHelper>();
+            var machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+            using (var run = machine.OpenSubKey(helper.RunKey))
+            using (var run32 = machine.OpenSubKey(Run32Key))
+            {
+                return $"{run?.GetValue("MainWall") as string == helper.InstalledExe} {(run32?.GetValue("WallId_master") as string)?.EndsWith(" -i master")} {run32?.GetValue(helper.OemName + " Child Wall") ?? "gone"}";
             }
         }
 

@@ -118,7 +118,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                 registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{childWall32}", migrationHelp.WallIdValueName,
                     $"{migrationHelp.WallIdValueName}_ {wallName}");
 
-                string runKey = migrationHelp.InstallKey.Replace("SOFTWARE\\", "SOFTWARE\\WOW6432Node\\");
+                string runKey = migrationHelp.RunKey.Replace("SOFTWARE\\", "SOFTWARE\\WOW6432Node\\");
                 string childWallRunKey = $"{migrationHelp.WallIdValueName}_{parentId}";
                 string childWallExePath = environment.ExpandEnvironmentVariables($"\"%ProgramFiles(x86)%\\{migrationHelp.OemName}\\{migrationHelp.OemApplicationName}\\Wall\\{migrationHelp.OemApplicationName} Wall.exe\" -i {parentId}");
 
