@@ -144,7 +144,7 @@ namespace Administration.Service.Migrations.Pre.Parts.DDCT
                         {
                             // If the wall is not the child wall
                             logger.Debug($"Found wall named {wallName} on {wallKey} and setting {wallKey} Child Wall value to {wallKeyName}");
-                            registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{wallName}", "ChildWall", wallKeyName);
+                            registryService.SetRegistryKeyValue($"{migrationHelp.InstallKey}\\{wallKeyName}", "ChildWall", wallKeyName);
                             return wallKeyName;
                         }
                     }
