@@ -37,12 +37,14 @@ namespace Administration.Service.Tests
         }
 
         // The first upgrade runs every migration up to the program's version (1.11 turns OpenLastLayoutOnStartup into
-        // OpenLayoutOnStartup in the document store) and stamps that version; the second finds nothing left to do.
+        // OpenLayoutOnStartup in the document store) and stamps that version; the second finds nothing left to do. Other programs'
+        // autostart entries stay in the 32bit run key.
         [Fact]
         public void UpgradeMigratesTheDocumentStoreOnceAndStampsTheProgramVersion()
         {
             var program = this.service.Program;
             program.Call(c => { c.Resolve<IMigrationService>().RemoveVersionStamp(); return Seed("WallConfigs/1"); });
+            program.Call(c => { using (var run = Run32(c, true)) { run.SetValue("OtherProgram", "other.exe"); } return null; });
 
             Assert.Equal(0, program.Run(out _, "upgrade"));
             program.Call(c => Seed("WallConfigs/2"));
@@ -52,6 +54,7 @@ namespace Administration.Service.Tests
             Assert.Null(program.Call(c => Load("WallConfigs/2").LayoutSettings.OpenLayoutOnStartup));
             var version = AssemblyName.GetAssemblyName(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Administration.Service.exe")).Version;
             Assert.Equal(version.ToString(), program.Call(c => Stamp(c)));
+            Assert.Equal("other.exe", program.Call(c => { using (var run = Run32(c, false)) { return run?.GetValue("OtherProgram"); } }));
         }
 
         // Upgrading an installation from before 1.8 (its registry naming a database file that is gone) migrates the Tags database
@@ -232,6 +235,13 @@ namespace Administration.Service.Tests
             {
                 return $"{run?.GetValue("MainWall") as string == helper.InstalledExe} {(run32?.GetValue("WallId_master") as string)?.EndsWith(" -i master")} {run32?.GetValue(helper.OemName + " Child Wall") ?? "gone"}";
             }
+        }
+
+        private static RegistryKey Run32(IWindsorContainer container, bool create)
+        {
+            var machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+            var runKey = container.Resolve<IMigrationHelper>().RunKey;
+            return create ? machine.CreateSubKey(runKey) : machine.OpenSubKey(runKey);
         }
 
         private static WallConfig Load(string id)

@@ -70,7 +70,11 @@ namespace Administration.Service.Migrations.Pre.Parts.X64
 
                 using (IRegistryKey baseKey32 = registryService.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
                 {
-                    registryService.DeleteRegistrySubKey(baseKey32, runKey32);
+                    // Only the backup is removed: the run key itself holds other programs' entries too.
+                    if (runKey32 != migrationHelp.RunKey)
+                    {
+                        registryService.DeleteRegistrySubKey(baseKey32, runKey32);
+                    }
                 }
                 newRunKeyHive.Flush();
             }
